@@ -1,0 +1,9 @@
+namespace BRADATO
+{
+    partial class BRADATOMainScreenBackgroundPanel
+    {
+        void ReleaseDesignerOutlets ()
+        {
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using ProtoBuf;
+using SolneNia.ViewModels;
+
+namespace EA.Draneto.Network
+{
+    /// <summary>
+    /// Party creation carrying one required operation list.
+    /// </summary>
+    [ProtoContract]
+    public class PartyCreate : ViewModelBase, IExtensible
+    {
+        private IExtension __pbn__extensionData;
+        private OperationList operationList;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          => Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        [ProtoMember(1, IsRequired = true)]
+        public OperationList operation_list
+        {
+            get => operationList;
+            set
+            {
+                // Same instance or an Equals match skips notification and leaves IsChanged
+                // untouched.
+                if (object.Equals((object)operationList, (object)value))
+                    return;
+                operationList = value;
+                IsChanged = true;
+                OnPropertyChanged(nameof(operation_list));
+            }
+        }
+    }
+}

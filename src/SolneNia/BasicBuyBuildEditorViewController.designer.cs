@@ -1,0 +1,13 @@
+using Foundation;
+using System.CodeDom.Compiler;
+
+namespace SolneNia
+{
+	[Register ("BasicBuyBuildEditorViewController")]
+	partial class BasicBuyBuildEditorViewController
+	{
+		void ReleaseDesignerOutlets ()
+		{
+		}
+	}
+}

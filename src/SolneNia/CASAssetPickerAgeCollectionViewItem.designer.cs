@@ -1,0 +1,28 @@
+using Foundation;
+
+namespace SolneNia
+{
+	partial class CASAssetPickerAgeCollectionViewItem
+	{
+		[Outlet]
+		AppKit.NSTextField label { get; set; }
+
+		[Outlet]
+		AppKit.NSPopUpButton value { get; set; }
+
+		void ReleaseDesignerOutlets()
+		{
+			if (label != null)
+			{
+				label.Dispose();
+				label = null;
+			}
+
+			if (value != null)
+			{
+				value.Dispose();
+				value = null;
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using Foundation;
+
+namespace SolneNia
+{
+	partial class CASCategorizationCollectionViewController
+	{
+		void ReleaseDesignerOutlets()
+		{
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace SolneNia.Converters
+{
+    public class NullableDoubleConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Null shows as an empty text box.
+            if (value == null)
+                return "";
+
+            // Invariant culture keeps the decimal point as '.', matching how ConvertBack parses.
+            if (value is float)
+                return ((float)value).ToString(CultureInfo.InvariantCulture);
+
+            if (value is decimal)
+                return ((decimal)value).ToString(CultureInfo.InvariantCulture);
+
+            if (value is double)
+                return ((double)value).ToString(CultureInfo.InvariantCulture);
+
+            return value.ToString();
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            string val = value as string;
+            if (String.IsNullOrEmpty(val))
+                return null;
+
+            double output = 0;
+            // Only digits and a decimal point are accepted; a sign, exponent or group separator
+            // fails and gives null.
+            if (Double.TryParse(val, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out output))
+                return output;
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using SolneNia.Data.FileDb;
+
+namespace SolneNia.Data.FileDb
+{
+    /// <summary>
+    /// Event data for file-table state changes. Handlers can read the state but not set it.
+    /// </summary>
+    public class FiletableStateEventArgs : EventArgs
+    {
+        public FiletableState FiletableState { get; private set; }
+    }
+}

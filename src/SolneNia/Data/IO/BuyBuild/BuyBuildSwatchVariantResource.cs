@@ -1,0 +1,32 @@
+using SolneNia.Core;
+using SolneNia.Data.IO.CAS.Geometry;
+using SolneNia.Data.IO.CAS.Texture;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Image;
+using SolneNia.Data.IO.Util;
+using SolneNia.Events;
+using SolneNia.Extensions;
+using SolneNia.Services;
+using SolneNia.Util;
+using SolneNia.ViewModels;
+using SolneNia.ViewModels.Generic;
+using SolneNia.ViewModels.Packed;
+
+namespace SolneNia.Data.IO.BuyBuild;
+
+/// <summary>
+/// Base for swatch resources that also carry a material variant. Each subclass decides where the
+/// variant is stored.
+/// </summary>
+public abstract class BuyBuildSwatchVariantResource : BuyBuildSwatchResource, IBuyBuildCatalogVariantResource
+{
+    protected BuyBuildSwatchVariantResource(uint type) : base(type)
+    {
+    }
+
+    protected BuyBuildSwatchVariantResource(IResourceKey key) : base(key)
+    {
+    }
+
+    public abstract uint MaterialVariant { get; set; }
+}

@@ -1,0 +1,12 @@
+using ObjectLightType = SolneNia.Data.IO.BuyProject.Objects.LightType;
+
+namespace SolneNia.Data.IO.BuyBuild.Lights
+{
+    /// <summary>
+    /// Directional light kind; adds no fields to the base light data.
+    /// </summary>
+    public class DirectionalLight : Light
+    {
+        public override int LightType => (int) ObjectLightType.Directional;
+    }
+}

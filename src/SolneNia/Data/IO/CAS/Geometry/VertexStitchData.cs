@@ -1,0 +1,68 @@
+using System.IO;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Util;
+using SolneNia.Util;
+
+namespace SolneNia.Data.IO.CAS.Geometry;
+
+/// <summary>
+/// Vertex stitch record: a uint index followed by a ushort vertex id, 6 bytes in all.
+/// </summary>
+public class VertexStitchData : Serializable
+{
+    private uint gso;
+    private ushort gsp;
+
+    public uint Index
+    {
+        get => gso;
+        set
+        {
+            if (gso == value)
+                return;
+
+            gso = value;
+            IsChanged = true;
+            OnPropertyChanged("Index");
+        }
+    }
+
+    public ushort VertID
+    {
+        get => gsp;
+        set
+        {
+            if (gsp == value)
+                return;
+
+            gsp = value;
+            IsChanged = true;
+            OnPropertyChanged("VertID");
+        }
+    }
+
+    /// <summary>
+    /// Reads go through the property setters, so loading can mark the record changed and raise
+    /// notifications.
+    /// </summary>
+    public override void Read(Stream stream)
+    {
+        var s = new BinaryStreamWrapper(stream);
+
+        Index = s.ReadUInt32();
+        VertID = s.ReadUInt16();
+    }
+
+    public override void Write(Stream stream)
+    {
+        var s = new BinaryStreamWrapper(stream);
+
+        s.Write(Index);
+        s.Write(VertID);
+    }
+
+    public override string ToString()
+    {
+        return $"{base.ToString()}, Index: {Index}, VertID: {VertID}";
+    }
+}

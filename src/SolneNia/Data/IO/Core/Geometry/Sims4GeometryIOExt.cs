@@ -1,0 +1,140 @@
+using SolneNia.Data.IO.Util;
+using System;
+using System.Numerics;
+
+namespace SolneNia.Data.IO.Core.Geometry
+{
+  public static class Sims4GeometryIOExt
+  {
+    /// <summary>
+    /// Only R, G and B are stored, as three scRGB floats. Alpha is not on disk and always comes
+    /// back as 1.
+    /// </summary>
+    public static Color DeserializeColorRgbSc(this BinaryStreamWrapper s) => Color.FromScRgb(1f, s.ReadFloat(), s.ReadFloat(), s.ReadFloat());
+
+    public static void SerializeColorRgbSc(this BinaryStreamWrapper s, Color c)
+    {
+      s.Write(c.ScR);
+      s.Write(c.ScG);
+      s.Write(c.ScB);
+    }
+
+    /// <summary>
+    /// Disk order is X, Y, Z, W, and SerializeQuaternion must write the same order.
+    /// </summary>
+    public static Quaternion DeserializeQuaternion(this BinaryStreamWrapper s) => new Quaternion()
+    {
+      X = s.ReadFloat(),
+      Y = s.ReadFloat(),
+      Z = s.ReadFloat(),
+      W = s.ReadFloat()
+    };
+
+    public static void SerializeQuaternion(this BinaryStreamWrapper s, Quaternion m)
+    {
+      s.Write((float) m.X);
+      s.Write((float) m.Y);
+      s.Write((float) m.Z);
+      s.Write((float) m.W);
+    }
+
+    /// <summary>
+    /// Half-precision, 2 bytes per component (6 per vector), so values lose precision compared with
+    /// the 12-byte DeserializeVector3.
+    /// </summary>
+    public static Vector3 DeserializeVector3_16F(this BinaryStreamWrapper s) => new Vector3()
+    {
+      X = s.ReadFloat16(),
+      Y = s.ReadFloat16(),
+      Z = s.ReadFloat16()
+    };
+
+    public static Vector3 DeserializeVector3(this BinaryStreamWrapper s) => new Vector3()
+    {
+      X = s.ReadFloat(),
+      Y = s.ReadFloat(),
+      Z = s.ReadFloat()
+    };
+
+    public static Vector2 DeserializeVector2(this BinaryStreamWrapper s) => new Vector2()
+    {
+      X = s.ReadFloat(),
+      Y = s.ReadFloat()
+    };
+
+    public static void SerializeVector3(this BinaryStreamWrapper s, Vector3 m)
+    {
+      s.Write(m.X);
+      s.Write(m.Y);
+      s.Write(m.Z);
+    }
+
+    public static void SerializeVector3_16F(this BinaryStreamWrapper s, Vector3 m)
+    {
+      s.WriteFloat16(m.X);
+      s.WriteFloat16(m.Y);
+      s.WriteFloat16(m.Z);
+    }
+
+    public static void SerializeVector2(this BinaryStreamWrapper s, Vector2 m)
+    {
+      s.Write(m.X);
+      s.Write(m.Y);
+    }
+
+    /// <summary>
+    /// Twelve floats in groups of four: M11, M21, M31, M41, then the 2 column, then the 3 column.
+    /// Translation lands in M41 to M43, and the fourth column stays identity (0,0,0,1). The write
+    /// order below must match exactly.
+    /// </summary>
+    public static Matrix4x4 DeserializeMatrix4X3(this BinaryStreamWrapper s)
+    {
+      Matrix4x4 identity = Matrix4x4.Identity;
+      identity.M11 = s.ReadFloat();
+      identity.M21 = s.ReadFloat();
+      identity.M31 = s.ReadFloat();
+      identity.M41 = s.ReadFloat();
+      identity.M12 = s.ReadFloat();
+      identity.M22 = s.ReadFloat();
+      identity.M32 = s.ReadFloat();
+      identity.M42 = s.ReadFloat();
+      identity.M13 = s.ReadFloat();
+      identity.M23 = s.ReadFloat();
+      identity.M33 = s.ReadFloat();
+      identity.M43 = s.ReadFloat();
+      return identity;
+    }
+
+    public static void SerializeMatrix4X3(this BinaryStreamWrapper s, Matrix4x4 m)
+    {
+      s.Write((float) m.M11);
+      s.Write((float) m.M21);
+      s.Write((float) m.M31);
+      s.Write((float) m.M41);
+      s.Write((float) m.M12);
+      s.Write((float) m.M22);
+      s.Write((float) m.M32);
+      s.Write((float) m.M42);
+      s.Write((float) m.M13);
+      s.Write((float) m.M23);
+      s.Write((float) m.M33);
+      s.Write((float) m.M43);
+    }
+
+    /// <summary>
+    /// True when the translations are within 1e-5 and the rotations match. |dot| counts q and -q as
+    /// the same rotation: identical rotations give a dot of 1, so 1 - 1 = 0 passes.
+    /// </summary>
+    public static bool MatrixCompare(this Matrix4x4 self, Matrix4x4 other)
+    {
+      Vector3 translation1 = self.Translation;
+      Vector3 translation2 = other.Translation;
+      if ((double) Math.Abs((translation1 - translation2).Length()) > 1E-05)
+        return false;
+      Quaternion rotation = Quaternion.CreateFromRotationMatrix(self);
+      Quaternion quaternion = Quaternion.CreateFromRotationMatrix(other);
+      double num = (double) (1f - Math.Abs(Quaternion.Dot(rotation, quaternion)));
+      return !(Math.Abs(num) > 1E-05);
+    }
+  }
+}

@@ -1,0 +1,21 @@
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.CAS.Geometry;
+using System;
+using System.Linq;
+
+namespace SolneNia.Shared.Common
+{
+    public class StitchCASGeometry : StudioPackageCommand
+    {
+        /// <summary>
+        /// Recomputes stitching on every geometry resource in the package source.
+        /// </summary>
+        public override void Run(StudioDocumentModel d, params string[] args)
+        {
+            foreach (var entry in d.PackageSource.FindAllByType(GeometryResource.Type).Select(x => x.Data<GeometryResource>()))
+            {
+                entry.Stitch();
+            }
+        }
+    }
+}

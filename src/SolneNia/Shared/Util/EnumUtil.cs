@@ -1,0 +1,9 @@
+namespace SolneNia.Shared.Util
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class EnumUtil
+    {
+    }
+}

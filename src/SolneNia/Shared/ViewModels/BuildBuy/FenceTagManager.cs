@@ -1,0 +1,35 @@
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.Package;
+using SolneNia.Data.IO.Tags;
+using SolneNia.ViewModels;
+using SolneNia.ViewModels.BuildBuy.Tags;
+
+namespace SolneNia.Shared.ViewModels.BuildBuy
+{
+	/// <summary>
+	/// Offers the build-mode colour tags for fences, with the same twelve values as for platforms.
+	/// </summary>
+	public class FenceTagManager : BuyBuildTagsManager<FenceResource>
+	{
+		public FenceTagManager(IWindow window, IDBPFPackage localPackage) : base(window, localPackage)
+		{
+			// A single category is added, so the colour tags are the only ones this manager shows.
+			var c = new BuildBuyCategory<FenceResource>(this, TagCategory.Color, "tag_bb_colors");
+
+			c.Add(TagValue.Color_Red, "tag_red");
+			c.Add(TagValue.Color_Pink, "tag_pink");
+			c.Add(TagValue.Color_Orange, "tag_orange");
+			c.Add(TagValue.Color_Yellow, "tag_yellow");
+			c.Add(TagValue.Color_Green, "tag_green");
+			c.Add(TagValue.Color_Blue, "tag_blue");
+			c.Add(TagValue.Color_Purple, "tag_purple");
+			c.Add(TagValue.Color_White, "tag_white");
+			c.Add(TagValue.Color_Gray, "tag_gray");
+			c.Add(TagValue.Color_Black, "tag_black");
+			c.Add(TagValue.Color_BrownLight, "tag_light_brown");
+			c.Add(TagValue.Color_DarkBrown, "tag_dark_brown");
+
+			Categories.Add(c);
+		}
+	}
+}

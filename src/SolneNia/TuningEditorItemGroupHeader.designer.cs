@@ -1,0 +1,9 @@
+namespace SolneNia
+{
+    partial class TuningEditorItemGroupHeader
+    {
+        void ReleaseDesignerOutlets ()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SolneNia
+{
+    partial class TuningEditorItemRowView
+    {
+        void ReleaseDesignerOutlets ()
+        {
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using SolneNia.Data.IO.Tags;
+using SolneNia.Resources;
+
+namespace SolneNia.ViewModels.BuildBuy.Tags
+{
+    public class BuildBuyTag : ViewModelBase, IDisposable, ITagViewModel, INotifyPropertyChanged
+    {
+        readonly string localization_key;
+
+        public BuildBuyTag(BuildBuyCategory category, TagValue value, string localization_key, uint? ea_key = null)
+        {
+            Category = category;
+            Value = value;
+            this.localization_key = localization_key;
+            this.ea_key = ea_key;
+            Localization.LanguageChanged += OnLocalizationOnLanguageChanged;
+        }
+
+        private void OnLocalizationOnLanguageChanged(object sender, EventArgs args)
+        {
+            OnPropertyChanged(nameof(LocalizedName));
+        }
+
+        public BuildBuyCategory Category
+        {
+            get => category;
+            private set
+            {
+                if (Equals(category, value))
+                    return;
+                category = value;
+                IsChanged = true;
+                OnPropertyChanged(nameof(LocalizedName));
+                OnPropertyChanged(nameof(IsChecked));
+                OnPropertyChanged(nameof(Category));
+            }
+        }
+        public TagValue Value { get; }
+        /// <summary>
+        /// When a game key is given, the name comes from game text through the manager window
+        /// instead of the studio's localization.
+        /// </summary>
+        public virtual string LocalizedName => ea_key != null ? Category.Manager.Window.LocalizeGameText(ea_key) : Localization.Get(localization_key);
+
+        readonly uint? ea_key;
+        BuildBuyCategory category;
+
+        /// <summary>
+        /// This is false whenever any link from the category through to the tag list is null,
+        /// including after Dispose clears the category.
+        /// </summary>
+        public virtual bool IsChecked => Category?.Manager?.SelectedSwatch?.Common?.Tags?.Any(x => x.Tag == Value) == true;
+
+        public void Dispose()
+        {
+            Localization.LanguageChanged -= OnLocalizationOnLanguageChanged;
+            category = null;
+        }
+    }
+}
