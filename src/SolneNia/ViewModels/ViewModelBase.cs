@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
 using SolneNia.Data.IO.Package;
 using SolneNia.Util;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.ViewModels
 {
@@ -72,7 +72,7 @@ namespace SolneNia.ViewModels
 			}
 		}
 
-		public virtual void OnPropertyChanged( String propertyName )
+		public virtual void OnPropertyChanged( [CallerMemberName] String propertyName = null )
 		{
 			// Copied to a local so a handler removed on another thread between the check and the
 			// call cannot cause a null call.
@@ -82,6 +82,18 @@ namespace SolneNia.ViewModels
 				var e = new PropertyChangedEventArgs( propertyName );
 				handler( this, e );
 			}
+		}
+
+		/// <summary>
+		/// Stores a new value in a backing field the way the hand-written setters do.
+		/// </summary>
+		protected void ChangeValue<T>( ref T field, T value, [CallerMemberName] String propertyName = null )
+		{
+			if (EqualityComparer<T>.Default.Equals( field, value ))
+				return;
+			field = value;
+			IsChanged = true;
+			OnPropertyChanged( propertyName );
 		}
 
 		#endregion
