@@ -240,9 +240,8 @@ namespace SolneNia
                 if (was_prompted && File.Exists(full_path))
                     Bin.Throw(full_path);
 
-                // A header that does not parse is accepted here so that damaged or brand-new files
-                // can still be opened.
-                ViewModel.Document.Package = new DBPFPackage(full_path, allow_invalid_header: true);
+                // A file that does not exist yet opens as a new, empty package.
+                ViewModel.Document.Package = new DBPFPackage(full_path, true);
                 if (was_prompted)
                 {
                     // A new package is saved right away so the file exists on disk.

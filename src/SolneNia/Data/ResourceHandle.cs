@@ -17,11 +17,11 @@ public abstract class ResourceHandle : ViewModelBase, IResourceHandle, IResource
 
     public IResourceProvider Provider => mProvider;
 
-    public abstract ulong Instance { get; set; }
+    public virtual ulong Instance { get; set; }
 
-    public abstract uint Group { get; set; }
+    public virtual uint Group { get; set; }
 
-    public abstract uint Type { get; set; }
+    public virtual uint Type { get; set; }
 
     public override bool Equals(object obj)
     {

@@ -6,7 +6,6 @@ using System.Reflection;
 using Serilog;
 using SolneNia.Core;
 using SolneNia.Util;
-using static SolneNia.Util.SystemUtil;
 using SolneNia.Shared;
 
 namespace SolneNia.Logging {

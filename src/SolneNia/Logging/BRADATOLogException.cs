@@ -1,6 +1,5 @@
 using Serilog;
 using Serilog.Formatting.Display;
-using SolneNia.UserInterface;
 using System;
 using System.Reactive.Subjects;
 

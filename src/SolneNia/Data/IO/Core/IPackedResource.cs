@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using System.ComponentModel;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.Data.IO.Core;
 /// <summary>

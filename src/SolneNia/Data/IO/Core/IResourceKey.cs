@@ -1,4 +1,3 @@
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using System.ComponentModel;
 
 namespace SolneNia.Data.IO.Core;

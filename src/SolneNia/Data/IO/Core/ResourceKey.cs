@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SolneNia.ViewModels;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.Data.IO.Core;
 

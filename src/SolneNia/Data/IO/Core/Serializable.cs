@@ -5,7 +5,6 @@ using System.IO;
 using SolneNia.Core;
 using SolneNia.Logging;
 using SolneNia.ViewModels;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.Data.IO.Core;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using SolneNia.Data.IO.Core;
-using SolneNia.Shared.IO.Package.Batch;
 using SolneNia.Shared.Util;
 using SolneNia.Logging;
 using SolneNia.Util;

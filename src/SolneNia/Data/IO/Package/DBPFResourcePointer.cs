@@ -81,7 +81,7 @@ public class DBPFResourcePointer : ViewModelBase, IDBPFResourcePointer
 		}
 	}
 
-	public bool Compressed => CompressionType != DBPFCompressionType.None;
+	public bool Compressed => CompressionType != DBPFCompressionType.Uncompressed;
 
 	public ushort Committed {
 		get => _committed;

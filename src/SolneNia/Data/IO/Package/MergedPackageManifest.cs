@@ -28,7 +28,7 @@ public class MergedFolderItem : Serializable
 	[JsonIgnore]
 	public BRADATOMergedPackageManifest Manifest => manifest.Target as BRADATOMergedPackageManifest;
 
-	public MergedFolderItem(BRADATOMergedPackageManifest manifest, MergedFolderItem parent) {
+	public MergedFolderItem(BRADATOMergedPackageManifest manifest, MergedFolderItem parent = null) {
 		this.manifest = new WeakReference(manifest);
 		this.parent = parent;
 		Name = string.Empty;

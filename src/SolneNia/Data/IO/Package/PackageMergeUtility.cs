@@ -33,7 +33,7 @@ namespace SolneNia.Data.IO.Package {
                     Root = {Name = ""}
                 };
                 merged_package.Add(manifest, DBPFCompressionType.Zlib);
-                merged_package.Save(null, compress: false);
+                merged_package.Save(null);
             }
         }
 
