@@ -5,8 +5,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using SolneNia.Shared.Draneto.TypeTree;
-using SolneNia.Tree;
 
 namespace SolneNia.TuningEditor;
 

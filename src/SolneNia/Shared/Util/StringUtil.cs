@@ -1,6 +1,6 @@
 using System;
 
-namespace SolneNia.Shared.Util
+namespace SolneNia.Util
 {
     public static class StringUtil
     {
@@ -11,6 +11,15 @@ namespace SolneNia.Shared.Util
         public static string[] SplitOnWhitespace(this string s)
         {
             return s.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// Puts a space before each word that starts with a capital, e.g. "CASPartType" gives
+        /// "CAS Part Type".
+        /// </summary>
+        public static string SplitCamelCase(this string s)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(s, "(?<=[a-z0-9])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " ");
         }
     }
 }

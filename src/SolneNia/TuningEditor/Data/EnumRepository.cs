@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SolneNia.Data.IO;
+using SolneNia.Data.IO.Json;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Shared;
 using SolneNia.ViewModels;

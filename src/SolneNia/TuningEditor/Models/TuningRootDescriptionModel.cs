@@ -1,7 +1,5 @@
 using System.Linq;
 using System.Xml.Linq;
-using SolneNia.Core.IO.Archives;
-using SolneNia.Core.IO.Streams;
 using SolneNia.ViewModels;
 using System;
 using SolneNia.TuningEditor.Data;

@@ -1,4 +1,3 @@
-using SolneNia.Data.IO.Common;
 using SolneNia.Data.IO.Core;
 using System;
 

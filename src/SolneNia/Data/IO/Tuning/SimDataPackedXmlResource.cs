@@ -226,9 +226,7 @@ namespace SolneNia.Data.IO.Tuning {
             if (System.Text.Encoding.ASCII.GetString(type) == "DATA") base.Read(stream);
             else {
                 Data = read.ReadBytes((int) stream.Length);
-                // The reader is already at the end after reading Data, so this read returns no
-                // bytes and Xml gets an empty string.
-                Xml = System.Text.Encoding.UTF8.GetString(read.ReadBytes((int) stream.Length));
+                XmlText = System.Text.Encoding.UTF8.GetString(Data);
             }
         }
 

@@ -48,7 +48,7 @@ namespace SolneNia.Data.IO.Tuning
 
         public override void Write(Stream stream)
         {
-            XDocument xdoc = XDocument.Parse(Xml);
+            XDocument xdoc = XDocument.Parse(XmlText);
 
             IList<Schema> schemas = GenerateSchemas(xdoc);
             List<table_data> tables = new List<table_data>();

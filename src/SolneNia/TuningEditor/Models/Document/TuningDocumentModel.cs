@@ -7,8 +7,6 @@ using System.Windows.Input;
 using System.Xml.Linq;
 using SolneNia.TuningEditor.Models.Document.Elements;
 using SolneNia.TuningEditor.Data;
-using SolneNia.TuningEditor.Controls.Document;
-using SolneNia.TuningEditor.Data.Description.Enums;
 using SolneNia.ViewModels;
 using ICommand = System.Windows.Input.ICommand;
 

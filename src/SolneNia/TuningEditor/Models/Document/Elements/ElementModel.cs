@@ -110,7 +110,7 @@ public abstract class ElementModel : ViewModelBase, IElementModel, IDisposable
 
     public virtual string Display => IsListElement ? ListElementName : DisplayName;
 
-    public override void OnPropertyChanged(string propertyName)
+    public override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
     {
         base.OnPropertyChanged(propertyName);
         if (propertyName is nameof(IsListElement) or nameof(DisplayName) or nameof(ListElementName))

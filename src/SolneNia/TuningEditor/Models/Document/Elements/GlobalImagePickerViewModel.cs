@@ -1,5 +1,4 @@
 using SolneNia.Data.IO.Images;
-using SolneNia.Interop.TC;
 using SolneNia.Shared.ViewModels.Tuning.Data.Interfaces;
 using SolneNia.Shared.ViewModels.Tuning.Data.Items;
 using SolneNia.TuningEditor.Data;

@@ -1,4 +1,3 @@
-using SolneNia.Interop.TC;
 using SolneNia.Shared.ViewModels.Tuning.Data.Interfaces;
 using SolneNia.Shared.ViewModels.Tuning.Data.Items;
 using SolneNia.TuningEditor.Data;

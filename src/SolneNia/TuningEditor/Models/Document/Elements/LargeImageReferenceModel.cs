@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using SolneNia.Data.IO.Images;
 using SolneNia.Shared.ViewModels;
 using SolneNia.Shared.ViewModels.Tuning.Data.Items;
-using SolneNia.Util.Projection;
 using SolneNia.ViewModels;
 
 namespace SolneNia.TuningEditor.Models.Document.Elements

@@ -1,11 +1,9 @@
-using SolneNia.Core.S4Package.Filetypes;
 using SolneNia.Data;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
-using SolneNia.Interop.TC;
 using SolneNia.Shared;
 using SolneNia.Shared.ViewModels.Tuning.Data.Items;
 using SolneNia.TuningEditor.Data;

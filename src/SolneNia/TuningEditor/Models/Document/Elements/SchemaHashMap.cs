@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Json;
 using SolneNia.Shared;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using HL;
-using SolneNia.Core.VM;
 
 namespace SolneNia.TuningEditor.Models.Document.Elements
 {

@@ -1,5 +1,4 @@
 using SolneNia.Data.Util;
-using SolneNia.TuningEditor.Models.Document.Warehouse;
 using SolneNia.ViewModels;
 using System;
 using System.Collections.Generic;
