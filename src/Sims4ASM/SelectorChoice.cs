@@ -40,3 +40,10 @@ public class RandomSelectorChoice : SelectorChoice
     /// </summary>
     public override string ToString() => $"{Weight}";
 }
+
+/// <summary>
+/// One Choice element of a selector: the actions it holds run when the selector picks it.
+/// </summary>
+public abstract class SelectorChoice : AsmActionStandalone
+{
+}

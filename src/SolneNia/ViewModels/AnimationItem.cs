@@ -29,7 +29,7 @@ namespace SolneNia.ViewModels
         /// </summary>
         public uint Group => 0;
 
-        public ulong Instance => metadata.Instance;
+        public ulong Instance => (ulong)metadata.Instance;
 
         public bool IsDebug => false;
 

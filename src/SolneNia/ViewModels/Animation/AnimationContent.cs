@@ -4,7 +4,6 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
-using SolneNia.Extensions;
 using SolneNia.Resources;
 using SolneNia.Shared;
 using SolneNia.ViewModels.Generic;
@@ -14,7 +13,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Input;
 using CloneEngine = SolneNia.Core.CloneEngine;
 using ISims4CustomContent = SolneNia.ViewModels.Generic.ISims4CustomContent;
@@ -102,6 +100,7 @@ public class AnimationContent : Sims4CustomContent
         : base(pack)
     {
         this.clip = clip;
+        clip.PropertyChanged += OnClipOnPropertyChanged;
         InitCommands();
     }
 
