@@ -11,8 +11,8 @@ using System.Windows.Media;
 using Autofac;
 using ControlzEx.Theming;
 using MahApps.Metro.Theming;
-using SolneNia.Core.IO;
 using SolneNia.Logging;
+using SolneNia.Resources;
 using SolneNia.Shared;
 using WPFLocalizeExtension.Engine;
 using WPFLocalizeExtension.Providers;
@@ -37,6 +37,7 @@ public partial class App : Application
         _ = ResxLocalizationProvider.Instance;
         ResxLocalizationProvider.Instance.FallbackAssembly = nameof(SolneNia);
         ResxLocalizationProvider.Instance.FallbackDictionary = nameof(Strings);
+        InitialiseCultures();
 
         // Tunnelling class handlers see mouse input in every window even if a control later
         // handles it. Subscribers to the static events stay referenced until they unsubscribe.
@@ -146,7 +147,7 @@ public partial class App : Application
         LoadCultureSettings();
         // OverrideMetadata throws if called twice for the same type, so call this once per
         // process, after the cultures are loaded.
-        LanguageProperty.OverrideMetadata(
+        FrameworkElement.LanguageProperty.OverrideMetadata(
             typeof(FrameworkElement),
             new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(CultureInfo.CurrentCulture.Name)));
     }

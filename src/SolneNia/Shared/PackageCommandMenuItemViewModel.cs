@@ -29,3 +29,13 @@ public class PackageCommandMenuItemViewModel : MenuItemViewModel
         Text = name;
     }
 }
+
+/// <summary>
+/// The menu item of a package command type, made with a new instance of it.
+/// </summary>
+public class PackageCommandMenuItemViewModel<T> : PackageCommandMenuItemViewModel where T : StudioPackageCommand, new()
+{
+    public PackageCommandMenuItemViewModel(string name) : base(name, new T())
+    {
+    }
+}

@@ -156,7 +156,7 @@ namespace SolneNia.Shared.Common
                 model.Window.Alert(Strings.cheat_codes_error_cheat_code_not_found, null);
             }
         }
-        public static IEnumerable<(StudioCheatCodeAttribute, Type)> Codes => typeof(StudioCheatCodes).Assembly.GetTypes().Where(t => typeof(StudioPackageCommand).IsAssignableFrom(t)).SelectMany(t => t.GetCustomAttributes(typeof(StudioCheatCodeAttribute), false).OfType<StudioCheatCodeAttribute>(), (t, code) => (code, t));
+        public static IEnumerable<(StudioCheatCodeAttribute attribute, Type type)> Codes => typeof(StudioCheatCodes).Assembly.GetTypes().Where(t => typeof(StudioPackageCommand).IsAssignableFrom(t)).SelectMany(t => t.GetCustomAttributes(typeof(StudioCheatCodeAttribute), false).OfType<StudioCheatCodeAttribute>(), (t, code) => (code, t));
 
         public static void List(StudioDocumentModel model)
         {

@@ -47,7 +47,7 @@ namespace SolneNia.UI.Warehouse
 		void TransformPickerDialog_Activated(object sender, EventArgs e)
 		{
 			foreach (var item in WPFUtil.FindVisualChildren<RadioButton>(this))
-				(item as RadioButton).IsChecked = (string)item.Tag == Util.Settings.Default.LastBoneTransformOption;
+				(item as RadioButton).IsChecked = (string)item.Tag == Settings.Default.LastBoneTransformOption;
 		}
 
 		protected override void OnActivated(EventArgs e)
@@ -77,8 +77,8 @@ namespace SolneNia.UI.Warehouse
 
 		private void ButtonBase_OnClick(object sender, RoutedEventArgs e)
 		{
-			SolneNia.Util.Settings.Default.LastBoneTransformOption = Mode;
-			SolneNia.Util.Settings.Default.Save();
+			SolneNia.Settings.Default.LastBoneTransformOption = Mode;
+			SolneNia.Settings.Default.Save();
 			DialogResult = true;
 			Close();
 		}

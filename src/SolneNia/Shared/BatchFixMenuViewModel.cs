@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.CAS;
+using SolneNia.UI.Cheats.Batch;
+using SolneNia.ViewModels;
+
+namespace SolneNia.Shared
+{
+    /// <summary>
+    /// The batch fixes menu: every batch fix of the program, under CAS, build/buy or other fixes
+    /// by the resource types it edits. Choosing one opens the batch fix runner for it.
+    /// </summary>
+    public class BatchFixMenuViewModel : MenuItemViewModel
+    {
+        public BatchFixMenuViewModel()
+        {
+            Text = "menu_batch_fixes";
+            Refresh();
+        }
+
+        /// <summary>
+        /// Rebuilds the menu, so the fixes are listed by their titles in the current language.
+        /// </summary>
+        public override void Refresh()
+        {
+            var fixes = typeof(BatchResourceEditor).Assembly.GetTypes()
+                .Where(t => typeof(BatchResourceEditor).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructor(Type.EmptyTypes) != null)
+                .Select(t => (BatchResourceEditor)Activator.CreateInstance(t))
+                .ToList();
+
+            Submenu.Clear();
+            Submenu.Add(Group("menu_batch_fix_cas", fixes.Where(f => f.ResourceTypes.Contains(CASPartResource.Type))));
+            Submenu.Add(Group("menu_batch_fix_bb", fixes.Where(f => !f.ResourceTypes.Contains(CASPartResource.Type) && f.ResourceTypes.Any(IsBuildBuy))));
+            Submenu.Add(Group("menu_batch_fix_misc", fixes.Where(f => !f.ResourceTypes.Contains(CASPartResource.Type) && !f.ResourceTypes.Any(IsBuildBuy))));
+            base.Refresh();
+        }
+
+        private static bool IsBuildBuy(uint type) => type == ObjectCatalogResource.Type || type == ObjectDefinitionResource.Type;
+
+        private static MenuItemViewModel Group(string text, IEnumerable<BatchResourceEditor> fixes)
+        {
+            var group = new MenuItemViewModel { Text = text };
+            foreach (var fix in fixes.OrderBy(f => f.MenuText))
+            {
+                var type = fix.GetType();
+                group.Submenu.Add(new MenuItemViewModel
+                {
+                    Text = fix.MenuText,
+                    // A new editor each run, so nothing of an earlier run carries over. The runner
+                    // keeps its own default mods folder.
+                    Command = new GenericUserCommand(() => AppModel.Instance.HomeWindow.ShowBatchFixRunner((BatchResourceEditor)Activator.CreateInstance(type), null)),
+                });
+            }
+            return group;
+        }
+    }
+}
