@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 
 namespace SolneNia.CheatCodes
 {
+    [StudioCheatCode("velrito", Description = "Opens a multi-line find and replace over the tuning XML of the open package.")]
     public class VelritoCheatCode : StudioPackageCommand
     {
         /// <summary>
