@@ -1,15 +1,9 @@
-using SolneNia.Data.IO.DBPF;
-using SolneNia.Data.IO.Imaging;
 using SolneNia.Data.IO.Tuning;
-using SolneNia.Hashing;
 using SolneNia.Images;
 using SolneNia.Shared;
-using SolneNia.Shared.Behaviors;
 using SolneNia.Shared.Common;
 using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Warehouse;
-using SolneNia.Events;
-using SolneNia.Enums;
 
 using System;
 using System.IO;

@@ -1,6 +1,7 @@
 using System.Text;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared;
 

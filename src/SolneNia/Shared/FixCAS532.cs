@@ -15,7 +15,7 @@ namespace SolneNia.Shared
     {
         public override string TitleText => "BatchFix_FixFashionTagsHighSchoolYears";
 
-        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.TypeId };
+        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.Type };
 
         public override void ProcessResources(BatchFixContext ctx)
         {

@@ -7,6 +7,7 @@ using SolneNia.UI.Cheats.Batch;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {

@@ -1,5 +1,6 @@
 using SolneNia.Data.IO.CAS;
 using SolneNia.Shared.Common;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {

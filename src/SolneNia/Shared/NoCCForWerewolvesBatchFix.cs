@@ -10,7 +10,7 @@ namespace SolneNia.Shared
     public class NoCCForWerewolvesBatchFix : BatchResourceEditor
     {
         public override string TitleText => "BatchFix_NoCCForWerewolvesBatchFix";
-        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.TypeId };
+        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.Type };
 
         public override void ProcessResources(BatchFixContext ctx)
         {

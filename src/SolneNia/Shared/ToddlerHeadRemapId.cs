@@ -6,6 +6,7 @@ using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using System.Linq;
 using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {

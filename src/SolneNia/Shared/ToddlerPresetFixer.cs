@@ -6,8 +6,8 @@ using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
 using SolneNia.Resources;
-using SolneNia.Utilities.Extensions;
 using System.IO;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {

@@ -17,7 +17,7 @@ namespace SolneNia.Shared
 
         public override string TitleText => "BatchFix_UpdateCASPartsWerewolfBatchFix";
 
-        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.TypeId };
+        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.Type };
 
         public override int FixVersion => 1;
 

@@ -9,7 +9,7 @@ namespace SolneNia.Shared
     {
         public override string TitleText => "BatchFix_FixInfantEyes";
 
-        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.TypeId };
+        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.Type };
 
         public override int FixVersion => 1;
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using SolneNia.UI.Cheats.Batch;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
@@ -11,10 +12,10 @@ namespace SolneNia.Shared
     {
         public override string TitleText => "BatchFix_UpdateMakeupBatchFix";
 
-        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.TypeId };
+        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.Type };
 
         /// <summary>
-        /// Makeup body types exposed for callers; this class itself shows no processing of its own.
+        /// The makeup body types whose diffuse maps this fix converts from RLE2 to LRLE.
         /// </summary>
         public static BodyType[] AffectedBodyTypes => new[]
         {
@@ -26,6 +27,20 @@ namespace SolneNia.Shared
         };
 
         public override int FixVersion => 1;
+
+        public override void ProcessResources(BatchFixContext ctx)
+        {
+            // Makeup parts sharing one diffuse map are grouped so each map is converted once.
+            foreach (var group in ctx.Resources<CASPartResource>().Where(x => AffectedBodyTypes.Contains(x.BodyType)).GroupBy(x => x.DiffuseMap))
+            {
+                CASPartResource cas = group.First();
+
+                if (LRLEImageResource.ConvertRLE2toLRLE(cas.DiffuseMap, ctx.Package, cas))
+                {
+                    ctx.Modified = true;
+                }
+            }
+        }
 
         /// <summary>
         /// The user must confirm a size-increase warning before the fix runs.

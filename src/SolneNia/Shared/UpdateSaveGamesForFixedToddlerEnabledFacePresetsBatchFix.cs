@@ -7,6 +7,7 @@ using SolneNia.Data;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
 using SolneNia.UI.Cheats.Batch;
+using SolneNia.Data.IO.Json;
 
 
 namespace SolneNia.Shared;

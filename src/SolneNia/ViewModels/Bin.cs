@@ -1,7 +1,7 @@
 using Microsoft.VisualBasic.FileIO;
 using System.IO;
 
-namespace SolneNia.ViewModels
+namespace SolneNia.Shared
 {
     public class Bin
     {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Input;
 using SolneNia.Resources;
-using SolneNia.Settings;
 using SolneNia.Util;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Package;

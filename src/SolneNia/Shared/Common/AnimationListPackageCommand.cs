@@ -4,7 +4,6 @@ using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Resources;
-using SolneNia.Shared.IO.Animation;
 using SolneNia.ViewModels.Animation;
 using System;
 using System.Collections.Generic;

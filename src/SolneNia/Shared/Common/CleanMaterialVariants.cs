@@ -1,7 +1,5 @@
 using SolneNia.Resources;
-using SolneNia.Shared.UI.Cheats.DecompileAllLooks;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.ObjectCatalog;
 
 namespace SolneNia.Shared.Common
 {

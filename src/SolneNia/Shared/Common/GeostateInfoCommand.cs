@@ -1,6 +1,4 @@
 using SolneNia.ViewModels;
-using SolneNia.ViewModels.Generic.SimModder;
-using SolneNia.ViewModels.ObjectCatalog;
 using System.Linq;
 using System.Text;
 

@@ -1,6 +1,7 @@
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.ViewModels.Generic;
 using System.Linq;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared.Common
 {

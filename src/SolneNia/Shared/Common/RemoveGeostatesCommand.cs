@@ -1,6 +1,5 @@
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.ObjectCatalog;
 using System.Linq;
 
 namespace SolneNia.Shared.Common

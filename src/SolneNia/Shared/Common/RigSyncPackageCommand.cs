@@ -1,6 +1,5 @@
 using SolneNia.Resources;
 using SolneNia.ViewModels;
-using SolneNia.ViewModels.ObjectCatalog;
 using System;
 
 namespace SolneNia.Shared.Common

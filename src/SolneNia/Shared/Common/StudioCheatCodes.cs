@@ -40,9 +40,9 @@ namespace SolneNia.Shared.Common
         public string[] MenuDeprecatedMessage { get; set; }
         public bool Deprecated => MenuDeprecatedMessage?.Any() == true;
 
-        public StudioCheatCodeAttribute(string code)
+        public StudioCheatCodeAttribute(string command)
         {
-            Code = code;
+            Code = command;
         }
 
         public override string ToString()

@@ -1,14 +1,11 @@
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
-using SolneNia.Data.IO.OKN;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
 using SolneNia.Extensions;
-using SolneNia.Interop.OKN;
 using SolneNia.Logging;
 using SolneNia.Resources;
-using SolneNia.Shared.IO.CAS;
 using System;
 using System.IO;
 using System.Linq;

@@ -1,6 +1,5 @@
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Tools.Settings;
 using SolneNia.Data.IO.Tuning;
 using SolneNia.TuningEditor;
 using SolneNia.Util;

@@ -9,7 +9,6 @@ using SolneNia.Data.IO.Package;
 using SolneNia.Logging;
 using SolneNia.Resources;
 using SolneNia.Shared;
-using SolneNia.Shared.Exceptions;
 using SolneNia.Util;
 using SolneNia.ViewModels;
 
@@ -151,7 +150,7 @@ namespace SolneNia.UI.Cheats.Batch
                 // a run where everything was already fine shows the summary alone.
                 if (this.brokt > 0 || this.fixt > 0)
                 {
-                    Util.UserFileUtil.ShowFile(backup_folder);
+                    UserFileUtil.ShowFile(backup_folder);
                 }
             });
         }

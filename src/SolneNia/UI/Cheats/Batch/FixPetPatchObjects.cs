@@ -1,4 +1,3 @@
-using SolneNia.Core.Tweex;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.BuyBuild.Slots;

@@ -6,7 +6,6 @@ using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
 using SolneNia.Shared.ViewModels.Objects;
-using SolneNia.Ui.Cheats.Batch;
 using SolneNia.ViewModels;
 using System;
 using System.Collections;

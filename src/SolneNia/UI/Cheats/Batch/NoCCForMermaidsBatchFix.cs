@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using SolneNia.Core.Utility;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tags;

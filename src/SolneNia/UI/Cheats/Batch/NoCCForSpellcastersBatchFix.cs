@@ -6,7 +6,6 @@ using SolneNia.UI.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WPFLocalizeExtension.Extensions;
 
 namespace SolneNia.UI.Cheats.Batch
 {

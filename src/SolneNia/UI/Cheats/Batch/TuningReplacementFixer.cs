@@ -2,6 +2,7 @@ using System.Linq;
 
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Shared;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.UI.Cheats.Batch
 {

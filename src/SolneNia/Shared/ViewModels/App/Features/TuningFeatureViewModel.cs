@@ -1,11 +1,9 @@
-using SolneNia.Core.Collections;
 using SolneNia.Data;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Logging;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
-using SolneNia.ViewModels.Pickers;
 using System;
 using System.Collections.Generic;
 using System.IO;

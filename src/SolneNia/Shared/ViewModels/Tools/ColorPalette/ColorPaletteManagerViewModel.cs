@@ -14,6 +14,7 @@ using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared.ViewModels.Tools.ColorPalette
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Linq;
-using SolneNia.Core.Helpers.IO;
 using SolneNia.Logging;
 using SolneNia.Data.IO.Tags;
 using SolneNia.ViewModels;

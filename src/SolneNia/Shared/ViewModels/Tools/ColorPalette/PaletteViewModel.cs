@@ -2,10 +2,10 @@ using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using SolneNia.Core.Helpers.IO;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
 using System.Collections;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared.ViewModels.Tools.ColorPalette;
 

@@ -10,7 +10,6 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Logging;
-using SolneNia.Properties;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Warehouse;
 using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;

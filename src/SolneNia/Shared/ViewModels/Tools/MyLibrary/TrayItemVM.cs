@@ -7,7 +7,6 @@ using SolneNia.Data;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Images;
-using SolneNia.Data.IO.Unsupported;
 using SolneNia.Util;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Warehouse;
