@@ -75,7 +75,7 @@ namespace SolneNia.Shared.Common
                                 {
                                     stbl_pkg.RemoveEntry(string_table);
                                 }
-                                stbl_pkg.Save(keep_open:false);
+                                stbl_pkg.Save();
                             }
                         }
                     }

@@ -132,7 +132,7 @@ namespace SolneNia.Data.IO.Json
             return (T)JsonSerializer.Deserialize(v, typeof(T), new JsonSerializerOptions() { ReadCommentHandling = JsonCommentHandling.Skip });
         }
 
-        public static T DeserializeObject<T>(string v)
+        public static T DeserializeObject<T>(this string v)
         {
             return (T)DeserializeObject(v, typeof(T));
         }

@@ -15,6 +15,7 @@ public enum LanguageCode : byte
 /// </summary>
 public enum StringTableLocale
 {
+    Disabled = -1,
     ENG_US = 0,
     CHS_CN = 0x1,
     CHT_CN = 0x2,

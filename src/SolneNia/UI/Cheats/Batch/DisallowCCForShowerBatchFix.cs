@@ -53,7 +53,7 @@ public class DisallowCCForShowerBatchFix : BatchResourceEditorOld
                     })
                     .Where(a => allowed_body_types.Contains(a.a.BodyType) && (a.ea_nude && !a.a.a.casp.Tags.Any(x => x.TagValue == TagValue.OutfitCategory_Bathing) ||
                                                                               !a.ea_nude && a.a.a.casp.Tags.Any(x => banned_tags.Contains(x.TagValue))))
-                    .Select(a => a.a.casp);
+                    .Select(a => a.a.a.casp);
 
         // Parts is a deferred query, so this Any and the loop below each run it again and fetch
         // the resources again.

@@ -2,6 +2,7 @@ using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.BuyBuild.Slots;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Json;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Shared;

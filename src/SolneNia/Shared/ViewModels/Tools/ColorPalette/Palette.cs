@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SolneNia.Data.IO.Json;
 using SolneNia.Data.IO.Tags;
 
 namespace SolneNia.Shared.ViewModels.Tools.ColorPalette;
@@ -17,6 +18,11 @@ public class Palette
 	public string? Description { get; set; }
 	public string? Creator { get; set; }
 	public List<PaletteSwatch>? Swatches { get; set; }
+
+	/// <summary>
+	/// A deep copy, made through the palette's JSON form.
+	/// </summary>
+	public Palette Copy() => BRADATOJson.DeserializeObject<Palette>(BRADATOJson.SerializeObject(this));
 }
 
 public class PaletteTag
@@ -40,4 +46,6 @@ public class PaletteSwatch
 	public string? ColorB { get; set; }
 	public string? ColorC { get; set; }
 	public List<PaletteTag>? Tags { get; set; }
+
+	public PaletteSwatch Copy() => BRADATOJson.DeserializeObject<PaletteSwatch>(BRADATOJson.SerializeObject(this));
 }
