@@ -4,6 +4,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using SolneNia;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 #pragma warning disable CS1591
 
 namespace DRASANEX.Draneto.Network

@@ -3,6 +3,7 @@ using SolneNia.ViewModels;
 using System.Collections.Generic;
 using System.ComponentModel;
 using ProtoBuf;
+using EA.Draneto.Network;
 namespace DRASANEX.Draneto.Network
 {
     /// <summary>
@@ -271,7 +272,7 @@ namespace DRASANEX.Draneto.Network
         /// simply not written.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1)]
-        public global::DRASANEX.Draneto.Network.OperationList operation_list
+        public global::EA.Draneto.Network.OperationList operation_list
         {
             get { return _operation_list; }
             set
@@ -285,7 +286,7 @@ namespace DRASANEX.Draneto.Network
                 OnPropertyChanged(nameof(operation_list));
             }
         }
-        private global::DRASANEX.Draneto.Network.OperationList _operation_list;
+        private global::EA.Draneto.Network.OperationList _operation_list;
         [global::ProtoBuf.ProtoMember(2)]
         public uint money
         {
@@ -319,7 +320,7 @@ namespace DRASANEX.Draneto.Network
     {
         private global::ProtoBuf.IExtension __pbn__extensionData;
         [global::ProtoBuf.ProtoMember(1)]
-        public global::DRASANEX.Draneto.Network.OperationList operation_list
+        public global::EA.Draneto.Network.OperationList operation_list
         {
             get { return _operation_list; }
             set
@@ -330,7 +331,7 @@ namespace DRASANEX.Draneto.Network
                 OnPropertyChanged(nameof(operation_list));
             }
         }
-        private global::DRASANEX.Draneto.Network.OperationList _operation_list;
+        private global::EA.Draneto.Network.OperationList _operation_list;
         /// <summary>
         /// The zone id is written as fixed 8 bytes, like target_object, so the wire layout must
         /// match the reader.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using ProtoBuf;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 namespace DRASANEX.Draneto.Network
 {
 	/// <summary>

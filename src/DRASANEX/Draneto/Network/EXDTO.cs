@@ -4,6 +4,7 @@ using System.ComponentModel;
 using ProtoBuf;
 using System.Xml.Serialization;
 using System.Xml.Schema;
+using EA.Draneto.Network;
 
 namespace DRASANEX.Draneto.Network
 {

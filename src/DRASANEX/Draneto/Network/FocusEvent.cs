@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ProtoBuf;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 namespace DRASANEX.Draneto.Network
 {
 	[global::ProtoBuf.ProtoContract()]

@@ -1,6 +1,7 @@
 using ProtoBuf;
 using System;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 namespace DRASANEX.Draneto.Network
 {
   [ProtoContract]

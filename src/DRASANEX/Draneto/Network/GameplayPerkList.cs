@@ -1,6 +1,7 @@
 using ProtoBuf;
 using SolneNia.ViewModels;
 using System.Collections.Generic;
+using EA.Draneto.Network;
 
 namespace DRASANEX.Draneto.Network
 {

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using ProtoBuf;
 using System.Collections.Generic;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 
 namespace DRASANEX.Draneto.Network{
 	[global::ProtoBuf.ProtoContract()]

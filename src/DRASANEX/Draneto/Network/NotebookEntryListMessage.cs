@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SolneNia.ViewModels;
 using ProtoBuf;
+using EA.Draneto.Network;
 
 namespace DRASANEX.Draneto.Network
 {

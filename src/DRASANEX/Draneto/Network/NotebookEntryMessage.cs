@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SolneNia.ViewModels;
 using ProtoBuf;
+using EA.Draneto.Network;
 
 namespace DRASANEX.Draneto.Network
 {

@@ -2,6 +2,7 @@ using ProtoBuf;
 using System;
 using System.Collections.Generic;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 namespace DRASANEX.Draneto.Network
 {
   [ProtoContract]

@@ -1,5 +1,6 @@
 using ProtoBuf;
 using SolneNia.ViewModels;
+using EA.Draneto.Network;
 namespace DRASANEX.Draneto.Network
 {
 	/// <summary>

@@ -2,6 +2,7 @@ using ProtoBuf;
 using System;
 using SolneNia.ViewModels;
 using System.ComponentModel;
+using EA.Draneto.Network;
 
 namespace DRASANEX.Draneto.Network
 {

@@ -3,6 +3,7 @@ using SolneNia.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using EA.Draneto.Persistence;
 
 namespace DRASANEX.Draneto.Persistence
 {

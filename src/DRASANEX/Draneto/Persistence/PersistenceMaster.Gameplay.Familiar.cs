@@ -2,6 +2,7 @@ using ProtoBuf;
 using SolneNia.ViewModels;
 using System.Collections.Generic;
 using System.ComponentModel;
+using EA.Draneto.Persistence;
 
 namespace DRASANEX.Draneto.Persistence
 {

@@ -1,6 +1,7 @@
 using ProtoBuf;
 using SolneNia.ViewModels;
 using System.Collections.Generic;
+using EA.Draneto.Persistence;
 
 namespace DRASANEX.Draneto.Persistence
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using SolneNia.ViewModels;
-using CustomSims4ClientUI;
 
 namespace EA.Draneto.Network
 {

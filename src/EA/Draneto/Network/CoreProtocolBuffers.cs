@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using SolneNia.ViewModels;
-using EA.Draneto.Commands;
 using System.ComponentModel;
 
 namespace EA.Draneto.Network

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
+using DRASANEX.Draneto.Network;
 
 namespace EA.Draneto.Network
 {

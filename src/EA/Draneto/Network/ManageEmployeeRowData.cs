@@ -1,3 +1,5 @@
+using DRASANEX.Draneto.Network;
+
 namespace EA.Draneto.Network
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using EA.Draneto.Gameplay;
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 namespace EA.Draneto.Network

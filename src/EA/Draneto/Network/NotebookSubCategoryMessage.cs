@@ -1,6 +1,7 @@
 using ProtoBuf;
 using SolneNia.ViewModels;
 using System.Collections.Generic;
+using DRASANEX.Draneto.Network;
 
 namespace EA.Draneto.Network
 {

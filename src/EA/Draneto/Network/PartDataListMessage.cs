@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using ProtoBuf;
 using SolneNia.ViewModels;
+using EA.Draneto.Persistence;
 
 namespace EA.Draneto.Network
 {

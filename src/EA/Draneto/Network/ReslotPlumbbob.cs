@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using SolneNia.ViewModels;
-using CustomSims4ClientUI;
 
 namespace EA.Draneto.Network
 {

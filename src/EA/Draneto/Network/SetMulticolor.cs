@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using ProtoBuf;
 using System.Windows;
 using ProtoBuf.Meta;
-using HL;
 using System.IO.Compression;
 using SolneNia.ViewModels;
 

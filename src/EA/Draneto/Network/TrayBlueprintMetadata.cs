@@ -62,7 +62,7 @@ namespace EA.Draneto.Network
         /// Explicit IExtensible implementation that protobuf-net uses to reach the unknown-field
         /// store. It creates the store on demand only when createIfMissing is true.
         /// </summary>
-        private IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }

@@ -31,7 +31,7 @@ namespace EA.Draneto.Network
 
         private uint? __pbn__room_type_stringkey;
 
-        private IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }

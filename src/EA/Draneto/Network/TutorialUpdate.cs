@@ -1,7 +1,6 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 using SolneNia.ViewModels;
-using CustomSims4ClientUI;
 
 namespace EA.Draneto.Network
 {

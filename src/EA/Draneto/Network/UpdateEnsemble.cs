@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using ProtoBuf;
 using System.Windows;
 using ProtoBuf.Meta;
-using HL;
 using System.IO.Compression;
 using SolneNia.ViewModels;
 

@@ -35,7 +35,7 @@ namespace EA.Draneto.Network
 
         private ResourceKey _cas_selected_icon_key;
 
-        private IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }

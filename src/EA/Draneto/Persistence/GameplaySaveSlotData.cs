@@ -28,7 +28,7 @@ public class GameplaySaveSlotData : ViewModelBase, IExtensible
     private PersistableClubService _club_service;
     private PersistableDramaScheduleService _drama_schedule_service;
     private PersistableRelgraphService _relgraph_service;
-    private EA.Draneto.Network.BusinessServiceData _business_service_data;
+    private DRASANEX.Draneto.Network.BusinessServiceData _business_service_data;
     private PersistableCallToActionService _call_to_action_service;
     private ulong[] _once_only_drama_nodes;
     private PersistableRelationshipService _relationship_service;
@@ -137,7 +137,7 @@ public class GameplaySaveSlotData : ViewModelBase, IExtensible
     /// Type comes from a different namespace than its neighbours, but it serializes under tag 10
     /// like any other nested message.
     /// </summary>
-    [ProtoMember(10)] public EA.Draneto.Network.BusinessServiceData business_service_data { get => _business_service_data; set { if (Equals(_business_service_data, value)) { return; } _business_service_data = value; IsChanged = true; OnPropertyChanged(); } }
+    [ProtoMember(10)] public DRASANEX.Draneto.Network.BusinessServiceData business_service_data { get => _business_service_data; set { if (Equals(_business_service_data, value)) { return; } _business_service_data = value; IsChanged = true; OnPropertyChanged(); } }
     [ProtoMember(11)] public PersistableCallToActionService call_to_action_service { get => _call_to_action_service; set { if (Equals(_call_to_action_service, value)) { return; } _call_to_action_service = value; IsChanged = true; OnPropertyChanged(); } }
     /// <summary>
     /// Equals on arrays compares references, so a new array with the same contents still counts as

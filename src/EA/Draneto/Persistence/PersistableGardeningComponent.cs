@@ -31,12 +31,12 @@ namespace EA.Draneto.Persistence
 
         public static class Extensions
         {
-            public static global::EA.Draneto.Persistence.PersistableGardeningComponent Getpersistable_data(global::PersistenceMaster.PersistableData obj) =>
+            public static global::EA.Draneto.Persistence.PersistableGardeningComponent Getpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj) =>
                 obj == null ? default : global::ProtoBuf.Extensible.GetValue<global::EA.Draneto.Persistence.PersistableGardeningComponent>(obj, 21029);
             /// <summary>
             /// Appends field 21029, so a second call duplicates it.
             /// </summary>
-            public static void Setpersistable_data(global::PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableGardeningComponent value) =>
+            public static void Setpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableGardeningComponent value) =>
                 global::ProtoBuf.Extensible.AppendValue(obj, 21029, value);
         }
     }

@@ -25,13 +25,13 @@ namespace EA.Draneto.Persistence
             /// A null object gives null instead of throwing. Otherwise protobuf-net reads field
             /// 21024 from the object's unknown-field data.
             /// </summary>
-            public static global::EA.Draneto.Persistence.PersistableGenealogyTracker Getpersistable_data(global::PersistenceMaster.PersistableData obj) =>
+            public static global::EA.Draneto.Persistence.PersistableGenealogyTracker Getpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj) =>
                 obj == null ? default : global::ProtoBuf.Extensible.GetValue<global::EA.Draneto.Persistence.PersistableGenealogyTracker>(obj, 21024);
             /// <summary>
             /// AppendValue adds another copy of field 21024 and does not replace the stored one.
             /// Calling it twice leaves both copies, and a later read may merge them.
             /// </summary>
-            public static void Setpersistable_data(global::PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableGenealogyTracker value) =>
+            public static void Setpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableGenealogyTracker value) =>
                 global::ProtoBuf.Extensible.AppendValue(obj, 21024, value);
         }
     }

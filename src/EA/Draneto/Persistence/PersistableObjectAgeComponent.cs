@@ -38,12 +38,12 @@ namespace EA.Draneto.Persistence
 
         public static class Extensions
         {
-            public static global::EA.Draneto.Persistence.PersistableObjectAgeComponent Getpersistable_data(global::PersistenceMaster.PersistableData obj) =>
+            public static global::EA.Draneto.Persistence.PersistableObjectAgeComponent Getpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj) =>
                 obj == null ? default : global::ProtoBuf.Extensible.GetValue<global::EA.Draneto.Persistence.PersistableObjectAgeComponent>(obj, 21028);
             /// <summary>
             /// Appends a second copy of field 21028 if one is already stored.
             /// </summary>
-            public static void Setpersistable_data(global::PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableObjectAgeComponent value) =>
+            public static void Setpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableObjectAgeComponent value) =>
                 global::ProtoBuf.Extensible.AppendValue(obj, 21028, value);
         }
     }

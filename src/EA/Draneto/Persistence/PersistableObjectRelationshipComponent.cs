@@ -17,12 +17,12 @@ namespace EA.Draneto.Persistence
 
         public static class Extensions
         {
-            public static global::EA.Draneto.Persistence.PersistableObjectRelationshipComponent Getpersistable_data(global::PersistenceMaster.PersistableData obj) =>
+            public static global::EA.Draneto.Persistence.PersistableObjectRelationshipComponent Getpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj) =>
                 obj == null ? default : global::ProtoBuf.Extensible.GetValue<global::EA.Draneto.Persistence.PersistableObjectRelationshipComponent>(obj, 21027);
             /// <summary>
             /// Appends without replacing, so calling this twice stores field 21027 twice.
             /// </summary>
-            public static void Setpersistable_data(global::PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableObjectRelationshipComponent value) =>
+            public static void Setpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableObjectRelationshipComponent value) =>
                 global::ProtoBuf.Extensible.AppendValue(obj, 21027, value);
         }
     }

@@ -1,6 +1,7 @@
 using ProtoBuf;
 using SolneNia.Core;
 using SolneNia.ViewModels;
+using DRASANEX.Draneto.Persistence;
 
 namespace EA.Draneto.Persistence
 {

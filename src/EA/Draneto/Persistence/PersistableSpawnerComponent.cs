@@ -73,12 +73,12 @@ namespace EA.Draneto.Persistence
 
         public static class Extensions
         {
-            public static global::EA.Draneto.Persistence.PersistableSpawnerComponent Getpersistable_data(global::PersistenceMaster.PersistableData obj) =>
+            public static global::EA.Draneto.Persistence.PersistableSpawnerComponent Getpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj) =>
                 obj == null ? default : global::ProtoBuf.Extensible.GetValue<global::EA.Draneto.Persistence.PersistableSpawnerComponent>(obj, 21031);
             /// <summary>
             /// Appends field 21031; calling it again stores a second copy.
             /// </summary>
-            public static void Setpersistable_data(global::PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableSpawnerComponent value) =>
+            public static void Setpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableSpawnerComponent value) =>
                 global::ProtoBuf.Extensible.AppendValue(obj, 21031, value);
         }
     }

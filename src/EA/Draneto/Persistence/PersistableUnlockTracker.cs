@@ -20,12 +20,12 @@ namespace EA.Draneto.Persistence
 
         public static class Extensions
         {
-            public static global::EA.Draneto.Persistence.PersistableUnlockTracker Getpersistable_data(global::PersistenceMaster.PersistableData obj) =>
+            public static global::EA.Draneto.Persistence.PersistableUnlockTracker Getpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj) =>
                 obj == null ? default : global::ProtoBuf.Extensible.GetValue<global::EA.Draneto.Persistence.PersistableUnlockTracker>(obj, 21030);
             /// <summary>
             /// Appends field 21030 and does not replace an existing value.
             /// </summary>
-            public static void Setpersistable_data(global::PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableUnlockTracker value) =>
+            public static void Setpersistable_data(global::EA.Draneto.Persistence.PersistenceMaster.PersistableData obj, global::EA.Draneto.Persistence.PersistableUnlockTracker value) =>
                 global::ProtoBuf.Extensible.AppendValue(obj, 21030, value);
         }
     }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using EA.Draneto.Protocol;
 using ProtoBuf;
 using SolneNia.ViewModels;
 

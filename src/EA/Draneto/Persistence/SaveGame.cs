@@ -1,5 +1,4 @@
 using EA.Draneto.Network;
-using HL;
 using Serilog;
 using System.Collections.Generic;
 

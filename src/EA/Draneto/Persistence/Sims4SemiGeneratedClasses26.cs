@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 #pragma warning disable CS0105
 using EA.Draneto.Network;
-using EA.Draneto.Protocol;
 
 namespace EA.Draneto.Persistence
 {

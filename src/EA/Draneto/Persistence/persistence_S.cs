@@ -5,7 +5,6 @@ using ProtoBuf;
 using System;
 using System.ComponentModel;
 using SolneNia.ViewModels;
-using SolneNia.Services;
 
 namespace EA.Draneto.Persistence
 {

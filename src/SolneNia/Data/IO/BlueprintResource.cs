@@ -4,6 +4,7 @@ using EA.Draneto.Network;
 using IronSnappy;
 using ProtoBuf;
 using SolneNia.Data.IO.Core;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 using SolneNia.Data.IO.Util;
 using SolneNia.Data.IO.World.Architecture;
 using SolneNia.Shared;

@@ -1,6 +1,7 @@
 using ProtoBuf;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using SolneNia.Data.IO.Core;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 using SolneNia.Data.IO.Util;
 using SolneNia.ViewModels;
 using System;

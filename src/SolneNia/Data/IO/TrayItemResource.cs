@@ -1,6 +1,7 @@
 using EA.Draneto.Network;
 using ProtoBuf;
 using SolneNia.Data.IO.Core;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.Data.IO;

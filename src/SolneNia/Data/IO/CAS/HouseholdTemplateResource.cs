@@ -1,6 +1,7 @@
 namespace SolneNia.Data.IO.CAS {
     using ProtoBuf;
     using SolneNia.Data.IO.Core;
+    using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 
     using System.ComponentModel;
     using System.IO;
