@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Xml.Linq;
+using SolneNia.Data.IO.Core.Geometry;
 namespace SolneNia.TuningEditor.Models.Document.Elements
 {
     /// <summary>
@@ -76,22 +77,22 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
             TunableElementModel component = Children.OfType<TunableElementModel>().FirstOrDefault(y => y.Name == "a");
             if (component != null)
             {
-                Color.A = byte.Parse(component.Value);
+                color = Color.FromArgb(byte.Parse(component.Value), color.R, color.G, color.B);
             }
             component = Children.OfType<TunableElementModel>().FirstOrDefault(y => y.Name == "r");
             if (component != null)
             {
-                Color.R = byte.Parse(component.Value);
+                color = Color.FromArgb(color.A, byte.Parse(component.Value), color.G, color.B);
             }
             component = Children.OfType<TunableElementModel>().FirstOrDefault(y => y.Name == "g");
             if (component != null)
             {
-                Color.G = byte.Parse(component.Value);
+                color = Color.FromArgb(color.A, color.R, byte.Parse(component.Value), color.B);
             }
             component = Children.OfType<TunableElementModel>().FirstOrDefault(y => y.Name == "b");
             if (component != null)
             {
-                Color.B = byte.Parse(component.Value);
+                color = Color.FromArgb(color.A, color.R, color.G, byte.Parse(component.Value));
             }
         }
     }
