@@ -1,0 +1,11 @@
+using SolneNia.Data.IO.Core;
+
+namespace SolneNia.Data.IO.BuyBuild;
+
+/// <summary>
+/// A build item that carries a trim: TrimKey names its trim resource.
+/// </summary>
+public interface IBuildTrim : ISwatchResource, IBuyBuildCatalogResource
+{
+    IResourceKey TrimKey { get; }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using SolneNia.Data.IO.Core;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
+
+namespace SolneNia.Data.IO.BuyBuild;
+
+/// <summary>
+/// One swatch of a catalog item (a CAS part, a preset or a build/buy catalog resource): the
+/// resource that a swatch group shares a prototype id in, with its thumbnails, sort order and
+/// colours.
+/// </summary>
+public interface ISwatchResource : IPackedResource
+{
+    /// <summary>
+    /// The swatches of one item share this id.
+    /// </summary>
+    ulong PrototypeId { get; }
+
+    ulong ThumbnailInstance { get; }
+
+    ulong VariantThumbnailInstance { get; }
+
+    int SortField { get; }
+
+    List<Color> SwatchColors { get; set; }
+}
