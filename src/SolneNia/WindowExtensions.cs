@@ -119,5 +119,22 @@ namespace SolneNia
 
             return null;
         }
+
+        /// <summary>
+        /// Checks the saved Blender setup without waiting on the settings window; result tells
+        /// whether it can be used, and the user is told when it cannot.
+        /// </summary>
+        public static BlenderUtilities EnsureBlender(this IWindow window, out bool result) {
+            string path = Settings.Default.BlenderPath;
+            if (!File.Exists(path) && !Directory.Exists(path)) {
+                path = BlenderUtilities.LocateBlenderPath();
+            }
+            BlenderUtilities blender = new BlenderUtilities(path);
+            result = blender.CheckBlenderInstall() == BlenderInstallStatus.Installed;
+            if (!result) {
+                window.Alert(Strings.blender_error_not_configured, Strings.blender_blender);
+            }
+            return blender;
+        }
     }
 }

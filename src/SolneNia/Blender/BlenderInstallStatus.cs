@@ -8,5 +8,6 @@ namespace SolneNia.Blender
         NotInstalled = 0,
         Installed = 1,
         WrongVersion = 2,
+        NotDefined = 3,
     }
 }

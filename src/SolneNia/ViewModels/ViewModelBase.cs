@@ -96,6 +96,23 @@ namespace SolneNia.ViewModels
 			OnPropertyChanged( propertyName );
 		}
 
+		protected void Change<T>( ref T field, T value, [CallerMemberName] String propertyName = null ) => ChangeValue( ref field, value, propertyName );
+
+		protected void SetValue<T>( ref T field, T value, [CallerMemberName] String propertyName = null ) => ChangeValue( ref field, value, propertyName );
+
+		/// <summary>
+		/// As ChangeValue, raising a notice for each of the given properties.
+		/// </summary>
+		protected void SetValue<T>( ref T field, T value, params String[] propertyNames )
+		{
+			if (EqualityComparer<T>.Default.Equals( field, value ))
+				return;
+			field = value;
+			IsChanged = true;
+			foreach (var name in propertyNames)
+				OnPropertyChanged( name );
+		}
+
 		#endregion
 
 		[Browsable( false )]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text.Json.Serialization;
 using SolneNia.Data.IO.Core;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Shared;
 

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows.Media;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 
 namespace SolneNia.Data.IO.BuyBuild;
 
@@ -617,7 +617,7 @@ public class FenceResource : BuyBuildSwatchVariantResource, IBuyBuildModelResour
 		WriteUList(binaryStreamWrapper, Ulist3);
 		// More than 255 colours would wrap the count and corrupt everything after it.
 		binaryStreamWrapper.Write((byte)SwatchColors.Count);
-		foreach (System.Windows.Media.Color swatchColor in SwatchColors)
+		foreach (Color swatchColor in SwatchColors)
 		{
 			binaryStreamWrapper.Write(swatchColor);
 		}

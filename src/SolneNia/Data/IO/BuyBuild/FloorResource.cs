@@ -3,7 +3,7 @@ using SolneNia.Data.IO.Util;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
-using System.Windows.Media;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 
 namespace SolneNia.Data.IO.BuyBuild;
 
@@ -135,7 +135,7 @@ public class FloorResource : BuyBuildSwatchResource, IMaterialListResource
 		}
 		// More than 255 colours would wrap this count and misalign the following fields.
 		binaryStreamWrapper.Write((byte)SwatchColors.Count);
-		foreach (System.Windows.Media.Color swatchColor in SwatchColors)
+		foreach (Color swatchColor in SwatchColors)
 		{
 			binaryStreamWrapper.Write(swatchColor);
 		}

@@ -2,7 +2,7 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Media;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 
 namespace SolneNia.Data.IO.BuyBuild
 {

@@ -14,9 +14,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.Json.Serialization;
-using System.Windows.Media;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using Color = System.Windows.Media.Color;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 
 namespace SolneNia.Data.IO.CAS
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.CAS.Part;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Data.IO.Thumbnails;

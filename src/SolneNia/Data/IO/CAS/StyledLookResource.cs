@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using SolneNia.Data.IO.Core;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Data.IO.Util;
 using SolneNia.ViewModels.Generic;

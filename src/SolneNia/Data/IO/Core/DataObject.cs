@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace SolneNia.Data.IO.Core;
 
@@ -8,7 +9,7 @@ public class DataObject : INotifyPropertyChanged {
     /// <summary>
     /// Virtual so subclasses can extend it. Nothing is raised when no handler is attached.
     /// </summary>
-    public virtual void OnPropertyChanged(string propertyName) {
+    public virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) {
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 

@@ -5,6 +5,12 @@ namespace SolneNia.Data.IO.Core;
 public static class ResourceKeyExtensions
 {
     /// <summary>
+    /// A new key with the same group and instance and the given type: the key of the resource of
+    /// that type that belongs with this one.
+    /// </summary>
+    public static ResourceKey OfType(this IResourceKey key, uint type) => new ResourceKey(type, key.Group, key.Instance);
+
+    /// <summary>
     /// Takes over the type, group and instance of another key.
     /// </summary>
     public static void Set(this IResourceKey key, IResourceKey other)

@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -278,9 +278,9 @@ namespace SolneNia.Data.IO.Util
 		}
 
 		/// <summary>
-		/// Returns the raw bits, so the caller casts back to the enum.
+		/// Returns the enum with the flag set or cleared; other bits, named or not, are kept.
 		/// </summary>
-		public static ulong FlagSet<T>(this T e, T flag, bool value) where T : struct, IConvertible
+		public static T FlagSet<T>(this T e, T flag, bool value) where T : struct, IConvertible
 		{
 			ulong num = Convert.ToUInt64(e);
 			ulong num2 = Convert.ToUInt64(flag);
@@ -292,7 +292,7 @@ namespace SolneNia.Data.IO.Util
 			{
 				num &= ~num2;
 			}
-			return num;
+			return (T)Enum.ToObject(typeof(T), num);
 		}
 	}
 	/// <summary>

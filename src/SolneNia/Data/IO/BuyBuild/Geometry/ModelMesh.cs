@@ -12,7 +12,6 @@ using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Util;
 using SolneNia.Logging;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using Size = System.Windows.Size;
 
 namespace SolneNia.Data.IO.BuyBuild.Geometry
 {

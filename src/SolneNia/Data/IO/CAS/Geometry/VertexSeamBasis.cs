@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Json;
 using System.Collections.Generic;
 using SolneNia.Shared;
 

@@ -14,17 +14,16 @@ namespace SolneNia.Data.IO.Core.Geometry
         public float ScG { get; set; }
         public float ScB { get; set; }
 
-        public byte A => ToByte(ScA);
-        public byte R => ToByte(LinearToSrgb(ScR));
-        public byte G => ToByte(LinearToSrgb(ScG));
-        public byte B => ToByte(LinearToSrgb(ScB));
+        public byte A { get => ToByte(ScA); set => ScA = value / 255f; }
+        public byte R { get => ToByte(LinearToSrgb(ScR)); set => ScR = SrgbToLinear(value / 255f); }
+        public byte G { get => ToByte(LinearToSrgb(ScG)); set => ScG = SrgbToLinear(value / 255f); }
+        public byte B { get => ToByte(LinearToSrgb(ScB)); set => ScB = SrgbToLinear(value / 255f); }
 
         public static Color Transparent => FromArgb(0, 255, 255, 255);
 
         public static Color FromScRgb(float a, float r, float g, float b) => new Color { ScA = a, ScR = r, ScG = g, ScB = b };
 
-        public static Color FromArgb(byte a, byte r, byte g, byte b) =>
-            FromScRgb(a / 255f, SrgbToLinear(r / 255f), SrgbToLinear(g / 255f), SrgbToLinear(b / 255f));
+        public static Color FromArgb(byte a, byte r, byte g, byte b) => new Color { A = a, R = r, G = g, B = b };
 
         public static Color FromArgb(int argb) => FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
 
