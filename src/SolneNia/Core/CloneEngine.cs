@@ -20,7 +20,6 @@ using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.BuyBuild.Lights;
 using SolneNia.Data.Util;
 using SolneNia.Logging;
-using SolneNia.Properties;
 
 namespace SolneNia.Core;
 

@@ -1,10 +1,7 @@
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.CAS.Geometry;
-using SolneNia.Data.IO.CAS.Hold;
-using SolneNia.Data.IO.CAS.SubRecipe;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
-using SolneNia.Data.IO.Css;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Util;
@@ -13,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using SolneNia.ViewModels.Generic;
-using SolneNia.Data.IO.Model;
 using SolneNia.Data.IO.CAS;
 
 namespace SolneNia.ViewModels.BuildBuy

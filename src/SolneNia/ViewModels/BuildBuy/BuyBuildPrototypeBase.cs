@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SolneNia.Core;
-using SolneNia.Core.Sys;
 using SolneNia.Data;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Animation;

@@ -4,20 +4,16 @@ using System.Linq;
 using SolneNia.Core;
 using SolneNia.Data;
 using SolneNia.Data.FileDb;
-using SolneNia.Data.FileDb.Adjusters;
-using SolneNia.Data.FileDb.Constraints;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.BuyBuild;
-using SolneNia.Data.IO.BuyBuild.CSteR;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.BuyBuild.Lights;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
-using SolneNia.ViewModels.Geometry;
 
 namespace SolneNia.ViewModels.BuildBuy
 {

@@ -3,7 +3,6 @@ using SolneNia.Data;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Resource.Keys;
 using SolneNia.ViewModels.Generic;
 
 namespace SolneNia.ViewModels.BuildBuy

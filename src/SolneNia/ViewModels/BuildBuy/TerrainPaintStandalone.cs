@@ -6,7 +6,6 @@ using SolneNia.Data.IO.Package;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.BuildBuy.Tags;
 using SolneNia.ViewModels.Generic;
-using static SolneNia.Application;
 using SolneNia.Core;
 using SolneNia.Shared;
 

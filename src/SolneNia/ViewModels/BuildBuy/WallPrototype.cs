@@ -5,8 +5,6 @@ using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Resource;
-using SolneNia.Data.IO.Resource.Keys;
 using SolneNia.Shared;
 
 namespace SolneNia.ViewModels.BuildBuy

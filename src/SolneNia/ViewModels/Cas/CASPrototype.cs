@@ -11,8 +11,6 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tags;
-using SolneNia.Data.IO.Ui;
-using SolneNia.Data.IO.Ui.CatalogSystem;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
 using SolneNia.ViewModels.Generic;

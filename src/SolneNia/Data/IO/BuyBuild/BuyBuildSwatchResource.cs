@@ -13,7 +13,7 @@ namespace SolneNia.Data.IO.BuyBuild;
 /// Most catalog fields live in Common, so replacing Common must also raise PropertyChanged for
 /// every property that reads through it.
 /// </summary>
-public abstract class BuyBuildSwatchResource : PackedResource, IBuyBuildCatalogResource, ISwatchResource
+public abstract class BuyBuildSwatchResource : PackedResource, IBuyBuildCatalogResource, ISwatchResource, ICatalogNameDescription, ITagList, IPackID, IVersionResource
 {
     private CTProduct common;
     private ulong _prototypeId;
@@ -188,7 +188,7 @@ public abstract class BuyBuildSwatchResource : PackedResource, IBuyBuildCatalogR
         }
     }
 
-    uint ICatalogNameDescription.DescKey => Common.DescriptionHash;
+    uint ICatalogNameDescription.DescKey { get => Common.DescriptionHash; set => Common.DescriptionHash = value; }
 
     List<TagEntry> ITagList.Tags => Common.Tags;
     #endregion

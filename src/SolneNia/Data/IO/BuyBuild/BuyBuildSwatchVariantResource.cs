@@ -1,16 +1,10 @@
 using SolneNia.Core;
 using SolneNia.Data.IO.CAS.Geometry;
-using SolneNia.Data.IO.CAS.Texture;
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.Image;
 using SolneNia.Data.IO.Util;
-using SolneNia.Events;
-using SolneNia.Extensions;
-using SolneNia.Services;
 using SolneNia.Util;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.Packed;
 
 namespace SolneNia.Data.IO.BuyBuild;
 

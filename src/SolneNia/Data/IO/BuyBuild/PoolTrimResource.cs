@@ -4,7 +4,6 @@ using System.IO;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
-using SolneNia.Data.IO.Util.Hashing;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
 

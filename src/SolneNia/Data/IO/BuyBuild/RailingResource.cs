@@ -5,7 +5,6 @@ using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
-using SolneNia.Data.IO.Util.Hashing;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
 

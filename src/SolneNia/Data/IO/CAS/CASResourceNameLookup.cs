@@ -4,7 +4,6 @@ using System.Text;
 using System.Linq;
 using SolneNia.Shared;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Package.Resource;
 using System.Collections.Concurrent;
 using SolneNia.Data.IO.Core;
 

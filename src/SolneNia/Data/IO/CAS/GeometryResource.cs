@@ -14,7 +14,6 @@ using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Util;
 using SolneNia.Data.Util;
 using SolneNia.Logging;
-using static SolneNia.Data.IO.CAS.CASPData;
 
 namespace SolneNia.Data.IO.CAS
 {
@@ -1058,6 +1057,12 @@ namespace SolneNia.Data.IO.CAS
                 slotRay.Indices = Indices.Skip(face * 3).Take(3).ToArray();
             }
         }
+
+        /// <summary>
+        /// A vertex whose first colour channel is still above the 0 to 63 range of the pets patch.
+        /// </summary>
+        private static bool VertexColorNeedsUpdating(Vertex vert) =>
+            vert.Color != null && vert.Color.Count > 0 && vert.Color[0].Length > 0 && vert.Color[0][0] > PetsPatchMagicVertexColorNumber;
 
         public bool UpdateVertexPaint()
         {

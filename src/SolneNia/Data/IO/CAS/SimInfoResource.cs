@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 
-using SolneNia.Core.CAS;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.Util;
 using SolneNia.Shared;

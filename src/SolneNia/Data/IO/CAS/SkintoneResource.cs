@@ -7,11 +7,8 @@ using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using Color = SolneNia.Data.IO.Core.Geometry.Color;
-using SolneNia.Data.IO.CAS.Part;
 using SolneNia.Data.IO.Tags;
-using SolneNia.Data.IO.Thumbnails;
 using SolneNia.Data.IO.Util;
-using SolneNia.Extensions;
 using SolneNia.ViewModels.Generic;
 
 namespace SolneNia.Data.IO.CAS

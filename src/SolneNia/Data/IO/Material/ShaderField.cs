@@ -1,4 +1,3 @@
-using SolneNia.Data.Objects;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.Data.IO.Material

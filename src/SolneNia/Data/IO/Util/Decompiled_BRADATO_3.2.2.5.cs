@@ -278,6 +278,15 @@ namespace SolneNia.Data.IO.Util
 		}
 
 		/// <summary>
+		/// Returns the raw bits with the given bits set or cleared, so the caller casts back.
+		/// </summary>
+		public static ulong FlagSet<T>(this T e, ulong flag, bool value) where T : struct, IConvertible
+		{
+			ulong num = Convert.ToUInt64(e);
+			return value ? num | flag : num & ~flag;
+		}
+
+		/// <summary>
 		/// Returns the enum with the flag set or cleared; other bits, named or not, are kept.
 		/// </summary>
 		public static T FlagSet<T>(this T e, T flag, bool value) where T : struct, IConvertible

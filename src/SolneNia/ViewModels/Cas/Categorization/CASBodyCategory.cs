@@ -1,6 +1,5 @@
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Tags;
-using SolneNia.Rendering.Cas;
 using SolneNia.Shared;
 
 namespace SolneNia.ViewModels.CAS.Categorization

@@ -1,5 +1,4 @@
 using SolneNia.Data.IO.Tags;
-using SolneNia.Rendering.Cas;
 using SolneNia.Shared;
 using System;
 using System.Linq;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using SolneNia.Core.Windows.Resources;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Tags;
-using SolneNia.ViewModels.Editors.Tags;
 
 namespace SolneNia.ViewModels.CAS.Categorization
 {

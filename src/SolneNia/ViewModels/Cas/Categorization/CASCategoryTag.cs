@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SolneNia.Core.Windows.Resources;
 using SolneNia.Data.IO.Tags;
 using SolneNia.ViewModels.BuildBuy.Tags;
 
