@@ -178,7 +178,7 @@ namespace Sims4ASM
 				// Rewinding is not required, because ToArray returns the whole buffer whatever the
 				// current position is.
 				ms.Position = 0;
-				r.Xml = Encoding.UTF8.GetString(ms.ToArray());
+				r.XmlText = Encoding.UTF8.GetString(ms.ToArray());
 			}
 		}
 	}

@@ -8,6 +8,7 @@ using SolneNia.Data.IO.Tuning;
 using SolneNia.Data.IO.Tuning.Serialization;
 using SolneNia.Data.Util;
 using SolneNia.Resources;
+using SolneNia.Shared;
 using SolneNia.ViewModels.Generic;
 using System;
 using System.Collections.ObjectModel;

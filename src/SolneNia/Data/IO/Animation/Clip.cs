@@ -180,9 +180,9 @@ namespace SolneNia.Data.IO.Animation
             channelsTableRef.End();
             // The strings follow the channel table: first the clip name, then the source asset
             // name.
-            Name = br.ReadZDString();
+            Name = br.ReadZDString(Encoding.UTF8, ByteOrder.LittleEndian);
             strTableRef.End();
-            SourceAssetName = br.ReadZDString();
+            SourceAssetName = br.ReadZDString(Encoding.UTF8, ByteOrder.LittleEndian);
             paletteTableRef.End();
             // A palette count of zero yields an empty array.
             F1Palette = new float[numPalette];

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using SolneNia.Core.Utils;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
 
@@ -30,7 +29,7 @@ namespace SolneNia.Data.IO.Animation {
 			}
 		}
 
-		public override void Read(Stream stream, IReferenceList resources = null) {
+		public override void Read(Stream stream) {
 			var data = new BinaryStreamWrapper(stream);
 			// The record is a 32-bit count, then 12 bytes per point, so 3 points take 4 + 36 = 40
 			// bytes.
@@ -41,7 +40,7 @@ namespace SolneNia.Data.IO.Animation {
 			for (var i = 0; i < count; i++) Points.Add(new ClipDataValue(data.ReadUInt32(), data.ReadFloat(), data.ReadFloat()));
 		}
 
-		public override void Write(Stream stream, IReferenceList resources = null) {
+		public override void Write(Stream stream) {
 			var data = new BinaryStreamWrapper(stream);
 			data.Write(Points.Count);
 			foreach (var p in Points) {

@@ -66,7 +66,7 @@ namespace SolneNia.Data.IO.Animation
             Timecode = y;
         }
 
-        public override void Read(Stream stream, IReferenceList resources = null)
+        public override void Read(Stream stream)
         {
             var br = new BinaryStreamWrapper(stream);
             // This order must match Write, because the record has no field tags.
@@ -75,7 +75,7 @@ namespace SolneNia.Data.IO.Animation
             Timecode = br.ReadFloat();
         }
 
-        public override void Write(Stream stream, IReferenceList resources = null)
+        public override void Write(Stream stream)
         {
             var bw = new BinaryStreamWrapper(stream);
             bw.Write(Target);

@@ -86,7 +86,7 @@ namespace SolneNia.Data.IO.Animation
             /// Body of 7 unsigned 32-bit values, 28 bytes in all. The fields are read in U1 to U7
             /// order, and Write must keep that order.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -99,7 +99,7 @@ namespace SolneNia.Data.IO.Animation
                 U7 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -142,7 +142,7 @@ namespace SolneNia.Data.IO.Animation
             /// Same 28-byte layout as the parent event: seven unsigned 32-bit values in U1 to U7
             /// order.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -155,7 +155,7 @@ namespace SolneNia.Data.IO.Animation
                 U7 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -185,7 +185,7 @@ namespace SolneNia.Data.IO.Animation
             /// <summary>
             /// Three unsigned 32-bit values, 12 bytes.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -194,7 +194,7 @@ namespace SolneNia.Data.IO.Animation
                 U3 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -231,7 +231,7 @@ namespace SolneNia.Data.IO.Animation
             /// Four unsigned 32-bit values followed by a single-precision float. That is 4 × 4 + 4
             /// = 20 bytes. U5 must stay a float read and write, or the bytes shift.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -242,7 +242,7 @@ namespace SolneNia.Data.IO.Animation
                 U5 = accessor.ReadFloat();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -256,7 +256,7 @@ namespace SolneNia.Data.IO.Animation
 
         public class ClipEvent2D48E903Data : ClipEventData
         {
-            public override ClipEventType Type => ClipEventType.Unknown2D48E903;
+            public override ClipEventType Type => ClipEventType.OverrideIKFrameRange;
 
             uint u1;
             public uint U1 { get { return u1; } set { if (u1.Equals(value)) return; u1 = value; IsChanged = true; OnPropertyChanged(); } }
@@ -273,7 +273,7 @@ namespace SolneNia.Data.IO.Animation
             /// <summary>
             /// Four unsigned 32-bit values, 16 bytes.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -283,7 +283,7 @@ namespace SolneNia.Data.IO.Animation
                 U4 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -307,7 +307,7 @@ namespace SolneNia.Data.IO.Animation
             /// <summary>
             /// Two unsigned 32-bit values, 8 bytes.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -315,7 +315,7 @@ namespace SolneNia.Data.IO.Animation
                 U2 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -337,7 +337,7 @@ namespace SolneNia.Data.IO.Animation
             uint u3;
             public uint U3 { get { return u3; } set { if (u3.Equals(value)) return; u3 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -346,7 +346,7 @@ namespace SolneNia.Data.IO.Animation
                 U3 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -369,7 +369,7 @@ namespace SolneNia.Data.IO.Animation
             uint u3;
             public uint U3 { get { return u3; } set { if (u3.Equals(value)) return; u3 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -378,7 +378,7 @@ namespace SolneNia.Data.IO.Animation
                 U3 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -401,7 +401,7 @@ namespace SolneNia.Data.IO.Animation
             uint u3;
             public uint U3 { get { return u3; } set { if (u3.Equals(value)) return; u3 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -410,7 +410,7 @@ namespace SolneNia.Data.IO.Animation
                 U3 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -437,13 +437,13 @@ namespace SolneNia.Data.IO.Animation
             ushort u5;
             public ushort U5 { get { return u5; } set { if (u5.Equals(value)) return; u5 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override ClipEventType Type => ClipEventType.Unknown0D65A114;
+            public override ClipEventType Type => ClipEventType.DisableLocomotionVFXEvent;
 
             /// <summary>
             /// Four unsigned 32-bit values then a 16-bit value: 4 × 4 + 2 = 18 bytes. U5 must stay
             /// ushort on both sides so the next tag stays aligned.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -454,7 +454,7 @@ namespace SolneNia.Data.IO.Animation
                 U5 = accessor.ReadUInt16();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -483,12 +483,12 @@ namespace SolneNia.Data.IO.Animation
             ushort u5;
             public ushort U5 { get { return u5; } set { if (u5.Equals(value)) return; u5 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override ClipEventType Type => ClipEventType.UnknownF6D864D1;
+            public override ClipEventType Type => ClipEventType.EnableLocomotionVFXEvent;
 
             /// <summary>
             /// Same 18-byte layout as the 0D65A114 kind: four 32-bit values then a 16-bit one.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -499,7 +499,7 @@ namespace SolneNia.Data.IO.Animation
                 U5 = accessor.ReadUInt16();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -513,7 +513,7 @@ namespace SolneNia.Data.IO.Animation
 
         public class ClipEvent07807B9DData : ClipEventData
         {
-            public override ClipEventType Type => ClipEventType.Unknown07807B9D;
+            public override ClipEventType Type => ClipEventType.UnmuteLocomotionSoundEvent;
 
             uint u1;
             public uint U1 { get { return u1; } set { if (u1.Equals(value)) return; u1 = value; IsChanged = true; OnPropertyChanged(); } }
@@ -524,7 +524,7 @@ namespace SolneNia.Data.IO.Animation
             uint u3;
             public uint U3 { get { return u3; } set { if (u3.Equals(value)) return; u3 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -533,7 +533,7 @@ namespace SolneNia.Data.IO.Animation
                 U3 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -545,7 +545,7 @@ namespace SolneNia.Data.IO.Animation
 
         public class ClipEvent986E1E25Data : ClipEventData
         {
-            public override ClipEventType Type => ClipEventType.Unknown986E1E25;
+            public override ClipEventType Type => ClipEventType.DisableTerrainAlignmentFrameRange;
 
             uint u1;
             public uint U1 { get { return u1; } set { if (u1.Equals(value)) return; u1 = value; IsChanged = true; OnPropertyChanged(); } }
@@ -565,7 +565,7 @@ namespace SolneNia.Data.IO.Animation
             /// <summary>
             /// Five unsigned 32-bit values, 20 bytes.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -576,7 +576,7 @@ namespace SolneNia.Data.IO.Animation
                 U5 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -590,7 +590,7 @@ namespace SolneNia.Data.IO.Animation
 
         public class ClipEvent9E5AD1C2Data : ClipEventData
         {
-            public override ClipEventType Type => ClipEventType.Unknown9E5AD1C2;
+            public override ClipEventType Type => ClipEventType.MuteLocomotionSoundEvent;
 
             uint u1;
             public uint U1 { get { return u1; } set { if (u1.Equals(value)) return; u1 = value; IsChanged = true; OnPropertyChanged(); } }
@@ -601,7 +601,7 @@ namespace SolneNia.Data.IO.Animation
             uint u3;
             public uint U3 { get { return u3; } set { if (u3.Equals(value)) return; u3 = value; IsChanged = true; OnPropertyChanged(); } }
 
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -610,7 +610,7 @@ namespace SolneNia.Data.IO.Animation
                 U3 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -622,7 +622,7 @@ namespace SolneNia.Data.IO.Animation
 
         public class ClipEvent0AF0DDAAData : ClipEventData
         {
-            public override ClipEventType Type => ClipEventType.Unknown0AF0DDAA;
+            public override ClipEventType Type => ClipEventType.PreFootstepEvent;
 
             uint u1;
             public uint U1 { get { return u1; } set { if (u1.Equals(value)) return; u1 = value; IsChanged = true; OnPropertyChanged(); } }
@@ -633,7 +633,7 @@ namespace SolneNia.Data.IO.Animation
             /// <summary>
             /// Two unsigned 32-bit values, 8 bytes.
             /// </summary>
-            public override void Read(Stream stream, IReferenceList resources = null)
+            public override void Read(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -641,7 +641,7 @@ namespace SolneNia.Data.IO.Animation
                 U2 = accessor.ReadUInt32();
             }
 
-            public override void Write(Stream stream, IReferenceList resources = null)
+            public override void Write(Stream stream)
             {
                 var accessor = new BinaryStreamWrapper(stream);
 
@@ -702,7 +702,7 @@ namespace SolneNia.Data.IO.Animation
             public List<ClipDataValue> Overrides { get; set; }
         }
 
-        public override void Read(Stream stream, IReferenceList resources = null)
+        public override void Read(Stream stream)
         {
             var accessor = new BinaryStreamWrapper(stream);
 
@@ -785,7 +785,7 @@ namespace SolneNia.Data.IO.Animation
             }
         }
 
-        public override void Write(Stream stream, IReferenceList resources = null)
+        public override void Write(Stream stream)
         {
             var accessor = new BinaryStreamWrapper(stream);
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using SolneNia.Core.Shared;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
 using SolneNia.Shared;

@@ -22,16 +22,16 @@ namespace SolneNia.Data.IO.Animation {
 			}
 		}
 
-		public override void Read(Stream stream, IReferenceList resources = null) {
-			base.Read(stream, resources);
+		public override void Read(Stream stream) {
+			base.Read(stream);
 			var wrapper = new BinaryStreamWrapper(stream);
 			// The float follows whatever the base event reads, so the base call must come first in
 			// both Read and Write.
 			u1 = wrapper.ReadFloat();
 		}
 
-		public override void Write(Stream stream, IReferenceList resources = null) {
-			base.Write(stream, resources);
+		public override void Write(Stream stream) {
+			base.Write(stream);
 			var wrapper = new BinaryStreamWrapper(stream);
 			wrapper.Write(U1);
 		}

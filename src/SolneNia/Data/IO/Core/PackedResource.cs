@@ -33,6 +33,11 @@ public abstract class PackedResource : ViewModelBase, IPackedResource
 
     public abstract void Write(Stream stream);
 
+    /// <summary>
+    /// Releases what a resource holds beyond its bytes; resources with caches override it.
+    /// </summary>
+    public virtual void Dispose() { }
+
     private void KeyPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         if (last_key.Equals(key))

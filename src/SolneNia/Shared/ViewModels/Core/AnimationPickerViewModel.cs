@@ -1,4 +1,3 @@
-using SolneNia.TS4;
 
 namespace SolneNia.Shared.ViewModels.Core
 {
