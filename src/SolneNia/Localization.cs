@@ -65,6 +65,7 @@ namespace SolneNia
             LanguageChanged?.Invoke(AppModel.Instance, EventArgs.Empty);
         }
 
+#if WINDOWS
         /// <summary>
         /// Must run before any FrameworkElement is created, and only once; OverrideMetadata throws
         /// if called twice for the same type.
@@ -78,6 +79,7 @@ namespace SolneNia
                                                                    XmlLanguage.GetLanguage(
                                                                        CultureInfo.CurrentCulture.Name)));
         }
+#endif
 
         /// <summary>
         /// Maps a game string-table locale to the culture's display name, for example GER_DE gives

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SolneNia.Core;
-using SolneNia.Core.ObjectCloning;
 using SolneNia.Data;
-using SolneNia.Data.Rig;
 using SolneNia.Data.Util.Xml;
 using SolneNia.Logging;
 using SolneNia.ViewModels;
@@ -127,7 +125,7 @@ namespace SolneNia
         /// Only the two model viewer properties save immediately; every other property waits for an
         /// explicit Save call elsewhere.
         /// </summary>
-        public override void OnPropertyChanged(string propertyName)
+        public override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
 

@@ -1,32 +1,21 @@
 using Autofac;
 using WPFLocalizeExtension.Engine;
 using SolneNia.Data;
-using SolneNia.Data.Assets;
 using SolneNia.Data.FileDb;
-using SolneNia.Data.IO.BinCodedData;
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.Graphics;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tags;
-using SolneNia.Data.Rig.Animation;
-using SolneNia.Diagnostics;
 using SolneNia.Logging;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
-using SolneNia.ViewModels.Library;
-using SolneNia.ViewModels.RecolorPlus;
 using SolneNia.ViewModels.Thumbnails;
 using System;
 using System.Windows.Input;
-using SolneNia.Graphics.LowLevel;
-using Xceed.Wpf.Toolkit.PropertyGrid;
 using System.Linq;
-using SolneNia.Util.Collections;
 using System.Threading.Tasks;
 using SolneNia.Util;
 using System.IO;
-using SolneNia.Diagnostics.Performance;
 
 namespace SolneNia.Shared
 {

@@ -86,7 +86,7 @@ namespace SolneNia.ViewModels
         protected override ISwatchResource CreateSwatchData()
         {
             // The copy is registered under the creator name from the current user settings.
-            var new_creator_name = Properties.Settings.Default.CreatorName;
+            var new_creator_name = Settings.Default.CreatorName;
             var new_od = CloneEngine.AddObjectSwatch(
                 GlobalSource,
                 LocalPackage,
@@ -114,12 +114,12 @@ namespace SolneNia.ViewModels
         /// </summary>
         public bool AutoFootprintHeight
         {
-            get => Properties.Settings.Default.AutoFootprintHeight;
+            get => Settings.Default.AutoFootprintHeight;
             set
             {
                 if (AutoFootprintHeight == value) return;
                 
-                var settings = Properties.Settings.Default;
+                var settings = Settings.Default;
                 // Saving only on a real change avoids writing the settings file again when the
                 // value is unchanged.
                 if (settings.AutoFootprintHeight != value)

@@ -28,7 +28,7 @@ public class ScreenshotManagerViewModel : ViewModelBase, IDisposable
 		Screenshots = new();
 		// Only the saved path is restored here; the list stays empty until InitializeScreenshots
 		// is called.
-		ScreenshotPath = Properties.Settings.Default.SimsScreenshotsPath;
+		ScreenshotPath = Settings.Default.SimsScreenshotsPath;
 
 		this.Screenshots.CollectionChanged += Screenshots_CollectionChanged;
 
@@ -37,15 +37,15 @@ public class ScreenshotManagerViewModel : ViewModelBase, IDisposable
 		SetScreenshotsPath = new GenericUserCommand(() =>
 		{
 			var options = FilePickerOptions.Folder();
-			options.DefaultFilepath = Properties.Settings.Default.SimsDocumentsPath;
+			options.DefaultFilepath = Settings.Default.SimsDocumentsPath;
 			var res = Window.GetFolderPath(options);
 			// On cancel, the path, the settings and the list all stay unchanged.
 			if (res.Result)
 			{
 				ScreenshotPath = res.FileName!;
 				// Persisted so the next session starts with the same folder.
-				Properties.Settings.Default.SimsScreenshotsPath = res.FileName!;
-				Properties.Settings.Default.Save();
+				Settings.Default.SimsScreenshotsPath = res.FileName!;
+				Settings.Default.Save();
 				this.InitializeScreenshots();
 			}
 		});
