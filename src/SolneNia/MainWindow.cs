@@ -243,6 +243,7 @@ namespace SolneNia
                 // A header that does not parse is accepted here so that damaged or brand-new files
                 // can still be opened.
                 ViewModel.Document.Package = new DBPFPackage(full_path, allow_invalid_header: true);
+                EasterEggBasket.Init(Path.GetFileName(full_path));
                 if (was_prompted)
                 {
                     // A new package is saved right away so the file exists on disk.

@@ -1,6 +1,5 @@
 using SolneNia.Core;
 using SolneNia.Logging;
-using SolneNia.Shared.ViewModels.Tools.EventViewer;
 using SolneNia.UI.Core;
 
 namespace SolneNia.UI.Tools

@@ -1,13 +1,7 @@
 using Microsoft.Win32;
 using SolneNia.Resources;
-using SolneNia.Shared.Core;
-using SolneNia.Shared.Core.Interfaces;
 
-using SolneNia.Shared.ViewModels.Tools.GameContentBrowser;
 using SolneNia.UI.Core;
-using SolneNia.UI.Core.Controls;
-using SolneNia.UI.MaterialsDecoder;
-using SolneNia.UI.ModelDecoder;
 
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.CAS;

@@ -1,7 +1,5 @@
 using SolneNia.Core;
 using SolneNia.ViewModels.Warehouse;
-using SolneNia.ViewModels.Warehouse.ThumbnailSets;
-using SolneNia.Views.Warehouse.ThumbnailSets;
 using System;
 using System.Linq;
 using System.Windows;

@@ -2,10 +2,8 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using SolneNia.Core;
-using SolneNia.Settings;
 using SolneNia.ViewModels;
 using SolneNia.Shared.ViewModels.Tools.Screenshots;
-using SolneNia.ViewModels.Tools.Screenshots;
 using File = System.IO.File;
 using UserControl = System.Windows.Controls.UserControl;
 
