@@ -35,7 +35,7 @@ public partial class App : Application
 
         // Reading the singleton creates the provider before its fallbacks are set.
         _ = ResxLocalizationProvider.Instance;
-        ResxLocalizationProvider.Instance.FallbackAssembly = nameof(SolneNia);
+        ResxLocalizationProvider.Instance.FallbackAssembly = typeof(Strings).Assembly.GetName().Name;
         ResxLocalizationProvider.Instance.FallbackDictionary = nameof(Strings);
         InitialiseCultures();
 
