@@ -31,13 +31,13 @@ namespace SolneNia.Converters
             for (int i = 0; i < fColors.Count; i++)
             {
                 var stopStep = step * (i + 1);
-                var stop = new GradientStop(fColors[i], stopStep);
+                var stop = new GradientStop(fColors[i].ToMediaColor(), stopStep);
                 gradientBrush.GradientStops.Add(stop);
                 // Adding the next colour at the same offset makes a hard edge between bands
                 // instead of a blend.
                 if ((i + 1) != fColors.Count)
                 {
-                    var stop2 = new GradientStop(fColors[i + 1], stopStep);
+                    var stop2 = new GradientStop(fColors[i + 1].ToMediaColor(), stopStep);
                     gradientBrush.GradientStops.Add(stop2);
                 }
             }

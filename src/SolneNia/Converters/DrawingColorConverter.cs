@@ -29,7 +29,7 @@ namespace SolneNia.Converters
             }
 
             if (value is Data.IO.Core.Geometry.Color)
-                return (Color)(Data.IO.Core.Geometry.Color)value;
+                return ((Data.IO.Core.Geometry.Color)value).ToMediaColor();
 
             // Unrecognised or null input gives a default Color with all channels zero, rather than
             // null.
@@ -42,7 +42,7 @@ namespace SolneNia.Converters
             {
                 if (value is Color)
                 {
-                    var c = (Data.IO.Core.Geometry.Color)(Color)value;
+                    var c = ((Color)value).ToGeometryColor();
                     // ScA is the floating-point alpha, so 1 means fully opaque.
                     if (Opaque) c.ScA = 1;
                     return c;

@@ -8,15 +8,12 @@ using System.Windows;
 using System.Windows.Input;
 using SolneNia.ViewModels;
 using SolneNia.Util;
-using SolneNia.Core.Package;
 using SolneNia.Shared.ViewModels.App.Features;
 using Filepath = System.String;
 using SolneNia.Shared.ViewModels.Core;
 using SolneNia.Shared.Common;
-using SolneNia.Core.Hashing;
 using System.Windows.Controls;
 using System.Linq;
-using SolneNia.Shared.Model;
 using SolneNia.Resources;
 
 namespace SolneNia.Shared

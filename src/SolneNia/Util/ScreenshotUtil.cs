@@ -42,6 +42,32 @@ namespace SolneNia.Util
 
 
         /// <summary>
+        /// A copy of what the primary screen shows now, in screen pixels.
+        /// </summary>
+        public static System.Drawing.Bitmap GetDesktop()
+        {
+            const int SM_CXSCREEN = 0, SM_CYSCREEN = 1, SRCCOPY = 0x00CC0020;
+            int width = GetSystemMetrics(SM_CXSCREEN), height = GetSystemMetrics(SM_CYSCREEN);
+            IntPtr desktop = GetDesktopWindow();
+            IntPtr source = GetDC(desktop);
+            IntPtr target = CreateCompatibleDC(source);
+            IntPtr bitmap = CreateCompatibleBitmap(source, width, height);
+            IntPtr old = SelectObject(target, bitmap);
+            try
+            {
+                BitBlt(target, 0, 0, width, height, source, 0, 0, SRCCOPY);
+                SelectObject(target, old);
+                return System.Drawing.Image.FromHbitmap(bitmap);
+            }
+            finally
+            {
+                DeleteObject(bitmap);
+                DeleteDC(target);
+                ReleaseDC(desktop, source);
+            }
+        }
+
+        /// <summary>
         /// Only the last error recorded by the calling thread is meaningful here. It turns a
         /// nonzero code into a Win32Exception.
         /// </summary>

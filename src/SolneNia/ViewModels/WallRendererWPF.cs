@@ -1,7 +1,5 @@
 using HelixToolkit.Wpf;
-using SolneNia.Data.IO.BuyBuild.BuildBuy.Patterns;
 using SolneNia.Data.IO.BuyBuild.Geometry;
-using SolneNia.Data.IO.BuyBuild.Patterns;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Material;
 using SolneNia.Images;

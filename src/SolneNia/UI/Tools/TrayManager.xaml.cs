@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using SolneNia.Shared.ViewModels.Tools.Screenshots;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
 using SolneNia.UI.Core;
 
 namespace SolneNia.UI.Tools

@@ -10,6 +10,7 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using System.Collections;
 using System.Windows;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 
 namespace SolneNia.UI.Warehouse
 {

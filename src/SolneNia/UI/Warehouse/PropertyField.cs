@@ -448,6 +448,17 @@ namespace SolneNia.UI.Warehouse
           .Select(pd => pd.prop)
           .ToArray();
 
+        /// <summary>
+        /// Stores a changed value and tells the property's listeners; an equal value changes nothing.
+        /// </summary>
+        private void SetField<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
+        {
+            if (Equals(field, value))
+                return;
+            field = value;
+            OnPropertyChanged(name);
+        }
+
         #region OnPropertyChanged
         /// <summary>
         /// Fires the PropertyChanged event
