@@ -1,6 +1,5 @@
 namespace BRADATO
 {
-    using ICSharpCode.AvalonEdit.Rendering;
     using SolneNia.Data;
     using SolneNia.Data.IO.Core;
     using SolneNia.Shared;

@@ -42,5 +42,9 @@ namespace SolneNia.Data.FileDb
         SP = 2,
         DLC = 3,
         SDX = 4,
+        /// <summary>
+        /// Not a product that the file table scans.
+        /// </summary>
+        Undefined = -1,
     }
 }

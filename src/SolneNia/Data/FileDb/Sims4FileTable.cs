@@ -12,14 +12,12 @@ using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Resource;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Data.IO.Tuning;
 using SolneNia.Logging;
 using SolneNia.ViewModels;
 using SolneNia.Util;
 using SolneNia.Data.IO.CAS;
-using SolneNia.Data.Language;
 
 namespace SolneNia.Data.FileDb
 {
@@ -276,7 +274,7 @@ namespace SolneNia.Data.FileDb
 
             using (SQLiteConnection connection = CreateConnection())
             {
-                _ = connection.BeginTransaction();
+                connection.BeginTransaction();
 
                 try
                 {
@@ -987,8 +985,8 @@ namespace SolneNia.Data.FileDb
                 using (FiletableResourceProvider fs = new FiletableResourceProvider(this))
                 {
                     CompositeResourceProvider composite = new CompositeResourceProvider(null);
-                    _ = composite.Add(Mods);
-                    _ = composite.Add(fs);
+                    composite.Add(Mods);
+                    composite.Add(fs);
                     string contentPath = Path.Combine(SolneNia.Shared.AppModel.Instance.Settings.SimsDocumentsPath, "content").ToLower();
                     foreach (PackageResourceProviderBase.PackageResourceHandle input in inputs)
                     {
@@ -1152,7 +1150,7 @@ namespace SolneNia.Data.FileDb
             int n_count = 0;
             using (SQLiteConnection connection = this.CreateConnection())
             {
-                _ = connection.BeginTransaction();
+                connection.BeginTransaction();
 
                 try
                 {

@@ -1,3 +1,14 @@
+using System.Windows.Input;
+using SolneNia.Data;
+using SolneNia.Data.FileDb;
+using SolneNia.Data.FileDb.Models;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.Tuning;
+using SolneNia.Data.IO.World.Architecture;
+using SolneNia.Data.Util;
+using SolneNia.Shared;
+using SolneNia.Shared.ViewModels.Core;
+
 namespace SolneNia.ViewModels.Warehouse;
 
 /// <summary>
@@ -361,7 +372,7 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
             // the view model's equality. The result is lazy, so the query runs again each time it
             // is enumerated.
             resources = conn.Query<FiletableResourceProvider.ResourceQueryResult>(sql, values.ToArray())
-                .Select(x => new FiletableResourceProvider.FiletableResourceHandle(AppModel.Instance.GameFiles, x))
+                .Select(x => new FiletableResourceProvider.FiletableResourceHandle((FiletableResourceProvider)AppModel.Instance.GameFiles, x))
                 .Select(x => new WarehouseFiletableResourceViewModel(this, x))
                 .Union(BRADATO.WorldQuery.Worlds.Where(x => g == null || x.Package.Filename.Contains(g.Path) || x.Package.Filename.Contains(g.DeltaPath)).SelectMany(x => x.FindAll(instance: instance, group: group).Where(c => selected_types.Contains(c.Type))).Select(x => new WarehouseFiletableResourceViewModel(this, x)))
                 ;
@@ -569,7 +580,7 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
                 // import.
                 if (w == null || w.Warehouse == null)
                 {
-                    if (!Window.LoadProject()) return;
+                    if (!Window.LoadProject("")) return;
                     w = AppModel.Instance.CurrentDocument;
                 }
                 await Window.BeginLoading(SolneNia.Resources.Strings.generic_loading, () =>

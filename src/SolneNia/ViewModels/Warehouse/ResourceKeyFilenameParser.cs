@@ -1,3 +1,9 @@
+using SolneNia.Data.IO;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Images;
+using SolneNia.Logging;
+using HouseholdTemplateResource = SolneNia.Data.IO.CAS.HouseholdTemplateResource;
+
 namespace SolneNia.ViewModels.Warehouse;
 /// <summary>
 /// Reads a resource key from a tray-style file name, with hex fields separated by '!' before the

@@ -1,6 +1,5 @@
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.PackedTuning;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;

@@ -1,4 +1,5 @@
 using SolneNia.Core;
+using SolneNia.Data.IO.Core;
 using SolneNia.Shared;
 using System;
 using System.Collections.Generic;

@@ -443,7 +443,7 @@ namespace SolneNia.ViewModels.Warehouse
             var vm = AddResourceViewModel;
             // The copy gets the dialog's key before it is added, so the original resource keeps
             // its own key.
-            var resource = SelectedResource.Data.Clone();
+            var resource = SelectedResource.Data.Copy();
             resource.Key.Type = vm.SelectedType.TypeId;
             resource.Key.Group = vm.Group;
             resource.Key.Instance = vm.Instance;

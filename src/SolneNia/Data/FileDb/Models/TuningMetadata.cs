@@ -19,7 +19,7 @@ namespace SolneNia.Data.FileDb.Models
             // Writes the tuning XML to disk, replacing any earlier file, rather than storing it in
             // the database.
             using (var writer = File.CreateText(Path.Combine(Sims4FileTable.TuningRoot, filename)))
-                writer.Write(buy_build.Xml);
+                writer.Write(buy_build.XmlText);
             // Forces a full collection after each tuning file is written.
             GC.Collect(2);
         }

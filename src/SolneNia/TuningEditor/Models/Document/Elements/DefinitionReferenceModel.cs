@@ -82,7 +82,7 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
                 catch (Exception) { }
                 // The open document is checked before the global files, so a local definition wins
                 // over a global one with the same instance.
-                var data = AppModel.Instance.CurrentDocument.DocumentSource.Find(ObjectDefinitionResource.Type, _instance)?.Data<ObjectDefinitionResource>() ??
+                var data = AppModel.Instance.CurrentDocument.PackageSource.Find(ObjectDefinitionResource.Type, _instance)?.Data<ObjectDefinitionResource>() ??
                 AppModel.Instance.GlobalFiles.Find(ObjectDefinitionResource.Type, _instance)?.Data<ObjectDefinitionResource>();
 
                 SelectedItem = new DefinitionReference() { Instance = _instance.ToString(), Name = data?.DisplayName };
