@@ -1,21 +1,22 @@
 using SolneNia.Data;
 using SolneNia.Data.IO.Package;
-using SolneNia.Shared;
-using SolneNia.Util;
+using System.Collections.Generic;
 
 namespace BRADATO
 {
     /// <summary>
-    /// The game's world files (".world" packages) under the game folder, each opened once as a
-    /// resource provider when first listed.
+    /// The world packages that are open beside the game file index; the game file cruiser searches
+    /// them too.
     /// </summary>
     public static class WorldQuery
     {
-        private static PackageResourceProvider[] worlds;
+        public static List<World> Worlds { get; } = new List<World>();
+    }
 
-        public static IEnumerable<PackageResourceProvider> Worlds =>
-            worlds ??= FileUtil.EnumerateFiles(AppModel.Instance.CurrentGamePath, "*.world")
-                .Select(file => new PackageResourceProvider(new DBPFPackage(file)))
-                .ToArray();
+    public class World : PackageResourceProvider
+    {
+        public World(IDBPFPackage package) : base(package) { }
+
+        public IEnumerable<IResourceHandle> FindAll(ulong? instance = null, uint? group = null) => FindAll(null, group, instance);
     }
 }

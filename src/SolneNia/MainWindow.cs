@@ -242,6 +242,7 @@ namespace SolneNia
 
                 // A file that does not exist yet opens as a new, empty package.
                 ViewModel.Document.Package = new DBPFPackage(full_path, true);
+                EasterEggBasket.Init(Path.GetFileName(full_path));
                 if (was_prompted)
                 {
                     // A new package is saved right away so the file exists on disk.

@@ -278,9 +278,18 @@ namespace SolneNia.Data.IO.Util
 		}
 
 		/// <summary>
-		/// Returns the raw bits, so the caller casts back to the enum.
+		/// Returns the raw bits with the given bits set or cleared, so the caller casts back.
 		/// </summary>
-		public static ulong FlagSet<T>(this T e, T flag, bool value) where T : struct, IConvertible
+		public static ulong FlagSet<T>(this T e, ulong flag, bool value) where T : struct, IConvertible
+		{
+			ulong num = Convert.ToUInt64(e);
+			return value ? num | flag : num & ~flag;
+		}
+
+		/// <summary>
+		/// Returns the enum with the flag set or cleared; other bits, named or not, are kept.
+		/// </summary>
+		public static T FlagSet<T>(this T e, T flag, bool value) where T : struct, IConvertible
 		{
 			ulong num = Convert.ToUInt64(e);
 			ulong num2 = Convert.ToUInt64(flag);
@@ -292,7 +301,7 @@ namespace SolneNia.Data.IO.Util
 			{
 				num &= ~num2;
 			}
-			return num;
+			return (T)Enum.ToObject(typeof(T), num);
 		}
 	}
 	/// <summary>
