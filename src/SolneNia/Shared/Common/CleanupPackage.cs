@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using static SolneNia.ViewModels.TestEmulator.TS4Session;
 
 namespace SolneNia.Shared.Common
 {

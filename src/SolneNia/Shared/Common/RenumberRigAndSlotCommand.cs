@@ -29,7 +29,7 @@ namespace SolneNia.Shared.Common
             // Maps old instance to new, so a slot and a rig sharing one instance receive the same
             // new id and references stay consistent.
             var hashtable = new Dictionary<ulong, ulong>();
-            foreach (var slotrig in doc.Package.FindByTypes(SlotResource.Type, RigResource.Type).ToArray())
+            foreach (var slotrig in doc.Package.FindByTypes(new[] { SlotResource.Type, RigResource.Type }).ToArray())
             {
                 var resource = doc.Package.FetchResource<Data.IO.Core.BasicResource>(slotrig);
                 if (hashtable.ContainsKey(resource.Key.Instance) == false)

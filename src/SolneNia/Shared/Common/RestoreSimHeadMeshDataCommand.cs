@@ -13,7 +13,7 @@ namespace SolneNia.Shared.Common
         {
             if (d.StudioViewModel is CASStandalone cas)
             {
-                CASHeadFixer.FixHead(cas.PartResource, d.App.GlobalFiles, d.PackageSource);
+                CASHeadFixer.FixHead(cas.PartResource, d.App.GlobalFiles, d.PackageSource, true, true, true);
             }
         }
     }

@@ -65,13 +65,21 @@ namespace SolneNia.Shared.Common
         public static bool LeaveConsoleOpen { get; set; }
         public static Dictionary<string, StudioPackageCommand> CodeHandlers = new();
         public static Dictionary<string, Func<string>> DeprecatedCodeHandlers = new();
+        /// <summary>
+        /// The command types of this assembly and of the loaded assemblies built on it, such as the
+        /// WPF program, whose window commands live there.
+        /// </summary>
+        private static IEnumerable<Type> CommandTypes => AppDomain.CurrentDomain.GetAssemblies()
+            .Where(a => !a.IsDynamic && (a == typeof(StudioCheatCodes).Assembly || a.GetReferencedAssemblies().Any(r => r.Name == typeof(StudioCheatCodes).Assembly.GetName().Name)))
+            .SelectMany(a => a.GetTypes())
+            .Where(t => typeof(StudioPackageCommand).IsAssignableFrom(t));
         private static string CheatCodeToMenu(params string[] menus) => string.Format(Localization.Get(Strings.cheatcode_moved_menu), string.Join(">", menus.Select(x => Localization.Get(x))));
         static StudioCheatCodes()
         {
-            // Every StudioPackageCommand type in this assembly that carries at least one code
+            // Every StudioPackageCommand type of CommandTypes that carries at least one code
             // attribute is registered when this class is first used; such types need a public
             // parameterless constructor for Activator.
-            foreach (var (t, codes) in typeof(StudioCheatCodes).Assembly.GetTypes().Where(t => typeof(StudioPackageCommand).IsAssignableFrom(t)).Select(t => new { t, codes = t.GetCustomAttributes(typeof(StudioCheatCodeAttribute), false).OfType<StudioCheatCodeAttribute>() }).Where(a => a.codes.Any()).Select(a => (a.t, a.codes)))
+            foreach (var (t, codes) in CommandTypes.Select(t => new { t, codes = t.GetCustomAttributes(typeof(StudioCheatCodeAttribute), false).OfType<StudioCheatCodeAttribute>() }).Where(a => a.codes.Any()).Select(a => (a.t, a.codes)))
             {
                 Register(t, codes.ToArray());
             }
@@ -156,7 +164,7 @@ namespace SolneNia.Shared.Common
                 model.Window.Alert(Strings.cheat_codes_error_cheat_code_not_found, null);
             }
         }
-        public static IEnumerable<(StudioCheatCodeAttribute attribute, Type type)> Codes => typeof(StudioCheatCodes).Assembly.GetTypes().Where(t => typeof(StudioPackageCommand).IsAssignableFrom(t)).SelectMany(t => t.GetCustomAttributes(typeof(StudioCheatCodeAttribute), false).OfType<StudioCheatCodeAttribute>(), (t, code) => (code, t));
+        public static IEnumerable<(StudioCheatCodeAttribute attribute, Type type)> Codes => CommandTypes.SelectMany(t => t.GetCustomAttributes(typeof(StudioCheatCodeAttribute), false).OfType<StudioCheatCodeAttribute>(), (t, code) => (code, t));
 
         public static void List(StudioDocumentModel model)
         {

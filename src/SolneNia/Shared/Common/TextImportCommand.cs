@@ -6,6 +6,7 @@ using SolneNia.Resources;
 using SolneNia.Shared.Common;
 using SolneNia.Shared.IO.Package.Batch;
 using SolneNia.Shared.Util;
+using SolneNia.Util;
 using SolneNia.Shared.ViewModels;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.BuildBuy;

@@ -1,3 +1,4 @@
+using SolneNia.Data;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Core;
@@ -150,7 +151,7 @@ namespace SolneNia.ViewModels.Tools
                         File.Delete(filePath);
                     }
                     FileUtil.CreateDirectory(exportFolder);
-                    var buffer = Encoding.UTF8.GetBytes(r.Xml);
+                    var buffer = Encoding.UTF8.GetBytes(((XmlResource)r).XmlText);
                     using (var writer = File.Create(filePath, buffer.Length, FileOptions.WriteThrough | FileOptions.Asynchronous))
                     {
                         writer.SetLength(buffer.Length);

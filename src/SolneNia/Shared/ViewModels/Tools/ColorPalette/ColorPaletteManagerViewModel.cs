@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using System.Windows.Input;
-using Color = System.Drawing.Color;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Tags;
 using SolneNia.ViewModels;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Drawing;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using System.Linq;
 using SolneNia.Logging;
 using SolneNia.Data.IO.Tags;
@@ -265,8 +265,7 @@ public class PaletteSwatchViewModel : ViewModelBase, IDisposable, ISwatchEditor,
     {
         get
         {
-            // Color equality also compares names, so a colour equal to Transparent by ARGB value
-            // but not created from the named colour still counts as set.
+            // Colours are compared by ARGB value, so only a colour equal to Transparent is unset.
             return ColorA != Color.Transparent;
         }
     }

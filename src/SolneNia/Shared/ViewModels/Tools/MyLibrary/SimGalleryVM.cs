@@ -46,7 +46,7 @@ public class SimGalleryVM : ViewModelBase
 		Sim = sim;
 		// When several gallery images match, the one with the highest Group is used; the result is
 		// null if none match.
-		Image = tray_resources.FindAll(SimGalleryImageResource.Type, sim_id: sim.sim_id).OrderByDescending(x => x.Group).FirstOrDefault()?.Data<SimGalleryImageResource>();
+		Image = tray_resources.FindAll(SimGalleryImageResource.Type, instance: sim.sim_id).OrderByDescending(x => x.Group).FirstOrDefault()?.Data<SimGalleryImageResource>();
 
 		SaveSimInfo = new GenericUserCommand(() =>
 		{

@@ -6,6 +6,8 @@ using EA.Draneto.Persistence;
 using SolneNia.Data;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Core;
+using BlueprintResource = SolneNia.Data.IO.BlueprintResource;
 using SolneNia.Data.IO.Images;
 using SolneNia.Util;
 using SolneNia.ViewModels;
