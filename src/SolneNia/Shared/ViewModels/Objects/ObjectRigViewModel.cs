@@ -130,6 +130,30 @@ namespace SolneNia.Shared.ViewModels.Objects
             }
         }
 
+        /// <summary>
+        /// Carries the rig over to the slot resource: each slot whose bone is in the skeleton takes
+        /// that bone's absolute transform. With refresh, the bone and slot lists are rebuilt so the
+        /// views show the change.
+        /// </summary>
+        public void RigSync(bool update_slots, bool refresh = false)
+        {
+            if (update_slots)
+            {
+                foreach (var slot in SlotResource.AllSlots())
+                {
+                    var bone = Skeleton.Bones.FirstOrDefault(x => FNV.Hash32(x.Name) == slot.BoneNameHash);
+                    if (bone != null)
+                        slot.Transform = bone.AbsoluteTransform;
+                }
+            }
+
+            if (refresh)
+            {
+                OnPropertyChanged(nameof(Bones));
+                OnPropertyChanged(nameof(Slots));
+            }
+        }
+
         public bool HasUnsupportedBones { get => Bones.Any(x => x.Unsupported); }
         
         public string BoneStatus { get => $"Bones: {Bones.Count} " + (HasUnsupportedBones ? $" (EA does not officially support more than {RigResource.MAX_BONES} bones)" : ""); }
