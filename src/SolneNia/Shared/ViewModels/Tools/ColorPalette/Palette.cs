@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SolneNia.Data.IO.Json;
+using System.Text.Json;
 using SolneNia.Data.IO.Tags;
 
 namespace SolneNia.Shared.ViewModels.Tools.ColorPalette;
@@ -22,7 +22,7 @@ public class Palette
 	/// <summary>
 	/// A deep copy, made through the palette's JSON form.
 	/// </summary>
-	public Palette Copy() => BRADATOJson.DeserializeObject<Palette>(BRADATOJson.SerializeObject(this));
+	public Palette Copy() => JsonSerializer.Deserialize<Palette>(JsonSerializer.Serialize(this));
 }
 
 public class PaletteTag
@@ -47,5 +47,5 @@ public class PaletteSwatch
 	public string? ColorC { get; set; }
 	public List<PaletteTag>? Tags { get; set; }
 
-	public PaletteSwatch Copy() => BRADATOJson.DeserializeObject<PaletteSwatch>(BRADATOJson.SerializeObject(this));
+	public PaletteSwatch Copy() => JsonSerializer.Deserialize<PaletteSwatch>(JsonSerializer.Serialize(this));
 }
