@@ -1,5 +1,6 @@
 using SolneNia.UI.Cheats.Batch;
 using SolneNia.ViewModels.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace SolneNia.Shared.ViewModels.Batch
@@ -12,14 +13,15 @@ namespace SolneNia.Shared.ViewModels.Batch
         public MyCCFolderMenu()
         {
             // Each batch editor becomes one submenu item.
-            Submenu.Add(new MenuItemViewModel(
-                new BatchResourceEditor[]
+            Submenu.Add(new MenuItemViewModel
+            {
+                Submenu = new ObservableCollection<MenuItemViewModel>(new BatchResourceEditor[]
                 {
                     new ChangeCASDisplayIndex(), new ChangeCASDisplayIndexAlphabetical()
                 }
                 .Select(x => new BatchFixMenuItemViewModel(x))
-                )
-            { Text = "BatchEdit" });
+                ),
+                Text = "BatchEdit" });
         }
     }
 }

@@ -15,7 +15,6 @@ using SolneNia.Shared.Common;
 using SolneNia.Converters;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
-using static SolneNia.Shared.ResourceLoader;
 
 namespace SolneNia.Shared.ViewModels.Objects
 {
