@@ -1,22 +1,13 @@
-using HL.Managers;
-using HL.TuningExplorer;
-using SolneNia.Array;
-using SolneNia.DbPfBrowser;
-using SolneNia.Image;
-using SolneNia.PackageExplorer;
-using SolneNia.Resource;
-using SolneNia.Zone;
 using System.Collections.Generic;
 using SolneNia.Logging;
 using SolneNia.Data.FileDb;
 using System.IO;
 using SolneNia.Data.FileDb.Models;
-using SolneNia.Forms;
-using SolneNia.Studio.Explorer;
 using System.Xml;
 using SolneNia.Data.Util;
 using System;
 using System.Linq;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {

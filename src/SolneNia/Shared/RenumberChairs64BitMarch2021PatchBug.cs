@@ -5,6 +5,7 @@ using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.UI.Cheats.Batch;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {
