@@ -6,11 +6,9 @@ using System.Linq;
 using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.CAS.Part;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.Tags;
-using SolneNia.Data.IO.Thumbnails;
 using SolneNia.Data.IO.Util;
-using SolneNia.Extensions;
 using SolneNia.ViewModels.Generic;
 
 namespace SolneNia.Data.IO.CAS
