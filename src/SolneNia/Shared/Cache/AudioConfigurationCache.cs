@@ -7,7 +7,7 @@ using System.Xml;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.Util;
-using SolneNia.Shared.Properties;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared.Cache;
 
