@@ -1,7 +1,6 @@
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
-using SolneNia.Data.PackageSystem;
 using SolneNia.Shared;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Util;
-using SolneNia.Data.PackageSystem;
 using System;
 using System.IO;
 using System.Numerics;

@@ -14,13 +14,13 @@ public interface ISwatchResource : IPackedResource
     /// <summary>
     /// The swatches of one item share this id.
     /// </summary>
-    ulong PrototypeId { get; }
+    ulong PrototypeId { get; set; }
 
-    ulong ThumbnailInstance { get; }
+    ulong ThumbnailInstance { get; set; }
 
-    ulong VariantThumbnailInstance { get; }
+    ulong VariantThumbnailInstance { get; set; }
 
-    int SortField { get; }
+    int SortField { get; set; }
 
     List<Color> SwatchColors { get; set; }
 }

@@ -1,4 +1,5 @@
 using SolneNia.Data.IO.Core;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.Util;
 using System;
 using System.Collections.Generic;

@@ -111,6 +111,7 @@ namespace SolneNia.Data.IO.BuyBuild {
 
         //overrides
         public override bool Equals(object? obj) => Equals(obj as TrimItem);
+        public bool Equals(TrimItem? other) => other is not null && X == other.X && Y == other.Y && V == other.V && MappingMode == other.MappingMode;
         /// <summary>
         /// Combines the same four fields with XOR, so swapping X and Y leaves the hash unchanged.
         /// </summary>

@@ -22,7 +22,7 @@ namespace SolneNia.Data.IO.CAS
     /// <summary>
     /// CAS Part (Body, Overlay, Tattoo, Makeup)
     /// </summary>
-    public class CASPartResource : PackedResource, IVersionResource, ISwatchResource, IAgeGenderFlags, ISpecies, ICASTagList
+    public class CASPartResource : PackedResource, IVersionResource, ISwatchResource, IAgeGenderFlags, ISpecies, ICASTagList, IDisplayName, IPackID
     {
         public const uint Type = 0x34AEECB;
 
@@ -1663,7 +1663,7 @@ namespace SolneNia.Data.IO.CAS
         /// <summary>
         /// Only the instance part of the variant thumbnail key is exposed.
         /// </summary>
-        ulong ISwatchResource.VariantThumbnailInstance => VariantThumb.Instance;
+        ulong ISwatchResource.VariantThumbnailInstance { get => VariantThumb.Instance; set => VariantThumb.Instance = value; }
 
         public override string ToString()
         {
@@ -1681,9 +1681,9 @@ namespace SolneNia.Data.IO.CAS
         /// <summary>
         /// CAS parts carry no separate thumbnail, so the interface always gets 0.
         /// </summary>
-        ulong ISwatchResource.ThumbnailInstance => 0;
+        ulong ISwatchResource.ThumbnailInstance { get => 0; set { } }
 
-        int ISwatchResource.SortField => SecondaryDisplayIndex;
+        int ISwatchResource.SortField { get => SecondaryDisplayIndex; set => SecondaryDisplayIndex = (ushort)value; }
 
         #endregion BB ISwatchResource
         public ulong OppositeGenderPart

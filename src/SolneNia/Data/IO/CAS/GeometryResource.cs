@@ -520,7 +520,7 @@ namespace SolneNia.Data.IO.CAS
             ResourceKeyList resourceKeyList = new ResourceKeyList("tgi");
             resourceKeyList.BeginRead(stream);
             shader = (ShaderType)binaryStreamWrapper.ReadUInt32();
-            if (shader != ShaderType.ShaderNone)
+            if (shader != ShaderType.None)
             {
                 uint materialSize = binaryStreamWrapper.ReadUInt32();
                 material = new MaterialBlock();
@@ -693,11 +693,11 @@ namespace SolneNia.Data.IO.CAS
             WriteTag(stream);
             binaryStreamWrapper.Write(version);
             ResourceKeyList resourceKeyList = new ResourceKeyList("tgi");
-            // isGEOM is passed to both BeginWrite and EndWrite so the key list is laid out the way
+            // The list is written with a length and an offset relative to the offset field, the way
             // ReadData expects to find it at its offset.
-            resourceKeyList.BeginWrite(stream, isGEOM: true);
+            resourceKeyList.BeginWrite(stream, true);
             binaryStreamWrapper.Write((uint)shader);
-            if (shader != ShaderType.ShaderNone)
+            if (shader != ShaderType.None)
             {
                 // The material is written to a buffer first because its byte length has to come
                 // before its bytes.
@@ -797,7 +797,7 @@ namespace SolneNia.Data.IO.CAS
             {
                 binaryStreamWrapper.Write(bone);
             }
-            resourceKeyList.EndWrite(stream, isGEOM: true);
+            resourceKeyList.EndWrite(stream, true);
         }
 
         [JsonIgnore]

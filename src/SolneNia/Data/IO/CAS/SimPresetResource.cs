@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using System.Drawing;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using System.Linq;
 
 using SolneNia.Data.IO.BuyBuild;

@@ -777,10 +777,10 @@ namespace SolneNia.Data.IO.CAS
         /// Skintones have no prototype, thumbnails or sort field of their own, so these swatch
         /// members always return zero.
         /// </summary>
-        ulong ISwatchResource.PrototypeId { get; } = 0;
-        ulong ISwatchResource.VariantThumbnailInstance { get; } = 0;
-        ulong ISwatchResource.ThumbnailInstance { get; } = 0;
-        int ISwatchResource.SortField { get; } = 0;
+        ulong ISwatchResource.PrototypeId { get; set; } = 0;
+        ulong ISwatchResource.VariantThumbnailInstance { get; set; } = 0;
+        ulong ISwatchResource.ThumbnailInstance { get; set; } = 0;
+        int ISwatchResource.SortField { get; set; } = 0;
 
         private SkintoneUIGroup uiGroup;
         public SkintoneUIGroup UIGroup

@@ -493,9 +493,9 @@ public class StyledLookResource : PackedResource, ISwatchResource, ISwatchColors
     /// <summary>
     /// The swatch interface members have no field in this record and always report zero.
     /// </summary>
-    ulong ISwatchResource.VariantThumbnailInstance => 0;
-    ulong ISwatchResource.ThumbnailInstance => 0;
-    int ISwatchResource.SortField => 0;
+    ulong ISwatchResource.VariantThumbnailInstance { get => 0; set { } }
+    ulong ISwatchResource.ThumbnailInstance { get => 0; set { } }
+    int ISwatchResource.SortField { get => 0; set { } }
 
     /// <summary>
     /// Resolves NameHash through the global string table; any lookup failure yields null instead of

@@ -20,6 +20,17 @@ public abstract class LinkedResource : PackedResource
     /// </summary>
     protected virtual string Tag => null;
 
+    /// <summary>
+    /// Whether the header names the resource's own block by the resource's key (else by the key
+    /// it was read with).
+    /// </summary>
+    public virtual bool SynchronizeResourceKey => true;
+
+    /// <summary>
+    /// How the header counts the resource's own block: public, or private as in body geometry.
+    /// </summary>
+    protected virtual LinkAccessLevel RootReferenceType => LinkAccessLevel.Public;
+
     protected void ReadTag(Stream stream)
     {
         var tag = Encoding.ASCII.GetString(new BinaryStreamWrapper(stream).ReadBytes(4));
@@ -55,9 +66,12 @@ public abstract class LinkedResource : PackedResource
     private class BlockTable : IReferenceList
     {
         private uint version = 3, public_blocks = 1, unused;
+        private readonly LinkedResource owner;
 
         public BlockTable(LinkedResource owner)
         {
+            this.owner = owner;
+            public_blocks = owner.RootReferenceType == LinkAccessLevel.Public ? 1u : 0u;
             Blocks.Add(owner);
             Keys.Add(owner.Key);
             Data.Add(null);
@@ -130,7 +144,7 @@ public abstract class LinkedResource : PackedResource
             w.Write(External.Count);
             w.Write(Blocks.Count);
             for (int i = 0; i < Blocks.Count; i++)
-                WriteKey(w, Blocks[i]?.Key ?? Keys[i]);
+                WriteKey(w, i == 0 && !owner.SynchronizeResourceKey ? Keys[0] : Blocks[i]?.Key ?? Keys[i]);
             foreach (var key in External)
                 WriteKey(w, key);
             long offset = Align(stream.Position - start + 8L * Blocks.Count);

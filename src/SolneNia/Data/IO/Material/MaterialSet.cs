@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using System.Windows.Xps.Packaging;
-using Xceed.Wpf.Toolkit.Core;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
 

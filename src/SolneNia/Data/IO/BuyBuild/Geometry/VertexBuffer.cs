@@ -7,6 +7,7 @@ using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Numerics;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
@@ -86,7 +87,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
                     {
                         if (s.State == state)
                         {
-                            offset = mesh.StreamOffset + s.MinVertexIndex * vrtf.Stride;
+                            offset = (uint)(mesh.StreamOffset + s.MinVertexIndex * vrtf.Stride);
                             vertex_count = s.VertexCount;
                             break;
                         }
@@ -159,6 +160,59 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
                 }
 
                 return vert;
+            }
+
+            /// <summary>
+            /// Reads one element in its stored layout: floats as they are, bytes as numbers (UByte4)
+            /// or scaled to 0..1 (UByte4N, ColorUByte4), texture coordinates as shorts times the
+            /// mesh's UV scale, and Short4 positions as three shorts divided by the fourth.
+            /// </summary>
+            public float[] ReadElement(ModelVertexDeclaration decl, float uvscale, ShaderType shader)
+            {
+                switch (decl.Format)
+                {
+                    case ModelVertexElementFormat.Float:
+                    case ModelVertexElementFormat.Float2:
+                    case ModelVertexElementFormat.Float3:
+                    case ModelVertexElementFormat.Float4:
+                    {
+                        var v = new float[ModelVertexFormat.FloatCountForFormat(decl.Format)];
+                        for (int i = 0; i < v.Length; ++i)
+                            v[i] = io.ReadFloat();
+                        return v;
+                    }
+                    case ModelVertexElementFormat.UByte4:
+                        return io.ReadBytes(4).Select(b => (float)b).ToArray();
+                    case ModelVertexElementFormat.UByte4N:
+                    case ModelVertexElementFormat.ColorUByte4:
+                        return io.ReadBytes(4).Select(b => b / 255f).ToArray();
+                    case ModelVertexElementFormat.Short2:
+                        return new[] { io.ReadInt16() * uvscale, io.ReadInt16() * uvscale };
+                    case ModelVertexElementFormat.UShort2N:
+                        return new[] { io.ReadUInt16() * uvscale, io.ReadUInt16() * uvscale };
+                    case ModelVertexElementFormat.Short4:
+                    {
+                        float x = io.ReadInt16(), y = io.ReadInt16(), z = io.ReadInt16();
+                        float w = io.ReadUInt16();
+                        if (w == 0)
+                            w = short.MaxValue;
+                        return new[] { x / w, y / w, z / w };
+                    }
+                    case ModelVertexElementFormat.Short4N:
+                    {
+                        var v = new[] { io.ReadInt16() / 32767f, io.ReadInt16() / 32767f, io.ReadInt16() / 32767f };
+                        io.ReadInt16();
+                        return v;
+                    }
+                    case ModelVertexElementFormat.UShort4N:
+                    {
+                        var v = new[] { io.ReadUInt16() / 65535f, io.ReadUInt16() / 65535f, io.ReadUInt16() / 65535f };
+                        io.ReadUInt16();
+                        return v;
+                    }
+                    default:
+                        throw new NotSupportedException($"Format {decl.Format} is not supported.");
+                }
             }
 
             public override bool Equals(object obj)

@@ -102,7 +102,7 @@ public class ContainerSlot : Slot, IBoneSlot
             if (String.Equals(Name, value, StringComparison.Ordinal))
                 return;
 
-            NameHash = ResourceName.Hash32(value);
+            NameHash = SolneNia.Data.Util.FNV.Hash32(value);
             IsChanged = true;
             OnPropertyChanged($"{nameof(IBoneSlot.Name)}");
         }

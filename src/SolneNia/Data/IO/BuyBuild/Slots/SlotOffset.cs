@@ -25,13 +25,19 @@ public class SlotOffset : ViewModelBase
                 return;
             position = value;
             IsChanged = true;
-            // Raises IsDefault, which this class does not declare.
+            // Raises IsDefault, which is computed from position and rotation.
             OnPropertyChanged("IsDefault");
             OnPropertyChanged(nameof(Position));
         }
     }
 
     private Vector3 rotation;
+
+    /// <summary>
+    /// True while the offset moves and turns nothing; such offsets are not written.
+    /// </summary>
+    public bool IsDefault => position == Vector3.Zero && rotation == Vector3.Zero;
+
     public Vector3 Rotation {
         get => rotation;
         set

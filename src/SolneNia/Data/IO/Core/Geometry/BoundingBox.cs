@@ -38,14 +38,14 @@ public class BoundingBox : Serializable {
     /// </summary>
     public override void Read(Stream stream) {
         BinaryStreamWrapper wrapper = new BinaryStreamWrapper(stream);
-        Min = DeserializeVector3(wrapper);
-        Max = DeserializeVector3(wrapper);
+        Min = Sims4GeometryIOExt.DeserializeVector3(wrapper);
+        Max = Sims4GeometryIOExt.DeserializeVector3(wrapper);
     }
 
     public override void Write(Stream stream) {
         BinaryStreamWrapper wrapper = new BinaryStreamWrapper(stream);
-        SerializeVector3(wrapper, Min);
-        SerializeVector3(wrapper, Max);
+        Sims4GeometryIOExt.SerializeVector3(wrapper, Min);
+        Sims4GeometryIOExt.SerializeVector3(wrapper, Max);
     }
 
     public void Reset() {

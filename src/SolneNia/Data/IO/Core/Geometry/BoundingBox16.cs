@@ -10,13 +10,13 @@ namespace SolneNia.Data.IO.Core.Geometry;
 public class BoundingBox16 : BoundingBox {
     public override void Read(Stream stream) {
         BinaryStreamWrapper wrapper = new BinaryStreamWrapper(stream);
-        Min = DeserializeVector3_16F(wrapper);
-        Max = DeserializeVector3_16F(wrapper);
+        Min = Sims4GeometryIOExt.DeserializeVector3_16F(wrapper);
+        Max = Sims4GeometryIOExt.DeserializeVector3_16F(wrapper);
     }
 
     public override void Write(Stream stream) {
         BinaryStreamWrapper wrapper = new BinaryStreamWrapper(stream);
-        SerializeVector3_16F(wrapper, Min);
-        SerializeVector3_16F(wrapper, Max);
+        Sims4GeometryIOExt.SerializeVector3_16F(wrapper, Min);
+        Sims4GeometryIOExt.SerializeVector3_16F(wrapper, Max);
     }
 }

@@ -10,6 +10,17 @@ namespace SolneNia.Data.IO.Core.Geometry
     /// </summary>
     public static bool EqualsEpsilon(this Vector3 a, Vector3 b, float epsilon) => (double) Math.Abs(b.X - a.X) <= (double) epsilon && (double) Math.Abs(b.Y - a.Y) <= (double) epsilon && (double) Math.Abs(b.Z - a.Z) <= (double) epsilon;
 
+    /// <summary>
+    /// The turn from p over q to r seen from above, on the ground plane (X and Z).
+    /// </summary>
+    public static Direction orientation(Vector3 p, Vector3 q, Vector3 r)
+    {
+      float val = (q.Z - p.Z) * (r.X - q.X) - (q.X - p.X) * (r.Z - q.Z);
+      if (val == 0)
+        return Direction.Colinear;
+      return val > 0 ? Direction.ClockWise : Direction.CounterClockWise;
+    }
+
     public static double DistanceTo(this Vector3 a, Vector3 b) => Math.Abs((a - b).Length());
 
     /// <summary>
