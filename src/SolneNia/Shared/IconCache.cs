@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SolneNia.Logging;
 using SolneNia.Data.FileDb;
+using SolneNia.Data.IO.Json;
 using System.IO;
 using SolneNia.Data.FileDb.Models;
 using System.Xml;
