@@ -2,6 +2,7 @@ namespace BRADATO
 {
     using SolneNia.Data;
     using SolneNia.Data.IO.Core;
+    using SolneNia.Data.IO.Json;
     using SolneNia.Shared;
     using SolneNia.ViewModels.Warehouse;
     using System;

@@ -154,7 +154,7 @@ namespace SolneNia
         /// Saves before raising the notification, so subscribers run after the file is written. A
         /// failed save is logged and the notification is still raised.
         /// </summary>
-        public override void OnPropertyChanged(string propertyName)
+        public override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (Settings.Initialized)
             {

@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Json;
 using System;
 using System.Linq;
 using System.Text.Json;

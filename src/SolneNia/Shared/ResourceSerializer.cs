@@ -5,7 +5,7 @@ using System.Text.Json.Serialization;
 
 namespace SolneNia.Shared
 {
-    internal class ResourceSerializer : JsonConverter<IPackedResource>
+    internal partial class ResourceSerializer : JsonConverter<IPackedResource>
     {
         public override IPackedResource? Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {

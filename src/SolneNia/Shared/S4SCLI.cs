@@ -1,5 +1,6 @@
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Json;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
 using SolneNia.Logging;

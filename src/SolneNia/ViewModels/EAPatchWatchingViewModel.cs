@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows.Threading;
-using SolneNia.Core.WpfUtil;
-using SolneNia.Data.Objects;
 using SolneNia.Util;
 
 namespace SolneNia.ViewModels

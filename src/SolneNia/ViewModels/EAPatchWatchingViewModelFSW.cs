@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using SolneNia.Data.IO.FileDb;
-using SolneNia.Core.Helpers.Data;
 using Autofac.Core;
-using HelixToolkit.Wpf;
 
 namespace SolneNia.ViewModels
 {

@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using SolneNia.Converters;
 using SolneNia.Data;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.FileDb.Models;

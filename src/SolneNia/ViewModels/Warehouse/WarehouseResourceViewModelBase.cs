@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
@@ -23,6 +24,14 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
     /// </summary>
     public static uint[] TuningResourceTypes => WarehouseResourceClassMap.Instance.Types
         .Where(x => typeof(TuningResourceBase).IsAssignableFrom(x.Type))
+        .Select(x => x.TypeId)
+        .ToArray();
+
+    /// <summary>
+    /// The ids of the types whose class is a swatch resource.
+    /// </summary>
+    public static uint[] SwatchResourceTypes => WarehouseResourceClassMap.Instance.Types
+        .Where(x => typeof(ISwatchResource).IsAssignableFrom(x.Type))
         .Select(x => x.TypeId)
         .ToArray();
 

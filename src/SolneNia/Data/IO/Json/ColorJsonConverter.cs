@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Core.Geometry;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 

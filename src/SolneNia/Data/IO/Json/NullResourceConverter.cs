@@ -1,6 +1,7 @@
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
 using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace SolneNia
+namespace SolneNia.Converters
 {
     /// <summary>
     /// Shows unsigned numbers (keys, hashes) as hexadecimal padded to the width of their type, e.g.
