@@ -28,7 +28,7 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
         .ToArray();
 
     /// <summary>
-    /// The ids of the types whose class is a swatch resource.
+    /// The ids of the types whose class is a swatch resource (CAS parts, object catalogs, ...).
     /// </summary>
     public static uint[] SwatchResourceTypes => WarehouseResourceClassMap.Instance.Types
         .Where(x => typeof(ISwatchResource).IsAssignableFrom(x.Type))
