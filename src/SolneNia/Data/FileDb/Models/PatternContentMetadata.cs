@@ -19,7 +19,7 @@ namespace SolneNia.Data.FileDb.Models
     /// Shared setup for catalog resources, whose fields all come from the Common block. T must
     /// expose a public static Type field for TypeId.
     /// </summary>
-    public abstract class BuyBuildContentMetadataBase<T> : BuyBuildContentMetadata where T : IPackedResource, IBuyBuildCatalogResource
+    public abstract class BuyBuildContentMetadataBase<T> : BuyBuildContentMetadata where T : IPackedResource, IBuyBuildCatalogResource, ISwatchResource
     {
         public override void Initialize(IPackedResource resource, IResourceProvider resources, params object[] extra)
         {
