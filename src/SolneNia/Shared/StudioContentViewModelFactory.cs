@@ -12,6 +12,7 @@ using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data;
+using SolneNia.ViewModels.Generic;
 
 namespace SolneNia.Shared
 {

@@ -14,6 +14,7 @@ namespace SolneNia.ViewModels
         public ulong Instance { get; }
         public bool IsDebug { get; }
         public string Name { get; }
+        public string SearchText { get; }
         public IBitmap PackIcon { get; }
         public PackID PackID { get; }
         public string PackageName { get; }

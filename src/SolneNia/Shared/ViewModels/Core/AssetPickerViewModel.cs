@@ -222,7 +222,7 @@ public abstract class AssetPickerViewModel : SolneNia.ViewModels.ViewModelBase, 
     /// Any FilteredItems notification, from any filter setter here or in subclasses, rebuilds
     /// FilteredItemsBinding through the window dispatcher.
     /// </summary>
-    public override void OnPropertyChanged(string propertyName)
+    public override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
     {
         base.OnPropertyChanged(propertyName);
         if (propertyName != nameof(FilteredItems))
