@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using AMDCompressonator;
+using static SolneNia.AMDCompressonator;
 using Gibbed.IO;
 using Gibbed.Draneto.TextureFormats.DDS;
 using SolneNia.Images;
@@ -20,8 +20,8 @@ namespace SolneNia
         private const AMD_TC_FORMAT kDefaultAMDFormat = AMD_TC_FORMAT.ARGB_8888;
         private const PixelFormat kDefaultBMPFormat = PixelFormat.Format32bppArgb;
 
-        [DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")]
-        public static extern void CopyMemory(IntPtr dest, IntPtr src, uint count);
+        // The same copy as kernel32's RtlMoveMemory, on every platform.
+        public static unsafe void CopyMemory(IntPtr dest, IntPtr src, uint count) => Buffer.MemoryCopy((void*)src, (void*)dest, count, count);
 
         #region private method
 
@@ -113,11 +113,11 @@ namespace SolneNia
                 dwSize = (uint)Marshal.SizeOf(typeof(AMD_TC_CompressOptions)),
                 nCompressionSpeed = speed
             };
-            AMD_TC_ERROR res = AMDCompressonator.AMDCompressonator.AMD_TC_ConvertTexture(ref srcTexture, ref destTexture, ref compressOptions,
+            AMD_TC_ERROR res = AMDCompressonator.AMD_TC_ConvertTexture(ref srcTexture, ref destTexture, ref compressOptions,
                     null, IntPtr.Zero, IntPtr.Zero);
             // Failure is reported by throwing with the library's error code, so the method never
             // returns false.
-            return (res == AMD_TC_ERROR.AMD_TC_OK) ? true : throw new Exception(res.ToString());
+            return (res == AMD_TC_ERROR.CMP_OK) ? true : throw new Exception(res.ToString());
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace SolneNia
             };
             // dwPitch is left at 0 so the library derives the buffer size from width, height and
             // format.
-            destTexture.dwDataSize = AMDCompressonator.AMDCompressonator.AMD_TC_CalculateBufferSize(ref destTexture);
+            destTexture.dwDataSize = AMDCompressonator.AMD_TC_CalculateBufferSize(ref destTexture);
             destTexture.pData = Alloc(destTexture.dwDataSize);
             return destTexture;
         }
@@ -435,7 +435,7 @@ namespace SolneNia
                 // AMDRickFormat never returns Unknown: it throws for uncompressed formats other
                 // than 8 or 32 bits and maps unrecognized FourCCs to ARGB_8888, so the fallbacks
                 // below are not reached.
-                if ((AMDRickFormat(header) != AMD_TC_FORMAT.AMD_TC_FORMAT_Unknown))
+                if ((AMDRickFormat(header) != AMD_TC_FORMAT.Unknown))
                     texture.format = AMDRickFormat(header);
                 else if (header.PixelFormat.RGBBitCount == 32)
                     texture.format = AMD_TC_FORMAT.ARGB_8888;
@@ -443,7 +443,7 @@ namespace SolneNia
                     texture.format = AMD_TC_FORMAT.RGB_888;
                 else throw new Exception("Unsupported texture format.");
                 texture.dwSize = (uint)Marshal.SizeOf(typeof(AMD_TC_Texture));
-                texture.dwDataSize = AMDCompressonator.AMDCompressonator.AMD_TC_CalculateBufferSize(ref texture);
+                texture.dwDataSize = AMDCompressonator.AMD_TC_CalculateBufferSize(ref texture);
                 // The library-calculated size is the amount later reads assume, so shorter data is
                 // rejected before use and the buffer released.
                 if (texture.dwDataSize > (uint)srcdata.Length)

@@ -22,7 +22,9 @@ public class DllLoader
 
         // Each call replaces the previously set directory. A failure here surfaces as
         // TypeInitializationException, and DllLoader stays unusable for the process.
-        if (SetDllDirectory(baseDir) == false)
+        // SetDllDirectory is in kernel32 only; elsewhere the runtime finds the library beside the
+        // program.
+        if (OperatingSystem.IsWindows() && SetDllDirectory(baseDir) == false)
             throw new Win32Exception();
     }
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Linq;
-using SolneNia.UserInterface;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Core;
 using SolneNia;
 using SolneNia.Logging;
@@ -24,7 +24,7 @@ namespace SolneNia
         /// <summary>
         /// The alpha argument is not passed on to the bitmap.
         /// </summary>
-        public static IBitmap CreateImage(int width, int height, bool alpha, Color c = null) {
+        public static IBitmap CreateImage(int width, int height, bool alpha, Color? c = null) {
             return new WindowsBitmap(width, height, c);
         }
 

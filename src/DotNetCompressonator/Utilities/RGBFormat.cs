@@ -1,4 +1,4 @@
-using Compressonator;
+using static DotNetCompressonator.Compressonator;
 
 namespace DotNetCompressonator.Utilities;
 public class RGBFormat : TextureFormat

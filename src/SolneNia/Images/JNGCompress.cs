@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 
 namespace SolneNia.Images;
@@ -40,7 +39,7 @@ public class JNGCompress : WindowsTextureCompress, ITextureCompress
 
     private static Bitmap UpdateAlpha(Bitmap source, Bitmap alpha)
     {
-        var result = source.Clone(new Rectangle(0, 0, source.Width, source.Height), PixelFormat.Format32bppArgb);
+        var result = new Bitmap(source); // 32-bit ARGB everywhere; libgdiplus's Clone keeps the source's format
         BitmapData bitmapData_result = result.LockBits(new Rectangle(0, 0, result.Width, result.Height), ImageLockMode.WriteOnly, result.PixelFormat);
         BitmapData bitmapData_Alpha = alpha.LockBits(new Rectangle(0, 0, alpha.Width, alpha.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
         int width = Math.Min(result.Width, alpha.Width);

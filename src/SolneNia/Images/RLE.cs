@@ -1,5 +1,3 @@
-using RunLengthEncoder;
-
 using SolneNia.Data.IO.Util;
 
 using System;

@@ -1,10 +1,8 @@
 using Gibbed.Draneto.TextureCompress;
 using SolneNia.Data.IO.Core;
-using SolneNia.View.Controls;
 using System;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Controls;
 using System.Text.Json.Serialization;
 
 namespace SolneNia.Data.IO.Images
@@ -54,7 +52,7 @@ namespace SolneNia.Data.IO.Images
 
         public override string Extension => "dds";
 
-        public override byte[] RawImageData => DDS;
+        public override byte[] RawImageData { get => DDS; set => DDS = value; }
 
         public override bool RequiresAlpha => true;
 

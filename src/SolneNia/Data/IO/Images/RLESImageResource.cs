@@ -83,14 +83,23 @@ namespace SolneNia.Data.IO.Images
             RLEUtilities.ImportToRLES(DDS, cache_mask, stream);
             base.Write(stream);
         }
-        public override byte[] RawImageData => DDS;
+        public override byte[] RawImageData { get => DDS; set => DDS = value; }
 
         public override bool HasMask => true;
         /// <summary>
         /// Null when no mask has been loaded yet, unlike the base class, which returns an empty
         /// array.
         /// </summary>
-        public override byte[] RawMaskData => cache_mask?.SaveBytes();
+        public override byte[] RawMaskData
+        {
+            get => cache_mask?.SaveBytes();
+            set
+            {
+                cache_mask ??= TC.CreateImage();
+                cache_mask.LoadBytes(value);
+                IsChanged = true;
+            }
+        }
 
 
         public override IBitmap Bitmap

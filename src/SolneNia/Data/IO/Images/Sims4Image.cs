@@ -46,9 +46,10 @@ namespace SolneNia.Data.IO.Images
 
         [JsonIgnore]
         [Browsable(false)]
-        public abstract byte[] RawImageData
+        public virtual byte[] RawImageData
         {
-            get;
+            get => Data;
+            set => Data = value;
         }
         [JsonIgnore]
         [Browsable(false)]
@@ -57,7 +58,7 @@ namespace SolneNia.Data.IO.Images
         [JsonIgnore]
         [Browsable(false)]
 
-        public virtual byte[] RawMaskData => new byte[0];
+        public virtual byte[] RawMaskData { get => new byte[0]; set { } }
         [JsonIgnore]
         [Browsable(false)]
 

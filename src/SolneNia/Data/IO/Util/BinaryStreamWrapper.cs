@@ -65,6 +65,8 @@ namespace SolneNia.Data.IO.Util
 		public short ReadInt16() => (short)ReadUInt16();
 		public uint ReadUInt32() => Big ? BinaryPrimitives.ReadUInt32BigEndian(Next(4)) : BinaryPrimitives.ReadUInt32LittleEndian(Next(4));
 		public int ReadInt32() => (int)ReadUInt32();
+		public uint ReadUInt32(ByteOrder order) => order == ByteOrder.BigEndian ? BinaryPrimitives.ReadUInt32BigEndian(Next(4)) : BinaryPrimitives.ReadUInt32LittleEndian(Next(4));
+		public int ReadInt32(ByteOrder order) => (int)ReadUInt32(order);
 		public ulong ReadUInt64() => Big ? BinaryPrimitives.ReadUInt64BigEndian(Next(8)) : BinaryPrimitives.ReadUInt64LittleEndian(Next(8));
 		public long ReadInt64() => (long)ReadUInt64();
 		public float ReadFloat() => BitConverter.Int32BitsToSingle(ReadInt32());
@@ -188,6 +190,14 @@ namespace SolneNia.Data.IO.Util
 
 		public void Write(short value) => Write((ushort)value);
 		public void Write(int value) => Write((uint)value);
+		public void Write(int value, ByteOrder order) => Write((uint)value, order);
+
+		public void Write(uint value, ByteOrder order)
+		{
+			Span<byte> b = stackalloc byte[4];
+			if (order == ByteOrder.BigEndian) BinaryPrimitives.WriteUInt32BigEndian(b, value); else BinaryPrimitives.WriteUInt32LittleEndian(b, value);
+			BaseStream.Write(b);
+		}
 		public void Write(long value) => Write((ulong)value);
 		public void Write(float value) => Write(BitConverter.SingleToInt32Bits(value));
 		public void Write(double value) => Write(BitConverter.DoubleToInt64Bits(value));
