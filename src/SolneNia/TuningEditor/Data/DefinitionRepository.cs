@@ -22,7 +22,7 @@ public class DefinitionRepository : IDefinitionRepository
             // Resources are grouped by instance id, and only groups that contain an object
             // definition are kept, so each yielded item is one object.
             var buildbuys = AppModel.Instance.CurrentDocument?.Warehouse?.Resources
-                .GroupBy(x => x.Instance)
+                .GroupBy(x => x.Key.Instance)
                 .Where(x => x.Any(y => y.Key.Type == ObjectDefinitionResource.Type))
                 .ToArray();
             if (buildbuys == null)

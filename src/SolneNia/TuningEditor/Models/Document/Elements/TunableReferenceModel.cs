@@ -5,6 +5,7 @@ using SolneNia.TuningEditor.Data;
 using SolneNia.TuningEditor.Data.Interfaces;
 using SolneNia.ViewModels;
 using System.Windows.Input;
+using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Tuning;
 using SolneNia.Data.IO.Package;
 using BRADATO;
