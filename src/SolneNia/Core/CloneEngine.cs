@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using HelixToolkit.Wpf;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.BuyBuild.Lights;
 using SolneNia.Data.Util;
@@ -102,7 +101,7 @@ public static class CloneEngine
     /// Returns a new key and never alters original_key. With renumber false the result equals the
     /// input. A zero instance stays zero so empty references remain empty.
     /// </summary>
-    public static ResourceKey RenumberResourceKey(IResourceKey original_key, string hashSalt, bool renumber, bool dontChangeHighBit, bool mask_object, ulong? inst)
+    public static ResourceKey RenumberResourceKey(IResourceKey original_key, string hashSalt, bool renumber, bool dontChangeHighBit = false, bool mask_object = false, ulong? inst = null)
     {
         var result = new ResourceKey(original_key);
         if (renumber)

@@ -12,11 +12,9 @@ using SolneNia.Logging;
 using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Objects;
 using SolneNia.Core;
-using HelixToolkit.Wpf;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Material;
-using Xceed.Wpf.Toolkit.Core.Converters;
 
 namespace SolneNia.ViewModels;
 

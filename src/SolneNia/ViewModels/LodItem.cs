@@ -1,6 +1,10 @@
 namespace SolneNia.ViewModels;
 
 using Rendering;
+using System.Windows.Input;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Core.Geometry;
+using SolneNia.ViewModels.Generic;
 
 /// <summary>
 /// Base view-model for one level of detail of an object; subclasses supply the level number,

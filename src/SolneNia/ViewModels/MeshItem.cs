@@ -1,5 +1,8 @@
 namespace SolneNia.ViewModels;
 
+using SolneNia.Data.IO.Core.Geometry;
+using SolneNia.ViewModels.Generic;
+
 /// <summary>
 /// One mesh within a level of detail; renderable by default unless a subclass overrides
 /// IsRenderable.

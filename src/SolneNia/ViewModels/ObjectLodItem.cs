@@ -17,6 +17,7 @@ using System.IO;
 using System.Threading.Tasks;
 using SolneNia.Shared;
 using SolneNia.Shared.ViewModels;
+using Geometry = SolneNia.Data.IO.BuyBuild.Geometry;
 
 namespace SolneNia.ViewModels
 {

@@ -1,3 +1,4 @@
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.ViewModels;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using SolneNia.Data;
 using SolneNia.Data.IO.CAS;
@@ -7,7 +8,7 @@ namespace SolneNia.ViewModels.CAS;
 /// <summary>
 /// One CAS part worn by the preview mannequin: a default body part or the part being edited.
 /// </summary>
-public interface IMannequinPart : INotifyPropertyChanged
+public interface IMannequinPart : INotifyPropertyChanged, IDisposable
 {
     bool IsDefault { get; }
     bool IsAccessory { get; }
@@ -22,4 +23,8 @@ public interface IMannequinPart : INotifyPropertyChanged
     bool Visible { get; set; }
 
     bool IsCompatible(CASPartResource target);
+
+    void UpdateTexture();
+
+    void UpdateMeshes();
 }

@@ -1,11 +1,9 @@
 namespace SolneNia.Data.IO.CAS
 {
     using global::SolneNia.Data.IO.Animation;
-    using global::SolneNia.Core.Utils;
     using global::SolneNia.Data.IO.Core;
     using global::SolneNia.Data.IO.Images;
     using global::SolneNia.Data.IO.Util;
-    using global::SolneNia.UI.Views;
     using System;
     using System.Collections.ObjectModel;
     using System.IO;

@@ -43,7 +43,7 @@ namespace SolneNia.Data.IO.Locale
         /// 56 bits of instance; an existing table for a language is replaced only when overwrite is
         /// set.
         /// </summary>
-        public static void FixLanguageSTBL(IDBPFPackage package, ulong instance, StringTable stbl, bool overwrite)
+        public static void FixLanguageSTBL(IDBPFPackage package, ulong instance, StringTable stbl, bool overwrite = false)
         {
             for(int i = 0; i < STBLLanguageBytes.Length; i++)
             {

@@ -1,3 +1,4 @@
+using SolneNia.Util;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace SolneNia.Data.IO.Material
