@@ -16,6 +16,7 @@ using SolneNia.Shared.ViewModels;
 using SolneNia.Shared.ViewModels.Objects;
 using SolneNia.Util;
 using SolneNia.ViewModels.Generic;
+using SolneNia.ViewModels.BuildBuy;
 
 namespace SolneNia.ViewModels
 {

@@ -247,11 +247,11 @@ namespace SolneNia.ViewModels.BuildBuy
             {
                 foreach (var key in slt.AllSlots())
                 {
-                    var slotRef = CloneEngine.CloneResourceKey(key, game_files, hash_salt, options.Renumber, result, exchange: false);
+                    var slotRef = CloneEngine.CloneResourceKey(key, game_files, hash_salt, options.Renumber, result, dontChangeHighBit: false);
                     // The rig sharing the slot's key is cloned alongside it but the catalog keeps
                     // only the slot reference.
                     CloneEngine.CloneResourceKey(key.OfType(RigResource.Type), game_files, hash_salt, options.Renumber, result,
-                        exchange: false);
+                        dontChangeHighBit: false);
                     key.Set(slotRef);
                 }
             }
@@ -445,9 +445,9 @@ namespace SolneNia.ViewModels.BuildBuy
                         }
 
                         CloneEngine.CloneLinkedResource(mesh.VertexBuffer, hash_salt, clone_options.Renumber, result,
-                            normalize: clone_options.Externalize);
+                            externalize: clone_options.Externalize);
                         CloneEngine.CloneLinkedResource(mesh.IndexBuffer, hash_salt, clone_options.Renumber, result,
-                            normalize: clone_options.Externalize);
+                            externalize: clone_options.Externalize);
                         CloneEngine.CloneLinkedResource(mesh.VertexFormat, hash_salt, clone_options.Renumber, result);
                         CloneEngine.CloneLinkedResource(mesh.SkinController, hash_salt, clone_options.Renumber, result);
                         CloneEngine.CloneLinkedResource(mesh.ScaleOffsets, hash_salt, clone_options.Renumber, result);

@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Core;
 using SolneNia.Core;
 using SolneNia.Data;
 using SolneNia.Data.FileDb.Models;

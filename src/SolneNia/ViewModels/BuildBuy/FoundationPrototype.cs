@@ -131,9 +131,9 @@ namespace SolneNia.ViewModels.BuildBuy
             }
 
             // clone trims
-            if (main.TrimResource.Type > 0)
+            if (main.TrimKey.Type > 0)
             {
-                var trims = game_files.Find(main.TrimResource);
+                var trims = game_files.Find(main.TrimKey);
                 if (trims != null)
                 {
                     var resource = trims.Data<TrimResource>();
@@ -230,7 +230,7 @@ namespace SolneNia.ViewModels.BuildBuy
                     }
 
                     // set trim after
-                    main.TrimResource = new ResourceKey(mixedResourceKey);
+                    main.TrimKey = new ResourceKey(mixedResourceKey);
                 }
             }
 

@@ -1,3 +1,5 @@
+using SolneNia.Data.Util;
+using SolneNia.Data.IO.Core;
 using SolneNia.Core;
 using SolneNia.Data;
 using SolneNia.Data.IO.BuyBuild;

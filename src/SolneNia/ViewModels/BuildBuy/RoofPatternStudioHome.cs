@@ -66,7 +66,7 @@ namespace SolneNia.ViewModels.BuildBuy
                 {
                     // Mesh 0 takes its texture from the first material set entry with a nonzero
                     // VariantId; the house package must contain such an entry.
-                    var dummy = ((MaterialSet) mesh.Material.Resource).Entries.FirstOrDefault(x => x.VariantId != 0).Material.Resource;
+                    var dummy = (MaterialDefinition)((MaterialSet) mesh.Material.Resource).Entries.FirstOrDefault(x => x.VariantId != 0).Material.Resource;
                     image = res.Find(dummy.Material.DiffuseMap.Texture.Key).Data<DSTImageResource>();
                 }
                 else if (mesh.Name == FNV.Hash32("Tileable"))

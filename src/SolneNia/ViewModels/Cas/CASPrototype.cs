@@ -201,6 +201,8 @@ namespace SolneNia.ViewModels.CAS
         bool _IsCC;
         public bool IsCC { get => _IsCC; set { if (_IsCC == value) return; _IsCC = value; IsChanged = true; OnPropertyChanged(nameof(ShowName)); OnPropertyChanged(nameof(IsCC)); } }
 
+        public string PackageName => package_name;
+
         public string DisplayName
         {
             get
@@ -310,7 +312,7 @@ namespace SolneNia.ViewModels.CAS
                 // Buffs listed in NudeBuffs are replaced with an empty key. Other buffs stay.
                 if (NudeBuffs.Contains(cas.Buff.Instance))
                 {
-                    cas.Buff = new();
+                    cas.Buff = new ResourceKey();
                 }
                 // Uniform and fashion tags are cleared last, after the body-type-specific
                 // removals.

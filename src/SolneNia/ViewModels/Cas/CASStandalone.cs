@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Tags;
 #nullable enable
 
 using SolneNia.Core;

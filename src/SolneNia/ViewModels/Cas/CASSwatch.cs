@@ -275,7 +275,7 @@ namespace SolneNia.ViewModels.CAS
 
 		public override ShaderField ShaderField
 		{
-			get => field switch
+			get => this.field switch
 			{
 				CASTextureType.Normal => ShaderField.NormalMap,
 				CASTextureType.Emission => ShaderField.EmissionMap,
@@ -401,7 +401,7 @@ namespace SolneNia.ViewModels.CAS
 			}
 		}
 
-		public CASTextureType TextureType => field;
+		public CASTextureType TextureType => this.field;
 
 		public override string Name => TextureType.ToString();
 

@@ -124,7 +124,7 @@ namespace SolneNia.ViewModels.Generic {
         /// Enumerates all MeshObjects from a ModelLOD, combining all of the submeshes and pulling out the diffuse textures as well.
         /// </summary>
         /// <returns></returns>
-        public virtual IEnumerable<MeshData> MeshesFromModel(IResourceKey key, uint variant, float offset_x, float offset_y, float offset_z = 0, float abs_offset_x = 0, float abs_offset_y = 0, float abs_offset_z = 0) {
+        public virtual IEnumerable<MeshData> MeshesFromModel(IResourceKey key, uint variant, float offset_x = 0, float offset_y = 0, float offset_z = 0, float abs_offset_x = 0, float abs_offset_y = 0, float abs_offset_z = 0) {
             var model = GlobalSource.Find(key);
             if (model != null) {
                 // Pull resources

@@ -1059,6 +1059,22 @@ namespace SolneNia.Data.IO.CAS
         }
 
         /// <summary>
+        /// Marks every vertex with the body type it belongs to: the fourth channel of its first
+        /// colour (the one VertexColorSummary shows as a BodyType) becomes the given body type.
+        /// Vertices without colours are left as they are.
+        /// </summary>
+        public void ProcessVertices(byte body_type)
+        {
+            foreach (Vertex vert in Vertices)
+            {
+                if (vert.Color != null && vert.Color.Count > 0 && vert.Color[0].Length > 3)
+                {
+                    vert.Color[0][3] = body_type;
+                }
+            }
+        }
+
+        /// <summary>
         /// A vertex whose first colour channel is still above the 0 to 63 range of the pets patch.
         /// </summary>
         private static bool VertexColorNeedsUpdating(Vertex vert) =>

@@ -1,3 +1,4 @@
+using SolneNia.Data.IO.Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -68,6 +68,16 @@ namespace SolneNia.ViewModels.CAS.Categorization
                 // getter throws if no swatch is selected.
                 return Category.Manager.SelectedSwatch.Tags.Any(x => x.TagValue == Value);
             }
+            set
+            {
+                // Checking adds the tag to the selected swatch under this category; unchecking
+                // removes it whatever its category.
+                if (value)
+                    Category.Manager.SelectedSwatch.AddTag(Category.Category, Value);
+                else
+                    Category.Manager.SelectedSwatch.RemoveTags(Value);
+                OnPropertyChanged();
+            }
         }
 
         public string LocalizationKey
