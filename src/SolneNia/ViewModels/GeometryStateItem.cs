@@ -51,7 +51,7 @@ public class GeometryStateItem : Sims4CustomContent, IExportMesh
 
    private BuyBuildLodItem Lod => lod_item.Target as BuyBuildLodItem;
 
-   public GeometryStateItem(BuyBuildLodItem other, uint? state) : base(other)
+   public GeometryStateItem(LodItem other, uint? state) : base(other)
    {
       lod_item = new WeakReference(other);
       this.state = state;

@@ -117,7 +117,7 @@ namespace SolneNia.ViewModels
 			get
 			{
 				ObjectDefinitionResource bcon = (ObjectRoot.SelectedSwatch as ObjectSwatchItem).ObjectDefinition;
-				ResourceKey match = bcon.Model.Where(x => x.Equals(model.Key)).FirstOrDefault();
+				IResourceKey match = bcon.Model.Where(x => x.Equals(model.Key)).FirstOrDefault();
 				// IndexOf returns -1 when the key is absent, so a missing model shows as "Model
 				// #0".
 				int index = bcon.Model.IndexOf(match) + 1;
@@ -174,7 +174,7 @@ namespace SolneNia.ViewModels
 				{
 					if (ObjectRoot.SelectedSwatch is ObjectSwatchItem bcon)
 					{
-						ResourceKey match = bcon.ObjectDefinition.Model.Where(x => x.Equals(model.Key)).FirstOrDefault();
+						IResourceKey match = bcon.ObjectDefinition.Model.Where(x => x.Equals(model.Key)).FirstOrDefault();
 						int index = bcon.ObjectDefinition.Model.IndexOf(match) + 1;
 
 						result = $"[{index}] {result}";
@@ -343,7 +343,7 @@ namespace SolneNia.ViewModels
 				string rig_path = Path.Combine(temp_path, "bradato.rig");
 				string temp_blender_path = Path.Combine(temp_path, Path.GetFileName(blender_path));
 
-				RigResource rig = ((ObjectCustomContentViewModel)Parent).Rig;
+				RigResource rig = ((ObjectCustomContentViewModel)Parent).SelectedRig.RigResource;
 
 				using (FileStream writer = File.Create(mlod_path))
 				{
@@ -419,7 +419,7 @@ namespace SolneNia.ViewModels
 				string mlod_out_path = Path.Combine(temp_path, "bradato.out.mlod");
 				string rig_path = Path.Combine(temp_path, "bradato.rig");
 
-				RigResource rig = ((ObjectCustomContentViewModel)Parent).Rig;
+				RigResource rig = ((ObjectCustomContentViewModel)Parent).SelectedRig.RigResource;
 
 				using (FileStream writer = File.Create(mlod_in_path))
 				{

@@ -87,7 +87,7 @@ public class ObjectMeshItem : MeshItem
       }
    }
 
-   public ObjectMeshItem(ModelMesh mesh, BuyBuildLodItem lod_item) : base(lod_item)
+   public ObjectMeshItem(ModelMesh mesh, LodItem lod_item) : base(lod_item)
    {
       this.mesh = mesh;
       Preview = new WPFObjectMeshPreview(this);
