@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using System.Windows.Media.Imaging;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Material;
 using SolneNia.Resources;
 using SolneNia.ViewModels.Generic;
-using BitmapImage = System.Windows.Media.Imaging.BitmapImage;
 
 namespace SolneNia.ViewModels.BuildBuy
 {

@@ -16,7 +16,7 @@ using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
-using Settings = SolneNia.Core.Settings;
+using Settings = SolneNia.Settings;
 
 namespace SolneNia.ViewModels.BuildBuy
 {

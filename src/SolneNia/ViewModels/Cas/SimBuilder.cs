@@ -19,11 +19,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.Json;
 using System.Windows;
-using System.Windows.Documents;
-using System.Windows.Media.Media3D;
 using Buffer = System.Buffer;
-using Color = System.Windows.Media.Color;
-using ListViewItem = System.Windows.Controls.ListViewItem;
 using Vector2 = System.Numerics.Vector2;
 using Vector3 = System.Numerics.Vector3;
 
@@ -302,7 +298,7 @@ namespace SolneNia.ViewModels.CAS
             // order decides composite order.
             foreach (var key in mannequin_keys)
             {
-				var data = resources.Find(key.OfType(LRLEImageResource.Type))?.Data<LRLEImageResource>();
+				Sims4Image data = resources.Find(key.OfType(LRLEImageResource.Type))?.Data<LRLEImageResource>();
 				if (data == null) data = resources.Find(key)?.Data<RLE2ImageResource>();
 				if(data != null)
                     body_textures.Add(data.Bitmap);
