@@ -24,7 +24,7 @@ namespace SolneNia
         /// <summary>
         /// The alpha argument is not passed on to the bitmap.
         /// </summary>
-        public static IBitmap CreateImage(int width, int height, bool alpha, Color? c = null) {
+        public static IBitmap CreateImage(int width, int height, bool alpha = false, Color? c = null) {
             return new WindowsBitmap(width, height, c);
         }
 
@@ -70,7 +70,7 @@ namespace SolneNia
         /// <summary>
         /// Extensions may come with or without a dot. Null or empty data gives null.
         /// </summary>
-        public static byte[] ConvertData(string src_ext, string dest_ext, byte[] convert_d, bool requiresAlpha)
+        public static byte[] ConvertData(string src_ext, string dest_ext, byte[] convert_d, bool requiresAlpha = false)
         {
             if (convert_d == null || convert_d.Length == 0)
                 return null;
