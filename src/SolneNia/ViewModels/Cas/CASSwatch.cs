@@ -20,7 +20,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace SolneNia.ViewModels.CAS
 {
@@ -275,7 +274,7 @@ namespace SolneNia.ViewModels.CAS
 
 		public override ShaderField ShaderField
 		{
-			get => field switch
+			get => this.field switch
 			{
 				CASTextureType.Normal => ShaderField.NormalMap,
 				CASTextureType.Emission => ShaderField.EmissionMap,
@@ -401,7 +400,7 @@ namespace SolneNia.ViewModels.CAS
 			}
 		}
 
-		public CASTextureType TextureType => field;
+		public CASTextureType TextureType => this.field;
 
 		public override string Name => TextureType.ToString();
 
