@@ -1,5 +1,3 @@
-using Gibbed.Draneto.Explore.FileTypes;
-using SolneNia.ToolsPanels.Elements;
 using System;
 
 namespace SolneNia
