@@ -12,7 +12,6 @@ using SolneNia.Shared.ViewModels.App.Features;
 using Filepath = System.String;
 using SolneNia.Shared.ViewModels.Core;
 using SolneNia.Shared.Common;
-using System.Windows.Controls;
 using System.Linq;
 using SolneNia.Resources;
 
