@@ -39,6 +39,13 @@ public partial class App : Application
         ResxLocalizationProvider.Instance.FallbackDictionary = nameof(Strings);
         InitialiseCultures();
 
+        // The studios' 3D previews are drawn with WPF.
+        ViewModels.PreviewRenderers.Mannequin = source => new Shared.ViewModels.CAS.WPFMannequin(source);
+        ViewModels.PreviewRenderers.ObjectMesh = mesh => new ViewModels.WPFObjectMeshPreview(mesh);
+        ViewModels.PreviewRenderers.Slot = () => new ViewModels.SlotPreviewRendererWPF();
+        ViewModels.PreviewRenderers.Wall = () => new ViewModels.WallRendererWPF();
+        ViewModels.PreviewRenderers.HitTest = e => Shared.Common.HitTest3DUtility.GetHitPosition(e);
+
         // Tunnelling class handlers see mouse input in every window even if a control later
         // handles it. Subscribers to the static events stay referenced until they unsubscribe.
         EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewMouseDownEvent, new MouseButtonEventHandler(OnPreviewMouseDown));

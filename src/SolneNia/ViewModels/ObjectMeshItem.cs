@@ -90,7 +90,7 @@ public class ObjectMeshItem : MeshItem
    public ObjectMeshItem(ModelMesh mesh, LodItem lod_item) : base(lod_item)
    {
       this.mesh = mesh;
-      Preview = new WPFObjectMeshPreview(this);
+      Preview = PreviewRenderers.ObjectMesh?.Invoke(this);
    }
 
    public void RefreshTexture()

@@ -27,7 +27,7 @@ namespace SolneNia.ViewModels.BuildBuy
 
         public WallPatternStandalone(IWindow window, IResourceProvider remoteSource, IDBPFPackage localPackage, ulong prototype_id) : base(window, remoteSource, localPackage, prototype_id)
         {
-            Preview = new WallRendererWPF();
+            Preview = PreviewRenderers.Wall?.Invoke();
 
             // A newly created editor may have no swatch selected yet, so RenderWall can receive
             // null here.

@@ -135,7 +135,7 @@ namespace SolneNia.ViewModels.CAS
             {
                 if (_mannequin == null)
                 {
-                    _mannequin = new WPFMannequin(GlobalSource);
+                    _mannequin = PreviewRenderers.Mannequin?.Invoke(GlobalSource);
                     _mannequin?.InitializeParts();
 
                     // _mannequin is already assigned at this point. The Mannequin getter called

@@ -596,7 +596,7 @@ namespace SolneNia.ViewModels.Generic
 
         private void OnModelViewClicked(object xevt)
         {
-            var preview_object = HitTest3DUtility.GetHitPosition(xevt);
+            var preview_object = PreviewRenderers.HitTest?.Invoke(xevt);
             if (preview_object != null)
             {
                 var bone = SelectedRig?.Bones?.FirstOrDefault(x => x.Preview.Render == preview_object);

@@ -34,7 +34,6 @@ using SolneNia.ViewModels.Objects;
 using Xceed.Wpf.Toolkit;
 using IResourceKey = SolneNia.Data.IO.Core.IResourceKey;
 using Image = System.Drawing.Image;
-using Size = System.Windows.Size;
 using Tag = SolneNia.Data.IO.Tags.Tag;
 
 namespace SolneNia.ViewModels.Generic

@@ -55,7 +55,7 @@ namespace SolneNia.Shared.ViewModels.Objects
 
             // The renderer must exist before RefreshPreview runs, because RefreshPreview does
             // nothing when Preview is null.
-            Preview = new SlotPreviewRendererWPF();
+            Preview = PreviewRenderers.Slot?.Invoke();
             RefreshPreview();
         }
 
