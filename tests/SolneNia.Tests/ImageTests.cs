@@ -1,0 +1,169 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using Gibbed.Draneto.TextureCompress;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Images;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// Pictures are made here: 64x32 gradients whose left quarter is clear, second quarter opaque and
+// right half ramps its alpha up, so DDS blocks of every kind occur.
+public class ImageTests
+{
+	static Bitmap Picture(bool alpha)
+	{
+		var bmp = new Bitmap(64, 32, alpha ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
+		for (var y = 0; y < 32; y++)
+			for (var x = 0; x < 64; x++)
+				bmp.SetPixel(x, y, Color.FromArgb(!alpha || x >= 16 && x < 32 ? 255 : x < 16 ? 0 : (x - 32) * 8, x * 4, y * 8, 255 - x * 2));
+		return bmp;
+	}
+
+	static byte[] Png(Bitmap bmp)
+	{
+		using var ms = new MemoryStream();
+		bmp.Save(ms, ImageFormat.Png);
+		return ms.ToArray();
+	}
+
+	static Bitmap Load(byte[] png) => new Bitmap(new MemoryStream(png));
+
+	static Bitmap Load(IBitmap image) => Load(image.SaveBytes());
+
+	static T ReadBack<T>(PackedResource resource) where T : PackedResource, new()
+	{
+		using var ms = new MemoryStream();
+		resource.Write(ms);
+		ms.Position = 0;
+		var copy = new T();
+		copy.Read(ms);
+		return copy;
+	}
+
+	static uint FourCCOf(byte[] dds) => BitConverter.ToUInt32(dds, 84);
+
+	// Colour is compared where the source is opaque enough to carry it; alpha everywhere.
+	static void AssertClose(Bitmap expected, Bitmap actual, int colorError, int alphaError)
+	{
+		Assert.Equal(expected.Size, actual.Size);
+		for (var y = 0; y < expected.Height; y++)
+			for (var x = 0; x < expected.Width; x++)
+			{
+				Color e = expected.GetPixel(x, y), a = actual.GetPixel(x, y);
+				Assert.True(Math.Abs(e.A - a.A) <= alphaError, $"alpha at {x},{y}: {e} vs {a}");
+				if (e.A >= 128)
+					Assert.True(Math.Abs(e.R - a.R) <= colorError && Math.Abs(e.G - a.G) <= colorError && Math.Abs(e.B - a.B) <= colorError, $"colour at {x},{y}: {e} vs {a}");
+			}
+	}
+
+	[Theory]
+	[InlineData(true, 0x35545844u)] // DXT5
+	[InlineData(false, 0x31545844u)] // DXT1
+	public void PngImportedAsDdsExportsWithinBlockError(bool alpha, uint fourcc)
+	{
+		var source = Picture(alpha);
+		var resource = new DDSImageResource();
+		resource.RawImageData = TC.ConvertData(".png", resource.Extension, Png(source), resource.RequiresAlpha);
+		Assert.Equal(fourcc, FourCCOf(resource.Data));
+
+		var stored = ReadBack<DDSImageResource>(resource);
+		var exported = TC.ConvertData("dds", ".png", stored.RawImageData, false);
+
+		AssertClose(source, Load(exported), 12, 4);
+	}
+
+	[Fact]
+	public void UncompressedAndLuminanceDdsKeepPixelsExactly()
+	{
+		var source = Picture(true);
+		var uncompressed = TC.ConvertData(".png", ".lrle", Png(source), true);
+		Assert.Equal(0u, FourCCOf(uncompressed));
+		AssertClose(source, Load(TC.DDS.DecompressImage(uncompressed)), 0, 0);
+
+		var gray = Load(TC.DDS.DecompressImage(TC.ConvertData("png", "L8", Png(source), false)));
+		for (var x = 0; x < 64; x++)
+			Assert.Equal(Color.FromArgb(255, x * 4, x * 4, x * 4), gray.GetPixel(x, 5));
+	}
+
+	[Fact]
+	public void ConvertDataPassesSameFormatThroughAndDdsRefusesOtherData()
+	{
+		var data = new byte[] { 1, 2, 3 };
+		Assert.Same(data, TC.ConvertData(".DDS", ".lrle", data, false));
+		Assert.Null(TC.ConvertData(".png", ".dds", new byte[0], false));
+		Assert.Throws<FormatException>(() => TC.DDS.DecompressImage(new byte[200]));
+	}
+
+	[Fact]
+	public void Rle2TextureRoundTrips()
+	{
+		var dds = TC.ConvertData(".png", ".dds", Png(Picture(true)), true);
+		var resource = new RLE2ImageResource { DDS = dds };
+		Assert.Equal(0x32454C52u, BitConverter.ToUInt32(resource.Data, 4)); // RLE2
+
+		var stored = ReadBack<RLE2ImageResource>(resource);
+
+		AssertClose(Load(TC.DDS.DecompressImage(dds)), Load(stored.Bitmap), 0, 0);
+		Assert.Equal(BitConverter.ToUInt32(dds, 28), BitConverter.ToUInt32(stored.DDS, 28)); // mip count
+	}
+
+	[Fact]
+	public void Rle2RefusesTexturesThatAreNotDxt5()
+	{
+		var dxt1 = TC.ConvertData(".png", ".dds", Png(Picture(false)), false);
+		var ex = Assert.Throws<RLEImageException>(() => new RLE2ImageResource { DDS = dxt1 });
+		Assert.Equal(RLEErrorCode.NotDXT5, ex.ErrorCode);
+		Assert.Equal(64, ex.Header.Width);
+	}
+
+	[Fact]
+	public void RlesTextureKeepsItsMask()
+	{
+		var mask = new Bitmap(64, 32, PixelFormat.Format32bppArgb);
+		for (var y = 0; y < 32; y++)
+			for (var x = 0; x < 64; x++)
+				mask.SetPixel(x, y, Color.FromArgb(255, y * 8, 255 - y * 8, 0));
+		var resource = new RLESImageResource();
+		resource.RawImageData = TC.ConvertData(".png", resource.Extension, Png(Picture(true)), resource.RequiresAlpha);
+		resource.RawMaskData = Png(mask);
+
+		var stored = ReadBack<RLESImageResource>(resource);
+
+		AssertClose(Load(resource.Bitmap), Load(stored.Bitmap), 0, 0);
+		// Mask blocks under clear texture blocks are not kept.
+		using var keptMask = mask.Clone(new Rectangle(16, 0, 48, 32), mask.PixelFormat);
+		using var storedMask = Load(stored.RawMaskData);
+		AssertClose(keptMask, storedMask.Clone(new Rectangle(16, 0, 48, 32), storedMask.PixelFormat), 12, 0);
+	}
+
+	[Fact]
+	public void DstTextureIsStoredShuffledAndReadBack()
+	{
+		var dds = TC.ConvertData(".png", ".dds", Png(Picture(true)), true);
+		var resource = new DSTImageResource { DDS = dds };
+		using var ms = new MemoryStream();
+		resource.Write(ms);
+		var written = ms.ToArray();
+		Assert.Equal(0x35545344u, FourCCOf(written)); // DST5
+		Assert.NotEqual(dds.Skip(128), written.Skip(128));
+
+		var stored = new DSTImageResource();
+		stored.Read(new MemoryStream(written));
+		Assert.Equal(dds, stored.DDS);
+		Assert.Equal("DXT5 64x32 (Mipmaps)", stored.DisplayName);
+	}
+
+	[Fact]
+	public void ThumbnailReadsBackItsPicture()
+	{
+		var source = Picture(true);
+		var thumbnail = new BuyBuildThumbnailResource();
+		thumbnail.RawImageData = Png(source);
+		Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, thumbnail.Data.Take(4));
+
+		var stored = ReadBack<BuyBuildThumbnailResource>(thumbnail);
+
+		AssertClose(source, Load(stored.RawImageData), 8, 0);
+	}
+}
