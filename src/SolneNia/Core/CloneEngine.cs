@@ -402,7 +402,7 @@ public static class CloneEngine
     /// clone-all mode the material variant is also renamed to match, so each swatch gets its own
     /// variant.
     /// </summary>
-    public static void UpdateObjectSwatchNames(IDBPFPackage package, ObjectDefinitionResource objd, string name_base, bool clone_all)
+    public static void UpdateObjectSwatchNames(IDBPFPackage package, ObjectDefinitionResource objd, string name_base, bool clone_all = false)
     {
         var set_num = GetSetNumberForObjectSwatch(package);
         var new_name = $"{name_base}_set{set_num}";

@@ -2,7 +2,6 @@ using SolneNia.Core;
 using SolneNia.Data;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild;
-using SolneNia.Data.IO.BuyBuild.Footprints;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.BuyBuild.Slots;
 using SolneNia.Data.IO.Core;
@@ -10,23 +9,16 @@ using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.SimData;
-using SolneNia.Data.IO.SimData.Tuning;
-using SolneNia.Data.IO.WorldData;
 using SolneNia.Data.Util;
 using SolneNia.Logging;
 using SolneNia.Shared;
 using SolneNia.Shared.Common;
-using SolneNia.Shared.Renderer;
 using SolneNia.Shared.ViewModels;
 using SolneNia.Shared.ViewModels.BuildBuy.Objects;
 using SolneNia.Shared.ViewModels.Objects;
+using SolneNia.ViewModels.BuyBuild;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.BuildBuy.Tags;
-using SolneNia.ViewModels.BuildBuy.Tuning;
-using SolneNia.ViewModels.Core.Primitives;
-using SolneNia.ViewModels.Generic.Objects;
-using SolneNia.ViewModels.Sliders.Melanin;
 using SolneNia.ViewModels.Thumbnails;
 using System;
 using System.Collections.Generic;
@@ -799,7 +791,7 @@ namespace SolneNia.ViewModels.Generic
                 {
                     // Diffuse textures of the selected swatch are removed from the local package
                     // before its material entries are dropped below.
-                    LocalPackage.Remove(tex.Value);
+                    LocalPackage.Remove(tex.Texture);
                 }
             }
 
@@ -813,6 +805,6 @@ namespace SolneNia.ViewModels.Generic
 
         IEnumerable<ILevelOfDetail> IHasLevelOfDetail.Lods { get => Lods.Cast<ILevelOfDetail>(); }
 
-        ILevelOfDetail IHasLevelOfDetail.SelectedLod { get => SelectedLodLevel; }
+        ILevelOfDetail IHasLevelOfDetail.SelectedLod { get => SelectedLodLevel; set => SelectedLodLevel = (BuyBuildLodItem)value; }
     }
 }

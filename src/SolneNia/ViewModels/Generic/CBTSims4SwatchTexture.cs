@@ -1,14 +1,11 @@
 using SolneNia.Data;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.BuyBuild;
-using SolneNia.Data.IO.ColorBlendedTerrain;
-using SolneNia.Data.IO.Compression;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.ViewModels.Objects;
-using StreamUtility = SolneNia.Data.IO.Streamable.StreamUtility;
 
 namespace SolneNia.ViewModels.Generic
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using SolneNia.Annotations;
-using SolneNia.Contents;
 using SolneNia.Data;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
@@ -489,7 +488,7 @@ public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, IC
 
                 foreach (var shader_data in mat.Material.Items.Where(x => flds.Contains(x.Field)))
                 {
-                    this.LocalPackage.Remove(shader_data.Value);
+                    this.LocalPackage.Remove(shader_data.Texture);
                 }
 
                 this.LocalPackage.Remove(mat);

@@ -241,7 +241,7 @@ namespace SolneNia.ViewModels.Generic {
         }
         #endregion
 
-        public Sims4CustomContent(IWindow window, IResourceProvider remoteSource, IDBPFPackage localPackage, ISims4CustomContent parent) {
+        public Sims4CustomContent(IWindow window, IResourceProvider remoteSource, IDBPFPackage localPackage, ISims4CustomContent parent = null) {
             Window = window;
             // Held weakly so a child does not keep its parent alive; Parent returns null once the
             // parent is collected.

@@ -1,7 +1,5 @@
 using System.Collections.ObjectModel;
-using SolneNia.Contents;
 using SolneNia.Data;
-using SolneNia.Data.IO.Model;
 using SolneNia.Data.IO.Package;
 
 namespace SolneNia.ViewModels.Generic;

@@ -3,38 +3,21 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
-using System.Windows.Controls;
 using System.Windows.Input;
 using SolneNia.Data;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild;
-using static SolneNia.Data.IO.BuyBuild.CASPResource;
-using SolneNia.Data.IO.Compression;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
-using SolneNia.Data.IO.ColorBlendedTerrain;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Rig;
-using SolneNia.Data.IO.Rig.RIGF;
-using SolneNia.Data.IO.Schema;
-using SolneNia.Data.IO.Schema.Catalog;
-using SolneNia.Data.IO.Schema.Catalog.Belongings;
 using SolneNia.Data.IO.Tags;
-using SolneNia.Data.IO.Tags.Enum;
-using SolneNia.Data.IO.Thumbnail;
-using SolneNia.Data.IO.XMLTuning;
-using SolneNia.Editors;
-using SolneNia.ViewModels.ColorBlendedTerrains;
-using SolneNia.ViewModels.Generic.Objects;
 using SolneNia.ViewModels.Thumbnails;
 using SolneNia.ViewModels.Objects;
 using Xceed.Wpf.Toolkit;
 using IResourceKey = SolneNia.Data.IO.Core.IResourceKey;
-using Image = System.Drawing.Image;
-using Size = System.Windows.Size;
 using Tag = SolneNia.Data.IO.Tags.Tag;
 
 namespace SolneNia.ViewModels.Generic
@@ -43,7 +26,7 @@ namespace SolneNia.ViewModels.Generic
     /// View model for one swatch of a catalog item: its material textures, thumbnail type choice
     /// and swatch colours.
     /// </summary>
-    public class Sims4SwatchContent : Sims4CustomContent, ISims4SwatchContent
+    public class Sims4SwatchContent : Sims4CustomContent, ISims4SwatchContent, ISwatchEditor
     {
         #region Public Variables
 

@@ -6,10 +6,7 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Schema;
-using SolneNia.Editors;
 using SolneNia.ViewModels.Objects;
-using StreamUtility = SolneNia.Data.IO.Streamable.StreamUtility;
 
 namespace SolneNia.ViewModels.Generic
 {

@@ -1,12 +1,10 @@
 using SolneNia.Data;
-using SolneNia.Data.IO.Compression;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using System;
 using System.IO;
-using SolneNia.Core.Windows.Services;
 
 namespace SolneNia.ViewModels.Generic
 {

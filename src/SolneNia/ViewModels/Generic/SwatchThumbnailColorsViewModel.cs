@@ -2,13 +2,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 
 namespace SolneNia.ViewModels.Generic
 {
     /// <summary>
     /// Swatch variant shown as up to three colours, kept in sync with the resource's colour list.
     /// </summary>
-    public class SwatchThumbnailColorsViewModel : SwatchThumbnailViewModel, ISwatchColors
+    public class SwatchThumbnailColorsViewModel : SwatchThumbnailViewModel, ISwatchColors, ISwatchEditor
     {
         private ICommand clear_color_a;
         private ICommand clear_color_b;

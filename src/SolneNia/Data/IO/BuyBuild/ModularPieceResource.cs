@@ -85,7 +85,7 @@ namespace SolneNia.Data.IO.BuyBuild
             ModelKey2 = new ResourceKey();
         }
 
-        public override void Read(Stream stream, IReferenceList resources = null)
+        public override void Read(Stream stream)
         {
             var r = new BinaryStreamWrapper(stream);
             Version = r.ReadUInt32();
@@ -106,7 +106,7 @@ namespace SolneNia.Data.IO.BuyBuild
             stream.Position = stream.Length;
         }
 
-        public override void Write(Stream stream, IReferenceList resources = null)
+        public override void Write(Stream stream)
         {
             var w = new BinaryStreamWrapper(stream);
             w.Write(Version);
