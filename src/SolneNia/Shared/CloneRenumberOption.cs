@@ -1,16 +1,16 @@
 namespace SolneNia.Shared;
 
 /// <summary>
-/// How a clone is made: Override keeps the original keys; the others renumber the clone as a new
-/// item (Standalone, StandaloneMesh with its own mesh), a swatch added to the original
-/// (AddSwatch), or a swatch group of its own (NewPrototype, SharedPrototype).
+/// How a clone is made: as a new item of its own (Standalone, the default; StandaloneMesh with its
+/// own mesh), as a swatch group of its own (SharedPrototype, NewPrototype), as a swatch added to
+/// the original (AddSwatch), or as an override that keeps the original keys.
 /// </summary>
 public enum CloneRenumberOption
 {
-    Override,
     Standalone,
     StandaloneMesh,
-    AddSwatch,
+    SharedPrototype,
     NewPrototype,
-    SharedPrototype
+    AddSwatch,
+    Override
 }
