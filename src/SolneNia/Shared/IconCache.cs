@@ -8,7 +8,6 @@ using System.Xml;
 using SolneNia.Data.Util;
 using System;
 using System.Linq;
-using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace SolneNia.ViewModels
+namespace SolneNia
 {
     /// <summary>
     /// The requery signal of the commands in the core, which builds without WPF. When the WPF
