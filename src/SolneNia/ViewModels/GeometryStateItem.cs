@@ -12,11 +12,9 @@ using SolneNia.Logging;
 using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Objects;
 using SolneNia.Core;
-using HelixToolkit.Wpf;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Material;
-using Xceed.Wpf.Toolkit.Core.Converters;
 
 namespace SolneNia.ViewModels;
 
@@ -53,7 +51,7 @@ public class GeometryStateItem : Sims4CustomContent, IExportMesh
 
    private BuyBuildLodItem Lod => lod_item.Target as BuyBuildLodItem;
 
-   public GeometryStateItem(BuyBuildLodItem other, uint? state) : base(other)
+   public GeometryStateItem(LodItem other, uint? state) : base(other)
    {
       lod_item = new WeakReference(other);
       this.state = state;
