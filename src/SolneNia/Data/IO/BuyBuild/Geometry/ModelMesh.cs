@@ -688,6 +688,20 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
 			return ShaderType.None;
 		}
 
+		/// <summary>
+		/// Every material definition of the mesh with the material state it is for: a plain
+		/// definition with state 0, or each entry of a material set with its state (null where an
+		/// entry holds no definition).
+		/// </summary>
+		public IEnumerable<(MaterialDefinition, uint)> QueryMaterials()
+		{
+			if (Material.Resource is MaterialDefinition def)
+				yield return (def, 0);
+			else if (Material.Resource is MaterialSet set)
+				foreach (var entry in set.Entries)
+					yield return (entry.Material.Resource as MaterialDefinition, entry.StateId);
+		}
+
 		public override string ToString()
 		{
 			return $"{ShaderName()} {PrimitiveCount}/{VertexCount}";
