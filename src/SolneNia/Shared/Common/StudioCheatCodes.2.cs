@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows;
 using Autofac.Features.AttributeFilters;
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using SolneNia.Core;
