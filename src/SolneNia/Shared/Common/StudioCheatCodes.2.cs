@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows;
 using Autofac.Features.AttributeFilters;
-using MahApps.Metro.Controls;
-using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using SolneNia.Core;
 using SolneNia.Resources;
