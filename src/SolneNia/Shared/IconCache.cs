@@ -8,6 +8,7 @@ using System.Xml;
 using SolneNia.Data.Util;
 using System;
 using System.Linq;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia.Shared
 {
