@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.CAS;
+using SolneNia.Shared.ViewModels.Batch;
 using SolneNia.UI.Cheats.Batch;
-using SolneNia.ViewModels;
 
 namespace SolneNia.Shared
 {
@@ -43,16 +43,7 @@ namespace SolneNia.Shared
         {
             var group = new MenuItemViewModel { Text = text };
             foreach (var fix in fixes.OrderBy(f => f.MenuText))
-            {
-                var type = fix.GetType();
-                group.Submenu.Add(new MenuItemViewModel
-                {
-                    Text = fix.MenuText,
-                    // A new editor each run, so nothing of an earlier run carries over. The runner
-                    // keeps its own default mods folder.
-                    Command = new GenericUserCommand(() => AppModel.Instance.HomeWindow.ShowBatchFixRunner((BatchResourceEditor)Activator.CreateInstance(type), null)),
-                });
-            }
+                group.Submenu.Add(new BatchFixMenuItemViewModel(fix));
             return group;
         }
     }
