@@ -18,6 +18,7 @@ using SolneNia.ViewModels.Thumbnails;
 using SolneNia.ViewModels.Objects;
 using Xceed.Wpf.Toolkit;
 using IResourceKey = SolneNia.Data.IO.Core.IResourceKey;
+using Image = System.Drawing.Image;
 using Tag = SolneNia.Data.IO.Tags.Tag;
 
 namespace SolneNia.ViewModels.Generic
