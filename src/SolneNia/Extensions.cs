@@ -1,10 +1,5 @@
 using Gibbed.Draneto;
-using Gibbed.Draneto.Values;
 using IronSnappy;
-using SolneNia.Application;
-using SolneNia.Core.Extensions;
-using SolneNia.Interface;
-using SolneNia.Properties;
 using System.IO.Compression;
 
 namespace SolneNia

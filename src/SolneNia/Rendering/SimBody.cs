@@ -1,4 +1,3 @@
-using Gibbed.Draneto.FileFormats;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Data.Util;

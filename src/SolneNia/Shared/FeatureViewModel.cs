@@ -5,17 +5,12 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using SolneNia.Core;
 using SolneNia.Resources;
-using SolneNia.Controls;
 using SolneNia.ViewModels;
 using SolneNia.Data.IO.Package;
 using System.ComponentModel.Design;
-using SolneNia.Controls.Core;
 using SolneNia.Shared.ViewModels.Core;
-using SolneNia.Extensions.Providers.Core;
 using System.Windows;
-using SolneNia.Data.IO.Core.Containers;
 using static IronSnappy.Snappy;
-using SolneNia.Data.FileDb.Serializers;
 
 namespace SolneNia.Shared
 {

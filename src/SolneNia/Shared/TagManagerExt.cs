@@ -1,5 +1,4 @@
 using SolneNia.Data.IO.Tags;
-using SolneNia.Extensions;
 using SolneNia.Resources;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.BuildBuy.Tags;

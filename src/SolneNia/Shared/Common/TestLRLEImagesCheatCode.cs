@@ -3,7 +3,6 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
-using SolneNia.Extensions;
 using SolneNia.Logging;
 using SolneNia.Resources;
 using System;
