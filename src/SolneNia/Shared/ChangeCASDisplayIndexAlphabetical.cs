@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Resource;
 using SolneNia.Resources;
 
 namespace SolneNia.Shared;
