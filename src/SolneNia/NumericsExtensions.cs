@@ -46,6 +46,15 @@ namespace SolneNia
         public static float OffsetY(this Matrix4x4 m) => m.M42;
         public static float OffsetZ(this Matrix4x4 m) => m.M43;
 
+        /// <summary>
+        /// The inverse of a matrix (a matrix that has none gives NaN values, as Matrix4x4.Invert does).
+        /// </summary>
+        public static Matrix4x4 Inverse(this Matrix4x4 m)
+        {
+            Matrix4x4.Invert(m, out var inverse);
+            return inverse;
+        }
+
         private static bool IsIdentity(string s) => string.Equals(s?.Trim(), "Identity", StringComparison.OrdinalIgnoreCase);
 
         private static float[] ParseNumbers(string s, int count)

@@ -1,17 +1,9 @@
-using SolneNia.Core.Data;
-using SolneNia.Cores.Data;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
-using SolneNia.Extensions;
-using SolneNia.ModPacks.Data;
-using SolneNia.Properties;
 using SolneNia.Shared.ViewModels.Core;
-using SolneNia.Shared.ViewModels.Obj;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.CAS;
-using SolneNia.ViewModels.Controls;
-using SolneNia.ViewModels.Mods;
 using Serilog;
 using System.Collections.Generic;
 using System.Linq;

@@ -363,7 +363,7 @@ namespace SolneNia.Shared
             foreach (var e in edgeLoops) {
                 // Every loop is made counter-clockwise and closed before being turned into edges,
                 // so the edge order is consistent for all loops.
-                if (e.Direction != Winding.CounterClockwise) {
+                if (e.Direction != Direction.CounterClockWise) {
                     e.Reverse();
                 }
 

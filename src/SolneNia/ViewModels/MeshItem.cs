@@ -19,9 +19,9 @@ public abstract class MeshItem : Sims4CustomContent
 
     public abstract string Name { get; }
 
-    public abstract IEnumerable<SkinData> SkinData { get; set; }
+    public abstract IEnumerable<SkinData> SkinData { get; }
 
-    public abstract MeshData MeshData { get; set; }
+    public abstract MeshData MeshData { get; }
 
     public virtual bool IsRenderable => true;
 }

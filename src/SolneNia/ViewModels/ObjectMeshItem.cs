@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reactive.Disposables;
-using HelixToolkit.Wpf;
 using Microsoft.Win32;
 using SolneNia.Blender;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild.Geometry;
-using SolneNia.Data.IO.BuyBuild.Shaders;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Images;
@@ -18,7 +16,7 @@ using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
 using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Objects;
-using TC;
+using static SolneNia.TC;
 
 namespace SolneNia.ViewModels;
 
@@ -167,7 +165,7 @@ public class ObjectMeshItem : MeshItem
             if (RenderTexture is { } img)
             {
                var bmp = img.Bitmap;
-               data.DiffuseTexture = new[] { (TC.IBitmap)bmp };
+               data.DiffuseTexture = new[] { (IBitmap)bmp };
 
                var matd = CurrentMaterialDefinition;
                // Alpha is used only when the bitmap has alpha and the material names an alpha map

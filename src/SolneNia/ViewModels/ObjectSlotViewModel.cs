@@ -1,5 +1,6 @@
 using System.Linq;
 using SolneNia.Data.IO.BuyBuild.Slots;
+using SlotSize = SolneNia.Data.IO.BuyBuild.Slots.BuyBuildSlotSize;
 using SolneNia.Data.Util;
 using SolneNia.Shared.ViewModels.Objects;
 using SolneNia.ViewModels;

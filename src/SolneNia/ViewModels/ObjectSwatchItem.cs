@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolneNia.Core.WpfUtil;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Material;
-using SolneNia.Data.IO.TGI;
 using SolneNia.Data.Util;
-using SolneNia.Interop.Doom.Texture;
 using SolneNia.Resources;
-using SolneNia.Settings;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Objects;

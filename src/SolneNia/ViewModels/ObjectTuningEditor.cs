@@ -1,8 +1,15 @@
 namespace SolneNia.ViewModels;
 
+using System.ComponentModel;
+using System.Windows.Input;
 using Data.IO.Tuning;
 using Data.IO.Package;
-using ObjectExtensions = System.ObjectExtensions;
+using Generic;
+using Resources;
+using Shared;
+using TuningEditor.Data;
+using TuningEditor.Models.Document.Elements;
+using ObjectExtensions = SolneNia.Data.IO.Core.ResourceKeyExtensions;
 
 /// <summary>
 /// Edits the tuning reference of the selected colour variant and can copy it to the other variants.

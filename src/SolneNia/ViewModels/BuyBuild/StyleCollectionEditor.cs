@@ -1,7 +1,6 @@
 using SolneNia.Data;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
-using SolneNia.Extensions;
 using SolneNia.Resources;
 using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Thumbnails;

@@ -18,7 +18,7 @@ using SolneNia.ViewModels.Thumbnails;
 
 namespace SolneNia.ViewModels.Generic;
 
-public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, ICatalogSims4CustomContent, ISwatchCollection
+public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, ICatalogSims4CustomContent, ISwatchCollection, ICreatorNameProvider
 {
     private ulong prototype_id;
     private Sims4SwatchContent selected_swatch;
@@ -711,6 +711,17 @@ public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, IC
     }
 
     public string CreatorName => AppModel.Instance.Settings.CreatorName;
+
+    /// <summary>
+    /// Alerts the user, as the main window does, when no creator name is stored.
+    /// </summary>
+    public bool CheckCreatorName()
+    {
+        if (!string.IsNullOrEmpty(this.CreatorName))
+            return true;
+        this.Window.Alert(SolneNia.Resources.Strings.main_prompt_creator_name);
+        return false;
+    }
 
     ISwatchEditor ISwatchCollection.SelectedSwatch
     {

@@ -1,6 +1,8 @@
 namespace SolneNia.ViewModels.Objects;
 
+using Data.IO.Core;
 using Data.IO.Material;
+using Generic;
 using Rendering;
 using Images = Data.IO.Images;
 
@@ -15,7 +17,7 @@ public class ObjectTextureViewModel : Sims4SwatchTexture
         Mesh = mesh;
         Entry = entry;
     }
-    public ObjectTextureViewModel(ObjectMeshItem mesh, ShaderData shader, MaterialSetEntry entry) : base(mesh, shader)
+    public ObjectTextureViewModel(ObjectMeshItem mesh, ShaderData shader, MaterialSetEntry entry = null) : base(mesh, shader)
     {
         Mesh = mesh;
         Shader = shader;

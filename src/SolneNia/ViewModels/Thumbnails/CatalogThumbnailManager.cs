@@ -243,7 +243,7 @@ public class CatalogThumbnailManager(ISims4CustomContent parent, IThumbnailCache
 			try
 			{
 				Export(sfp.FileName);
-				Util.UserFileUtil.ShowFile(sfp.FileName);
+				UserFileUtil.ShowFile(sfp.FileName);
 			}
 			catch (Exception ex)
 			{

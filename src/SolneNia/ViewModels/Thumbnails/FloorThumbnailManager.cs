@@ -1,5 +1,4 @@
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.Imaging.Decoder;
 using SolneNia.Data.IO.Package;
 using SolneNia.ViewModels.Generic;
 using System.Collections.Generic;

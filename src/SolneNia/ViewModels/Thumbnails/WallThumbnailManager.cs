@@ -1,5 +1,4 @@
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.Imaging.Decoder;
 using SolneNia.ViewModels.BuildBuy;
 using System.Collections.Generic;
 

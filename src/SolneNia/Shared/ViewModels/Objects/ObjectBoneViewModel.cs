@@ -275,7 +275,7 @@ namespace SolneNia.Shared.ViewModels.Objects
 
         private void OnRotationChanged()
         {
-            OnPropertyChanged(nameof(Orientation));
+            OnPropertyChanged(nameof(bone.Orientation));
             OnPropertyChanged(nameof(QuaternionX));
             OnPropertyChanged(nameof(QuaternionY));
             OnPropertyChanged(nameof(QuaternionZ));

@@ -34,7 +34,7 @@ namespace SolneNia.Shared.ViewModels.Objects
         private ICommand _copyBoneCommand;
         private ICommand _addBoneCommand;
 
-        public ObservableCollection<CommandMenuItemViewModel> Tools { get; } = new ObservableCollection<CommandMenuItemViewModel>();
+        public ObservableCollection<MenuItemViewModel> Tools { get; } = new ObservableCollection<MenuItemViewModel>();
 
         
         // skeleton resource edit view model
@@ -71,7 +71,7 @@ namespace SolneNia.Shared.ViewModels.Objects
             AddBoneCommand = new GenericUserCommand(
                 ExecuteAddBone);
 
-            this.Tools = new ObservableCollection<CommandMenuItemViewModel>
+            this.Tools = new ObservableCollection<MenuItemViewModel>
             {
                 new PackageCommandMenuItemViewModel<RigSyncPackageCommand>("Recalculate Inverse Bind Pose Bones"),
                 new PackageCommandMenuItemViewModel<UnrotateSlotCommand>("Clear all slot rotations"),
@@ -83,7 +83,7 @@ namespace SolneNia.Shared.ViewModels.Objects
             RunToolCommand = new GenericUserCommand((c) =>
             {
                 // The menu item itself is passed as the parameter to its own command.
-                if (c is CommandMenuItemViewModel vm)
+                if (c is MenuItemViewModel vm)
                     vm.Command.Execute(c);
             });
 

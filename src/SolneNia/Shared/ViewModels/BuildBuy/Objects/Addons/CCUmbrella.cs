@@ -7,12 +7,10 @@ using SolneNia.Data.IO.Tuning;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.Wizards;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using SolneNia.S4TE;
 
 namespace SolneNia.Shared.ViewModels.BuildBuy.Objects.Addons
 {
