@@ -1,7 +1,9 @@
 // Stand-in for MahApps.Metro's controls (not served here): each derives from the nearest WPF
 // control, so windows, the theme menu and colour pickers keep working without the Metro look.
+using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Media;
 
@@ -31,9 +33,40 @@ public class MetroWindow : Window
     }
 }
 
-/// <summary>A menu header that drops its items down when clicked; the items are MenuItems.</summary>
-public class DropDownButton : MenuItem
+/// <summary>A button that drops its items down in a menu when clicked; the items are MenuItems.</summary>
+public class DropDownButton : Button
 {
+    public static readonly DependencyProperty ItemsSourceProperty =
+        DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(DropDownButton), new PropertyMetadata(null, (d, e) => ((DropDownButton)d).menu.ItemsSource = (IEnumerable)e.NewValue));
+
+    public static readonly DependencyProperty ItemContainerStyleProperty =
+        DependencyProperty.Register(nameof(ItemContainerStyle), typeof(Style), typeof(DropDownButton), new PropertyMetadata(null, (d, e) => ((DropDownButton)d).menu.ItemContainerStyle = (Style)e.NewValue));
+
+    private readonly ContextMenu menu = new() { Placement = PlacementMode.Bottom };
+
+    public DropDownButton()
+    {
+        menu.PlacementTarget = this;
+        ContextMenu = menu;
+    }
+
+    public IEnumerable ItemsSource
+    {
+        get => (IEnumerable)GetValue(ItemsSourceProperty);
+        set => SetValue(ItemsSourceProperty, value);
+    }
+
+    public Style ItemContainerStyle
+    {
+        get => (Style)GetValue(ItemContainerStyleProperty);
+        set => SetValue(ItemContainerStyleProperty, value);
+    }
+
+    protected override void OnClick()
+    {
+        base.OnClick();
+        menu.IsOpen = true;
+    }
 }
 
 /// <summary>A drop-down of the named colours; choosing one sets SelectedColor.</summary>
