@@ -1,0 +1,111 @@
+using System.Text;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+public class PackageTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("pkgtest").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	static BasicResource Raw(uint type, ulong instance, byte[] data) =>
+		new BasicResource(new ResourceKey(type, 0, instance)) { Data = data };
+
+	static byte[] Text(string s, int times) => Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat(s, times)));
+
+	[Fact]
+	public void SavedPackageReadsBackKeysAndBytes()
+	{
+		var path = Path.Combine(folder, "two.package");
+		var package = new DBPFPackage(path);
+		package.Add(Raw(0x545AC67A, 1, Text("compress me ", 200)), DBPFCompressionType.Zlib);
+		package.Add(Raw(0x00B2D882, 2, new byte[] { 1, 2, 3 }), DBPFCompressionType.Uncompressed);
+		package.Save();
+
+		var reopened = new DBPFPackage(path);
+		Assert.Equal(2, reopened.EntryCount);
+		var big = reopened.FindKey(new ResourceKey(0x545AC67A, 0, 1));
+		Assert.Equal(DBPFCompressionType.Zlib, big.CompressionType);
+		Assert.True(big.Size < big.SizeDecompressed);
+		Assert.Equal(Text("compress me ", 200), reopened.FetchResource<BasicResource>(big).Data);
+		Assert.Equal(new byte[] { 1, 2, 3 }, reopened.FetchResource<BasicResource>(new ResourceKey(0x00B2D882, 0, 2)).Data);
+	}
+
+	[Fact]
+	public void ReplacedAndRemovedResourcesSurviveSaveAndReopen()
+	{
+		var path = Path.Combine(folder, "edit.package");
+		var package = new DBPFPackage(path);
+		package.Add(Raw(1, 1, Text("one", 10)));
+		package.Add(Raw(1, 2, Text("two", 10)));
+		package.Add(Raw(1, 3, Text("three", 10)));
+		package.Save();
+
+		var edit = new DBPFPackage(path);
+		edit.Add(Raw(1, 1, Text("replaced", 10)));
+		edit.Remove(new ResourceKey(1, 0, 2));
+		edit.Save();
+
+		var reopened = new DBPFPackage(path);
+		Assert.Equal(new ulong[] { 1, 3 }, reopened.Entries.Select(x => x.Instance).OrderBy(x => x));
+		Assert.Equal(Text("replaced", 10), reopened.FetchResource<BasicResource>(new ResourceKey(1, 0, 1)).Data);
+		Assert.Equal(Text("three", 10), reopened.FetchResource<BasicResource>(new ResourceKey(1, 0, 3)).Data);
+	}
+
+	[Fact]
+	public void RefPackCompressedResourceRoundTrips()
+	{
+		var path = Path.Combine(folder, "refpack.package");
+		var data = Text("refpack refpack data, ", 300).Concat(Enumerable.Range(0, 3000).Select(i => (byte)(i * 7 % 251))).ToArray();
+		var package = new DBPFPackage(path);
+		package.Add(Raw(2, 9, data), DBPFCompressionType.InternalCompression);
+		package.Save();
+
+		var reopened = new DBPFPackage(path);
+		var entry = reopened.FindKey(new ResourceKey(2, 0, 9));
+		Assert.Equal(DBPFCompressionType.InternalCompression, entry.CompressionType);
+		Assert.True(entry.Size < data.Length);
+		Assert.Equal(data, reopened.FetchResource<BasicResource>(entry).Data);
+	}
+
+	[Fact]
+	public void FileThatIsNotAPackageIsRefused()
+	{
+		var path = Path.Combine(folder, "text.package");
+		File.WriteAllText(path, "this is plainly not a package file");
+		var e = Assert.Throws<PackageLoadException>(() => new DBPFPackage(path));
+		var inner = Assert.IsType<NotASimsPackageException>(e.InnerException);
+		Assert.NotNull(inner.Package);
+	}
+}
+
+public class LinkedResourceTests
+{
+	[Fact]
+	public void BlockContainerKeepsExternalLinksAndBytes()
+	{
+		var lodKey = new ResourceKey(SolneNia.Data.IO.BuyBuild.Geometry.ModelLOD.Type, 0, 0x1234);
+		var model = new SolneNia.Data.IO.BuyBuild.Geometry.Model();
+		model.Lods.Add(new SolneNia.Data.IO.BuyBuild.Geometry.ModelLODEntry
+		{
+			Model = new ResourceLink { AccessLevel = LinkAccessLevel.External, Resource = new ExternalResource(lodKey) }
+		});
+		var written = new MemoryStream();
+		model.Write(written);
+
+		var read = new SolneNia.Data.IO.BuyBuild.Geometry.Model();
+		written.Position = 0;
+		read.Read(written);
+		Assert.Equal(written.Length, written.Position);
+		var link = Assert.Single(read.Lods).Model;
+		Assert.Equal(LinkAccessLevel.External, link.AccessLevel);
+		Assert.Equal(lodKey, link.Resource.Key);
+
+		var again = new MemoryStream();
+		read.Write(again);
+		Assert.Equal(written.ToArray(), again.ToArray());
+	}
+}
