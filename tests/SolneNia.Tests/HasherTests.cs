@@ -1,4 +1,4 @@
-using SolneNia.Data.Util;
+using SolneNia.ViewModels.Tools;
 using Xunit;
 
 namespace SolneNia.Tests;
@@ -8,19 +8,28 @@ namespace SolneNia.Tests;
 public class HasherTests
 {
 	[Fact]
-	public void HashesFollowFnv1()
+	public void HasherShowsFnv1HashesOfTheText()
 	{
-		Assert.Equal(0x050C5D7Eu, FNV.Hash32("a"));
-		Assert.Equal(0xAF63BD4C8601B7BEul, FNV.Hash64("A"));
-		Assert.Equal(0x17E8F6u, FNV.Hash24("Buff"));
-		Assert.Equal(0x351C7EF77A28D1ul, FNV.Hash56("buff"));
+		var hasher = new HasherViewModel { Text = "Buff" };
+		Assert.Equal("0017E8F6", hasher.FNV24);
+		Assert.Equal("6017E896", hasher.FNV32);
+		Assert.Equal("00351C7EF77A28D1", hasher.FNV56);
+		Assert.Equal("27351C7EF77A28F6", hasher.FNV64);
+
+		hasher.Text = "a";
+		Assert.Equal("050C5D7E", hasher.FNV32);
+		Assert.Equal("AF63BD4C8601B7BE", hasher.FNV64);
 	}
 
 	[Fact]
 	public void HighBitOptionSetsTheTopBit()
 	{
-		Assert.Equal(0xE017E896u, FNV.Hash32("Buff", true));
-		Assert.Equal(0xA7351C7EF77A28F6ul, FNV.Hash64("Buff", true));
-		Assert.Equal(0xAF63BD4C8601B7BEul, FNV.Hash64("a", true));
+		var hasher = new HasherViewModel { Text = "Buff", HighBit = true };
+		Assert.Equal("E017E896", hasher.FNV32);
+		Assert.Equal("A7351C7EF77A28F6", hasher.FNV64);
+
+		hasher.Dec = true;
+		hasher.Hex = false;
+		Assert.Equal(0xE017E896u.ToString(), hasher.FNV32);
 	}
 }
