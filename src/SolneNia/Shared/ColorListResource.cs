@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Windows;
+using Color = SolneNia.Data.IO.Core.Geometry.Color;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Util;
 

@@ -59,7 +59,7 @@ namespace SolneNia.Shared
                     writer.Flush();
                     stream.Position = 0;
                     Data = stream.ToArray();
-                    OnPropertyChanged(nameof(DisplayName));
+                    OnPropertyChanged(nameof(IDisplayName.DisplayName));
                 }
                 IsChanged = true;
                 OnPropertyChanged();

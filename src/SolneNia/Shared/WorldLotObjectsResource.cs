@@ -1,6 +1,5 @@
 using SolneNia.Data.IO.Core;
 using System;
-using System.Windows.Controls;
 
 namespace SolneNia.Shared
 {

@@ -1,6 +1,6 @@
 using SolneNia.Shared.ViewModels.Core;
 
-namespace SolneNia.ViewModels.Cas
+namespace SolneNia.ViewModels
 {
     public class MeshGroupFilterViewModel : CloneListFilter<int>
     {

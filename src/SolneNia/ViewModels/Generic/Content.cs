@@ -10,7 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace SolneNia.ViewModels.Generic {
-    public abstract class Sims4CustomContent : ViewModelBase, ISims4CustomContent, IStudioView {
+    public abstract class Sims4CustomContent : ViewModelBase, ISims4CustomContent, IStudioView, IDisposable {
         public virtual int SortOrder { get { return 0; } }
 
         /// <summary>

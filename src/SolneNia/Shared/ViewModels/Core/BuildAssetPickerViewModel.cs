@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.ViewModels.BuildBuy;
 
 namespace SolneNia.Shared.ViewModels.Core;
 

@@ -4,7 +4,6 @@ using SolneNia.Data.IO.Tuning;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.Tuning;
 using SolneNia.ViewModels.Warehouse;
 
 namespace SolneNia.Shared.ViewModels.Core

@@ -1,19 +1,13 @@
-using ICSharpCode.AvalonEdit.Editing;
 using SolneNia.Data;
-using SolneNia.Data.Data;
-using SolneNia.Data.Formats.Core;
 using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
-using SolneNia.Data.IO.Rig;
 using SolneNia.Data.IO.Tuning;
-using SolneNia.Data.IO.Tuning.Schema;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.CAS;
 using SolneNia.ViewModels.CAS.Categorization;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.Rig;
-using SolneNia.ViewModels.Tuning;
 using SolneNia.ViewModels.Warehouse;
 
 namespace SolneNia.Shared.ViewModels.Core

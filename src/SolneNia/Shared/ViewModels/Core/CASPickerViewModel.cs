@@ -1,6 +1,5 @@
 using SolneNia.Data;
 using SolneNia.Data.IO.CAS;
-using SolneNia.Shared.Filters;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.CAS;
 using System;

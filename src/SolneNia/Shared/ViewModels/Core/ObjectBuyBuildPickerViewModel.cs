@@ -1,11 +1,8 @@
 using SolneNia.Core;
-using SolneNia.Data.IO.BuyAudit;
 using SolneNia.Data.IO.BuyBuild;
-using SolneNia.Data.IO.Data;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
-using SolneNia.ViewModels.Algorithms;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.BuildBuy.Tags;
 
