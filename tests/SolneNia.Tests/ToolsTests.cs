@@ -1,0 +1,360 @@
+using System.Collections.Concurrent;
+using System.Reflection;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using SolneNia.Data.IO.Locale;
+using SolneNia.Data.IO;
+using EA.Draneto.Network;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
+using SolneNia.Shared.ViewModels.Tools.ColorPalette;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
+using SolneNia.Shared.ViewModels.Tools.Screenshots;
+using SolneNia.ViewModels.MyCC;
+using SolneNia.ViewModels.Tools;
+using SolneNia.Resources;
+using SolneNia.Shared;
+using SolneNia.Shared.Common;
+using SolneNia.UI.Cheats.Batch;
+using SolneNia.ViewModels;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+/// <summary>
+/// A window that records what the tools show and answers their dialogs as a test sets up;
+/// invoked actions run at once.
+/// </summary>
+public class FakeWindow : DispatchProxy
+{
+	public ConcurrentQueue<(string Method, object[] Args)> Calls = new();
+	public Dictionary<string, Func<object[], object>> Answers = new();
+	public SemaphoreSlim Shown = new(0);
+
+	public static (IHomeWindow Window, FakeWindow Fake) Create()
+	{
+		var window = Create<IHomeWindow, FakeWindow>();
+		return (window, (FakeWindow)(object)window);
+	}
+
+	public void Pick(string method, string path) =>
+		Answers[method] = _ => new Picked { FileName = path, FolderPath = path, FileNames = new[] { path }, Result = true };
+
+	public IEnumerable<string> Texts(string method) => Calls.Where(c => c.Method == method).Select(c => (string)c.Args[0]);
+
+	protected override object Invoke(MethodInfo method, object[] args)
+	{
+		Calls.Enqueue((method.Name, args));
+		if (method.Name is "Alert" or "ShowInfo" or "ShowException")
+			Shown.Release();
+		if (Answers.TryGetValue(method.Name, out var answer))
+			return answer(args);
+		switch (method.Name)
+		{
+			case "Invoke":
+			case "BeginInvoke":
+				RunAndKeepFault((Action)args[0]);
+				return null;
+			case "BeginLoading":
+				RunAndKeepFault((Action)args[1]);
+				return Task.CompletedTask;
+			case "Confirm":
+				return true;
+			case "ConfirmAsync":
+				return Task.FromResult(true);
+		}
+		var type = method.ReturnType;
+		if (type == typeof(Task)) return Task.CompletedTask;
+		return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+	}
+
+	// An action's fault (such as opening a folder where no file browser is installed) is
+	// recorded like the dialog the real window would show.
+	void RunAndKeepFault(Action action)
+	{
+		try { action(); }
+		catch (Exception e) { Calls.Enqueue(("Fault", new object[] { e.Message })); }
+	}
+
+	public class Picked : IFilePickerResult
+	{
+		public string[] FileNames { get; set; }
+		public string FileName { get; set; }
+		public string FolderPath { get; set; }
+		public bool Result { get; set; }
+	}
+}
+
+public class ToolsTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("toolstest").FullName;
+	readonly string mods;
+
+	public ToolsTests()
+	{
+		// The program's start creates the app model, and with it the studio folders that the
+		// settings are saved in.
+		_ = AppModel.Instance;
+		Settings.Default.SimsDocumentsPath = folder;
+		mods = Directory.CreateDirectory(Path.Combine(folder, "Mods")).FullName;
+	}
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	static string SavePackage(string path, params IPackedResource[] resources)
+	{
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		using var package = new DBPFPackage(path);
+		foreach (var resource in resources)
+			package.Add(resource);
+		package.Save();
+		return path;
+	}
+
+	static IPackedResource[] MirrorObject(ulong instance, string tuning, ulong tuning_id)
+	{
+		var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance)) { Tuning = tuning, TuningId = tuning_id };
+		return new IPackedResource[] { new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance)), definition };
+	}
+
+	static ObjectDefinitionResource Definition(string path)
+	{
+		using var package = new DBPFPackage(path);
+		return package.FetchResource<ObjectDefinitionResource>(package.FindAllByType(ObjectDefinitionResource.Type).Single());
+	}
+
+	[Fact]
+	public void BatchFixOverTheModsFolderFixesOnlyThePackagesThatNeedIt()
+	{
+		var old = SavePackage(Path.Combine(mods, "old mirror.package"), MirrorObject(7, "object_mirrorFloorC_01", 0x1111));
+		var current = SavePackage(Path.Combine(mods, "Walls", "current mirror.package"), MirrorObject(8, "object_mirror_wall", 0x8EE8));
+		var current_bytes = File.ReadAllBytes(current);
+		var (window, fake) = FakeWindow.Create();
+
+		var runner = new BatchFixRunner(window) { Editor = new FixMirrorTuningBatchFix(), BackupFolder = Path.Combine(folder, "Backups") };
+		Assert.Equal(mods, runner.ModsFolder);
+		runner.RunCommand.Execute(null);
+
+		var fixed_definition = Definition(old);
+		Assert.Equal("object_mirror", fixed_definition.Tuning);
+		Assert.Equal(0x3A64ul, fixed_definition.TuningId);
+		using (var fixed_package = new DBPFPackage(old))
+			Assert.Single(fixed_package.FindAllByType(BatchFixHistoryResource.Type));
+		Assert.Equal(current_bytes, File.ReadAllBytes(current));
+
+		var backup = Assert.Single(Directory.GetFiles(Path.Combine(folder, "Backups"), "*.package", SearchOption.AllDirectories));
+		Assert.Equal("object_mirrorFloorC_01", Definition(backup).Tuning);
+		var summary = Assert.Single(fake.Texts("ShowInfo"));
+		Assert.Contains("Fixed (1):" + Environment.NewLine + "old mirror.package", summary);
+		Assert.Contains("No Fix Needed (1)", summary);
+	}
+
+	[Fact]
+	public void CheatConsoleRunsAKnownCodeAndRefusesAnUnknownOne()
+	{
+		SavePackage(Path.Combine(mods, "holder.package"), new BasicResource(new ResourceKey(0x0333406C, 0, 0x1234ABCD)) { Data = new byte[] { 1 } });
+		SavePackage(Path.Combine(mods, "other.package"), new BasicResource(new ResourceKey(0x0333406C, 0, 0x99)) { Data = new byte[] { 2 } });
+		var (window, fake) = FakeWindow.Create();
+		var document = new StudioDocumentModel(window);
+
+		StudioCheatCodes.Process(document, "Resource.Find ", "0x1234ABCD");
+		var found = Assert.Single(fake.Texts("ShowInfo"));
+		Assert.Contains("holder", found);
+		Assert.DoesNotContain("other", found);
+
+		StudioCheatCodes.Process(document, "no.such.code");
+		Assert.Equal(Strings.cheat_codes_error_cheat_code_not_found, fake.Texts("Alert").Last());
+		Assert.Single(fake.Texts("ShowInfo"));
+	}
+
+	class MergeDialog(IWindow window) : IPackageMergeDialog
+	{
+		public IWindow Window => window;
+	}
+
+	[Fact]
+	public async Task MergedPackagesUnmergeIntoTheirOwnFiles()
+	{
+		var a = SavePackage(Path.Combine(mods, "a.package"), new BasicResource(new ResourceKey(1, 0, 1)) { Data = new byte[] { 1, 2 } });
+		var b = SavePackage(Path.Combine(mods, "b.package"), new BasicResource(new ResourceKey(1, 0, 2)) { Data = new byte[] { 3, 4, 5 } });
+		File.WriteAllText(Path.Combine(mods, "notes.txt"), "not a package");
+		var merged = Path.Combine(folder, "merged.package");
+		var (window, fake) = FakeWindow.Create();
+		fake.Pick("GetSaveFilepath", merged);
+
+		var merge = new PackageMergeViewModel(new MergeDialog(window));
+		merge.AddPackages(new[] { a, b, a, Path.Combine(mods, "notes.txt") });
+		Assert.Equal(2, merge.Packages.Count);
+		Assert.True(merge.CanMerge);
+		merge.MergeCommand.Execute(null);
+		Assert.True(await fake.Shown.WaitAsync(TimeSpan.FromSeconds(30)));
+		Assert.Equal(string.Format(Strings.tools_merge_finished + "\r\n", 2, 2), fake.Texts("Alert").Single());
+
+		var (unmerge_window, unmerge_fake) = FakeWindow.Create();
+		unmerge_fake.Pick("GetOpenFilepath", merged);
+		var unmerge = new PackageUnmergeViewModel(unmerge_window) { OutputPath = Path.Combine(folder, "out") };
+		unmerge.SelectMergedPackageCommand.Execute(null);
+		Assert.Equal(2, unmerge.MergeUtility.Manifest.PackageCount);
+		unmerge.UnmergeCommand.Execute(null);
+		for (int i = 0; i < 300 && !File.Exists(Path.Combine(folder, "out", "merged", "Un-merged package information.txt")); i++)
+			await Task.Delay(100);
+
+		using var unmerged_a = new DBPFPackage(Path.Combine(folder, "out", "merged", "a.package"));
+		using var unmerged_b = new DBPFPackage(Path.Combine(folder, "out", "merged", "b.package"));
+		Assert.Equal(new byte[] { 1, 2 }, unmerged_a.FetchResource<BasicResource>(new ResourceKey(1, 0, 1)).Data);
+		Assert.Equal(new byte[] { 3, 4, 5 }, unmerged_b.FetchResource<BasicResource>(unmerged_b.Entries.Single()).Data);
+	}
+
+	[Fact]
+	public void UnmergeRefusesAPackageThatIsNotMerged()
+	{
+		var plain = SavePackage(Path.Combine(mods, "plain.package"), new BasicResource(new ResourceKey(1, 0, 1)) { Data = new byte[] { 1 } });
+		var (window, fake) = FakeWindow.Create();
+		fake.Pick("GetOpenFilepath", plain);
+		var unmerge = new PackageUnmergeViewModel(window);
+		unmerge.SelectMergedPackageCommand.Execute(null);
+		Assert.Null(unmerge.MergedPackagePath);
+		Assert.Equal(Strings.tools_unmerge_not_a_merged_package, fake.Texts("Alert").Single());
+	}
+
+	[Fact]
+	public async Task StringTableLookupFindsTextOfTheLoadedTablesByWordAndLanguage()
+	{
+		var studio_mods = AppGlobals.StudioModsFolder;
+		AppGlobals.StudioModsFolder = Path.Combine(folder, "Studio Mods");
+		try
+		{
+			var english = new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0000_1234_5678_9ABCul)) { [0x11] = "Hello sunny world", [0x22] = "Goodbye" };
+			var german = new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0700_1234_5678_9ABCul)) { [0x11] = "Hallo sonnige Welt" };
+			SavePackage(Path.Combine(AppGlobals.StudioModsFolder, "strings.package"), english, german);
+			AppModel.Instance.LoadMods();
+
+			var lookup = new StringTableSearchViewModel(FakeWindow.Create().Window);
+			await lookup.Init();
+			Assert.Equal(3, lookup.LanguageOptions.Count);
+			lookup.SearchInput = "  SUNNY   hello ";
+			Assert.Equal(3, lookup.Filtered.Count());
+			lookup.SearchCommand.Execute(null);
+			var found = Assert.Single(lookup.Filtered);
+			Assert.Equal("00000011", found.KeyText);
+			Assert.EndsWith("strings.package", found.Location);
+
+			lookup.SearchInput = "00000011";
+			lookup.SearchCommand.Execute(null);
+			Assert.Equal(2, lookup.Filtered.Count());
+			lookup.SelectedLanguageOption = lookup.LanguageOptions.Single(x => x.Locale == german.Locale);
+			Assert.Equal("Hallo sonnige Welt", Assert.Single(lookup.Filtered).Text);
+		}
+		finally
+		{
+			AppGlobals.StudioModsFolder = studio_mods;
+			AppModel.Instance.LoadMods();
+		}
+	}
+
+	[Fact]
+	public void ColourPaletteIsSavedWithItsSwatchesAndLoadedAgain()
+	{
+		var palettes = AppGlobals.StudioPalettesPath;
+		AppGlobals.StudioPalettesPath = Directory.CreateDirectory(Path.Combine(folder, "Palettes")).FullName;
+		try
+		{
+			var (window, fake) = FakeWindow.Create();
+			var manager = new ColorPaletteManagerViewModel(window);
+			var palette = Assert.Single(manager.Palettes);
+			manager.AddSwatchCommand.Execute(null);
+			palette.SelectedSwatch.ColorA = SolneNia.Data.IO.Core.Geometry.Color.FromArgb(unchecked((int)0xFFFF0000));
+			Assert.True(palette.HasChanges);
+
+			palette.Name = "Sea/Sky";
+			manager.SavePaletteCommand.Execute(null);
+			Assert.Single(fake.Texts("Alert"));
+			Assert.Empty(Directory.GetFiles(AppGlobals.StudioPalettesPath));
+
+			palette.Name = "Sea";
+			manager.SavePaletteCommand.Execute(null);
+			Assert.True(File.Exists(Path.Combine(AppGlobals.StudioPalettesPath, "Sea.s4spalette")));
+
+			var reloaded = Assert.Single(new ColorPaletteManagerViewModel(window).Palettes);
+			Assert.Equal("Sea", reloaded.Name);
+			Assert.Equal("FFFF0000", Assert.Single(reloaded.Swatches).Model.ColorA);
+		}
+		finally
+		{
+			AppGlobals.StudioPalettesPath = palettes;
+		}
+	}
+
+	// A 1x1 PNG image without any game properties.
+	const string OnePixelPng = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==";
+
+	[Fact]
+	public void ScreenshotManagerKeepsCommentsAndMemoriesInTheImages()
+	{
+		var shots = Directory.CreateDirectory(Path.Combine(folder, "Screenshots", "Holiday")).FullName;
+		File.WriteAllBytes(Path.Combine(shots, "beach.png"), Convert.FromBase64String(OnePixelPng));
+		File.WriteAllBytes(Path.Combine(shots, "hill.png"), Convert.FromBase64String(OnePixelPng));
+		var (window, _) = FakeWindow.Create();
+
+		var manager = new ScreenshotManagerViewModel(window) { ScreenshotPath = Path.Combine(folder, "Screenshots") };
+		manager.InitializeScreenshots();
+		Assert.Equal(2, manager.Screenshots.Count);
+		var beach = manager.Screenshots[0];
+		beach.CommentText = "Sunny day";
+		beach.ToggleMemory.Execute(null);
+		manager.Screenshots[1].ToggleMemory.Execute(null);
+
+		var again = new ScreenshotManagerViewModel(window) { ScreenshotPath = Path.Combine(folder, "Screenshots") };
+		again.InitializeScreenshots();
+		var commented = again.Screenshots.Single(x => x.CommentText == "Sunny day");
+		Assert.True(commented.IsMemory);
+		Assert.Equal(MemoryUID.Happy, commented.Properties.type_id);
+		Assert.Equal(new[] { 1, 2 }, again.Screenshots.Select(x => x.Properties.memory_id).OrderBy(x => x));
+	}
+
+	static void SaveTrayFile(string tray, string name, ExchangeItemTypes type, ulong instance, ulong timestamp)
+	{
+		var item = new TrayItemResource(new ResourceKey(TrayItemResource.Type, 0, instance)) { TrayMetadata = new TrayMetadata { type = type, name = name, item_timestamp = timestamp } };
+		using var file = File.Create(Path.Combine(tray, $"0x00000000!0x{instance:x16}.trayitem"));
+		item.Write(file);
+	}
+
+	[Fact]
+	public void TrayManagerListsRoomsAndLotsNewestFirst()
+	{
+		var tray = Directory.CreateDirectory(Path.Combine(folder, "Tray")).FullName;
+		SaveTrayFile(tray, "Old lot", ExchangeItemTypes.EXCHANGE_BLUEPRINT, 1, 100);
+		SaveTrayFile(tray, "New room", ExchangeItemTypes.EXCHANGE_ROOM, 2, 200);
+		SaveTrayFile(tray, "Household without its template", ExchangeItemTypes.EXCHANGE_HOUSEHOLD, 3, 300);
+		File.WriteAllText(Path.Combine(tray, "readme.txt"), "not tray content");
+
+		var library = new MyLibraryVM(FakeWindow.Create().Window);
+		library.LoadTray();
+		Assert.Equal(new[] { "New room", "Old lot" }, library.TrayItems.Select(x => x.Name));
+	}
+
+	[Fact]
+	public async Task CustomContentManagerShowsTheModsTreeAndFollowsTheFolder()
+	{
+		SavePackage(Path.Combine(mods, "Hair", "long hair.package"), new BasicResource(new ResourceKey(1, 0, 0x51)) { Data = new byte[] { 5 } });
+		SavePackage(Path.Combine(mods, "sofa.package"), new BasicResource(new ResourceKey(1, 0, 0x52)) { Data = new byte[] { 6 } });
+		Directory.CreateDirectory(Path.Combine(mods, "__MACOSX"));
+		File.WriteAllText(Path.Combine(mods, "broken.package"), "not a package");
+		var (window, fake) = FakeWindow.Create();
+
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
+		Assert.Equal(new[] { "Hair", "sofa" }, manager.Children.Select(x => x.Name).OrderBy(x => x));
+		Assert.IsType<PackageLoadException>(Assert.Single(fake.Calls, c => c.Method == "ShowException").Args[0]);
+		Assert.NotNull(manager.GlobalSource.Find(1, 0, 0x51));
+		manager.Filter = "LONG";
+		Assert.Equal("Hair", Assert.Single(manager.Children).Name);
+		manager.Filter = null;
+
+		SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x53)) { Data = new byte[] { 7 } });
+		File.Move(Path.Combine(folder, "lamp.package"), Path.Combine(mods, "lamp.package"));
+		File.Delete(Path.Combine(mods, "sofa.package"));
+		for (int i = 0; i < 100 && manager.Children.Select(x => x.Name).OrderBy(x => x).Last() != "lamp"; i++)
+			await Task.Delay(100);
+		Assert.Equal(new[] { "Hair", "lamp" }, manager.Children.Select(x => x.Name).OrderBy(x => x));
+	}
+}
