@@ -15,7 +15,7 @@ public class CompositeResourceProvider : IResourceProvider, IList<IResourceProvi
     private IList<IResourceProvider> providers;
 
     public CompositeResourceProvider(params IResourceProvider[] providers)
-        : this(providers: new List<IResourceProvider>(providers), caching: false)
+        : this(providers: providers?.ToList(), caching: false)
     {
     }
 

@@ -11,6 +11,11 @@ using Xunit;
 
 namespace SolneNia.Tests;
 
+// Runs after the parallel classes: the editor test sets the shared Settings.Default, which another class may be loading at the same time.
+[CollectionDefinition(nameof(TuningTests), DisableParallelization = true)]
+public class TuningTestsCollection { }
+
+[Collection(nameof(TuningTests))]
 public class TuningTests
 {
 	static string TempFile(string extension) => Path.Combine(Path.GetTempPath(), "tuning-test-" + Guid.NewGuid().ToString("N") + extension);
@@ -166,6 +171,8 @@ public class TuningTests
 		Directory.CreateDirectory(Path.Combine(descriptions, "1.0"));
 		File.WriteAllText(Path.Combine(descriptions, "1.0", "Buff.tdesc"), BuffDescription);
 		AppGlobals.StudioTuningDescriptions = descriptions;
+		// The editor's reference scan reads the mods under the game's documents folder.
+		Settings.Default.SimsDocumentsPath = descriptions;
 		var file = TempFile(".package");
 		using (var package = new DBPFPackage(file))
 		{
