@@ -1,0 +1,101 @@
+using EA.Draneto.Network;
+using EA.Draneto.Persistence;
+using SolneNia.Data.IO;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
+using Xunit;
+using ObjectData = EA.Draneto.Persistence.ObjectData;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
+
+namespace SolneNia.Tests;
+
+/// <summary>
+/// Tray files (as the tray manager reads them from the game's Tray folder) and save-file resources.
+/// </summary>
+public class TrayTests : IDisposable
+{
+	readonly string documents = Directory.CreateTempSubdirectory("traytest").FullName;
+
+	public void Dispose() => Directory.Delete(documents, true);
+
+	static TrayItemResource TrayItem(ExchangeItemTypes type, string name) => new()
+	{
+		TrayMetadata = new TrayMetadata { id = 0x1234, type = type, name = name, creator_name = "Maker", item_timestamp = 77 }
+	};
+
+	static void WriteFile(string path, PackedResource resource)
+	{
+		using var stream = File.Create(path);
+		resource.Write(stream);
+	}
+
+	[Fact]
+	public void HouseholdInTheTrayFolderShowsBothSims()
+	{
+		string tray = Directory.CreateDirectory(Path.Combine(documents, "Tray")).FullName;
+		var household = new HouseholdTemplateResource { FamilyData = new FamilyData { family_account = new AccountFamilyData { familyname = "Pleasant" } } };
+		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 1, first_name = "Mary" });
+		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 2, first_name = "Daniel" });
+		WriteFile(Path.Combine(tray, "0x00000000!0x0000000000000abc.householdbinary"), household);
+		WriteFile(Path.Combine(tray, "0x00000000!0x0000000000000abc.trayitem"), TrayItem(ExchangeItemTypes.EXCHANGE_HOUSEHOLD, "Pleasant"));
+		// A tray item of a type the library doesn't show is left out.
+		WriteFile(Path.Combine(tray, "0x00000000!0x0000000000000def.trayitem"), TrayItem(ExchangeItemTypes.EXCHANGE_INVALIDTYPE, "Other"));
+		// The program makes its working folders (AppModel) before it reads the settings.
+		_ = AppModel.Instance;
+		Settings.Default.SimsDocumentsPath = documents;
+
+		var library = new MyLibraryVM(null);
+		library.LoadTray();
+
+		var item = Assert.Single(library.TrayItems);
+		Assert.Equal("Pleasant", item.Name);
+		Assert.Equal(new[] { "Mary", "Daniel" }, item.Sims.Select(x => x.Sim.first_name));
+		Assert.Equal(new ulong[] { 1, 2 }, item.Sims.Select(x => x.Sim.sim_id));
+	}
+
+	[Fact]
+	public void TrayItemReadBackKeepsHeaderAndMetadata()
+	{
+		var written = TrayItem(ExchangeItemTypes.EXCHANGE_HOUSEHOLD, "Pleasant");
+		var household = new TrayHouseholdMetadata { family_size = 2 };
+		household.sim_data.Add(new TraySimMetadata { first_name = "Mary" });
+		written.TrayMetadata.metadata = new TrayMetadata.SpecificData { hh_metadata = household };
+		var stream = new MemoryStream();
+		written.Write(stream);
+		// The header's second Int32 is the length of the message after it.
+		Assert.Equal(stream.Length - 8, BitConverter.ToInt32(stream.ToArray(), 4));
+
+		var read = new TrayItemResource();
+		stream.Position = 0;
+		read.Read(stream);
+		var metadata = read.TrayMetadata;
+		Assert.Equal((0x1234ul, ExchangeItemTypes.EXCHANGE_HOUSEHOLD, "Pleasant", "Maker", 77ul),
+			(metadata.id, metadata.type, metadata.name, metadata.creator_name, metadata.item_timestamp));
+		Assert.Equal(2u, metadata.metadata.hh_metadata.family_size);
+		Assert.Equal("Mary", Assert.Single(metadata.metadata.hh_metadata.sim_data).first_name);
+	}
+
+	[Fact]
+	public void ZoneObjectsSavedInASaveGameReadBack()
+	{
+		var path = Path.Combine(documents, "Slot_00000001.save");
+		var zone = new ZoneObjectDataResource(new ResourceKey(ZoneObjectDataResource.Type, 0, 5)) { ZoneObjectData = new ZoneObjectData { zone_id = 5 } };
+		var list = new ObjectList();
+		list.objects.Add(new ObjectData { object_id = 10, guid = 0xABCDEF, position = new LotCoord { x = 1.5f, y = 2, z = 3 } });
+		list.objects.Add(new ObjectData { object_id = 11, guid = 0x123456 });
+		zone.ZoneObjectData.objects.Add(list);
+		var save = new DBPFPackage(path);
+		save.Add(zone);
+		save.Save();
+
+		var reopened = new DBPFPackage(path);
+		var read = reopened.FetchResource<ZoneObjectDataResource>(Assert.Single(reopened.FindAllByType(ZoneObjectDataResource.Type)));
+		Assert.Equal(5ul, read.ZoneObjectData.zone_id);
+		var objects = Assert.Single(read.ZoneObjectData.objects).objects;
+		Assert.Equal(new ulong[] { 0xABCDEF, 0x123456 }, objects.Select(x => x.guid));
+		Assert.Equal((1.5f, 2f, 3f), (objects[0].position.x, objects[0].position.y, objects[0].position.z));
+	}
+}
