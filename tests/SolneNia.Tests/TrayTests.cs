@@ -15,6 +15,8 @@ namespace SolneNia.Tests;
 /// <summary>
 /// Tray files (as the tray manager reads them from the game's Tray folder) and save-file resources.
 /// </summary>
+// Tests that set Settings.Default share this collection, so they don't run side by side.
+[Collection(nameof(Settings))]
 public class TrayTests : IDisposable
 {
 	readonly string documents = Directory.CreateTempSubdirectory("traytest").FullName;
