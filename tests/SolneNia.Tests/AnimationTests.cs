@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using Sims4ASM;
+using SolneNia.Data.IO.Animation;
+using SolneNia.Data.IO.Core;
+using Swing;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+public class AnimationTests
+{
+    private static ClipResource WriteAndRead(ClipResource clip)
+    {
+        using var ms = new MemoryStream();
+        clip.Write(ms);
+        ms.Position = 0;
+        var back = new ClipResource();
+        back.Read(ms);
+        return back;
+    }
+
+    private static ClipResource NewClip(uint version)
+    {
+        var clip = new ClipResource { Version = version, ClipName = "a_wave", ActorName = "x", Duration = 2.5f };
+        clip.Clip.Version = 2;
+        clip.Clip.Name = "a_wave";
+        clip.Clip.SourceAssetName = "a_wave.blend";
+        clip.Clip.TickLength = 1f / 30;
+        clip.Clip.TickCount = 75;
+        return clip;
+    }
+
+    [Fact]
+    public void ClipWithTwoEventsReadsBackEqual()
+    {
+        var clip = NewClip(ClipResource.kEventStringChangeVersion);
+        clip.Clip.Channels.Add(new Channel { Target = 0x1234, ChannelType = ChannelType.F4_SuperHighPrecision_Quaternion, ChannelSubTarget = SubTargetType.Orientation, FrameCount = 2, Scale = 1, FrameData = new byte[] { 1, 2, 3, 4 } });
+        clip.Clip.Channels.Add(new Channel { Target = 0x5678, ChannelType = ChannelType.F3_HighPrecisionNormalized, ChannelSubTarget = SubTargetType.Translation, FrameCount = 1, Offset = 0.5f, FrameData = new byte[] { 5, 6 } });
+        clip.Events.Add(new SoundEvent(clip) { Timecode = 0.5f, SoundName = "wave_sound" });
+        clip.Events.Add(new SnapEvent(clip) { Timecode = 1.25f, U1 = 7, F1 = 1, F7 = 3 });
+
+        var back = WriteAndRead(clip);
+
+        Assert.Equal(("a_wave", "x", 2.5f), (back.ClipName, back.ActorName, back.Duration));
+        Assert.Equal(new[] { ClipEventType.Sound, ClipEventType.Snap }, back.Events.Select(x => x.Type));
+        var sound = Assert.IsType<SoundEvent>(back.Events[0]);
+        Assert.Equal((0.5f, "wave_sound"), (sound.Timecode, sound.SoundName));
+        var snap = Assert.IsType<SnapEvent>(back.Events[1]);
+        Assert.Equal((1.25f, 7u, 1f, 3f), (snap.Timecode, snap.U1, snap.F1, snap.F7));
+        Assert.Equal(("a_wave", "a_wave.blend", (ushort)75), (back.Clip.Name, back.Clip.SourceAssetName, back.Clip.TickCount));
+        Assert.Equal(new byte[] { 1, 2, 3, 4 }, back.Clip.Channels[0].FrameData);
+        Assert.Equal(new byte[] { 5, 6 }, back.Clip.Channels[1].FrameData);
+        Assert.Equal((0x5678u, SubTargetType.Translation, 0.5f), (back.Clip.Channels[1].Target, back.Clip.Channels[1].ChannelSubTarget, back.Clip.Channels[1].Offset));
+    }
+
+    [Fact]
+    public void OldClipKeepsEventStringsInFixedFields()
+    {
+        var clip = NewClip(ClipResource.kSnap);
+        clip.Events.Add(new SoundEvent(clip) { SoundName = "old_sound" });
+
+        var back = WriteAndRead(clip);
+
+        Assert.Equal("old_sound", Assert.IsType<SoundEvent>(back.Events.Single()).SoundName);
+    }
+
+    [Fact]
+    public void EventOfUnlistedTypeKeepsItsBytes()
+    {
+        var clip = NewClip(ClipResource.kEventStringChangeVersion);
+        clip.Events.Add(new UnknownClipEvent(ClipEventType.OverrideReferenceMotionFrameRange, clip) { Timecode = 2, Data = new byte[] { 9, 8, 7 } });
+
+        var back = Assert.IsType<UnknownClipEvent>(WriteAndRead(clip).Events.Single());
+
+        Assert.Equal((ClipEventType.OverrideReferenceMotionFrameRange, 2f), (back.Type, back.Timecode));
+        Assert.Equal(new byte[] { 9, 8, 7 }, back.Data);
+    }
+
+    [Fact]
+    public void ClipNewerThanKnownIsRefused()
+    {
+        using var ms = new MemoryStream(BitConverter.GetBytes(ClipResource.kMaxVersion + 1).Concat(new byte[64]).ToArray());
+
+        Assert.Throws<UnsupportedResourceVersionException>(() => new ClipResource().Read(ms));
+    }
+
+    [Fact]
+    public void RigKeepsBonesAndTheirLinks()
+    {
+        var rig = new RigResource();
+        var root = new Bone(rig) { Name = "b__ROOT__" };
+        var left = new Bone(rig) { Name = "b__L_Hand__", Parent = root, Position = new System.Numerics.Vector3(1, 2, 3) };
+        var right = new Bone(rig) { Name = "b__R_Hand__", Parent = root, Opposite = left };
+        left.Opposite = right;
+        rig.Bones.Add(root);
+        rig.Bones.Add(left);
+        rig.Bones.Add(right);
+
+        using var ms = new MemoryStream();
+        rig.Write(ms);
+        ms.Position = 0;
+        var back = new RigResource();
+        back.Read(ms);
+
+        Assert.Equal(new[] { "b__ROOT__", "b__L_Hand__", "b__R_Hand__" }, back.Bones.Select(x => x.Name));
+        Assert.Equal(new[] { -1, 0, 0 }, back.Bones.Select(x => x.ParentIndex));
+        Assert.Equal(new[] { 0, 2, 1 }, back.Bones.Select(x => x.OppositeIndex));
+        Assert.Equal(new System.Numerics.Vector3(1, 2, 3), back.Bones[1].Position);
+    }
+
+    private const string StateMachineXml =
+        "<ASM name=\"wave\" dcc=\"sage\">" +
+        "<Actor name=\"x\" type=\"Sim\" master=\"True\" virtual=\"False\" />" +
+        "<State unique_id=\"1\" type=\"public\" name=\"entry\" focus=\"none\" />" +
+        "<State unique_id=\"2\" type=\"private\" name=\"wave\" focus=\"none\">" +
+        "<Controller unique_id=\"3\" target=\"x\" controller=\"a_wave\" track=\"normal\" />" +
+        "</State>" +
+        "<Connection from=\"entry\" to=\"wave\" />" +
+        "</ASM>";
+
+    private static Asm SaveAndLoad(Asm asm)
+    {
+        var saved = new AnimationStateMachine();
+        asm.ToResource(saved);
+        return saved.FromResource();
+    }
+
+    [Fact]
+    public void StateMachineKeepsStatesAndTransitionWhenSaved()
+    {
+        var asm = new AnimationStateMachine { XmlText = StateMachineXml }.FromResource();
+
+        var again = SaveAndLoad(asm);
+
+        Assert.Equal(new[] { ("entry", StateType.Public), ("wave", StateType.Private) }, again.State.Select(x => (x.Name, x.Type)));
+        Assert.Equal(("entry", "wave"), (again.Connection.Single().From, again.Connection.Single().To));
+        Assert.Equal("a_wave", Assert.IsType<Controller>(again.State[1].Actions.Single()).ControllerName);
+        Assert.True(again.Actor.Single().Master);
+    }
+
+    [Fact]
+    public void StateMachineWithUnknownElementIsNotLoaded()
+    {
+        var resource = new AnimationStateMachine { XmlText = StateMachineXml.Replace("<Connection", "<Unknown /><Connection") };
+
+        Assert.Throws<InvalidOperationException>(() => resource.FromResource());
+    }
+
+    [Fact]
+    public void SwingSceneKeepsItsLights()
+    {
+        var asm = new Asm { Name = "scene" };
+        asm.SwingPrivate.Add(new SwingPrivate
+        {
+            Lighting = new Lighting
+            {
+                Key0Light = new KeyLight { Red = 1, Green = 0.5m, Blue = 0.25m, Intensity = 2, Rot = 45, Height = 3 },
+                Rim1Light = new RimLight { Intensity = 0.75m },
+                DirectonalLight = new DirectonalLight { Yaw = 10, Pitch = -20, Intensity = 1 },
+            },
+        });
+
+        var lighting = SaveAndLoad(asm).SwingPrivate.Single().Lighting;
+
+        Assert.Equal((1m, 0.5m, 0.25m, 2m, 45m, 3m), (lighting.Key0Light.Red, lighting.Key0Light.Green, lighting.Key0Light.Blue, lighting.Key0Light.Intensity, lighting.Key0Light.Rot, lighting.Key0Light.Height));
+        Assert.Equal(0.75m, lighting.Rim1Light.Intensity);
+        Assert.Equal((10m, -20m, 1m), (lighting.DirectonalLight.Yaw, lighting.DirectonalLight.Pitch, lighting.DirectonalLight.Intensity));
+        Assert.Null(lighting.Key1Light);
+    }
+}
