@@ -3,14 +3,22 @@ using System.Drawing.Imaging;
 using Gibbed.Draneto.TextureCompress;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using SolneNia.ViewModels.Warehouse;
 using Xunit;
 
 namespace SolneNia.Tests;
 
 // Pictures are made here: 64x32 gradients whose left quarter is clear, second quarter opaque and
-// right half ramps its alpha up, so DDS blocks of every kind occur.
-public class ImageTests
+// right half ramps its alpha up, so DDS blocks of every kind occur. Files go in and out of a
+// package through the Warehouse, as its import and export commands do once a file is picked.
+public class ImageTests : IDisposable
 {
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-images-").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
 	static Bitmap Picture(bool alpha)
 	{
 		var bmp = new Bitmap(64, 32, alpha ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
@@ -29,19 +37,34 @@ public class ImageTests
 
 	static Bitmap Load(byte[] png) => new Bitmap(new MemoryStream(png));
 
-	static Bitmap Load(IBitmap image) => Load(image.SaveBytes());
+	static uint FourCCOf(byte[] dds) => BitConverter.ToUInt32(dds, 84);
 
-	static T ReadBack<T>(PackedResource resource) where T : PackedResource, new()
+	string Save(string name, Bitmap bmp)
 	{
-		using var ms = new MemoryStream();
-		resource.Write(ms);
-		ms.Position = 0;
-		var copy = new T();
-		copy.Read(ms);
-		return copy;
+		var path = Path.Combine(folder, name);
+		File.WriteAllBytes(path, Png(bmp));
+		return path;
 	}
 
-	static uint FourCCOf(byte[] dds) => BitConverter.ToUInt32(dds, 84);
+	WarehousePackageViewModel Open() => new(S4SCLIWindow.Instance, new DBPFPackage(Path.Combine(folder, "project.package")));
+
+	// Adds a resource of the type to the project, imports the file into it and saves; returns the
+	// resource as the reopened project reads it.
+	WarehouseResourceViewModelBase Import<T>(string file)
+	{
+		var warehouse = Open();
+		var add = warehouse.AddResourceViewModel;
+		add.SelectedType = add.Types.First(x => x.Type == typeof(T));
+		add.Instance = 0xAA;
+		warehouse.AddResourceAction();
+		warehouse.ImportResource(Assert.Single(warehouse.Resources), file);
+		warehouse.Package.Save();
+		return Assert.Single(Open().Resources);
+	}
+
+	static byte[] Stored(WarehouseResourceViewModelBase resource) => ((BasicResource)resource.Data).Data;
+
+	Bitmap ExportPng(WarehouseResourceViewModelBase resource) => Load(File.ReadAllBytes(resource.Export(Path.Combine(folder, "out.png"), true)));
 
 	// Colour is compared where the source is opaque enough to carry it; alpha everywhere.
 	static void AssertClose(Bitmap expected, Bitmap actual, int colorError, int alphaError)
@@ -63,14 +86,23 @@ public class ImageTests
 	public void PngImportedAsDdsExportsWithinBlockError(bool alpha, uint fourcc)
 	{
 		var source = Picture(alpha);
-		var resource = new DDSImageResource();
-		resource.RawImageData = TC.ConvertData(".png", resource.Extension, Png(source), resource.RequiresAlpha);
-		Assert.Equal(fourcc, FourCCOf(resource.Data));
 
-		var stored = ReadBack<DDSImageResource>(resource);
-		var exported = TC.ConvertData("dds", ".png", stored.RawImageData, false);
+		var resource = Import<DDSImageResource>(Save("in.png", source));
 
-		AssertClose(source, Load(exported), 12, 4);
+		Assert.Equal(fourcc, FourCCOf(Stored(resource)));
+		AssertClose(source, ExportPng(resource), 12, 4);
+	}
+
+	[Fact]
+	public void PackConvertsAPictureToTheTextureAndUnpackWritesTheTexture()
+	{
+		var source = Picture(true);
+		var package = Path.Combine(folder, "mod.package");
+		S4SCLI.Run(new[] { "-pack", package, Save("B6C8B6A0!00000000!00000000000000AA.png", source) });
+		S4SCLI.Run(new[] { "-unpack", package, Path.Combine(folder, "out") });
+
+		var dds = File.ReadAllBytes(Path.Combine(folder, "out", "B6C8B6A0!00000000!00000000000000AA.DDSImageResource.dds"));
+		AssertClose(source, Load(TC.ConvertData("dds", "png", dds)), 12, 4);
 	}
 
 	[Fact]
@@ -79,9 +111,9 @@ public class ImageTests
 		var source = Picture(true);
 		var uncompressed = TC.ConvertData(".png", ".lrle", Png(source), true);
 		Assert.Equal(0u, FourCCOf(uncompressed));
-		AssertClose(source, Load(TC.DDS.DecompressImage(uncompressed)), 0, 0);
+		AssertClose(source, Load(TC.DDS.DecompressImage(uncompressed).SaveBytes()), 0, 0);
 
-		var gray = Load(TC.DDS.DecompressImage(TC.ConvertData("png", "L8", Png(source), false)));
+		var gray = Load(TC.DDS.DecompressImage(TC.ConvertData("png", "L8", Png(source), false)).SaveBytes());
 		for (var x = 0; x < 64; x++)
 			Assert.Equal(Color.FromArgb(255, x * 4, x * 4, x * 4), gray.GetPixel(x, 5));
 	}
@@ -98,14 +130,14 @@ public class ImageTests
 	[Fact]
 	public void Rle2TextureRoundTrips()
 	{
-		var dds = TC.ConvertData(".png", ".dds", Png(Picture(true)), true);
-		var resource = new RLE2ImageResource { DDS = dds };
-		Assert.Equal(0x32454C52u, BitConverter.ToUInt32(resource.Data, 4)); // RLE2
+		var source = Save("in.png", Picture(true));
+		var dds = TC.ConvertData(source, ".dds", true);
 
-		var stored = ReadBack<RLE2ImageResource>(resource);
+		var resource = Import<RLE2ImageResource>(source);
 
-		AssertClose(Load(TC.DDS.DecompressImage(dds)), Load(stored.Bitmap), 0, 0);
-		Assert.Equal(BitConverter.ToUInt32(dds, 28), BitConverter.ToUInt32(stored.DDS, 28)); // mip count
+		Assert.Equal(0x32454C52u, BitConverter.ToUInt32(Stored(resource), 4)); // RLE2
+		AssertClose(Load(TC.ConvertData("dds", "png", dds)), ExportPng(resource), 0, 0);
+		Assert.Equal(BitConverter.ToUInt32(dds, 28), BitConverter.ToUInt32(((Sims4Image)resource.Data).RawImageData, 28)); // mip count
 	}
 
 	[Fact]
@@ -124,16 +156,15 @@ public class ImageTests
 		for (var y = 0; y < 32; y++)
 			for (var x = 0; x < 64; x++)
 				mask.SetPixel(x, y, Color.FromArgb(255, y * 8, 255 - y * 8, 0));
-		var resource = new RLESImageResource();
-		resource.RawImageData = TC.ConvertData(".png", resource.Extension, Png(Picture(true)), resource.RequiresAlpha);
-		resource.RawMaskData = Png(mask);
+		var source = Picture(true);
+		Save("in.mask.png", mask);
 
-		var stored = ReadBack<RLESImageResource>(resource);
+		var resource = Import<RLESImageResource>(Save("in.png", source));
 
-		AssertClose(Load(resource.Bitmap), Load(stored.Bitmap), 0, 0);
+		AssertClose(source, ExportPng(resource), 12, 4);
 		// Mask blocks under clear texture blocks are not kept.
 		using var keptMask = mask.Clone(new Rectangle(16, 0, 48, 32), mask.PixelFormat);
-		using var storedMask = Load(stored.RawMaskData);
+		using var storedMask = Load(File.ReadAllBytes(Path.Combine(folder, "out.mask.png")));
 		AssertClose(keptMask, storedMask.Clone(new Rectangle(16, 0, 48, 32), storedMask.PixelFormat), 12, 0);
 	}
 
@@ -158,12 +189,10 @@ public class ImageTests
 	public void ThumbnailReadsBackItsPicture()
 	{
 		var source = Picture(true);
-		var thumbnail = new BuyBuildThumbnailResource();
-		thumbnail.RawImageData = Png(source);
-		Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, thumbnail.Data.Take(4));
 
-		var stored = ReadBack<BuyBuildThumbnailResource>(thumbnail);
+		var thumbnail = Import<BuyBuildThumbnailResource>(Save("in.png", source));
 
-		AssertClose(source, Load(stored.RawImageData), 8, 0);
+		Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, Stored(thumbnail).Take(4)); // JPEG
+		AssertClose(source, ExportPng(thumbnail), 8, 0);
 	}
 }
