@@ -97,12 +97,11 @@ public class ResourceKey : ViewModelBase, IResourceKey, IEquatable<IResourceKey>
     }
 
     public static bool operator ==(ResourceKey a, IResourceKey b) {
-        return a?.Equals(b) ?? false;
+        return a?.Equals(b) ?? b is null;
     }
 
     public static bool operator !=(ResourceKey a, IResourceKey b) {
-        // A null left operand is never equal, so null != x is true even when x is null.
-        return a?.Equals(b) != true;
+        return !(a == b);
     }
 
     public int GetHashCode(IResourceKey obj) {

@@ -1,0 +1,123 @@
+using SolneNia.Data.IO;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using SolneNia.ViewModels.Warehouse;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The command line as Program.Main hands it its arguments, and the Warehouse of an open package.
+// The command line writes to the console, so these tests run while no other test does.
+[CollectionDefinition(nameof(AppTests), DisableParallelization = true)]
+[Collection(nameof(AppTests))]
+public class AppTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-app-").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	static string Run(params string[] args)
+	{
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			S4SCLI.Run(args);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	string WriteFile(string name, params byte[] bytes)
+	{
+		var path = Path.Combine(folder, "in", name);
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllBytes(path, bytes);
+		return path;
+	}
+
+	[Fact]
+	public void HelpListsTheCommands()
+	{
+		var listed = Run("-help").Split('\n').Where(x => x.Contains(" - ")).Select(x => x.Substring(0, x.IndexOf(" - ")));
+
+		Assert.Equal(new[] { "help", "pack", "unpack" }, listed.OrderBy(x => x));
+	}
+
+	[Fact]
+	public void PackAddsFilesNamedByKeyAndUnpackWritesThemBack()
+	{
+		var first = WriteFile("1234ABCD!00000001!00000000000000AA.UnknownResource", 1, 2, 3, 4, 5);
+		var second = WriteFile("1234ABCD!00000002!00000000000000BB.UnknownResource", 9, 8, 7);
+		var stray = WriteFile("readme.txt", 0);
+		var package = Path.Combine(folder, "out.package");
+
+		var packed = Run("-pack", package, Path.Combine(folder, "in"));
+
+		Assert.Contains("Skipping unknown filename convention: " + stray, packed);
+		var keys = new DBPFPackage(package).Entries.Select(x => new ResourceKey(x).ToString()).OrderBy(x => x).ToArray();
+		Assert.Equal(new[] { "1234ABCD-00000001-00000000000000AA", "1234ABCD-00000002-00000000000000BB" }, keys);
+
+		var target = Path.Combine(folder, "unpacked");
+		Run("-unpack", package, target);
+
+		Assert.Equal(File.ReadAllBytes(first), File.ReadAllBytes(Path.Combine(target, Path.GetFileName(first))));
+		Assert.Equal(File.ReadAllBytes(second), File.ReadAllBytes(Path.Combine(target, Path.GetFileName(second))));
+		Assert.Equal(2, Directory.GetFiles(target).Length);
+	}
+
+	[Fact]
+	public void PackReplacesTheResourceWithTheSameKey()
+	{
+		var package = Path.Combine(folder, "out.package");
+		var file = WriteFile("1234ABCD!00000001!00000000000000AA.UnknownResource", 1, 2, 3);
+		Run("-pack", package, file);
+		File.WriteAllBytes(file, new byte[] { 4, 5 });
+
+		Run("-pack", package, file);
+
+		var reopened = new DBPFPackage(package);
+		var entry = Assert.Single(reopened.Entries);
+		Assert.Equal(new byte[] { 4, 5 }, reopened.FetchResource<UnknownResource>(entry).Data);
+	}
+
+	[Fact]
+	public void UnpackOfAMissingFileSaysSo()
+	{
+		var missing = Path.Combine(folder, "nothing.package");
+
+		var output = Run("-unpack", missing);
+
+		Assert.Contains("File " + missing + " does not exist.", output);
+	}
+
+	[Fact]
+	public void WarehouseAddDuplicateAndDeleteAreSaved()
+	{
+		var path = Path.Combine(folder, "project.package");
+		var warehouse = new WarehousePackageViewModel(S4SCLIWindow.Instance, new DBPFPackage(path));
+		var add = warehouse.AddResourceViewModel;
+		add.SelectedType = add.Types.First(x => x.Type == typeof(TrueTypeFontResource));
+		add.Instance = 0xAA;
+		warehouse.AddResourceAction();
+		var original = Assert.Single(warehouse.Resources);
+		((TrueTypeFontResource)original.Data).Data = new byte[] { 1, 2, 3 };
+
+		warehouse.SelectedResource = original;
+		add.Instance = 0xBB;
+		warehouse.DuplicateResourceAction();
+		warehouse.SelectedResources = new[] { original };
+		warehouse.DeleteSelectedResources();
+		warehouse.Package.Save();
+
+		var saved = new DBPFPackage(path);
+		var entry = Assert.Single(saved.Entries);
+		Assert.Equal(0xBBul, entry.Instance);
+		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<TrueTypeFontResource>(entry).Data);
+	}
+}
