@@ -11,10 +11,9 @@ using Xunit;
 
 namespace SolneNia.Tests;
 
-// Runs after the parallel classes: the editor test sets the shared Settings.Default, which another class may be loading at the same time.
+// The editor test sets the shared Settings.Default, which another class may be loading at the same
+// time, so these tests run while no other test does.
 [CollectionDefinition(nameof(TuningTests), DisableParallelization = true)]
-public class TuningTestsCollection { }
-
 [Collection(nameof(TuningTests))]
 public class TuningTests
 {
