@@ -11,6 +11,10 @@ using Xunit;
 
 namespace SolneNia.Tests;
 
+// The editor test sets the shared Settings.Default, which another class may be loading at the same
+// time, so these tests run while no other test does.
+[CollectionDefinition(nameof(TuningTests), DisableParallelization = true)]
+[Collection(nameof(TuningTests))]
 public class TuningTests
 {
 	static string TempFile(string extension) => Path.Combine(Path.GetTempPath(), "tuning-test-" + Guid.NewGuid().ToString("N") + extension);
@@ -166,6 +170,8 @@ public class TuningTests
 		Directory.CreateDirectory(Path.Combine(descriptions, "1.0"));
 		File.WriteAllText(Path.Combine(descriptions, "1.0", "Buff.tdesc"), BuffDescription);
 		AppGlobals.StudioTuningDescriptions = descriptions;
+		// The editor's reference scan reads the mods under the game's documents folder.
+		Settings.Default.SimsDocumentsPath = descriptions;
 		var file = TempFile(".package");
 		using (var package = new DBPFPackage(file))
 		{
