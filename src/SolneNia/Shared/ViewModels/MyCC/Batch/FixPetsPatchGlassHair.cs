@@ -10,7 +10,6 @@ using SolneNia.Logging;
 using SolneNia.UI.Cheats.Batch;
 using SolneNia.ViewModels.CAS;
 using SolneNia.ViewModels.Generic;
-using MahApps.Metro.Controls.Dialogs;
 
 namespace SolneNia.Shared.ViewModels.MyCC.Batch {
     /// <summary>

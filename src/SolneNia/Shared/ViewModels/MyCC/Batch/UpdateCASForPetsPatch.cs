@@ -6,7 +6,6 @@ using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
 using SolneNia.Logging;
 using SolneNia.UI.Cheats.Batch;
-using MahApps.Metro.Controls.Dialogs;
 
 namespace SolneNia.Shared.ViewModels.MyCC.Batch {
     /// <summary>
