@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.Refpack;
 using SolneNia.Data.IO.Util;
 
 namespace SolneNia.Shared;
@@ -176,14 +175,14 @@ public class RNDPResource : LinkedResource, IVersionResource
 			}
 		}
 
-		public override void Read(Stream stream, IReferenceList resources = null)
+		public override void Read(Stream stream)
 		{
 			var data = new BinaryStreamWrapper(stream);
 			X = data.ReadFloat();
 			Y = data.ReadFloat();
 		}
 
-		public override void Write(Stream stream, IReferenceList resources = null)
+		public override void Write(Stream stream)
 		{
 			var data = new BinaryStreamWrapper(stream);
 			data.Write(X);
@@ -244,7 +243,7 @@ public class RNDPResource : LinkedResource, IVersionResource
 
 		#region Overrides of Serializable
 
-		public override void Read(Stream stream, IReferenceList resources = null)
+		public override void Read(Stream stream)
 		{
 			var data = new BinaryStreamWrapper(stream);
 			X = (sbyte) data.ReadByte();
@@ -252,7 +251,7 @@ public class RNDPResource : LinkedResource, IVersionResource
 			U = data.ReadUInt16();
 		}
 
-		public override void Write(Stream stream, IReferenceList resources = null)
+		public override void Write(Stream stream)
 		{
 			var data = new BinaryStreamWrapper(stream);
 			// The unchecked cast keeps the bit pattern, so -1 is written as 0xFF and read back as
@@ -301,14 +300,14 @@ public class RNDPResource : LinkedResource, IVersionResource
 
 		#region Overrides of Serializable
 
-		public override void Read(Stream stream, IReferenceList resources = null)
+		public override void Read(Stream stream)
 		{
 			var data = new BinaryStreamWrapper(stream);
 			X = (sbyte) data.ReadByte();
 			Y = (sbyte) data.ReadByte();
 		}
 
-		public override void Write(Stream stream, IReferenceList resources = null)
+		public override void Write(Stream stream)
 		{
 			var data = new BinaryStreamWrapper(stream);
 			data.Write(unchecked((byte) X));

@@ -86,7 +86,7 @@ public class SculpSetListResource : PackedResource, IVersionResource
 		}
 	}
 
-	public override void Read(Stream stream, IReferenceList resources = null)
+	public override void Read(Stream stream)
 	{
 		var data = new BinaryStreamWrapper(stream);
 		Version = data.ReadUInt32();
@@ -111,7 +111,7 @@ public class SculpSetListResource : PackedResource, IVersionResource
 		}
 	}
 
-	public override void Write(Stream stream, IReferenceList resources = null)
+	public override void Write(Stream stream)
 	{
 		var data = new BinaryStreamWrapper(stream);
 		data.Write(Version);

@@ -10,13 +10,13 @@ namespace SolneNia.Data.IO
     /// </summary>
     public class ChunkBlendLayer : ValueItem<byte>, ISerializable
     {
-        public void Read(Stream stream, IReferenceList resources = null)
+        public void Read(Stream stream)
         {
             var br = new BinaryStreamWrapper(stream);
             Value = br.ReadByte();
         }
 
-        public void Write(Stream stream, IReferenceList resources = null)
+        public void Write(Stream stream)
         {
             var bw = new BinaryStreamWrapper(stream);
             bw.Write(Value);

@@ -64,7 +64,7 @@ namespace SolneNia.Data.IO
             public float F6 { get; set; }
         }
 
-        public override void Read(Stream stream, IReferenceList resources = null)
+        public override void Read(Stream stream)
         {
             var br = new BinaryStreamWrapper(stream);
             Version = br.ReadUInt32();
@@ -90,7 +90,7 @@ namespace SolneNia.Data.IO
             }
         }
 
-        public override void Write(Stream stream, IReferenceList resources = null)
+        public override void Write(Stream stream)
         {
             var bw = new BinaryStreamWrapper(stream);
             bw.Write(Version);

@@ -68,11 +68,11 @@ namespace SolneNia.Data.IO
             writer.WriteChars(Tag);
             // The outer length is written when every entry is done, so it counts all entry tags,
             // lengths and bodies.
-            var outerPtr = StreamPtr.BeginWrite(stream, writePlaceholderInt32: true, writeLengthInPlaceholder: true);
+            var outerPtr = StreamPtr.BeginWrite(stream, true, true);
             foreach (var data in Data)
             {
                 writer.WriteChars(data.Tag);
-                var innerPtr = StreamPtr.BeginWrite(stream, writePlaceholderInt32: true, writeLengthInPlaceholder: true);
+                var innerPtr = StreamPtr.BeginWrite(stream, true, true);
                 data.Write(stream);
                 innerPtr.End();
             }

@@ -62,7 +62,7 @@ namespace SolneNia.Data.IO
                 writer.WriteChars(data.Tag);
                 // Reserves an int32 and fills it with the body length on End, matching what Read
                 // expects.
-                var ptr = StreamPtr.BeginWrite(stream, writePlaceholderInt32: true, writeLengthInPlaceholder: true);
+                var ptr = StreamPtr.BeginWrite(stream, true, true);
                 data.Write(stream);
                 ptr.End();
             }

@@ -9,13 +9,13 @@ namespace SolneNia.Data.IO
     /// </summary>
     public class PassInfoUnused : SolneNia.Data.IO.BuyBuild.ValueItem<uint>, ISerializable
     {
-        public void Read(Stream stream, IReferenceList resources = null)
+        public void Read(Stream stream)
         {
             var br = new BinaryStreamWrapper(stream);
             Value = br.ReadUInt32();
         }
 
-        public void Write(Stream stream, IReferenceList resources = null)
+        public void Write(Stream stream)
         {
             var bw = new BinaryStreamWrapper(stream);
             bw.Write(Value);
