@@ -1,11 +1,14 @@
-namespace SolneNia.Shared.ViewModels.Core;
+using System.Collections.Generic;
 
-/// <summary>
-/// A picker that narrows its items by the number of mesh groups they have.
-/// </summary>
-public interface IPickerMeshGroupCounts
+namespace SolneNia.Shared.ViewModels.Core
 {
-    IEnumerable<ICloneListFilter> MeshGroupCounts { get; }
+    /// <summary>
+    /// A picker that filters its items by their number of mesh groups.
+    /// </summary>
+    public interface IPickerMeshGroupCounts
+    {
+        IEnumerable<ICloneListFilter> MeshGroupCounts { get; }
 
-    ICloneListFilter SelectedMeshGroupCount { get; set; }
+        ICloneListFilter SelectedMeshGroupCount { get; set; }
+    }
 }

@@ -3,6 +3,7 @@ using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Tags;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
+using SolneNia.ViewModels.CAS;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.BuildBuy.Tags;
 
