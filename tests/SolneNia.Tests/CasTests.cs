@@ -1,6 +1,19 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
 using SolneNia.Blender;
+using SolneNia.Core;
+using SolneNia.Data;
+using SolneNia.Data.FileDb;
+using SolneNia.Data.FileDb.Models;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.BuyBuild.Geometry;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Core.Geometry;
+using SolneNia.Data.IO.Locale;
+using SolneNia.Data.IO.Package;
 using Xunit;
 
 namespace SolneNia.Tests;
@@ -18,13 +31,20 @@ public class CasTests : IDisposable
     public void Dispose() => Directory.Delete(work, true);
 
     [Fact]
-    public void MeshExportedToBlenderAndImportedBackKeepsItsData()
+    public void MeshExportedToBlenderAndImportedBackKeepsItsVertices()
     {
+        // A triangle of a CAS part's geometry, written to the folder the studio hands to Blender
+        // under the name the studio gives it.
         var blender = new BlenderUtilities(StandIn);
         string geoms = Directory.CreateDirectory(Path.Combine(work, "GEOM")).FullName;
-        var mesh = new byte[] { 0x47, 0x45, 0x4F, 0x4D, 1, 2, 3, 4, 5, 6, 7, 8 };
+        var geometry = new GeometryResource(new ResourceKey(GeometryResource.Type, 0, 0x0123456789ABCDEF)) { Version = 14 };
+        foreach (var (x, y) in new[] { (0f, 0f), (1f, 0f), (0f, 1f) })
+            geometry.Vertices.Add(new Vertex { Position = new[] { x, y, 0.5f }, Normal = new[] { 0f, 0f, 1f }, UV = new() { new[] { x, y } } });
+        geometry.VertexFormat.FromVertex(geometry.Vertices[0]);
+        geometry.Indices.AddRange(new ushort[] { 0, 1, 2 });
         string part = Path.Combine(geoms, "015A1849-00000000-0123456789ABCDEF-0.simgeom");
-        File.WriteAllBytes(part, mesh);
+        using (var file = File.Create(part))
+            geometry.Write(file);
         string scene = Path.Combine(work, "part.blend");
 
         blender.InstallAddon();
@@ -32,7 +52,11 @@ public class CasTests : IDisposable
         File.WriteAllBytes(part, new byte[] { 0 });
         blender.ImportGeom(scene, geoms, 3, null);
 
-        Assert.Equal(mesh, File.ReadAllBytes(part));
+        var imported = new GeometryResource(geometry.Key);
+        using (var file = File.OpenRead(part))
+            imported.Read(file);
+        Assert.Equal(geometry.Vertices.Select(v => v.Position), imported.Vertices.Select(v => v.Position));
+        Assert.Equal(geometry.Indices, imported.Indices);
     }
 
     [Fact]
@@ -55,5 +79,196 @@ public class CasTests : IDisposable
         blender.ExportGeom(scene, geoms, "", "part", null, null, null, "SimSkin");
 
         Assert.Throws<BlenderException>(() => blender.ImportMlod(scene, Path.Combine(work, "bradato.mlod"), Path.Combine(work, "bradato.rig"), ""));
+    }
+
+    // The bytes of a resource as the test lays them out, keys and all.
+    private static byte[] Bytes(Action<BinaryWriter> write)
+    {
+        using var stream = new MemoryStream();
+        using (var writer = new BinaryWriter(stream, Encoding.UTF8, true))
+            write(writer);
+        return stream.ToArray();
+    }
+
+    private static byte[] WrittenBack(PackedResource resource, byte[] data)
+    {
+        resource.Read(new MemoryStream(data));
+        using var stream = new MemoryStream();
+        resource.Write(stream);
+        return stream.ToArray();
+    }
+
+    private static void Key(BinaryWriter w, ulong instance, uint type, uint group = 0)
+    {
+        w.Write(instance); w.Write(type); w.Write(group);
+    }
+
+    // A part of the latest version: a swatch colour, a tag, one LOD with one mesh, and its key
+    // table (instance, group, type) listing each key once, in the order the fields name them.
+    private static byte[] CasPart(string name) => Bytes(w =>
+    {
+        byte[] text = Encoding.BigEndianUnicode.GetBytes(name);
+        w.Write(49u);
+        long table = w.BaseStream.Position;
+        w.Write(0u);
+        w.Write(0u);                                    // presets
+        w.Write((byte)text.Length); w.Write(text);
+        w.Write(1.5f); w.Write((ushort)2); w.Write(0x1234u); w.Write(7u);
+        w.Write((byte)0x11); w.Write((byte)0x01);        // part flags
+        w.Write(3ul); w.Write(0ul); w.Write(5ul);       // exclusions
+        w.Write(1u); w.Write((ushort)65); w.Write(1234u);   // one tag
+        w.Write(20u); w.Write(0xAAAAu); w.Write(0xBBBBu); w.Write(0xCCCCu);
+        w.Write((byte)1);                               // unique texture space
+        w.Write(5); w.Write(0);                         // body type, subtype
+        w.Write(0x3078u); w.Write(1u);                  // age and gender flags, species
+        w.Write((short)4); w.Write((byte)1); w.Write(new byte[9]);
+        w.Write((byte)1); w.Write(new byte[] { 0x20, 0x40, 0xC0, 0xFF });   // colour B, G, R, A
+        w.Write((byte)0); w.Write((byte)1);             // buff, variant thumbnail
+        w.Write(0ul);                                   // voice
+        w.Write((byte)3); w.Write(1u); w.Write(2u); w.Write(3u);
+        w.Write(0u); w.Write(0u); w.Write(0u);          // occult flags
+        w.Write(0ul); w.Write(0ul);                     // opposite gender, fallback
+        for (int i = 0; i < 11; i++) w.Write(0.25f * i); // sliders
+        w.Write((byte)0);                               // linked parts
+        w.Write((byte)0); w.Write((byte)0);             // naked, parent
+        w.Write(12000);                                 // sort layer
+        w.Write((byte)1);
+        w.Write((byte)0); w.Write(0u); w.Write((byte)1); w.Write(1); w.Write(0); w.Write(1);
+        w.Write((byte)1); w.Write((byte)2);             // the LOD's mesh
+        w.Write((byte)0);                               // slot keys
+        w.Write((byte)3); w.Write((byte)0); w.Write((byte)2); w.Write((byte)0);   // diffuse, shadow, composition, region map
+        w.Write((byte)0);                               // overrides
+        w.Write((byte)0); w.Write((byte)0);             // normal, specular
+        w.Write(0u);                                    // additional texture space
+        w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);  // emission, blend geometry, colour shift mask
+        long keys = w.BaseStream.Position;
+        w.Write((byte)4);
+        Key(w, 0, 0);
+        Key(w, 0x1111, 0x3C1AF1F2);
+        Key(w, 0x2222, GeometryResource.Type);
+        Key(w, 0x3333, 0x00B2D882);
+        w.BaseStream.Position = table;
+        w.Write((uint)(keys - table - 4));
+        w.BaseStream.Position = w.BaseStream.Length;
+    });
+
+    [Fact]
+    public void CasPartReadFromItsBytesWritesThemBack()
+    {
+        var data = CasPart("yfTop_Test");
+        var part = new CASPartResource();
+
+        Assert.Equal(data, WrittenBack(part, data));
+        Assert.Equal("yfTop_Test", part.Name);
+        Assert.Equal(0x2222ul, part.Lods.Single().LodModels.Single().Instance);
+        Assert.Equal(0x3333ul, part.DiffuseMap.Instance);
+        Assert.Equal(0xC0, part.SwatchColors.Single().R);
+    }
+
+    [Fact]
+    public void CasPartWithPresetsIsRefused()
+    {
+        var data = CasPart("yfTop_Test");
+        data[8] = 1;                                    // one preset
+
+        Assert.Throws<InvalidDataException>(() => new CASPartResource().Read(new MemoryStream(data)));
+    }
+
+    // An object catalog entry of version 0x1A: its catalog common block (version 0x0B), aural
+    // properties (version 5), placement, swatch colour, fallback and proxy keys.
+    private static byte[] ObjectCatalog() => Bytes(w =>
+    {
+        w.Write(0x1Au);
+        w.Write(0x0Bu); w.Write(0x11u); w.Write(0x22u); w.Write(150); w.Write(0x33ul); w.Write(0u);
+        w.Write((byte)1); Key(w, 0x44, 0x319E4F1D, 0);
+        w.Write((short)0); w.Write((byte)0); w.Write(new byte[9]);
+        w.Write(2); w.Write(1234u); w.Write(70000u);    // tags
+        w.Write(1u); w.Write((ushort)3); w.Write(5);    // one tooltip tag
+        w.Write(0u); w.Write(0u); w.Write((ushort)1); w.Write(0x55ul);
+        w.Write(1u); w.Write(1u); w.Write(2u); w.Write(3u);   // aural materials
+        w.Write(5u); w.Write(1u); w.Write(2u); w.Write((byte)1); w.Write(9u); w.Write((byte)0);
+        w.Write(0u); w.Write(0u); w.Write(0u); w.Write(0u); w.Write(0x80u);
+        w.Write(0x10ul); w.Write((byte)1); w.Write(0x1234567890ul); w.Write((byte)0);
+        w.Write((byte)1); w.Write(new byte[] { 0x10, 0x80, 0xF0, 0xFF });
+        w.Write(0u); w.Write((byte)1); w.Write((byte)0);
+        Key(w, 0x66, 0x319E4F1D, 0);
+        Key(w, 0, 0, 0);
+    });
+
+    [Fact]
+    public void ObjectCatalogReadFromItsBytesWritesThemBack()
+    {
+        var data = ObjectCatalog();
+        var catalog = new ObjectCatalogResource();
+
+        Assert.Equal(data, WrittenBack(catalog, data));
+        Assert.Equal(0x1234567890ul, catalog.PrototypeId);
+        Assert.Equal(2, catalog.Common.Tags.Count);
+        Assert.Equal(0x66ul, catalog.FallbackObject.Instance);
+    }
+
+    private static byte[] Saved(IPackedResource resource)
+    {
+        using var stream = new MemoryStream();
+        resource.Write(stream);
+        return stream.ToArray();
+    }
+
+    [Fact]
+    public void ObjectClonedThroughCloneEngineGetsNewInstancesKeepsItsLinksAndLeavesTheOriginal()
+    {
+        // The game's side: an object (definition and catalog entry) whose model links one level
+        // of detail stored beside it, and the string table that names it.
+        const ulong instance = 0x1000;
+        var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
+        catalog.Read(new MemoryStream(ObjectCatalog()));
+        var lod = new ModelLOD(new ResourceKey(ModelLOD.Type, 0, 0x3000)) { Version = 0x206, Meshes = new() };
+        var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
+        model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
+        var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance))
+        {
+            Name = "objectChair_Blue",
+            MaterialVariant = "Blue-materialVariant",
+            Model = new() { new ResourceKey(model.Key) },
+        };
+        var names = new StringTable(new ResourceKey(StringTable.Type, 0, 0x55));
+        names[catalog.Common.NameHash] = "Chair";
+        names[catalog.Common.DescriptionHash] = "A chair";
+        var game = new DBPFPackage();
+        foreach (var resource in new IPackedResource[] { catalog, definition, model, lod, names })
+            game.Add(resource);
+        var before = game.FindAll().ToDictionary(x => (IResourceKey)new ResourceKey(x), x => Saved(game.FetchResource<BasicResource>(x)));
+        var files = new PackageResourceProvider(game);
+        var strings = new StringTableCache();
+        strings.InitGlobal(files);
+        Sims4FileTable.ConnectionString = Path.Combine(work, "files.sqlite");
+        var table = new Sims4FileTable();
+        using (var db = table.CreateConnection())
+            db.Insert(new ObjectContentMetadata { Instance = (long)instance, PrototypeId = catalog.PrototypeId.ToString("X16"), MetadataVersion = new ObjectContentMetadata().CurrentMetadataVersion() });
+
+        var path = Path.Combine(work, "project.package");
+        var project = new DBPFPackage(path);
+        CloneEngine.CloneObj(project, "salt", new CloneObjectOptions(), strings, files, table, instance, "creator", out _);
+        project.Save();
+
+        // Read back from the saved project, so the links are the ones written in its files.
+        var saved = new DBPFPackage(path);
+        T One<T>(uint type) where T : class, IPackedResource, new() => saved.FetchResource<T>(saved.FindAllByType(type).Single());
+        var newDefinition = One<ObjectDefinitionResource>(ObjectDefinitionResource.Type);
+        var newCatalog = One<ObjectCatalogResource>(ObjectCatalogResource.Type);
+        var newModel = One<Model>(Model.Type);
+        Assert.Equal(newDefinition.Key.Instance, newCatalog.Key.Instance);
+        Assert.NotEqual(instance, newDefinition.Key.Instance);
+        Assert.NotEqual(catalog.PrototypeId, newCatalog.PrototypeId);
+        Assert.Equal(new ResourceKey(newModel.Key), new ResourceKey(newDefinition.Model.Single()));
+        Assert.NotEqual(model.Key.Instance, newModel.Key.Instance);
+        var newLod = newModel.Lods.Single().Model.Resource.Key;
+        Assert.NotEqual(lod.Key.Instance, newLod.Instance);
+        Assert.NotNull(saved.FindKey(newLod));
+        var newNames = new StringTableCache();
+        newNames.InitGlobal(new PackageResourceProvider(saved));
+        Assert.Equal("Chair", newNames.GetValue(newCatalog.Common.NameHash));
+        foreach (var (key, bytes) in before)
+            Assert.Equal(bytes, Saved(game.FetchResource<BasicResource>(key)));
     }
 }
