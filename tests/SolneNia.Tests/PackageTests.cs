@@ -3,6 +3,9 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using Xunit;
 
+// The program makes its one AppModel, settings and console at start on one thread; so do the tests.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SolneNia.Tests;
 
 public class PackageTests : IDisposable
