@@ -1,10 +1,12 @@
 using System.Text;
 using System.Xml.Linq;
+using SolneNia.Data.FileDb;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
 using SolneNia.Shared;
+using SolneNia.TuningEditor.Data;
 using SolneNia.TuningEditor.Models;
 using SolneNia.TuningEditor.Models.Document.Elements;
 using Xunit;
@@ -170,8 +172,12 @@ public class TuningTests
 		Directory.CreateDirectory(Path.Combine(descriptions, "1.0"));
 		File.WriteAllText(Path.Combine(descriptions, "1.0", "Buff.tdesc"), BuffDescription);
 		AppGlobals.StudioTuningDescriptions = descriptions;
+		// The description source is chosen once per run; an editor opened before this test chose another.
+		TuningEditorData.TDescSource.SourcePath = Path.Combine(descriptions, "1.0");
 		// The editor's reference scan reads the mods under the game's documents folder.
 		Settings.Default.SimsDocumentsPath = descriptions;
+		// The scan keeps what it found in the game file table's database; another test may have moved it.
+		Sims4FileTable.ConnectionString = Path.Combine(descriptions, "files.sqlite");
 		var file = TempFile(".package");
 		using (var package = new DBPFPackage(file))
 		{
