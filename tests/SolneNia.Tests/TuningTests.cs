@@ -1,0 +1,206 @@
+using System.Text;
+using System.Xml.Linq;
+using SolneNia.Data.FileDb;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Locale;
+using SolneNia.Data.IO.Package;
+using SolneNia.Data.IO.Tuning;
+using SolneNia.Shared;
+using SolneNia.TuningEditor.Data;
+using SolneNia.TuningEditor.Models;
+using SolneNia.TuningEditor.Models.Document.Elements;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The editor test sets the shared Settings.Default, which another class may be loading at the same
+// time, so these tests run while no other test does.
+[CollectionDefinition(nameof(TuningTests), DisableParallelization = true)]
+[Collection(nameof(TuningTests))]
+public class TuningTests
+{
+	static string TempFile(string extension) => Path.Combine(Path.GetTempPath(), "tuning-test-" + Guid.NewGuid().ToString("N") + extension);
+
+	[Fact]
+	public void StringTableSavedInAPackageReadsBackAndAMissingKeyGivesNoText()
+	{
+		var file = TempFile(".package");
+		var table = new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0012_3456_789A_BCDEul));
+		table[0x11] = "One";
+		table[0x22] = "Größe und Ärger";
+		table[0x33] = "Three";
+		using (var package = new DBPFPackage(file))
+		{
+			package.Add(table);
+			package.Save();
+		}
+
+		using (var package = new DBPFPackage(file))
+		{
+			var read = package.FetchResource<StringTable>(package.FindAllByType(StringTable.Type).Single());
+			Assert.Equal(table.Entries.Select(x => (x.Key, x.Value)), read.Entries.Select(x => (x.Key, x.Value)));
+
+			var manager = new StringTableManager(package);
+			Assert.Equal("Größe und Ärger", manager.LocalizeString(0x22u));
+			Assert.Equal(string.Empty, manager.LocalizeString(0x44u));
+			Assert.False(manager.ContainsString(0x44u));
+		}
+		File.Delete(file);
+	}
+
+	[Fact]
+	public void StringTableRefusesOtherDataAndOtherVersions()
+	{
+		Assert.Throws<InvalidDataException>(() => new StringTable().Read(new MemoryStream(Encoding.ASCII.GetBytes("DATA\u0005\0\0"))));
+
+		var ms = new MemoryStream();
+		new StringTable { Version = 6 }.Write(ms);
+		ms.Position = 0;
+		Assert.Throws<UnsupportedResourceVersionException>(() => new StringTable().Read(ms));
+	}
+
+	[Fact]
+	public void TextSetInOneLanguageReachesOnlyTheUntranslatedOthers()
+	{
+		using var package = new DBPFPackage();
+		var manager = new StringTableManager(package);
+		manager.SetString(0x10u, "Hello");
+		StringTable Table(StringTableLocale l) => manager.Languages.Single(x => x.LanguageCode == l).StringTable;
+		Table(StringTableLocale.GER_DE)[0x10u] = "Hallo";
+
+		manager.SetString(0x10u, "Hi", StringTableLocale.ENG_US);
+
+		Assert.Equal("Hi", Table(StringTableLocale.ENG_US)[0x10u]);
+		Assert.Equal("Hi", Table(StringTableLocale.SPA_ES)[0x10u]);
+		Assert.Equal("Hallo", Table(StringTableLocale.GER_DE)[0x10u]);
+	}
+
+	const string SimDataXml = """
+		<?xml version="1.0" encoding="utf-8"?>
+		<SimData version="0x00000101" u="0x00000000">
+		  <Instances>
+		    <I name="buff_Test" schema="Buff" type="Object">
+		      <T name="visible">1</T>
+		      <T name="audio_key">0x0000ABCD</T>
+		      <T name="weight">1.5</T>
+		      <T name="count">7</T>
+		      <T name="label">héllo</T>
+		      <L name="ids"><T type="Int32">3</T><T type="Int32">4</T></L>
+		    </I>
+		  </Instances>
+		  <Schemas>
+		    <Schema name="Buff" schema_hash="0x0D045687">
+		      <Columns>
+		        <Column name="visible" type="Boolean" flags="0x00000000" />
+		        <Column name="audio_key" type="LocalizationKey" flags="0x00000000" />
+		        <Column name="weight" type="Single" flags="0x00000000" />
+		        <Column name="count" type="Int32" flags="0x00000000" />
+		        <Column name="label" type="String" flags="0x00000000" />
+		        <Column name="ids" type="Vector" flags="0x00000000" />
+		      </Columns>
+		    </Schema>
+		  </Schemas>
+		</SimData>
+		""";
+
+	static byte[] Bytes(SimDataResource resource)
+	{
+		var ms = new MemoryStream();
+		resource.Write(ms);
+		return ms.ToArray();
+	}
+
+	[Fact]
+	public void SimDataConvertedToXmlAndBackGivesTheSameBytes()
+	{
+		var binary = Bytes(new SimDataResource { XmlText = SimDataXml });
+
+		var read = new SimDataResource();
+		read.Read(new MemoryStream(binary));
+		var row = XDocument.Parse(read.XmlText).Descendants("I").Single();
+		Assert.Equal("héllo", row.Elements("T").Single(x => (string)x.Attribute("name") == "label").Value);
+		Assert.Equal(new[] { "3", "4" }, row.Element("L").Elements("T").Select(x => x.Value));
+
+		Assert.Equal(binary, Bytes(read));
+	}
+
+	[Fact]
+	public void SimDataRefusesDataWithoutItsIdentifier()
+	{
+		Assert.Throws<InvalidDataException>(() => new SimDataResource().Read(new MemoryStream(Encoding.ASCII.GetBytes("STBL\u0001\u0001\0\0\0\0\0\0"))));
+	}
+
+	[Fact]
+	public void PackedXmlResourceReadFromPlainXmlKeepsTheText()
+	{
+		var resource = new CombinedBinaryTuningResource();
+		resource.Read(new MemoryStream(Encoding.UTF8.GetBytes("<combined><R /></combined>")));
+		Assert.Equal("<combined><R /></combined>", resource.XmlText);
+	}
+
+	const string BuffDescription = """
+		<TuningRoot>
+		  <Instance class="Buff" instance_type="buff" module="buffs.buff">
+		    <Tunable class="Tunable" type="int" name="weight" default="1" />
+		    <Tunable class="Tunable" type="str" name="label" default="None" />
+		  </Instance>
+		</TuningRoot>
+		""";
+
+	const string BuffTuning = """
+		<?xml version="1.0" encoding="utf-8"?>
+		<I c="Buff" i="buff" m="buffs.buff" n="buff_Test" s="4660">
+		  <T n="weight">3</T>
+		</I>
+		""";
+
+	static TuningEditorModel OpenTuningEditor(StudioDocumentModel document)
+	{
+		var editor = document.DocumentEditors.OfType<TuningEditorModel>().Single();
+		editor.Init();
+		editor.SelectedItem = editor.Items.Single();
+		return editor;
+	}
+
+	static TunableElementModel Weight(TuningEditorModel editor) =>
+		editor.Document.Root.Children.OfType<TunableElementModel>().Single(x => x.Name == "weight");
+
+	[Fact]
+	public void ValueChangedInTheTuningEditorIsSavedAndShowsWhenReopened()
+	{
+		var descriptions = Directory.CreateTempSubdirectory("tuning-test-").FullName;
+		Directory.CreateDirectory(Path.Combine(descriptions, "1.0"));
+		File.WriteAllText(Path.Combine(descriptions, "1.0", "Buff.tdesc"), BuffDescription);
+		AppGlobals.StudioTuningDescriptions = descriptions;
+		// The description source is chosen once per run; an editor opened before this test chose another.
+		TuningEditorData.TDescSource.SourcePath = Path.Combine(descriptions, "1.0");
+		// The editor's reference scan reads the mods under the game's documents folder.
+		Settings.Default.SimsDocumentsPath = descriptions;
+		// The scan keeps what it found in the game file table's database; another test may have moved it.
+		Sims4FileTable.ConnectionString = Path.Combine(descriptions, "files.sqlite");
+		var file = TempFile(".package");
+		using (var package = new DBPFPackage(file))
+		{
+			package.Add(new BuffTuningResource(new ResourceKey(BuffTuningResource.Type, 0, 4660)) { XmlText = BuffTuning });
+			package.Save();
+		}
+
+		using (var document = new StudioDocumentModel(null) { Package = new DBPFPackage(file) })
+		{
+			var weight = Weight(OpenTuningEditor(document));
+			Assert.Equal("3", weight.Value);
+			weight.Value = "7";
+			document.Save();
+		}
+
+		using (var document = new StudioDocumentModel(null) { Package = new DBPFPackage(file) })
+		{
+			var editor = OpenTuningEditor(document);
+			Assert.Equal("7", Weight(editor).Value);
+			// Values left at their defaults are not written.
+			Assert.DoesNotContain("label", editor.SelectedItem.TuningResource.XmlText);
+		}
+		File.Delete(file);
+		Directory.Delete(descriptions, true);
+	}
+}
