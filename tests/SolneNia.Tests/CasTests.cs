@@ -28,7 +28,14 @@ public class CasTests : IDisposable
 
     public CasTests() => Directory.CreateDirectory(work);
 
-    public void Dispose() => Directory.Delete(work, true);
+    // The clone test points the game file table at its own folder; later tests get the program's back.
+    readonly string connectionString = Sims4FileTable.ConnectionString;
+
+    public void Dispose()
+    {
+        Sims4FileTable.ConnectionString = connectionString;
+        Directory.Delete(work, true);
+    }
 
     [Fact]
     public void MeshExportedToBlenderAndImportedBackKeepsItsVertices()

@@ -177,6 +177,7 @@ public class TuningTests
 		// The editor's reference scan reads the mods under the game's documents folder.
 		Settings.Default.SimsDocumentsPath = descriptions;
 		// The scan keeps what it found in the game file table's database; another test may have moved it.
+		var connectionString = Sims4FileTable.ConnectionString;
 		Sims4FileTable.ConnectionString = Path.Combine(descriptions, "files.sqlite");
 		var file = TempFile(".package");
 		using (var package = new DBPFPackage(file))
@@ -201,6 +202,7 @@ public class TuningTests
 			Assert.DoesNotContain("label", editor.SelectedItem.TuningResource.XmlText);
 		}
 		File.Delete(file);
+		Sims4FileTable.ConnectionString = connectionString;
 		Directory.Delete(descriptions, true);
 	}
 }
