@@ -11,6 +11,9 @@ using SolneNia.Shared.ViewModels.Tools.ColorPalette;
 using SolneNia.Shared.ViewModels.Tools.MyLibrary;
 using SolneNia.Shared.ViewModels.Tools.Screenshots;
 using SolneNia.ViewModels.MyCC;
+using SolneNia.ViewModels.Warehouse;
+using SolneNia.Data.FileDb;
+using SolneNia.Data.FileDb.Models;
 using SolneNia.ViewModels.Tools;
 using SolneNia.Resources;
 using SolneNia.Shared;
@@ -68,12 +71,19 @@ public class FakeWindow : DispatchProxy
 		return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
 	}
 
+	// Held while an invoked action runs, as the window's one thread would run it; a test
+	// holds it to read what such actions change.
+	public readonly object Ui = new();
+
 	// An action's fault (such as opening a folder where no file browser is installed) is
 	// recorded like the dialog the real window would show.
 	void RunAndKeepFault(Action action)
 	{
-		try { action(); }
-		catch (Exception e) { Calls.Enqueue(("Fault", new object[] { e.Message })); }
+		lock (Ui)
+		{
+			try { action(); }
+			catch (Exception e) { Calls.Enqueue(("Fault", new object[] { e.Message })); }
+		}
 	}
 
 	public class Picked : IFilePickerResult
@@ -85,7 +95,42 @@ public class FakeWindow : DispatchProxy
 	}
 }
 
-public class ToolsTests : IDisposable
+/// <summary>
+/// A game install made of one client package with two mirror objects, indexed into a file table
+/// as the program does at its start; the settings are restored afterwards.
+/// </summary>
+public sealed class IndexedGame : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("toolsgame").FullName;
+	readonly string game_path;
+	readonly string database = Sims4FileTable.ConnectionString;
+
+	public IndexedGame()
+	{
+		_ = AppModel.Instance;
+		game_path = Settings.Default.GamePath;
+		var game = Path.Combine(folder, "Game Install");
+		Directory.CreateDirectory(Path.Combine(game, "Game", "Bin"));
+		File.WriteAllText(Path.Combine(game, "Game", "Bin", "Default.ini"), "[Version]\ngameversion = 1.0.0\n");
+		ToolsTests.SavePackage(Path.Combine(game, "Data", "Client", "ClientFullBuild0.package"),
+			ToolsTests.MirrorObject(0x123456789ABCDEF7, "object_mirror", 0x3A64).Concat(ToolsTests.MirrorObject(0x123456789ABCDEF8, "object_mirror_wall", 0x8EE8)).ToArray());
+		Settings.Default.GamePath = game;
+		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
+		AppModel.Instance.GameFileTable.Init(false);
+		// The game files keep the table connection they opened first (another test may have
+		// read an earlier table); closed, they open the one just built.
+		AppModel.Instance.GameFiles.Dispose();
+	}
+
+	public void Dispose()
+	{
+		Settings.Default.GamePath = game_path;
+		Sims4FileTable.ConnectionString = database;
+		Directory.Delete(folder, true);
+	}
+}
+
+public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 {
 	readonly string folder = Directory.CreateTempSubdirectory("toolstest").FullName;
 	readonly string mods;
@@ -101,7 +146,7 @@ public class ToolsTests : IDisposable
 
 	public void Dispose() => Directory.Delete(folder, true);
 
-	static string SavePackage(string path, params IPackedResource[] resources)
+	internal static string SavePackage(string path, params IPackedResource[] resources)
 	{
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		using var package = new DBPFPackage(path);
@@ -111,7 +156,7 @@ public class ToolsTests : IDisposable
 		return path;
 	}
 
-	static IPackedResource[] MirrorObject(ulong instance, string tuning, ulong tuning_id)
+	internal static IPackedResource[] MirrorObject(ulong instance, string tuning, ulong tuning_id)
 	{
 		var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance)) { Tuning = tuning, TuningId = tuning_id };
 		return new IPackedResource[] { new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance)), definition };
@@ -353,8 +398,72 @@ public class ToolsTests : IDisposable
 		SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x53)) { Data = new byte[] { 7 } });
 		File.Move(Path.Combine(folder, "lamp.package"), Path.Combine(mods, "lamp.package"));
 		File.Delete(Path.Combine(mods, "sofa.package"));
-		for (int i = 0; i < 100 && manager.Children.Select(x => x.Name).OrderBy(x => x).Last() != "lamp"; i++)
+		string[] Names()
+		{
+			lock (fake.Ui)
+				return manager.Children.Select(x => x.Name).OrderBy(x => x).ToArray();
+		}
+		for (int i = 0; i < 100 && Names().Last() != "lamp"; i++)
 			await Task.Delay(100);
-		Assert.Equal(new[] { "Hair", "lamp" }, manager.Children.Select(x => x.Name).OrderBy(x => x));
+		Assert.Equal(new[] { "Hair", "lamp" }, Names());
+	}
+
+	[Fact]
+	public void CruiserListsTheIndexedGameResourcesOfTheTickedTypes()
+	{
+		using var cruiser = new CruiserViewModel(FakeWindow.Create().Window, AppModel.Instance.GlobalFiles);
+		Assert.Empty(cruiser.Resources);
+		cruiser.Types.Single(x => x.Type?.TypeId == ObjectDefinitionResource.Type).Selected = true;
+		Assert.Equal(new ulong[] { 0x123456789ABCDEF7, 0x123456789ABCDEF8 }, cruiser.Resources.Select(x => x.Key.Instance).OrderBy(x => x));
+		Assert.All(cruiser.Resources, x => Assert.Equal(ObjectDefinitionResource.Type, x.Key.Type));
+
+		cruiser.Filter = "0x123456789ABCDEF8";
+		var found = Assert.Single(cruiser.Filtered);
+		Assert.Equal("object_mirror_wall", Assert.IsType<ObjectDefinitionResource>(found.Data).Tuning);
+	}
+
+	[Fact]
+	public void TuningExtractWritesTheChosenInstanceWithItsSharedNodesMerged()
+	{
+		var tuning_root = Sims4FileTable.TuningRoot;
+		Sims4FileTable.TuningRoot = Directory.CreateDirectory(Path.Combine(folder, "Tuning")).FullName;
+		try
+		{
+			File.WriteAllText(Path.Combine(Sims4FileTable.TuningRoot, "combined.xml"), """
+				<combined><R>
+				<I c="Buff" i="buff" m="buffs.buff" n="buff_Happy" s="12345"><T n="visible">True</T><r n="mood" x="1" /></I>
+				<I c="Buff" i="buff" m="buffs.buff" n="buff_Sad" s="12346"><T n="visible">False</T></I>
+				</R><g s="1"><L x="1"><T>happy</T></L></g></combined>
+				""");
+			var (window, fake) = FakeWindow.Create();
+			var output = Path.Combine(folder, "Extracted");
+			fake.Pick("GetFolderPath", output);
+
+			var extract = new TuningExportViewModel(window, new[] { new TuningMetadata { Filename = "combined.xml" } }, AppModel.Instance.GameFileTable)
+			{
+				UseSubfolders = false,
+				UseEANaming = true,
+			};
+			Assert.Equal(new[] { "buff/buff_Happy", "buff/buff_Sad" }, extract.Items.Select(x => x.DisplayName));
+			extract.Filter = "sad";
+			Assert.Equal("buff_Sad", Assert.Single(extract.Filtered).Name);
+			extract.Filter = "0000000000003039";
+			extract.SelectedItems.Add(Assert.Single(extract.Filtered));
+			try { extract.ExportCommand.Execute(null); }
+			// Showing the written file afterwards needs a desktop's file browser.
+			catch (System.ComponentModel.Win32Exception) { }
+
+			var file = Assert.Single(Directory.GetFiles(output));
+			Assert.StartsWith("0x00000000!0x0000000000003039.0x", Path.GetFileName(file));
+			var xml = System.Xml.Linq.XElement.Parse(File.ReadAllText(file));
+			Assert.Equal("buff_Happy", xml.Attribute("n").Value);
+			var mood = Assert.Single(xml.Elements("L"));
+			Assert.Equal("mood", mood.Attribute("n").Value);
+			Assert.Equal("happy", mood.Element("T").Value);
+		}
+		finally
+		{
+			Sims4FileTable.TuningRoot = tuning_root;
+		}
 	}
 }
