@@ -466,4 +466,49 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 			Sims4FileTable.TuningRoot = tuning_root;
 		}
 	}
+
+	[Fact]
+	public void PackageExportedToItsContentsFolderIsImportedBackWithTheEditedFiles()
+	{
+		var path = SavePackage(Path.Combine(folder, "project.package"), new BasicResource(new ResourceKey(0x12345678, 0, 0x42)) { Data = new byte[] { 1, 2, 3 } });
+		var (window, fake) = FakeWindow.Create();
+		using var document = new StudioDocumentModel(window) { Package = new DBPFPackage(path) };
+
+		new ImportPackageCommand().Run(document);
+		Assert.Equal(Strings.tools_package_import_error_export_first, fake.Texts("Alert").Single());
+
+		new ExportPackageCommand().Run(document);
+		var exported = Assert.Single(Directory.GetFiles(document.Warehouse.ContentFolder));
+		File.WriteAllBytes(exported, new byte[] { 9, 8 });
+		File.WriteAllBytes(Path.Combine(document.Warehouse.ContentFolder, Path.GetFileName(exported).Replace("0000000000000042", "0000000000000043")), new byte[] { 7 });
+		new ImportPackageCommand().Run(document);
+
+		Assert.Equal(new byte[] { 9, 8 }, document.Package.FetchResource<BasicResource>(new ResourceKey(0x12345678, 0, 0x42)).Data);
+		using var saved = new DBPFPackage(path);
+		Assert.Equal(new byte[] { 7 }, saved.FetchResource<BasicResource>(new ResourceKey(0x12345678, 0, 0x43)).Data);
+	}
+
+	[Fact]
+	public void PackageCompareWritesEachResourceNumberedWithinItsType()
+	{
+		var path = SavePackage(Path.Combine(folder, "compare.package"), MirrorObject(1, "object_mirror", 0x3A64).Concat(MirrorObject(2, "object_mirror_wall", 0x8EE8)).ToArray());
+		var (window, _) = FakeWindow.Create();
+		using var document = new StudioDocumentModel(window) { Package = new DBPFPackage(path) };
+
+		StudioCheatCodes.Process(document, "package.compare");
+		var files = Directory.GetFiles(document.Warehouse.ContentFolder).Select(Path.GetFileNameWithoutExtension).OrderBy(x => x).ToArray();
+		var types = files.Select(x => x[..x.LastIndexOf('_')]).Distinct().ToArray();
+		Assert.Equal(2, types.Length);
+		Assert.Equal(new[] { types[0] + "_1", types[0] + "_2", types[1] + "_1", types[1] + "_2" }, files);
+	}
+
+	[Fact]
+	public void ObjectTuningListNamesTheTuningOfEveryGameObject()
+	{
+		var (window, fake) = FakeWindow.Create();
+		StudioCheatCodes.Process(new StudioDocumentModel(window), "objects.list_tunings");
+		var list = Newtonsoft.Json.Linq.JArray.Parse(Assert.Single(fake.Texts("ShowInfo")));
+		Assert.Equal(new[] { "object_mirror", "object_mirror_wall" }, list.Select(x => (string)x["Tuning"]).OrderBy(x => x));
+		Assert.Contains(list, x => (string)x["Tuning"] == "object_mirror_wall" && (ulong)x["TuningID"] == 0x8EE8);
+	}
 }
