@@ -14,6 +14,7 @@ using SolneNia.ViewModels.MyCC;
 using SolneNia.ViewModels.Warehouse;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.FileDb.Models;
+using SolneNia.IO.VFX;
 using SolneNia.ViewModels.Tools;
 using SolneNia.Resources;
 using SolneNia.Shared;
@@ -113,13 +114,29 @@ public sealed class IndexedGame : IDisposable
 		Directory.CreateDirectory(Path.Combine(game, "Game", "Bin"));
 		File.WriteAllText(Path.Combine(game, "Game", "Bin", "Default.ini"), "[Version]\ngameversion = 1.0.0\n");
 		ToolsTests.SavePackage(Path.Combine(game, "Data", "Client", "ClientFullBuild0.package"),
-			ToolsTests.MirrorObject(0x123456789ABCDEF7, "object_mirror", 0x3A64).Concat(ToolsTests.MirrorObject(0x123456789ABCDEF8, "object_mirror_wall", 0x8EE8)).ToArray());
+			ToolsTests.MirrorObject(0x123456789ABCDEF7, "object_mirror", 0x3A64).Concat(ToolsTests.MirrorObject(0x123456789ABCDEF8, "object_mirror_wall", 0x8EE8))
+				.Append(new VisualEffectsMergedResource(new ResourceKey(VisualEffectsMergedResource.Type, 0, 1)) { Data = MergedEffects("fx_sparkle", "fx_smoke") }).ToArray());
 		Settings.Default.GamePath = game;
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable.Init(false);
 		// The game files keep the table connection they opened first (another test may have
 		// read an earlier table); closed, they open the one just built.
 		AppModel.Instance.GameFiles.Dispose();
+	}
+
+	// Effect data ending in the name table: after the effects, four 0xFF bytes, then per name a
+	// number and the zero-ended name, then 0xFFFFFFFF.
+	static byte[] MergedEffects(params string[] names)
+	{
+		var data = new MemoryStream();
+		data.Write(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 0xFF, 0xFF, 0xFF, 0xFF });
+		foreach (var name in names)
+		{
+			data.Write(new byte[] { 0, 0, 0, 1 });
+			data.Write(System.Text.Encoding.ASCII.GetBytes(name + "\0"));
+		}
+		data.Write(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
+		return data.ToArray();
 	}
 
 	public void Dispose()
@@ -510,5 +527,13 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		var list = Newtonsoft.Json.Linq.JArray.Parse(Assert.Single(fake.Texts("ShowInfo")));
 		Assert.Equal(new[] { "object_mirror", "object_mirror_wall" }, list.Select(x => (string)x["Tuning"]).OrderBy(x => x));
 		Assert.Contains(list, x => (string)x["Tuning"] == "object_mirror_wall" && (ulong)x["TuningID"] == 0x8EE8);
+	}
+
+	[Fact]
+	public void EffectListNamesTheGameEffectsInOrder()
+	{
+		var (window, fake) = FakeWindow.Create();
+		StudioCheatCodes.Process(new StudioDocumentModel(window), "list.vfx");
+		Assert.Equal("fx_smoke" + Environment.NewLine + "fx_sparkle" + Environment.NewLine, Assert.Single(fake.Texts("ShowInfo")));
 	}
 }
