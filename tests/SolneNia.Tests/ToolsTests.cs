@@ -15,6 +15,9 @@ using SolneNia.ViewModels.Warehouse;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.IO.VFX;
+using SolneNia.Data.IO.Animation;
+using SolneNia.Data.Util;
+using SolneNia.Shared.IO.Audio;
 using SolneNia.ViewModels.Tools;
 using SolneNia.Resources;
 using SolneNia.Shared;
@@ -115,7 +118,9 @@ public sealed class IndexedGame : IDisposable
 		File.WriteAllText(Path.Combine(game, "Game", "Bin", "Default.ini"), "[Version]\ngameversion = 1.0.0\n");
 		ToolsTests.SavePackage(Path.Combine(game, "Data", "Client", "ClientFullBuild0.package"),
 			ToolsTests.MirrorObject(0x123456789ABCDEF7, "object_mirror", 0x3A64).Concat(ToolsTests.MirrorObject(0x123456789ABCDEF8, "object_mirror_wall", 0x8EE8))
-				.Append(new VisualEffectsMergedResource(new ResourceKey(VisualEffectsMergedResource.Type, 0, 1)) { Data = MergedEffects("fx_sparkle", "fx_smoke") }).ToArray());
+				.Append(new VisualEffectsMergedResource(new ResourceKey(VisualEffectsMergedResource.Type, 0, 1)) { Data = MergedEffects("fx_sparkle", "fx_smoke") })
+				.Append(WavingClip())
+				.Append(new AudioConfigurationResource(new ResourceKey(AudioConfigurationResource.Type, 0, FNV.Hash64("wave_sound"))) { Data = new byte[] { 1 } }).ToArray());
 		Settings.Default.GamePath = game;
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable.Init(false);
@@ -137,6 +142,17 @@ public sealed class IndexedGame : IDisposable
 		}
 		data.Write(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
 		return data.ToArray();
+	}
+
+	static ClipHeaderResource WavingClip()
+	{
+		var clip = new ClipHeaderResource(new ResourceKey(ClipHeaderResource.Type, 0, 0x77)) { Version = ClipResource.kEventStringChangeVersion, ClipName = "a_wave", ActorName = "x", Duration = 1 };
+		clip.Clip.Version = 2;
+		clip.Clip.Name = "a_wave";
+		clip.Clip.TickLength = 1f / 30;
+		clip.Clip.TickCount = 30;
+		clip.Events.Add(new SoundEvent(clip) { Timecode = 0.5f, SoundName = "wave_sound" });
+		return clip;
 	}
 
 	public void Dispose()
@@ -535,5 +551,28 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		var (window, fake) = FakeWindow.Create();
 		StudioCheatCodes.Process(new StudioDocumentModel(window), "list.vfx");
 		Assert.Equal("fx_smoke" + Environment.NewLine + "fx_sparkle" + Environment.NewLine, Assert.Single(fake.Texts("ShowInfo")));
+	}
+
+	[Fact]
+	public async Task AnimationListNamesTheGameClipsByPackage()
+	{
+		var (window, fake) = FakeWindow.Create();
+		StudioCheatCodes.Process(new StudioDocumentModel(window), "list.animations");
+		for (int i = 0; i < 300 && !fake.Texts("ShowInfo").Any(); i++)
+			await Task.Delay(100);
+		var list = Assert.Single(fake.Texts("ShowInfo"));
+		Assert.Equal(new[] { "[" + Path.Combine(Path.DirectorySeparatorChar + "Data", "Client", "ClientFullBuild0.package") + "]", "a_wave", "" }, list.Split(Environment.NewLine)[..3]);
+	}
+
+	[Fact]
+	public void SoundListNamesTheSoundsOfTheGameClipsAndTheirFiles()
+	{
+		File.Delete(Path.Combine(AppGlobals.StudioCacheFolder, "AudioConfiguration.json"));
+		var (window, fake) = FakeWindow.Create();
+		StudioCheatCodes.Process(new StudioDocumentModel(window), "list.sounds");
+		var line = Assert.Single(Assert.Single(fake.Texts("ShowInfo")).Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+		var instance = FNV.Hash64("wave_sound").ToString("X16");
+		Assert.StartsWith($"{instance}\t wave_sound:{instance}\t\t", line);
+		Assert.EndsWith(Path.Combine("Data", "Client", "ClientFullBuild0.package"), line);
 	}
 }
