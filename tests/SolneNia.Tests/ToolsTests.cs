@@ -100,8 +100,9 @@ public class FakeWindow : DispatchProxy
 }
 
 /// <summary>
-/// A game install made of one client package with two mirror objects, indexed into a file table
-/// as the program does at its start; the settings are restored afterwards.
+/// A game install made of one client package (two mirror objects, merged effects, a clip with a
+/// sound and that sound's configuration), indexed into a file table as the program does at its
+/// start; the settings and the table are given back afterwards.
 /// </summary>
 public sealed class IndexedGame : IDisposable
 {
@@ -159,6 +160,7 @@ public sealed class IndexedGame : IDisposable
 	{
 		Settings.Default.GamePath = game_path;
 		Sims4FileTable.ConnectionString = database;
+		AppModel.Instance.GameFiles.Dispose();
 		Directory.Delete(folder, true);
 	}
 }
