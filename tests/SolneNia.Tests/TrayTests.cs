@@ -1,11 +1,13 @@
 using EA.Draneto.Network;
 using EA.Draneto.Persistence;
 using SolneNia.Data.IO;
+using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
 using SolneNia.Shared.ViewModels.Tools.MyLibrary;
+using SolneNia.UI.Cheats.Batch;
 using Xunit;
 using ObjectData = EA.Draneto.Persistence.ObjectData;
 using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
@@ -80,24 +82,57 @@ public class TrayTests : IDisposable
 		Assert.Equal("Mary", Assert.Single(metadata.metadata.hh_metadata.sim_data).first_name);
 	}
 
-	[Fact]
-	public void ZoneObjectsSavedInASaveGameReadBack()
+	// A save game in the game's saves folder holding one zone with these objects.
+	string SaveGame(params ObjectData[] objects)
 	{
-		var path = Path.Combine(documents, "Slot_00000001.save");
+		var path = Path.Combine(Directory.CreateDirectory(Path.Combine(documents, "saves")).FullName, "Slot_00000001.save");
 		var zone = new ZoneObjectDataResource(new ResourceKey(ZoneObjectDataResource.Type, 0, 5)) { ZoneObjectData = new ZoneObjectData { zone_id = 5 } };
 		var list = new ObjectList();
-		list.objects.Add(new ObjectData { object_id = 10, guid = 0xABCDEF, position = new LotCoord { x = 1.5f, y = 2, z = 3 } });
-		list.objects.Add(new ObjectData { object_id = 11, guid = 0x123456 });
+		list.objects.AddRange(objects);
 		zone.ZoneObjectData.objects.Add(list);
 		var save = new DBPFPackage(path);
 		save.Add(zone);
 		save.Save();
+		return path;
+	}
 
-		var reopened = new DBPFPackage(path);
-		var read = reopened.FetchResource<ZoneObjectDataResource>(Assert.Single(reopened.FindAllByType(ZoneObjectDataResource.Type)));
-		Assert.Equal(5ul, read.ZoneObjectData.zone_id);
-		var objects = Assert.Single(read.ZoneObjectData.objects).objects;
+	static ZoneObjectData SavedZone(string path)
+	{
+		var save = new DBPFPackage(path);
+		return save.FetchResource<ZoneObjectDataResource>(Assert.Single(save.FindAllByType(ZoneObjectDataResource.Type))).ZoneObjectData;
+	}
+
+	[Fact]
+	public void ZoneObjectsSavedInASaveGameReadBack()
+	{
+		var path = SaveGame(new ObjectData { object_id = 10, guid = 0xABCDEF, position = new LotCoord { x = 1.5f, y = 2, z = 3 } }, new ObjectData { object_id = 11, guid = 0x123456 });
+
+		var read = SavedZone(path);
+		Assert.Equal(5ul, read.zone_id);
+		var objects = Assert.Single(read.objects).objects;
 		Assert.Equal(new ulong[] { 0xABCDEF, 0x123456 }, objects.Select(x => x.guid));
 		Assert.Equal((1.5f, 2f, 3f), (objects[0].position.x, objects[0].position.y, objects[0].position.z));
+	}
+
+	[Fact]
+	public void ChairFixPointsTheSavedChairsAtTheInstanceTheModHoldsNow()
+	{
+		// The mod's chair is back at its long instance; the save still places it by the short one
+		// that the 32-bit renumbering gave it.
+		const ulong long_instance = 0x1234567890ABCDEF;
+		const uint short_instance = 0x90ABCDEF;
+		var mod = new DBPFPackage(Path.Combine(Directory.CreateDirectory(Path.Combine(documents, "Mods")).FullName, "chair.package"));
+		mod.Add(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, long_instance)));
+		var history = new RenumberChairs32BitMarch2021PatchBug.HistoryData();
+		history.Records.Add(new() { ShortInstance = short_instance, LongInstance = long_instance });
+		BatchFixRunner.LogBatchFixToPackage(new RenumberChairs32BitMarch2021PatchBug(), mod, history);
+		mod.Save();
+		var path = SaveGame(new ObjectData { object_id = 10, guid = short_instance }, new ObjectData { object_id = 11, guid = 0x123456 });
+		_ = AppModel.Instance;
+		Settings.Default.SimsDocumentsPath = documents;
+
+		new BatchFixRunner(FakeWindow.Create().Window) { Editor = new FixChairsMarch2021SaveGame(), BackupFolder = Path.Combine(documents, "Backups") }.RunCommand.Execute(null);
+
+		Assert.Equal(new ulong[] { long_instance, 0x123456 }, Assert.Single(SavedZone(path).objects).objects.Select(x => x.guid));
 	}
 }

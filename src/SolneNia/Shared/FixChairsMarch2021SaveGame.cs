@@ -23,7 +23,7 @@ namespace SolneNia.Shared
         {
             // Collects old-to-new catalog instance pairs from history records left by the
             // renumbering fix at version 1 or lower. The direction depends on what the package
-            // holds now: if the ShortInstance is present, saves are re-pointed from short to long;
+            // holds now: if the LongInstance is present, saves are re-pointed from short to long;
             // otherwise from long to short.
             var previousInstances = ctx.History
                 .Select(hr => new { hr, h = hr.History })
@@ -32,18 +32,18 @@ namespace SolneNia.Shared
                 .Select(a => new
                 {
                     a,
-                    data = BRADATOJson.DeserializeObjectWithoutConverters<RenumberChairs32BitMarch2021PatchBug.HistoryData>(a.r.BatchFixData)
+                    data = BRADATOJson.DeserializeObject<RenumberChairs32BitMarch2021PatchBug.HistoryData>(a.r.BatchFixData)
                 })
                 .SelectMany(a => a.data.Records, (a, rr) => new { a, rr })
                 .Select(a => new
                 {
                     a,
-                    found = ctx.Package.FindByTypeAndInstance(ObjectCatalogResource.Type, a.rr.LongInstance).Any()
+                    found = ctx.Package.FindByTypeAndInstance(ObjectCatalogResource.Type, a.rr.ShortInstance).Any()
                 })
                 .Select(a => new
                 {
                     a,
-                    foundHi = ctx.Package.FindByTypeAndInstance(ObjectCatalogResource.Type, a.a.rr.ShortInstance).Any()
+                    foundHi = ctx.Package.FindByTypeAndInstance(ObjectCatalogResource.Type, a.a.rr.LongInstance).Any()
                 })
                 .Where(a => a.a.found || a.foundHi)
                 .Select(a => new
