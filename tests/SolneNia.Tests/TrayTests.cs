@@ -10,6 +10,7 @@ using SolneNia.Shared.ViewModels.Tools.MyLibrary;
 using SolneNia.UI.Cheats.Batch;
 using Xunit;
 using ObjectData = EA.Draneto.Persistence.ObjectData;
+using GeneticData = EA.Draneto.Persistence.GeneticData;
 using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 
 namespace SolneNia.Tests;
@@ -82,32 +83,56 @@ public class TrayTests : IDisposable
 		Assert.Equal("Mary", Assert.Single(metadata.metadata.hh_metadata.sim_data).first_name);
 	}
 
-	// A save game in the game's saves folder holding one zone with these objects.
-	string SaveGame(params ObjectData[] objects)
+	// A save game in the game's saves folder holding these resources.
+	string SaveGame(params PackedResource[] resources)
 	{
 		var path = Path.Combine(Directory.CreateDirectory(Path.Combine(documents, "saves")).FullName, "Slot_00000001.save");
-		var zone = new ZoneObjectDataResource(new ResourceKey(ZoneObjectDataResource.Type, 0, 5)) { ZoneObjectData = new ZoneObjectData { zone_id = 5 } };
-		var list = new ObjectList();
-		list.objects.AddRange(objects);
-		zone.ZoneObjectData.objects.Add(list);
 		var save = new DBPFPackage(path);
-		save.Add(zone);
+		foreach (var resource in resources)
+			save.Add(resource);
 		save.Save();
 		return path;
 	}
 
-	static ZoneObjectData SavedZone(string path)
+	static ZoneObjectDataResource Zone(params ObjectData[] objects)
+	{
+		var zone = new ZoneObjectDataResource(new ResourceKey(ZoneObjectDataResource.Type, 0, 5)) { ZoneObjectData = new ZoneObjectData { zone_id = 5 } };
+		var list = new ObjectList();
+		list.objects.AddRange(objects);
+		zone.ZoneObjectData.objects.Add(list);
+		return zone;
+	}
+
+	static T Saved<T>(string path, uint type) where T : class, IPackedResource, new()
 	{
 		var save = new DBPFPackage(path);
-		return save.FetchResource<ZoneObjectDataResource>(Assert.Single(save.FindAllByType(ZoneObjectDataResource.Type))).ZoneObjectData;
+		return save.FetchResource<T>(Assert.Single(save.FindAllByType(type)));
+	}
+
+	// Runs the batch fix over the Mods folder and the saves, as its menu item does.
+	void RunBatchFix(BatchResourceEditor fix)
+	{
+		_ = AppModel.Instance;
+		Settings.Default.SimsDocumentsPath = documents;
+		new BatchFixRunner(FakeWindow.Create().Window) { Editor = fix, BackupFolder = Path.Combine(documents, "Backups") }.RunCommand.Execute(null);
+	}
+
+	string Mod(params PackedResource[] resources)
+	{
+		var path = Path.Combine(Directory.CreateDirectory(Path.Combine(documents, "Mods")).FullName, "mod.package");
+		var mod = new DBPFPackage(path);
+		foreach (var resource in resources)
+			mod.Add(resource);
+		mod.Save();
+		return path;
 	}
 
 	[Fact]
 	public void ZoneObjectsSavedInASaveGameReadBack()
 	{
-		var path = SaveGame(new ObjectData { object_id = 10, guid = 0xABCDEF, position = new LotCoord { x = 1.5f, y = 2, z = 3 } }, new ObjectData { object_id = 11, guid = 0x123456 });
+		var path = SaveGame(Zone(new ObjectData { object_id = 10, guid = 0xABCDEF, position = new LotCoord { x = 1.5f, y = 2, z = 3 } }, new ObjectData { object_id = 11, guid = 0x123456 }));
 
-		var read = SavedZone(path);
+		var read = Saved<ZoneObjectDataResource>(path, ZoneObjectDataResource.Type).ZoneObjectData;
 		Assert.Equal(5ul, read.zone_id);
 		var objects = Assert.Single(read.objects).objects;
 		Assert.Equal(new ulong[] { 0xABCDEF, 0x123456 }, objects.Select(x => x.guid));
@@ -121,18 +146,45 @@ public class TrayTests : IDisposable
 		// that the 32-bit renumbering gave it.
 		const ulong long_instance = 0x1234567890ABCDEF;
 		const uint short_instance = 0x90ABCDEF;
-		var mod = new DBPFPackage(Path.Combine(Directory.CreateDirectory(Path.Combine(documents, "Mods")).FullName, "chair.package"));
-		mod.Add(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, long_instance)));
+		var mod = new DBPFPackage(Mod(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, long_instance))));
 		var history = new RenumberChairs32BitMarch2021PatchBug.HistoryData();
 		history.Records.Add(new() { ShortInstance = short_instance, LongInstance = long_instance });
 		BatchFixRunner.LogBatchFixToPackage(new RenumberChairs32BitMarch2021PatchBug(), mod, history);
 		mod.Save();
-		var path = SaveGame(new ObjectData { object_id = 10, guid = short_instance }, new ObjectData { object_id = 11, guid = 0x123456 });
-		_ = AppModel.Instance;
-		Settings.Default.SimsDocumentsPath = documents;
+		var path = SaveGame(Zone(new ObjectData { object_id = 10, guid = short_instance }, new ObjectData { object_id = 11, guid = 0x123456 }));
 
-		new BatchFixRunner(FakeWindow.Create().Window) { Editor = new FixChairsMarch2021SaveGame(), BackupFolder = Path.Combine(documents, "Backups") }.RunCommand.Execute(null);
+		RunBatchFix(new FixChairsMarch2021SaveGame());
 
-		Assert.Equal(new ulong[] { long_instance, 0x123456 }, Assert.Single(SavedZone(path).objects).objects.Select(x => x.guid));
+		Assert.Equal(new ulong[] { long_instance, 0x123456 }, Assert.Single(Saved<ZoneObjectDataResource>(path, ZoneObjectDataResource.Type).ZoneObjectData.objects).objects.Select(x => x.guid));
+	}
+
+	static byte[] Face(params ulong[] sculpts)
+	{
+		var stream = new MemoryStream();
+		ProtoBuf.Serializer.Serialize(stream, new BlobSimFacialCustomizationData { sculpts = sculpts });
+		return stream.ToArray();
+	}
+
+	static ulong[] Sculpts(byte[] face) => ProtoBuf.Serializer.Deserialize<BlobSimFacialCustomizationData>(new MemoryStream(face)).sculpts ?? new ulong[0];
+
+	[Fact]
+	public void ToddlerPresetFixTakesTheSculptsOfAdultOnlyPresetsOffSavedToddlers()
+	{
+		// A preset for adults and toddlers with a sculpt can't be split, so it becomes adult-only
+		// and saved toddlers lose its sculpt.
+		var preset = new CASPreset(new ResourceKey(CASPreset.Type, 0, 0x77));
+		preset.AgeGenderFlags.Adult = preset.AgeGenderFlags.Toddler = true;
+		preset.Sculpts.Add(new CASPreset.Sculpt { Instance = 0x5C });
+		Mod(preset);
+		var toddler = new SimData { sim_id = 1, age = new AgeGenderFlags(0) { Toddler = true }.Value, facial_attr = Face(0x5C, 0x5D), genetic_data = new GeneticData { sculpts_and_mods_attr = Face(0x5C) } };
+		var save = new SaveGameDataResource(new ResourceKey(SaveGameDataResource.Type, 0, 1)) { SaveGameData = new SaveGameData() };
+		save.SaveGameData.sims.Add(toddler);
+		var path = SaveGame(save);
+
+		RunBatchFix(new ToddlerPresetRemap2024BatchFix());
+
+		var sim = Assert.Single(Saved<SaveGameDataResource>(path, SaveGameDataResource.Type).SaveGameData.sims);
+		Assert.Equal(new ulong[] { 0x5D }, Sculpts(sim.facial_attr));
+		Assert.Empty(Sculpts(sim.genetic_data.sculpts_and_mods_attr));
 	}
 }

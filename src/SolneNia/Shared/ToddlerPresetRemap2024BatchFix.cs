@@ -78,6 +78,7 @@ namespace SolneNia.Shared
 							{
 								sim.facial_attr = fixed0;
 								d = true;
+								s.IsChanged = true;
 							}
 
 							//sculpts_and_mods_attr
@@ -85,6 +86,7 @@ namespace SolneNia.Shared
 							{
 								sim.genetic_data.sculpts_and_mods_attr = fixed1;
 								d = true;
+								s.IsChanged = true;
 							}
 						}
 					}
