@@ -58,7 +58,8 @@ static void WriteScene(string path, System.Collections.Generic.IEnumerable<(stri
 {
     File.Delete(path);
     using var zip = ZipFile.Open(path, ZipArchiveMode.Create);
-    foreach (var (name, file) in files)
+    // The studio passes the rig's path even when it wrote no rig.
+    foreach (var (name, file) in files.Where(x => File.Exists(x.file)))
         zip.CreateEntryFromFile(file, name);
 }
 

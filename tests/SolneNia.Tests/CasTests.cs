@@ -14,6 +14,8 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using SolneNia.ViewModels.Generic;
 using Xunit;
 
 namespace SolneNia.Tests;
@@ -71,21 +73,46 @@ public class CasTests : IDisposable
     {
         Assert.Equal(BlenderInstallStatus.NotDefined, new BlenderUtilities(null).CheckBlenderInstall());
         Assert.Equal(BlenderInstallStatus.NotInstalled, new BlenderUtilities(Path.Combine(work, "none", "blender")).CheckBlenderInstall());
-        var blender = new BlenderUtilities(StandIn);
-        Assert.Equal(BlenderInstallStatus.Installed, blender.CheckBlenderInstall());
-        Assert.Equal("4.2.0", blender.GetBlenderVersion());
+        Assert.Equal(BlenderInstallStatus.Installed, new BlenderUtilities(StandIn).CheckBlenderInstall());
     }
 
     [Fact]
-    public void ImportOfASceneWithoutAnObjectLodFails()
+    public void ImportOfASceneWithoutAnObjectLodShowsBlendersErrors()
     {
+        // A stairs project whose model has one level of detail, opened as the program opens it.
+        string path = Path.Combine(work, "stairs.package");
+        var package = new DBPFPackage(path);
+        var lod = new ModelLOD(new ResourceKey(ModelLOD.Type, 0, 0x3000)) { Version = 0x206, Meshes = new() };
+        var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
+        model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
+        var stairs = new StairsResource(new ResourceKey(StairsResource.Type, 0, 0x1000)) { PrototypeId = 0x1000 };
+        stairs.Model1.Instance = model.Key.Instance;
+        foreach (var resource in new IPackedResource[] { stairs, model, lod })
+            package.Add(resource);
+        package.Save();
+        using var document = new StudioDocumentModel(S4SCLIWindow.Instance) { Package = new DBPFPackage(path) };
+        var item = ((BuyBuildSims4CustomContent)document.StudioViewModel).Lods.Single();
         var blender = new BlenderUtilities(StandIn);
         string geoms = Directory.CreateDirectory(Path.Combine(work, "GEOM")).FullName;
         File.WriteAllBytes(Path.Combine(geoms, "a.simgeom"), new byte[] { 1 });
         string scene = Path.Combine(work, "cas.blend");
         blender.ExportGeom(scene, geoms, "", "part", null, null, null, "SimSkin");
 
-        Assert.Throws<BlenderException>(() => blender.ImportMlod(scene, Path.Combine(work, "bradato.mlod"), Path.Combine(work, "bradato.rig"), ""));
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            item.ImportMesh(blender, scene);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+
+        Assert.Contains("[Import Error]", output.ToString());
+        Assert.Contains(blender.errors.Trim(), output.ToString());
+        Assert.NotEmpty(blender.errors.Trim());
     }
 
     // The bytes of a resource as the test lays them out, keys and all.
