@@ -3,7 +3,11 @@ using System.IO;
 using System.Linq;
 using Sims4ASM;
 using SolneNia.Data.IO.Animation;
+using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using SolneNia.ViewModels;
 using Swing;
 using Xunit;
 
@@ -21,7 +25,7 @@ public class AnimationTests
         return back;
     }
 
-    private static ClipResource NewClip(uint version)
+    internal static ClipResource NewClip(uint version)
     {
         var clip = new ClipResource { Version = version, ClipName = "a_wave", ActorName = "x", Duration = 2.5f };
         clip.Clip.Version = 2;
@@ -168,5 +172,51 @@ public class AnimationTests
         Assert.Equal(0.75m, lighting.Rim1Light.Intensity);
         Assert.Equal((10m, -20m, 1m), (lighting.DirectonalLight.Yaw, lighting.DirectonalLight.Pitch, lighting.DirectonalLight.Intensity));
         Assert.Null(lighting.Key1Light);
+    }
+}
+
+// The project test loads the studio's mods, which another class may be reading at the same time,
+// so it runs while no other test does.
+[CollectionDefinition(nameof(AnimationProjectTests), DisableParallelization = true)]
+[Collection(nameof(AnimationProjectTests))]
+public class AnimationProjectTests
+{
+    [Fact]
+    public async Task ProjectStartedFromAClipHoldsABlankClipUnderItsKeyAndItsHeader()
+    {
+        var folder = Directory.CreateTempSubdirectory("animation-test-").FullName;
+        var studio_mods = AppGlobals.StudioModsFolder;
+        AppGlobals.StudioModsFolder = folder;
+        try
+        {
+            var source = AnimationTests.NewClip(ClipResource.kEventStringChangeVersion);
+            source.Key.Instance = 0x99;
+            source.Clip.Channels.Add(new Channel { Target = 0x1234, ChannelType = ChannelType.F3_HighPrecisionNormalized, ChannelSubTarget = SubTargetType.Translation, FrameCount = 1, FrameData = new byte[] { 5, 6 } });
+            using (var mod = new DBPFPackage(Path.Combine(folder, "clips.package")))
+            {
+                mod.Add(source);
+                mod.Save();
+            }
+            AppModel.Instance.LoadMods();
+            var (window, fake) = FakeWindow.Create();
+            var project = Path.Combine(folder, "project.package");
+            fake.Pick("GetSaveFilepath", project);
+            var feature = new AnimationFeatureViewModel(window, null);
+
+            await feature.CreateItem(new[] { new AnimationItem(new ClipContentMetadata { Instance = 0x99, Name = "a_wave" }, AppModel.Instance.GlobalFiles) });
+
+            Assert.Contains(fake.Calls, x => x.Method == "LoadProject" && (string)x.Args[0] == project);
+            using var package = new DBPFPackage(project);
+            var clip = package.FetchResource<ClipResource>(package.FindAllByType(ClipResource.Type).Single());
+            Assert.Equal((0x99ul, "a_wave", "a_wave.blend"), (clip.Key.Instance, clip.Clip.Name, clip.Clip.SourceAssetName));
+            Assert.Empty(clip.Clip.Channels);
+            Assert.Equal(0x99ul, package.FindAllByType(ClipHeaderResource.Type).Single().Instance);
+        }
+        finally
+        {
+            AppGlobals.StudioModsFolder = studio_mods;
+            AppModel.Instance.LoadMods();
+            Directory.Delete(folder, true);
+        }
     }
 }
