@@ -151,7 +151,7 @@ public partial class App : Application
 
     public static void InitialiseCultures()
     {
-        LoadCultureSettings();
+        Localization.LoadCultureSettings();
         // OverrideMetadata throws if called twice for the same type, so call this once per
         // process, after the cultures are loaded.
         FrameworkElement.LanguageProperty.OverrideMetadata(
