@@ -5,6 +5,8 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO;
+using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Tuning;
 using EA.Draneto.Network;
 using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 using SolneNia.Shared.ViewModels.Tools.ColorPalette;
@@ -101,7 +103,8 @@ public class FakeWindow : DispatchProxy
 
 /// <summary>
 /// A game install made of one client package (two mirror objects, merged effects, a clip with a
-/// sound and that sound's configuration), indexed into a file table as the program does at its
+/// sound and that sound's configuration, two buffs' tuning naming an icon each, one icon's image),
+/// indexed into a file table as the program does at its
 /// start; the settings and the table are given back afterwards.
 /// </summary>
 public sealed class IndexedGame : IDisposable
@@ -121,13 +124,32 @@ public sealed class IndexedGame : IDisposable
 			ToolsTests.MirrorObject(0x123456789ABCDEF7, "object_mirror", 0x3A64).Concat(ToolsTests.MirrorObject(0x123456789ABCDEF8, "object_mirror_wall", 0x8EE8))
 				.Append(new VisualEffectsMergedResource(new ResourceKey(VisualEffectsMergedResource.Type, 0, 1)) { Data = MergedEffects("fx_sparkle", "fx_smoke") })
 				.Append(WavingClip())
-				.Append(new AudioConfigurationResource(new ResourceKey(AudioConfigurationResource.Type, 0, FNV.Hash64("wave_sound"))) { Data = new byte[] { 1 } }).ToArray());
+				.Append(new AudioConfigurationResource(new ResourceKey(AudioConfigurationResource.Type, 0, FNV.Hash64("wave_sound"))) { Data = new byte[] { 1 } })
+				.Append(new CombinedBinaryTuningResource(new ResourceKey(CombinedBinaryTuningResource.Type, 0, 1)) { XmlText = Tuning })
+				.Append(new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, FNV.Hash64("buff_happy"))) { DDS = Icon() }).ToArray());
 		Settings.Default.GamePath = game;
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable.Init(false);
 		// The game files keep the table connection they opened first (another test may have
 		// read an earlier table); closed, they open the one just built.
 		AppModel.Instance.GameFiles.Dispose();
+		// The tuning list is kept from the table that was read first.
+		AppModel.Instance.GameFileTable.InitTuning();
+	}
+
+	const string Tuning = """
+		<combined><R>
+		<I c="Buff" i="buff" m="buffs.buff" n="buff_Happy" s="12345"><T n="visible">True</T><r n="mood" x="1" /><T n="icon" p="InGame\UI\Icons\buff_happy.png">2f7d0004:00000000:0000000000000002</T></I>
+		<I c="Buff" i="buff" m="buffs.buff" n="buff_Sad" s="12346"><T n="visible">False</T><T n="icon" p="InGame\UI\Icons\buff_sad.png">2f7d0004:00000000:0000000000000003</T></I>
+		</R><g s="1"><L x="1"><T>happy</T></L></g></combined>
+		""";
+
+	static byte[] Icon()
+	{
+		using var bitmap = new System.Drawing.Bitmap(8, 8);
+		using var png = new MemoryStream();
+		bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		return TC.ConvertData(".png", ".dds", png.ToArray(), true);
 	}
 
 	// Effect data ending in the name table: after the effects, four 0xFF bytes, then per name a
@@ -161,6 +183,7 @@ public sealed class IndexedGame : IDisposable
 		Settings.Default.GamePath = game_path;
 		Sims4FileTable.ConnectionString = database;
 		AppModel.Instance.GameFiles.Dispose();
+		AppModel.Instance.GameFileTable.InitTuning();
 		Directory.Delete(folder, true);
 	}
 }
@@ -460,46 +483,31 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	[Fact]
 	public void TuningExtractWritesTheChosenInstanceWithItsSharedNodesMerged()
 	{
-		var tuning_root = Sims4FileTable.TuningRoot;
-		Sims4FileTable.TuningRoot = Directory.CreateDirectory(Path.Combine(folder, "Tuning")).FullName;
-		try
-		{
-			File.WriteAllText(Path.Combine(Sims4FileTable.TuningRoot, "combined.xml"), """
-				<combined><R>
-				<I c="Buff" i="buff" m="buffs.buff" n="buff_Happy" s="12345"><T n="visible">True</T><r n="mood" x="1" /></I>
-				<I c="Buff" i="buff" m="buffs.buff" n="buff_Sad" s="12346"><T n="visible">False</T></I>
-				</R><g s="1"><L x="1"><T>happy</T></L></g></combined>
-				""");
-			var (window, fake) = FakeWindow.Create();
-			var output = Path.Combine(folder, "Extracted");
-			fake.Pick("GetFolderPath", output);
+		var (window, fake) = FakeWindow.Create();
+		var output = Path.Combine(folder, "Extracted");
+		fake.Pick("GetFolderPath", output);
 
-			var extract = new TuningExportViewModel(window, new[] { new TuningMetadata { Filename = "combined.xml" } }, AppModel.Instance.GameFileTable)
-			{
-				UseSubfolders = false,
-				UseEANaming = true,
-			};
-			Assert.Equal(new[] { "buff/buff_Happy", "buff/buff_Sad" }, extract.Items.Select(x => x.DisplayName));
-			extract.Filter = "sad";
-			Assert.Equal("buff_Sad", Assert.Single(extract.Filtered).Name);
-			extract.Filter = "0000000000003039";
-			extract.SelectedItems.Add(Assert.Single(extract.Filtered));
-			try { extract.ExportCommand.Execute(null); }
-			// Showing the written file afterwards needs a desktop's file browser.
-			catch (System.ComponentModel.Win32Exception) { }
-
-			var file = Assert.Single(Directory.GetFiles(output));
-			Assert.StartsWith("0x00000000!0x0000000000003039.0x", Path.GetFileName(file));
-			var xml = System.Xml.Linq.XElement.Parse(File.ReadAllText(file));
-			Assert.Equal("buff_Happy", xml.Attribute("n").Value);
-			var mood = Assert.Single(xml.Elements("L"));
-			Assert.Equal("mood", mood.Attribute("n").Value);
-			Assert.Equal("happy", mood.Element("T").Value);
-		}
-		finally
+		var extract = new TuningExportViewModel(window, AppModel.Instance.GameFileTable.TuningItems, AppModel.Instance.GameFileTable)
 		{
-			Sims4FileTable.TuningRoot = tuning_root;
-		}
+			UseSubfolders = false,
+			UseEANaming = true,
+		};
+		Assert.Equal(new[] { "buff/buff_Happy", "buff/buff_Sad" }, extract.Items.Select(x => x.DisplayName));
+		extract.Filter = "sad";
+		Assert.Equal("buff_Sad", Assert.Single(extract.Filtered).Name);
+		extract.Filter = "0000000000003039";
+		extract.SelectedItems.Add(Assert.Single(extract.Filtered));
+		try { extract.ExportCommand.Execute(null); }
+		// Showing the written file afterwards needs a desktop's file browser.
+		catch (System.ComponentModel.Win32Exception) { }
+
+		var file = Assert.Single(Directory.GetFiles(output));
+		Assert.StartsWith("0x00000000!0x0000000000003039.0x", Path.GetFileName(file));
+		var xml = System.Xml.Linq.XElement.Parse(File.ReadAllText(file));
+		Assert.Equal("buff_Happy", xml.Attribute("n").Value);
+		var mood = Assert.Single(xml.Elements("L"));
+		Assert.Equal("mood", mood.Attribute("n").Value);
+		Assert.Equal("happy", mood.Element("T").Value);
 	}
 
 	[Fact]
@@ -564,6 +572,21 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 			await Task.Delay(100);
 		var list = Assert.Single(fake.Texts("ShowInfo"));
 		Assert.Equal(new[] { "[" + Path.Combine(Path.DirectorySeparatorChar + "Data", "Client", "ClientFullBuild0.package") + "]", "a_wave", "" }, list.Split(Environment.NewLine)[..3]);
+	}
+
+	[Fact]
+	public void IconListShowsTheTuningIconsFoundInTheGameFiles()
+	{
+		var (window, fake) = FakeWindow.Create();
+		var page = Path.Combine(folder, "icons.html");
+		fake.Pick("GetSaveFilepath", page);
+		var home = AppModel.Instance.HomeWindow;
+		AppModel.Instance.HomeWindow = window;
+		try { StudioCheatCodes.Process(new StudioDocumentModel(window), "list.icons"); }
+		finally { AppModel.Instance.HomeWindow = home; }
+		var html = File.ReadAllText(page);
+		Assert.Contains("<span>buff_happy</span>", html);
+		Assert.DoesNotContain("buff_sad", html);
 	}
 
 	[Fact]
