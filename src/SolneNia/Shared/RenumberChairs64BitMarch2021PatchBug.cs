@@ -34,7 +34,7 @@ namespace SolneNia.Shared
             var targets = (from hr in ctx.History
                            from r in hr.History.Records
                            where r.BatchFixName == targetBatch.LogName && r.BatchFixVersion <= 1
-                           let data = BRADATOJson.DeserializeObjectWithoutConverters<RenumberChairs32BitMarch2021PatchBug.HistoryData>(r.BatchFixData)
+                           let data = BRADATOJson.DeserializeObject<RenumberChairs32BitMarch2021PatchBug.HistoryData>(r.BatchFixData)
                            from rr in data.Records
                            select rr).Distinct().ToArray();
 
