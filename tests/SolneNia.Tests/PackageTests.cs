@@ -1,6 +1,7 @@
 using System.Text;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
+using SolneNia.ViewModels.Warehouse;
 using Xunit;
 
 // The program makes its one AppModel, settings and console at start on one thread; so do the tests.
@@ -87,6 +88,24 @@ public class PackageTests : IDisposable
 
 public class LinkedResourceTests
 {
+	// A resource the program opens through the resource class map and writes back unchanged keeps
+	// its bytes: a walkstyle (key line, BOM, XML), a class that declares only its type id, and RNDP
+	// (three lists whose counts stand in one header).
+	[Theory]
+	[InlineData(0x27C01D95u, "61620D0AEFBBBF3C772F3E")]
+	[InlineData(0x12952634u, "010203")]
+	[InlineData(0x9917EACDu, "03000000010000000000000000000000010000000100000000000000CDEA1799000000002C0000001E000000524E445002000000070102010000803F0000004003040500030405000607")]
+	public void ResourceReadAndWrittenUnchangedKeepsItsBytes(uint type, string hex)
+	{
+		var bytes = Convert.FromHexString(hex);
+		var resource = WarehouseResourceClassMap.Instance.GetResourceInstance(new ResourceKey(type, 0, 1));
+		resource.Read(new MemoryStream(bytes));
+
+		var written = new MemoryStream();
+		resource.Write(written);
+		Assert.Equal(bytes, written.ToArray());
+	}
+
 	[Fact]
 	public void BlockContainerKeepsExternalLinksAndBytes()
 	{

@@ -119,8 +119,8 @@ public class RNDPResource : LinkedResource, IVersionResource
 		byte n3 = data.ReadByte();
 
 		data.ReadList(L1, IntSize.DWORD, n1);
-		data.ReadList(L2, IntSize.DWORD, n3);
-		data.ReadList(L3, IntSize.DWORD, n2);
+		data.ReadList(L2, IntSize.DWORD, n2);
+		data.ReadList(L3, IntSize.DWORD, n3);
 	}
 
 	public override void WriteData(Stream stream, IReferenceList references)
@@ -134,9 +134,9 @@ public class RNDPResource : LinkedResource, IVersionResource
 		data.Write((byte) L1.Count);
 		data.Write((byte) L2.Count);
 		data.Write((byte) L3.Count);
-		data.WriteList(L1);
-		data.WriteList(L2);
-		data.WriteList(L3);
+		data.WriteList(L1, IntSize.DWORD, false);
+		data.WriteList(L2, IntSize.DWORD, false);
+		data.WriteList(L3, IntSize.DWORD, false);
 	}
 
 	/// <summary>

@@ -11,5 +11,9 @@ namespace SolneNia.Data.IO
     public class WorldLotArchitectureResource : BasicResource
     {
         public static uint Type = 311764532;
+
+        public WorldLotArchitectureResource() { }
+
+        public WorldLotArchitectureResource(IResourceKey key) : base(key) { }
     }
 }

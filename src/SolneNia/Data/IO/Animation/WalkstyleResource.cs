@@ -55,8 +55,8 @@ namespace SolneNia.Data.IO.Animation
                 text += ((char)b).ToString();
                 b = r.ReadByte();
             }
-            // Step back one byte so the BOM stays at the front of Data.
-            stream.Position -= 1;
+            // Skip the rest of the BOM; Write puts it back in front of Data.
+            stream.Position += 2;
 
             // Each byte is cast straight to a char, so only single-byte key text round-trips
             // exactly.
@@ -76,8 +76,7 @@ namespace SolneNia.Data.IO.Animation
             }
 
 
-            // The BOM is always written here. Data read back by Read already begins with a BOM, so
-            // a round trip gives two BOMs.
+            // The BOM is always written here; Data holds the XML without it.
             var header = new byte[] { 0xEF, 0xBB, 0xBF };
             w.Write(header, 0, 3);
 
