@@ -9,7 +9,7 @@ namespace SolneNia.Data.IO
     /// </summary>
     public class ObjectDataModel : ObjectData
     {
-        private ResourceKey m_model;
+        private ResourceKey m_model = new ResourceKey();
         public ResourceKey Model
         {
             get => m_model;
