@@ -6,7 +6,7 @@ using EA.Draneto.Network;
 using ProtoBuf;
 using SolneNia.Data.IO.Core;
 using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
-using ResourceKeyList = SolneNia.Data.IO.Core.ResourceKeyList;
+using ResourceKeyList = EA.Draneto.Network.ResourceKeyList;
 using SolneNia.Data.IO.Util;
 using SolneNia.Data.IO.World.Architecture;
 
