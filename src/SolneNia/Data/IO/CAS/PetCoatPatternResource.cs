@@ -14,20 +14,16 @@ namespace SolneNia.Data.IO.CAS;
 /// </summary>
 public class PetCoatPatternResource : PackedResource, IVersionResource, IDisplayName, IAgeGenderFlags, ICASTagList
 {
-    /// <summary>
-    /// The parameterless constructor is the only one that creates the pelt layer list and flags
-    /// object; the keyed constructor leaves both null, so Read would fail on them.
-    /// </summary>
     public PetCoatPatternResource() : this(new ResourceKey(Type))
     {
-        PeltLayers = new List<PeltLayerData>();
-        AgeGenderFlags = new AgeGenderFlags(0);
     }
 
     public static uint Type = 0xC4DFAE6D;
 
     public PetCoatPatternResource(IResourceKey key) : base(key)
     {
+        PeltLayers = new List<PeltLayerData>();
+        AgeGenderFlags = new AgeGenderFlags(0);
     }
 
     private List<Tag> _tags = new();
