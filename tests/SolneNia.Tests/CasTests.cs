@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using SolneNia.Blender;
 using SolneNia.Core;
 using SolneNia.Data;
@@ -15,6 +17,10 @@ using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
+using SolneNia.Shared.ViewModels.BuildBuy;
+using SolneNia.ViewModels;
+using SolneNia.ViewModels.BuildBuy;
+using SolneNia.ViewModels.CAS;
 using SolneNia.ViewModels.Generic;
 using Xunit;
 
@@ -139,7 +145,7 @@ public class CasTests : IDisposable
 
     // A part of the latest version: a swatch colour, a tag, one LOD with one mesh, and its key
     // table (instance, group, type) listing each key once, in the order the fields name them.
-    private static byte[] CasPart(string name) => Bytes(w =>
+    internal static byte[] CasPart(string name) => Bytes(w =>
     {
         byte[] text = Encoding.BigEndianUnicode.GetBytes(name);
         w.Write(49u);
@@ -304,5 +310,101 @@ public class CasTests : IDisposable
         Assert.Equal("Chair", newNames.GetValue(newCatalog.Common.NameHash));
         foreach (var (key, bytes) in before)
             Assert.Equal(bytes, Saved(game.FetchResource<BasicResource>(key)));
+    }
+}
+
+// The studio jobs clone from the studio's mods as the game side, which another class may be
+// reading at the same time, so they run while no other test does.
+[Collection(nameof(AnimationProjectTests))]
+public class CasStudioTests : IDisposable
+{
+    readonly string folder = Directory.CreateTempSubdirectory("cas-studio-").FullName;
+    readonly string studio_mods = AppGlobals.StudioModsFolder;
+
+    public CasStudioTests() => AppGlobals.StudioModsFolder = folder;
+
+    public void Dispose()
+    {
+        AppGlobals.StudioModsFolder = studio_mods;
+        AppModel.Instance.LoadMods();
+        Directory.Delete(folder, true);
+    }
+
+    // The game's side: the given resources in a mod package.
+    void Game(params IPackedResource[] resources)
+    {
+        using (var mod = new DBPFPackage(Path.Combine(folder, "game.package")))
+        {
+            foreach (var resource in resources)
+                mod.Add(resource);
+            mod.Save();
+        }
+        AppModel.Instance.LoadMods();
+    }
+
+    // The picked items cloned by the feature into a new project, opened as MainWindow.LoadProject
+    // opens it.
+    async Task<StudioDocumentModel> CloneAndOpen(FeatureViewModel feature, FakeWindow fake, ICatalogItem[] picked)
+    {
+        fake.Pick("GetSaveFilepath", Path.Combine(folder, "project.package"));
+        await feature.CreateItem(picked);
+        return new StudioDocumentModel(feature.Window) { Package = new DBPFPackage(Path.Combine(folder, "project.package")) };
+    }
+
+    [Fact]
+    public async Task CasPartClonedIntoAProjectGetsASwatchAndAColourInTheStudioAndSavesThem()
+    {
+        var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+        part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+        Game(part);
+        var (window, fake) = FakeWindow.Create();
+        var proto = new CASPrototype(AppModel.Instance.GlobalFiles, new CASContentMetadata { Instance = 0x7000, PrototypeId = part.PrototypeId.ToString("X") });
+        var feature = new CASFeatureViewModel(window, null) { CreateStandalone = true };
+        using var document = await CloneAndOpen(feature, fake, new ICatalogItem[] { proto });
+
+        var studio = Assert.IsType<CASStandalone>(document.StudioViewModel);
+        var clone = studio.PartResource.Key;
+        studio.AddSwatch();
+        _ = studio.SelectedSwatch.SwatchThumbnailColors;
+        studio.SelectedSwatch.ColorA = Color.FromArgb(255, 1, 2, 3);
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var parts = saved.FindAllByType(CASPartResource.Type).Select(x => saved.FetchResource<CASPartResource>(x)).ToArray();
+        Assert.Equal(2, parts.Length);
+        Assert.NotEqual(0x7000ul, clone.Instance);
+        Assert.Contains(parts, x => x.Key.Instance == clone.Instance && x.SwatchColors.Single().R == 0xC0);
+        Assert.Contains(parts, x => x.Key.Instance != clone.Instance && x.SwatchColors.Single().R == 1);
+    }
+
+    [Fact]
+    public async Task BuildItemsClonedTogetherKeepTheirNamesAndTheStudioSavesAChangedDescription()
+    {
+        var names = new StringTable(new ResourceKey(StringTable.Type, 0, 0x55));
+        var game = new List<IPackedResource> { names };
+        foreach (var (instance, name) in new[] { (0x1000u, "Stairs"), (0x1001u, "Spiral stairs") })
+        {
+            var stairs = new StairsResource(new ResourceKey(StairsResource.Type, 0, instance)) { PrototypeId = instance };
+            (stairs.Common.NameHash, stairs.Common.DescriptionHash) = (instance + 0x100, instance + 0x200);
+            (names[instance + 0x100], names[instance + 0x200]) = (name, name + ", in wood");
+            game.Add(stairs);
+        }
+        Game(game.ToArray());
+        var (window, fake) = FakeWindow.Create();
+        var picked = new[] { 0x1000u, 0x1001u }.Select(x => new BuyBuildModelPrototype<StairsResource>(AppModel.Instance.GlobalFiles, new StairsContentMetadata { Instance = x, PrototypeId = x.ToString("X"), NameKey = x + 0x100 })).ToArray();
+        var feature = new BuildFeatureViewModel(window, null) { StandaloneSelected = true };
+        using var document = await CloneAndOpen(feature, fake, picked);
+
+        var studio = Assert.IsType<StairsStandalone>(document.StudioViewModel);
+        studio.Description = "Blue stairs";
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var clones = saved.FindAllByType(StairsResource.Type).Select(x => saved.FetchResource<StairsResource>(x)).ToArray();
+        Assert.DoesNotContain(clones, x => x.Key.Instance is 0x1000 or 0x1001);
+        var tables = saved.FindAllByType(StringTable.Type).Select(x => saved.FetchResource<StringTable>(x)).ToArray();
+        foreach (var table in tables)
+            Assert.Equal(new[] { "Spiral stairs", "Stairs" }, clones.Select(x => table[x.Common.NameHash]).Order());
+        Assert.Equal("Blue stairs", tables.Single(x => x.Key.Instance >> 56 == 0)[studio.CatalogDescKey]);
     }
 }

@@ -1567,7 +1567,9 @@ public static class CloneEngine
 
             var stbl_instance = GetLocalStringTableInstance(FNV.Hash64($"STBL{hash_salt}"));
             
-            var stbl = new StringTable(new ResourceKey(StringTable.Type, GroupHighBit, stbl_instance));
+            var stbl_key = new ResourceKey(StringTable.Type, GroupHighBit, stbl_instance);
+            // Items cloned with one salt share this table, so a later item adds its strings to it.
+            var stbl = result.FindKey(stbl_key) is { } stbl_entry ? result.FetchResource<StringTable>(stbl_entry) : new StringTable(stbl_key);
             // Override keeps the original string keys. Other options get new keys in a package
             // string table.
             if (renumber_option != CloneRenumberOption.Override)
@@ -1577,7 +1579,7 @@ public static class CloneEngine
                 stbl[nd.NameKey] = name_value;
                 stbl[nd.DescKey] = desc_value;
                 result.Add(stbl, DBPFCompressionType.Zlib);
-                StringTableManager.FixLanguageSTBL(result, stbl.Key.Instance, stbl);
+                StringTableManager.FixLanguageSTBL(result, stbl.Key.Instance, stbl, true);
             }
         }
 

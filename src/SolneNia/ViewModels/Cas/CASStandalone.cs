@@ -133,9 +133,9 @@ namespace SolneNia.ViewModels.CAS
         {
             get
             {
-                if (_mannequin == null)
+                if (_mannequin == null && PreviewRenderers.Mannequin != null)
                 {
-                    _mannequin = PreviewRenderers.Mannequin?.Invoke(GlobalSource);
+                    _mannequin = PreviewRenderers.Mannequin.Invoke(GlobalSource);
                     _mannequin?.InitializeParts();
 
                     // _mannequin is already assigned at this point. The Mannequin getter called
