@@ -2,6 +2,7 @@ using SolneNia.Data.IO;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
+using SolneNia.ViewModels;
 using SolneNia.ViewModels.Warehouse;
 using Xunit;
 
@@ -119,5 +120,31 @@ public class AppTests : IDisposable
 		var entry = Assert.Single(saved.Entries);
 		Assert.Equal(0xBBul, entry.Instance);
 		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<TrueTypeFontResource>(entry).Data);
+	}
+
+	[Fact]
+	public void RecentProjectsKeepTheNewestWhenTheLimitIsLowered()
+	{
+		var settings = AppModel.Instance.Settings;
+		var (recent, limit) = (settings.RecentProjects.ToList(), settings.NumberOfRecentProjects);
+		try
+		{
+			settings.RecentProjects.Clear();
+			settings.NumberOfRecentProjects = 3;
+			var opened = new RecentProjectsViewModel(S4SCLIWindow.Instance);
+			foreach (var name in new[] { "a", "b", "c" })
+				opened.Add(WriteFile(name + ".package", 0));
+
+			settings.NumberOfRecentProjects = 2;
+			var reopened = new RecentProjectsViewModel(S4SCLIWindow.Instance);
+
+			Assert.Equal(new[] { "c.package", "b.package" }, reopened.Items.Select(x => x.ShortPath));
+		}
+		finally
+		{
+			settings.RecentProjects = recent;
+			settings.NumberOfRecentProjects = limit;
+			settings.Save();
+		}
 	}
 }

@@ -40,7 +40,7 @@ namespace SolneNia.ViewModels
         public string ShortPath => Path.GetFileName(full_path);
     }
     /// <summary>
-    /// Keeps the recent project paths in Settings, oldest first, and shows them newest first.
+    /// Keeps the recent project paths in Settings, newest first, and shows them newest first.
     /// </summary>
     public class RecentProjectsViewModel:ViewModelBase
     {
@@ -70,16 +70,14 @@ namespace SolneNia.ViewModels
                 if (File.Exists(s))
                     items.Add(new RecentProjectItemViewModel(this, s));
             }
-            // Reversed so Take keeps the newest NumberOfRecentProjects paths; the collection then
-            // holds them newest first.
-            items.Reverse();
-            foreach (var r in items.Take(Settings.Default.NumberOfRecentProjects))
+            // Settings hold the newest first, so Take keeps the newest NumberOfRecentProjects
+            // paths; reversed, the collection holds them oldest first, as Add keeps it.
+            foreach (var r in items.Take(Settings.Default.NumberOfRecentProjects).Reverse())
                 _items.Add(r);
         }
 
         /// <summary>
-        /// Items reverses the stored order, so it yields oldest to newest after construction and
-        /// newest first after Add.
+        /// Items reverses the collection's order, so it yields newest first.
         /// </summary>
         public IEnumerable<RecentProjectItemViewModel> Items => _items.Reverse();
 
