@@ -1,5 +1,6 @@
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
 using SolneNia.ViewModels;
@@ -146,5 +147,25 @@ public class AppTests : IDisposable
 			settings.NumberOfRecentProjects = limit;
 			settings.Save();
 		}
+	}
+
+	[Fact]
+	public void BatchImportOfAnExportedTextureKeepsItsResource()
+	{
+		using var bitmap = new System.Drawing.Bitmap(8, 8);
+		using var png = new MemoryStream();
+		bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		var texture = new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, 7)) { DDS = TC.ConvertData(".png", ".dds", png.ToArray(), true) };
+		var source = new DBPFPackage(Path.Combine(folder, "source.package"));
+		source.Add(texture);
+		source.Save();
+		var exported = new WarehousePackageViewModel(S4SCLIWindow.Instance, source).Resources.Single();
+		var file = exported.Export(Path.Combine(folder, exported.DefaultFileName + ".dds"), true);
+
+		var path = Path.Combine(folder, "project.package");
+		new WarehousePackageViewModel(S4SCLIWindow.Instance, new DBPFPackage(path)).BatchImport(new[] { file });
+
+		var saved = new DBPFPackage(path);
+		Assert.Equal(source.FetchResource<BasicResource>(source.Entries.Single(), true).Data, saved.FetchResource<BasicResource>(saved.Entries.Single(), true).Data);
 	}
 }

@@ -7,7 +7,7 @@ namespace SolneNia.Shared.IO.Package.Batch;
 /// <summary>
 /// A file added to a package under the key of the resource it becomes. The file is read only when
 /// the package is saved, and the package drops this stand-in from its cache afterwards. An XML file
-/// goes in through the resource's XML text and a picture of another format is converted to the
+/// goes in through the resource's XML text and a picture through its image data, converted to the
 /// resource's image format; any other file is taken as the resource's bytes.
 /// </summary>
 public class BatchImportFileResource : PackedResource, ITemporaryResource
@@ -35,7 +35,7 @@ public class BatchImportFileResource : PackedResource, ITemporaryResource
             xml.XmlText = File.ReadAllText(filename);
             xml.Write(stream);
         }
-        else if (resource is Sims4Image image && ext != image.Extension && (ext == "png" || Sims4Image.ImageExtensionMap.ContainsValue(ext)))
+        else if (resource is Sims4Image image && (ext == "png" || Sims4Image.ImageExtensionMap.ContainsValue(ext)))
         {
             image.RawImageData = TC.ConvertData(ext, image.Extension, File.ReadAllBytes(filename), image.RequiresAlpha);
             image.Write(stream);
