@@ -1,3 +1,4 @@
+using SolneNia.Data.FileDb;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
@@ -167,5 +168,32 @@ public class AppTests : IDisposable
 
 		var saved = new DBPFPackage(path);
 		Assert.Equal(source.FetchResource<BasicResource>(source.Entries.Single(), true).Data, saved.FetchResource<BasicResource>(saved.Entries.Single(), true).Data);
+	}
+
+	[Fact]
+	public void GameFilesFindAResourceOfAPackageAtTheTopOfAContentFolder()
+	{
+		var settings = AppModel.Instance.Settings;
+		var (game_path, documents, load_sdx, database) = (settings.GamePath, settings.SimsDocumentsPath, settings.LoadSDX, Sims4FileTable.ConnectionString);
+		try
+		{
+			var game = Path.Combine(folder, "game");
+			Directory.CreateDirectory(Path.Combine(game, "Game", "Bin"));
+			File.WriteAllText(Path.Combine(game, "Game", "Bin", "Default.ini"), "gameversion = 1\n");
+			ToolsTests.SavePackage(Path.Combine(folder, "content", "SP99", "top.package"), new BasicResource(new ResourceKey(0x100, 0, 2)) { Data = new byte[] { 2 } });
+			(settings.GamePath, settings.SimsDocumentsPath, settings.LoadSDX) = (game, folder, true);
+			Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
+			var table = new Sims4FileTable();
+			table.Init(false);
+
+			using var files = new FiletableResourceProvider(table);
+			Assert.Equal(new byte[] { 2 }, files.Find(0x100, 0, 2).Data<BasicResource>().Data);
+		}
+		finally
+		{
+			(settings.GamePath, settings.SimsDocumentsPath, settings.LoadSDX, Sims4FileTable.ConnectionString) = (game_path, documents, load_sdx, database);
+			Sims4FileTable.DLCAssets.RemoveAll(x => x.Location == "SP99");
+			settings.Save();
+		}
 	}
 }

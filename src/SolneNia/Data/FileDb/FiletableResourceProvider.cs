@@ -48,9 +48,9 @@ namespace SolneNia.Data.FileDb
 
             /// <summary>
             /// Builds the package file path from the game and package rows. Base game and SDX pick
-            /// the Client or Simulation subfolder by package type. DLC uses the game folder for
-            /// priority 0 and DeltaPath for priority 1. Every other case falls through to the game
-            /// path plus the file name.
+            /// the Client or Simulation subfolder by package type, except SDX priority 0. DLC uses
+            /// the game folder for priority 0 and DeltaPath for priority 1. Every other case falls
+            /// through to the game path plus the file name.
             /// </summary>
             public string Source
             {
@@ -93,6 +93,8 @@ namespace SolneNia.Data.FileDb
                             }
                             break;
                         case ProductType.SDX:
+                            // Priority 0 packages sit in the product folder itself (see InsertSDX).
+                            if (p.Priority == 0) break;
                             switch (p.Type)
                             {
                                 case PackageType.Client:
