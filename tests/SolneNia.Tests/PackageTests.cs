@@ -91,13 +91,15 @@ public class LinkedResourceTests
 	// A resource the program opens through the resource class map and writes back unchanged keeps
 	// its bytes: a walkstyle (key line, BOM, XML), a class that declares only its type id, world
 	// data with an object's model key, a magalog's protobuf key list, a pet coat pattern (its
-	// layers and flags made by the keyed constructor) and RNDP (three lists, counts in one header).
+	// layers and flags made by the keyed constructor), a record bundle with no records and RNDP
+	// (three lists, counts in one header).
 	[Theory]
 	[InlineData(0x27C01D95u, "61620D0AEFBBBF3C772F3E")]
 	[InlineData(0x12952634u, "010203")]
 	[InlineData(0x810A102Du, "4F4D4753280000004F4D4752200000004F424A20180000004D4F444C1000000008070605040302011122334455667788")]
 	[InlineData(0xB91E18DBu, "0C000000080000000A06080510061807010000000000000001000000010000000900000000000000010000000000000000000000")]
 	[InlineData(0xC4DFAE6Du, "0100000010000000020000000000803F030004000000000000000500000006000000010100000007000000000000000000FFFF01000000080009000000")]
+	[InlineData(0x3E9AA27Cu, "4C444E42010000000000000000000000000000002800000034000000280000000000000028000000000000000000000000000000000000")]
 	[InlineData(0x9917EACDu, "03000000010000000000000000000000010000000100000000000000CDEA1799000000002C0000001E000000524E445002000000070102010000803F0000004003040500030405000607")]
 	public void ResourceReadAndWrittenUnchangedKeepsItsBytes(uint type, string hex)
 	{

@@ -327,6 +327,8 @@ namespace SolneNia.Shared
 
                 Records.Add(new Record(this, new ResourceKey(currentGroup.Type, currentGroup.Group, instances[i]), reader.ReadBytes(ofE - ofB)));
             }
+            // The records end where the closing offset points, also when there are none.
+            stream.Position = offsetMapBegin.AbsoluteOffset() + offsets[count];
             alignStream(stream, 8);
             prefaceBegin.End();
             // Leaves the stream at its end so the caller sees the whole resource as consumed.
