@@ -91,8 +91,9 @@ public class LinkedResourceTests
 	// A resource the program opens through the resource class map and writes back unchanged keeps
 	// its bytes: a walkstyle (key line, BOM, XML), a class that declares only its type id, world
 	// data with an object's model key, a magalog's protobuf key list, a pet coat pattern (its
-	// layers and flags made by the keyed constructor), a record bundle with no records and RNDP
-	// (three lists, counts in one header).
+	// layers and flags made by the keyed constructor), a record bundle with no records, blend
+	// geometry whose second LOD points back at its first vector, and RNDP (three lists, counts in
+	// one header).
 	[Theory]
 	[InlineData(0x27C01D95u, "61620D0AEFBBBF3C772F3E")]
 	[InlineData(0x12952634u, "010203")]
@@ -100,6 +101,7 @@ public class LinkedResourceTests
 	[InlineData(0xB91E18DBu, "0C000000080000000A06080510061807010000000000000001000000010000000900000000000000010000000000000000000000")]
 	[InlineData(0xC4DFAE6Du, "0100000010000000020000000000803F030004000000000000000500000006000000010100000007000000000000000000FFFF01000000080009000000")]
 	[InlineData(0x3E9AA27Cu, "4C444E42010000000000000000000000000000002800000034000000280000000000000028000000000000000000000000000000000000")]
+	[InlineData(0x067CAA11u, "0300000001000000000000000000000001000000010000000000000011AA7C06000000002C000000600000004247454F00060000040000000500000003000000000000000300000002000000000000000200000001000000000000000000000000000000000000000000000000000000010005000000FDFF0000409F0080008080BE00800080C0DD00800080")]
 	[InlineData(0x9917EACDu, "03000000010000000000000000000000010000000100000000000000CDEA1799000000002C0000001E000000524E445002000000070102010000803F0000004003040500030405000607")]
 	public void ResourceReadAndWrittenUnchangedKeepsItsBytes(uint type, string hex)
 	{

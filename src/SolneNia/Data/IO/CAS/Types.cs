@@ -79,7 +79,7 @@ namespace SolneNia.Data.IO.CAS
         internal int GetIndex(BlendVertex blend, int i)
         {
             Vector3 val = (blend.HasNormal && !blend.HasPosition) ? blend.Normal : blend.Position;
-            var eval = Enumerable.Range(0, Math.Max(Vectors.Count - i, i)).SelectMany(x => new[] { i + x, i - x }).Where(x => x >= 0 && x < Vectors.Count);
+            var eval = Enumerable.Range(0, Math.Max(Vectors.Count - i, i + 1)).SelectMany(x => new[] { i + x, i - x }).Where(x => x >= 0 && x < Vectors.Count);
 
             foreach (var v in eval)
             {
