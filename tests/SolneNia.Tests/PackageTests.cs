@@ -84,10 +84,7 @@ public class PackageTests : IDisposable
 		var inner = Assert.IsType<NotASimsPackageException>(e.InnerException);
 		Assert.NotNull(inner.Package);
 	}
-}
 
-public class LinkedResourceTests
-{
 	// A resource the program opens through the resource class map and writes back unchanged keeps
 	// its bytes: a walkstyle (key line, BOM, XML), a class that declares only its type id, world
 	// data with an object's model key, a magalog's protobuf key list, a pet coat pattern (its
@@ -113,7 +110,10 @@ public class LinkedResourceTests
 		resource.Write(written);
 		Assert.Equal(bytes, written.ToArray());
 	}
+}
 
+public class LinkedResourceTests
+{
 	[Fact]
 	public void BlockContainerKeepsExternalLinksAndBytes()
 	{
