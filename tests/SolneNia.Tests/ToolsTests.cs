@@ -128,6 +128,8 @@ public sealed class IndexedGame : IDisposable
 				.Append(new CombinedBinaryTuningResource(new ResourceKey(CombinedBinaryTuningResource.Type, 0, 1)) { XmlText = Tuning })
 				.Append(new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, FNV.Hash64("buff_happy"))) { DDS = Icon() }).ToArray());
 		Settings.Default.GamePath = game;
+		// Indexing reads the documents folder, which a test run of this class alone has not set.
+		Settings.Default.SimsDocumentsPath ??= Directory.CreateDirectory(Path.Combine(folder, "Documents")).FullName;
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable.Init(false);
 		// The game files keep the table connection they opened first (another test may have
@@ -464,6 +466,52 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		for (int i = 0; i < 100 && Names().Last() != "lamp"; i++)
 			await Task.Delay(100);
 		Assert.Equal(new[] { "Hair", "lamp" }, Names());
+	}
+
+	[Fact]
+	public void CustomContentManagerShowsAMergedPackageWithThePackagesInIt()
+	{
+		var a = SavePackage(Path.Combine(folder, "a.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });
+		var b = SavePackage(Path.Combine(folder, "b.package"), new BasicResource(new ResourceKey(1, 0, 0x62)) { Data = new byte[] { 2 } });
+		var merge = new PackageMergeUtility(Path.Combine(mods, "merged.package"));
+		foreach (var path in new[] { a, b })
+			using (var package = new DBPFPackage(path))
+				merge.AddPackage(merge.Manifest.Root, package);
+		merge.Defragment();
+		merge.Package.Dispose();
+
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, FakeWindow.Create().Window);
+		var merged = Assert.Single(manager.Children);
+		Assert.Equal(new[] { "a", "b" }, merged.Children.Select(x => x.Name));
+		((ModPackageViewModel)merged.Children.First()).DeletePackage.Execute(null);
+		Assert.Equal("b", Assert.Single(merged.Children).Name);
+		using var saved = new DBPFPackage(Path.Combine(mods, "merged.package"));
+		Assert.Equal("b", Assert.Single(saved.Manifest.EnumeratePackages()).Name);
+		Assert.DoesNotContain(saved.Entries, x => x.Instance == 0x61);
+	}
+
+	[Fact]
+	public void StringTableMergeKeepsTheTextOfEachLanguage()
+	{
+		var source = Directory.CreateDirectory(Path.Combine(folder, "Strings")).FullName;
+		SavePackage(Path.Combine(source, "a.package"),
+			new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0000_1234_5678_9ABCul)) { [0x11] = "Hello" },
+			new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0800_1234_5678_9ABCul)) { [0x11] = "Hallo" });
+		SavePackage(Path.Combine(source, "More", "b.package"), new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0000_1234_5678_9ABDul)) { [0x22] = "Bye" });
+		var (window, fake) = FakeWindow.Create();
+		fake.Pick("GetFolderPath", source);
+		fake.Pick("GetSaveFilepath", Path.Combine(folder, "strings.package"));
+		try { StudioCheatCodes.Process(new StudioDocumentModel(window), "strings.merge"); }
+		// Showing the written file afterwards needs a desktop's file browser.
+		catch (System.ComponentModel.Win32Exception) { }
+
+		using var merged = new DBPFPackage(Path.Combine(folder, "strings.package"));
+		var tables = merged.FindAllByType(StringTable.Type).Select(merged.FetchResource<StringTable>).ToDictionary(x => StringTableManager.GetLanguageCode(x.Key.Instance));
+		Assert.Equal("Hello", tables[StringTableLocale.ENG_US][0x11]);
+		Assert.Equal("Hallo", tables[StringTableLocale.GER_DE][0x11]);
+		Assert.Equal("Bye", tables[StringTableLocale.ENG_US][0x22]);
+		using var original = new DBPFPackage(Path.Combine(source, "a.package"));
+		Assert.Empty(original.FindAllByType(StringTable.Type));
 	}
 
 	[Fact]

@@ -60,8 +60,10 @@ namespace SolneNia.Shared.Common
                                 foreach (var stbl_entry in lang.StringTable.Entries)
                                 {
                                     // Entries go in per key and language, so a key seen again in a
-                                    // later package replaces the earlier value.
-                                    lm_join.SetString(stbl_entry.Key, stbl_entry.Value, lang.LanguageCode);
+                                    // later package replaces the earlier value; the other languages
+                                    // keep their own text.
+                                    lm_join.ReInit();
+                                    lm_join.Languages.First(x => x.LanguageCode == lang.LanguageCode).StringTable[stbl_entry.Key] = stbl_entry.Value;
                                 }
                             }
 

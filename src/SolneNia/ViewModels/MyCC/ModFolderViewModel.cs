@@ -195,7 +195,7 @@ namespace SolneNia.ViewModels.MyCC
                     var dp = new DBPFPackage(file, true);
 
                     ICCTreeNode pack = null;
-                    pack = new ModPackageViewModel(dp, this, this.manager);
+                    pack = dp.IsMerged ? new ModMergedPackageViewModel(dp, this, this.manager) : new ModPackageViewModel(dp, this, this.manager);
                     child_nodes.Add(pack);
                 }
                 catch(Exception e)

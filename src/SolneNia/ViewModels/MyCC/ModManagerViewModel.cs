@@ -136,7 +136,7 @@ namespace SolneNia.ViewModels.MyCC
                                 {
                                     FileUtil.WaitFile(f.FullPath); // Files could be copy pasted in (this is slow tho)
                                     var dp = new Data.IO.Package.DBPFPackage(f.FullPath, true);
-                                    parent.Add(new ModPackageViewModel(dp, parent, this));
+                                    parent.Add(dp.IsMerged ? new ModMergedPackageViewModel(dp, parent, this) : new ModPackageViewModel(dp, parent, this));
                                 }
                                 parent.Refresh();
 
