@@ -263,6 +263,7 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		var document = new StudioDocumentModel(window);
 
 		StudioCheatCodes.Process(document, "Resource.Find ", "0x1234ABCD");
+		Assert.Contains(Localization.Get("menu_tools_cc_misc_find_resouce"), Assert.Single(fake.Texts("Alert")));
 		var found = Assert.Single(fake.Texts("ShowInfo"));
 		Assert.Contains("holder", found);
 		Assert.DoesNotContain("other", found);
@@ -471,22 +472,24 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	[Fact]
 	public void CustomContentManagerShowsAMergedPackageWithThePackagesInIt()
 	{
-		var a = SavePackage(Path.Combine(folder, "a.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });
-		var b = SavePackage(Path.Combine(folder, "b.package"), new BasicResource(new ResourceKey(1, 0, 0x62)) { Data = new byte[] { 2 } });
+		var lamp = SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });
+		var sofa = SavePackage(Path.Combine(folder, "sofa.package"), new BasicResource(new ResourceKey(1, 0, 0x62)) { Data = new byte[] { 2 } });
 		var merge = new PackageMergeUtility(Path.Combine(mods, "merged.package"));
-		foreach (var path in new[] { a, b })
+		foreach (var path in new[] { lamp, sofa })
 			using (var package = new DBPFPackage(path))
 				merge.AddPackage(merge.Manifest.Root, package);
 		merge.Defragment();
 		merge.Package.Dispose();
 
-		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, FakeWindow.Create().Window);
+		var (window, fake) = FakeWindow.Create();
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
 		var merged = Assert.Single(manager.Children);
-		Assert.Equal(new[] { "a", "b" }, merged.Children.Select(x => x.Name));
+		Assert.Equal(new[] { "lamp", "sofa" }, merged.Children.Select(x => x.Name));
 		((ModPackageViewModel)merged.Children.First()).DeletePackage.Execute(null);
-		Assert.Equal("b", Assert.Single(merged.Children).Name);
+		Assert.Contains("lamp", Assert.Single(fake.Texts("Confirm")));
+		Assert.Equal("sofa", Assert.Single(merged.Children).Name);
 		using var saved = new DBPFPackage(Path.Combine(mods, "merged.package"));
-		Assert.Equal("b", Assert.Single(saved.Manifest.EnumeratePackages()).Name);
+		Assert.Equal("sofa", Assert.Single(saved.Manifest.EnumeratePackages()).Name);
 		Assert.DoesNotContain(saved.Entries, x => x.Instance == 0x61);
 	}
 
