@@ -1,7 +1,10 @@
+using SolneNia.Data.FileDb;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
+using SolneNia.ViewModels;
 using SolneNia.ViewModels.Warehouse;
 using Xunit;
 
@@ -119,5 +122,78 @@ public class AppTests : IDisposable
 		var entry = Assert.Single(saved.Entries);
 		Assert.Equal(0xBBul, entry.Instance);
 		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<TrueTypeFontResource>(entry).Data);
+	}
+
+	[Fact]
+	public void RecentProjectsKeepTheNewestWhenTheLimitIsLowered()
+	{
+		var settings = AppModel.Instance.Settings;
+		var (recent, limit) = (settings.RecentProjects.ToList(), settings.NumberOfRecentProjects);
+		try
+		{
+			settings.RecentProjects.Clear();
+			settings.NumberOfRecentProjects = 3;
+			var opened = new RecentProjectsViewModel(S4SCLIWindow.Instance);
+			foreach (var name in new[] { "a", "b", "c" })
+				opened.Add(WriteFile(name + ".package", 0));
+
+			settings.NumberOfRecentProjects = 2;
+			var reopened = new RecentProjectsViewModel(S4SCLIWindow.Instance);
+
+			Assert.Equal(new[] { "c.package", "b.package" }, reopened.Items.Select(x => x.ShortPath));
+		}
+		finally
+		{
+			settings.RecentProjects = recent;
+			settings.NumberOfRecentProjects = limit;
+			settings.Save();
+		}
+	}
+
+	[Fact]
+	public void BatchImportOfAnExportedTextureKeepsItsResource()
+	{
+		using var bitmap = new System.Drawing.Bitmap(8, 8);
+		using var png = new MemoryStream();
+		bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		var texture = new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, 7)) { DDS = TC.ConvertData(".png", ".dds", png.ToArray(), true) };
+		var source = new DBPFPackage(Path.Combine(folder, "source.package"));
+		source.Add(texture);
+		source.Save();
+		var exported = new WarehousePackageViewModel(S4SCLIWindow.Instance, source).Resources.Single();
+		var file = exported.Export(Path.Combine(folder, exported.DefaultFileName + ".dds"), true);
+
+		var path = Path.Combine(folder, "project.package");
+		new WarehousePackageViewModel(S4SCLIWindow.Instance, new DBPFPackage(path)).BatchImport(new[] { file });
+
+		var saved = new DBPFPackage(path);
+		Assert.Equal(source.FetchResource<BasicResource>(source.Entries.Single(), true).Data, saved.FetchResource<BasicResource>(saved.Entries.Single(), true).Data);
+	}
+
+	[Fact]
+	public void GameFilesFindAResourceOfAPackageAtTheTopOfAContentFolder()
+	{
+		var settings = AppModel.Instance.Settings;
+		var (game_path, documents, load_sdx, database) = (settings.GamePath, settings.SimsDocumentsPath, settings.LoadSDX, Sims4FileTable.ConnectionString);
+		try
+		{
+			var game = Path.Combine(folder, "game");
+			Directory.CreateDirectory(Path.Combine(game, "Game", "Bin"));
+			File.WriteAllText(Path.Combine(game, "Game", "Bin", "Default.ini"), "gameversion = 1\n");
+			ToolsTests.SavePackage(Path.Combine(folder, "content", "SP99", "top.package"), new BasicResource(new ResourceKey(0x100, 0, 2)) { Data = new byte[] { 2 } });
+			(settings.GamePath, settings.SimsDocumentsPath, settings.LoadSDX) = (game, folder, true);
+			Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
+			var table = new Sims4FileTable();
+			table.Init(false);
+
+			using var files = new FiletableResourceProvider(table);
+			Assert.Equal(new byte[] { 2 }, files.Find(0x100, 0, 2).Data<BasicResource>().Data);
+		}
+		finally
+		{
+			(settings.GamePath, settings.SimsDocumentsPath, settings.LoadSDX, Sims4FileTable.ConnectionString) = (game_path, documents, load_sdx, database);
+			Sims4FileTable.DLCAssets.RemoveAll(x => x.Location == "SP99");
+			settings.Save();
+		}
 	}
 }
