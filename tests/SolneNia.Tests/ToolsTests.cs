@@ -470,6 +470,27 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public async Task CustomContentManagerSelectsThePreviousPackageWhenTheSelectedLastOneIsDeleted()
+	{
+		SavePackage(Path.Combine(mods, "chair.package"), new BasicResource(new ResourceKey(1, 0, 0x71)) { Data = new byte[] { 1 } });
+		SavePackage(Path.Combine(mods, "table.package"), new BasicResource(new ResourceKey(1, 0, 0x72)) { Data = new byte[] { 2 } });
+		var (window, fake) = FakeWindow.Create();
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
+		var (first, last) = (manager.Children.First(), manager.Children.Last());
+		manager.SelectedItem = last;
+
+		File.Delete(last.Path);
+		ICCTreeNode Selected()
+		{
+			lock (fake.Ui)
+				return manager.Children.Count() == 1 ? manager.SelectedItem : last;
+		}
+		for (int i = 0; i < 100 && Selected() == last; i++)
+			await Task.Delay(100);
+		Assert.Same(first, Selected());
+	}
+
+	[Fact]
 	public void CustomContentManagerShowsAMergedPackageWithThePackagesInIt()
 	{
 		var lamp = SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });

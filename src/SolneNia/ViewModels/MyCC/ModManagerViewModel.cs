@@ -155,16 +155,15 @@ namespace SolneNia.ViewModels.MyCC
                                 // Save the next item
                                 ICCTreeNode new_item = null;
                                 // The replacement is picked before removal: the next sibling, or
-                                // the previous one when the deleted item was last. With 3 children
-                                // and the last deleted, index 3 is clamped to 2, which is the
-                                // deleted item itself.
+                                // the previous one when the deleted item was last. A deleted only
+                                // child leaves nothing selected.
                                 if (item == SelectedItem)
                                 {
                                     var fi = item.Parent.Children.ToList();
                                     int index = fi.IndexOf(item);
                                     index++;
                                     if (index >= fi.Count)
-                                        index = fi.Count - 1;
+                                        index = Math.Max(fi.Count - 2, 0);
 
                                     new_item = fi[index];
                                 }
