@@ -491,7 +491,7 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
-	public void CustomContentManagerShowsAMergedPackageWithThePackagesInIt()
+	public async Task CustomContentManagerShowsAMergedPackageWithThePackagesInIt()
 	{
 		var lamp = SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });
 		var sofa = SavePackage(Path.Combine(folder, "sofa.package"), new BasicResource(new ResourceKey(1, 0, 0x62)) { Data = new byte[] { 2 } });
@@ -509,9 +509,22 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		((ModPackageViewModel)merged.Children.First()).DeletePackage.Execute(null);
 		Assert.Contains("lamp", Assert.Single(fake.Texts("Confirm")));
 		Assert.Equal("sofa", Assert.Single(merged.Children).Name);
-		using var saved = new DBPFPackage(Path.Combine(mods, "merged.package"));
-		Assert.Equal("sofa", Assert.Single(saved.Manifest.EnumeratePackages()).Name);
-		Assert.DoesNotContain(saved.Entries, x => x.Instance == 0x61);
+		using (var saved = new DBPFPackage(Path.Combine(mods, "merged.package")))
+		{
+			Assert.Equal("sofa", Assert.Single(saved.Manifest.EnumeratePackages()).Name);
+			Assert.DoesNotContain(saved.Entries, x => x.Instance == 0x61);
+		}
+
+		Assert.NotNull(manager.GlobalSource.Find(1, 0, 0x62));
+		File.Delete(Path.Combine(mods, "merged.package"));
+		bool Shown()
+		{
+			lock (fake.Ui)
+				return manager.Children.Any();
+		}
+		for (int i = 0; i < 100 && Shown(); i++)
+			await Task.Delay(100);
+		Assert.Null(manager.GlobalSource.Find(1, 0, 0x62));
 	}
 
 	[Fact]

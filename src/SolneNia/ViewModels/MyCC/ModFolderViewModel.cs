@@ -127,9 +127,9 @@ namespace SolneNia.ViewModels.MyCC
         public void Remove(ICCTreeNode child)
         {
             var pack = child as ModPackageViewModel;
-            if(pack != null)
+            if(pack != null || child is ModMergedPackageViewModel)
             {
-                manager.GlobalSource.RemovePath(pack.Path);
+                manager.GlobalSource.RemovePath(child.Path);
             }
             child_nodes.Remove(child);
         }
