@@ -63,7 +63,7 @@ namespace SolneNia.Shared.Common
                                     // later package replaces the earlier value; the other languages
                                     // keep their own text.
                                     lm_join.ReInit();
-                                    lm_join.Languages.First(x => x.LanguageCode == lang.LanguageCode).StringTable[stbl_entry.Key] = stbl_entry.Value;
+                                    lm_join.Languages.FirstOrDefault(x => x.LanguageCode == lang.LanguageCode)?.StringTable[stbl_entry.Key] = stbl_entry.Value;
                                 }
                             }
 
