@@ -1,6 +1,9 @@
 using System.Collections.Concurrent;
 using System.Reflection;
 using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.BuyBuild.Slots;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Tags;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Locale;
@@ -250,6 +253,110 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		var summary = Assert.Single(fake.Texts("ShowInfo"));
 		Assert.Contains("Fixed (1):" + Environment.NewLine + "old mirror.package", summary);
 		Assert.Contains("No Fix Needed (1)", summary);
+	}
+
+	string RunBatchFix(BatchResourceEditor editor)
+	{
+		var (window, fake) = FakeWindow.Create();
+		new BatchFixRunner(window) { Editor = editor, BackupFolder = Path.Combine(folder, "Backups") }.RunCommand.Execute(null);
+		return Assert.Single(fake.Texts("ShowInfo"));
+	}
+
+	static T Saved<T>(string path, uint type) where T : class, IPackedResource, new()
+	{
+		using var package = new DBPFPackage(path);
+		return package.FetchResource<T>(package.FindAllByType(type).Single());
+	}
+
+	static IPackedResource[] Furniture(ulong instance, string tuning, RigResource rig, SlotResource slot, params TagValue[] tags)
+	{
+		var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
+		foreach (var tag in tags)
+			catalog.Common.AddTag(tag);
+		var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance)) { Tuning = tuning };
+		var resources = new List<IPackedResource> { catalog, definition };
+		if (rig != null)
+		{
+			definition.Rig = new List<IResourceKey> { rig.Key };
+			definition.Slot = new List<IResourceKey> { slot.Key };
+			resources.Add(rig);
+			resources.Add(slot);
+		}
+		return resources.ToArray();
+	}
+
+	static RigResource Rig(params (string Name, string Parent, System.Numerics.Vector3 Position)[] bones)
+	{
+		var rig = new RigResource(new ResourceKey(RigResource.Type, 0, 0x51));
+		foreach (var (name, parent, position) in bones)
+			rig.Bones.Add(new Bone(rig) { Name = name, Parent = rig.Bones.FirstOrDefault(x => x.Name == parent), Position = position, Scale = System.Numerics.Vector3.One });
+		return rig;
+	}
+
+	[Fact]
+	public void BathtubFixGivesEachNewIKTargetTheSlotOfItsOwnBone()
+	{
+		var rig = Rig(("transformBone", null, default), ("b__subroot__0", "transformBone", default), ("_IKTarget_0", "b__subroot__0", new(0.2f, 0.5f, 0.3f)));
+		var tub = SavePackage(Path.Combine(mods, "tub.package"), Furniture(0x77, "object_bathtub_x", rig, new SlotResource(new ResourceKey(SlotResource.Type, 0, 0x51)), TagValue.Func_Bathtub));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixIslandLivingBathtubs()));
+
+		var bones = Saved<RigResource>(tub, RigResource.Type).Bones;
+		var slots = Saved<SlotResource>(tub, SlotResource.Type).TargetSlots;
+		foreach (var name in new[] { "_IKTarget_1", "_IKTarget_2" })
+		{
+			var bone = bones.Single(x => x.Name == name).AbsoluteTransform.Translation;
+			var slot = slots.Single(x => x.NameHash == FNV.Hash32(name)).Transform.Translation;
+			Assert.True(System.Numerics.Vector3.Distance(bone, slot) < 1e-4, $"{name}: slot at {slot}, bone at {bone}");
+		}
+	}
+
+	[Fact]
+	public void PetPatchFixAddsThePetSeatsToASofaRig()
+	{
+		var rig = Rig(("transformBone", null, default), ("_IKtarget_butt_0", "transformBone", default), ("_IKtarget_butt_1", "transformBone", default), ("_IKtarget_butt_2", "transformBone", default));
+		var sofa = SavePackage(Path.Combine(mods, "sofa.package"), Furniture(0x78, "object_sofa_Test", rig, new SlotResource(new ResourceKey(SlotResource.Type, 0, 0x51))));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixPetPatchObjects()));
+
+		var bones = Saved<RigResource>(sofa, RigResource.Type).Bones;
+		Assert.Equal("b__subroot__3", bones.Single(x => x.Name == "_universalTransition_slot_3").Parent.Name);
+		Assert.Equal(4 + 20, bones.Count);
+	}
+
+	[Fact]
+	public void MonsterUnderBedFixTagsASingleBedWhoseTuningNameStartsWithBedAfterTheCreator()
+	{
+		var bed = SavePackage(Path.Combine(mods, "bed.package"), Furniture(0x79, "creator:bedSingle_01", null, null, TagValue.Func_SingleBed));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new AddMonsterUnderSingleBeds()));
+
+		Assert.True(Saved<ObjectCatalogResource>(bed, ObjectCatalogResource.Type).Common.HasTag(TagValue.Func_Bed_Valid_MonsterUnder_Target));
+	}
+
+	[Fact]
+	public void NoDefaultFixClearsEveryDefaultFlagOfACustomPart()
+	{
+		var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x1234567801));
+		part.PartFlags.DefaultForBodyType = true;
+		var path = SavePackage(Path.Combine(mods, "default.package"), part);
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new NoDefaultForBodyTypeBatchFix()));
+
+		var saved = Saved<CASPartResource>(path, CASPartResource.Type);
+		Assert.False(saved.PartFlags.DefaultForBodyType || saved.PartFlags2.DefaultForBodyTypeFemale || saved.PartFlags2.DefaultForBodyTypeMale);
+	}
+
+	[Fact]
+	public void BatchFixMovesAPackageItCannotReadToTheFailedFolder()
+	{
+		var broken = SavePackage(Path.Combine(mods, "Hair", "broken.package"), new BasicResource(new ResourceKey(CASPartResource.Type, 0, 1)) { Data = new byte[] { 1, 2, 3 } });
+
+		Assert.Contains("Unable to Fix (1):" + Environment.NewLine + Path.Combine("Hair", "broken.package"), RunBatchFix(new RestoreHumanityBatchFix()));
+
+		Assert.False(File.Exists(broken));
+		var failed = Assert.Single(Directory.GetFiles(Path.Combine(folder, "Backups"), "broken.package", SearchOption.AllDirectories));
+		Assert.EndsWith(Path.Combine("Failed", "Hair", "broken.package"), failed);
 	}
 
 	[Fact]

@@ -32,11 +32,10 @@ namespace SolneNia.UI.Cheats.Batch
                 {
                     if (string.IsNullOrEmpty(obj_def.Tuning))
                         continue;
-                    // When no colon is found the whole tuning name is split; otherwise the slice
-                    // keeps the colon itself, so it lands in the first underscore part.
+                    // When no colon is found the whole tuning name is split; otherwise the part
+                    // after the colon is.
                     var pos = obj_def.Tuning.IndexOf(":", System.StringComparison.OrdinalIgnoreCase);
-                    if (pos < 0) pos = 0;
-                    var split = obj_def.Tuning.Substring(pos).ToLower().Split('_');
+                    var split = obj_def.Tuning.Substring(pos + 1).ToLower().Split('_');
                     // A part that starts with "bed" is required; single-bed-tagged objects whose
                     // tuning name has none are left untagged.
                     if (!split.Any(x => x.StartsWith("bed")))

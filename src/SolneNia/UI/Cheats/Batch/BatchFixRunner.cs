@@ -307,12 +307,13 @@ namespace SolneNia.UI.Cheats.Batch
                     }
                     catch (Exception e)
                     {
-                        // Any failure while opening, processing or saving counts as broken and
-                        // puts the package under "Unable to Fix" in the summary.
+                        // Any failure while opening, processing or saving counts as broken, puts
+                        // the package under "Unable to Fix" in the summary and moves it to Failed.
                         fix_method = "Unable to Fix";
 
                         BRADATOLog.Instance.Log(e);
                         brokt++;
+                        HandleFailedBatchFixPackage(path, brokt_mod);
                     }
 
                     if (!summary.ContainsKey(fix_method))

@@ -143,7 +143,7 @@ namespace SolneNia.UI.Cheats.Batch
                 needs_modification = true;
             }
 
-            HandleBoneSlot(source_bone, "_IKTarget", slot.TargetSlots, ref needs_modification, dest_bone_name, source_bone);
+            HandleBoneSlot(source_bone, "_IKTarget", slot.TargetSlots, ref needs_modification, dest_bone_name, dest_bone);
 
             if (dest_bone.Orientation == Quaternion.Identity)
             {

@@ -37,11 +37,9 @@ namespace SolneNia.UI.Cheats.Batch
 
             foreach (var default_part in has_wrong_default)
             {
-                // Each of the three flags is toggled rather than cleared, so a part with only one
-                // flag set ends with that one cleared and the other two set.
-                default_part.PartFlags.DefaultForBodyType = !default_part.PartFlags.DefaultForBodyType;
-                default_part.PartFlags2.DefaultForBodyTypeFemale = !default_part.PartFlags2.DefaultForBodyTypeFemale;
-                default_part.PartFlags2.DefaultForBodyTypeMale = !default_part.PartFlags2.DefaultForBodyTypeMale;
+                default_part.PartFlags.DefaultForBodyType = false;
+                default_part.PartFlags2.DefaultForBodyTypeFemale = false;
+                default_part.PartFlags2.DefaultForBodyTypeMale = false;
             }
         }
     }
