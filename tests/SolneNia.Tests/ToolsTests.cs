@@ -294,6 +294,16 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public void BatchFixMenuListsTheOccultFixesUnderCAS()
+	{
+		var cas = new BatchFixMenuViewModel().Submenu.Single(x => x.Text == "menu_batch_fix_cas").Submenu.Select(x => x.Text).ToArray();
+
+		Assert.Contains("BatchFix_NoCCForAliensCheatCode", cas);
+		Assert.Contains("BatchFix_NoCCForSpellcastersBatchFix", cas);
+		Assert.Contains("BatchFix_NoCCForVampiresBatchFix", cas);
+	}
+
+	[Fact]
 	public void BathtubFixGivesEachNewIKTargetTheSlotOfItsOwnBone()
 	{
 		var rig = Rig(("transformBone", null, default), ("b__subroot__0", "transformBone", default), ("_IKTarget_0", "b__subroot__0", new(0.2f, 0.5f, 0.3f)));

@@ -2,7 +2,6 @@ using SolneNia.Core;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tags;
-using SolneNia.UI.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
