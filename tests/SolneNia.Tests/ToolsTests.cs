@@ -294,13 +294,18 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
-	public void BatchFixMenuListsTheOccultFixesUnderCAS()
+	public void BatchFixMenuListsTheOccultFixesAndEveryModeOfTheToddlerPresetFix()
 	{
-		var cas = new BatchFixMenuViewModel().Submenu.Single(x => x.Text == "menu_batch_fix_cas").Submenu.Select(x => x.Text).ToArray();
-
+		var menu = new BatchFixMenuViewModel().Submenu;
+		var cas = menu.Single(x => x.Text == "menu_batch_fix_cas").Submenu.Select(x => x.Text).ToArray();
 		Assert.Contains("BatchFix_NoCCForAliensCheatCode", cas);
 		Assert.Contains("BatchFix_NoCCForSpellcastersBatchFix", cas);
 		Assert.Contains("BatchFix_NoCCForVampiresBatchFix", cas);
+
+		var toddler = menu.Single(x => x.Text == "BatchFix_ToddlerPresetPatchBugs").Submenu.Select(x => x.Text).ToArray();
+		Assert.Equal(13, toddler.Length);
+		Assert.Equal(new[] { "BatchFix_ToddlerPresetPatchBugs_DisableUnfixed", "BatchFix_ToddlerPresetPatchBugs_UpdateAll", "BatchFix_ToddlerPresetPatchBugs_Head" }, toddler.Take(3));
+		Assert.All(toddler, text => Assert.NotNull(Strings.ResourceManager.GetString(text)));
 	}
 
 	[Fact]

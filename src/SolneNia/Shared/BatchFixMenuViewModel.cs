@@ -10,7 +10,8 @@ namespace SolneNia.Shared
 {
     /// <summary>
     /// The batch fixes menu: every batch fix of the program, under CAS, build/buy or other fixes
-    /// by the resource types it edits. Choosing one opens the batch fix runner for it.
+    /// by the resource types it edits, and the toddler face preset fix in each of its modes. Choosing
+    /// one opens the batch fix runner for it.
     /// </summary>
     public class BatchFixMenuViewModel : MenuItemViewModel
     {
@@ -34,6 +35,12 @@ namespace SolneNia.Shared
             Submenu.Add(Group("menu_batch_fix_cas", fixes.Where(f => f.ResourceTypes.Contains(CASPartResource.Type))));
             Submenu.Add(Group("menu_batch_fix_bb", fixes.Where(f => !f.ResourceTypes.Contains(CASPartResource.Type) && f.ResourceTypes.Any(IsBuildBuy))));
             Submenu.Add(Group("menu_batch_fix_misc", fixes.Where(f => !f.ResourceTypes.Contains(CASPartResource.Type) && !f.ResourceTypes.Any(IsBuildBuy))));
+
+            // The toddler face preset fix takes its mode: disable unfixed presets, update all, or one region.
+            var toddler = new MenuItemViewModel { Text = "BatchFix_ToddlerPresetPatchBugs" };
+            foreach (var region in new[] { SimRegion.INVALID, (SimRegion)ushort.MaxValue, SimRegion.HEAD, SimRegion.EARS, SimRegion.MOUTH, SimRegion.BROWS, SimRegion.FOREHEAD, SimRegion.CHEEKS, SimRegion.CHIN, SimRegion.JAW, SimRegion.EYES, SimRegion.NOSE, SimRegion.FULLFACE })
+                toddler.Submenu.Add(new BatchFixMenuItemViewModel(new FixToddlerEnabledFacePresetsBatchFix(region)));
+            Submenu.Add(toddler);
             base.Refresh();
         }
 
