@@ -187,4 +187,24 @@ public class TrayTests : IDisposable
 		Assert.Equal(new ulong[] { 0x5D }, Sculpts(sim.facial_attr));
 		Assert.Empty(Sculpts(sim.genetic_data.sculpts_and_mods_attr));
 	}
+
+	[Fact]
+	public void SaveFixForDisabledToddlerSculptsRecordsWhatItRemovesAlsoInASaveWithHistory()
+	{
+		// The preset fix disabled sculpt 0x5C; the save holds the history of an earlier fix.
+		var mod = new DBPFPackage(Mod());
+		BatchFixRunner.LogBatchFixToPackage(new FixToddlerEnabledFacePresetsBatchFix(SimRegion.INVALID), mod, new FixToddlerEnabledFacePresetsBatchFix.ToddlerSculptModDisableData { Sculpts = { 0x5C } });
+		mod.Save();
+		var toddler = new SimData { sim_id = 1, extended_species = (uint)Species.Human, age = new AgeGenderFlags(0) { Toddler = true }.Value, facial_attr = Face(0x5C, 0x5D) };
+		var save = new SaveGameDataResource(new ResourceKey(SaveGameDataResource.Type, 0, 1)) { SaveGameData = new SaveGameData() };
+		save.SaveGameData.sims.Add(toddler);
+		var path = SaveGame(save, new BatchFixHistoryResource(1));
+
+		RunBatchFix(new UpdateSaveGamesForFixedToddlerEnabledFacePresetsBatchFix());
+
+		Assert.Equal(new ulong[] { 0x5D }, Sculpts(Assert.Single(Saved<SaveGameDataResource>(path, SaveGameDataResource.Type).SaveGameData.sims).facial_attr));
+		var record = Assert.Single(Saved<BatchFixHistoryResource>(path, BatchFixHistoryResource.Type).History.Records);
+		var removed = SolneNia.Data.IO.Json.BRADATOJson.DeserializeObject<UpdateSaveGamesForFixedToddlerEnabledFacePresetsBatchFix.ToddlerSculptModSaveGameRemovalData>(record.BatchFixData);
+		Assert.Equal(0x5Cul, Assert.Single(Assert.Single(removed.SimRemovalInfoList).Sculpts).Id);
+	}
 }

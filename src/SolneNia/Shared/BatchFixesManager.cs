@@ -98,6 +98,7 @@ public class BatchFixHistoryResource : PackedResource
             BatchFixVersion = logVersion,
             BatchFixData = BRADATOJson.SerializeObject(data)
         });
+        IsChanged = true;
     }
 
     public int? GetLastFixVersion(string logName)
