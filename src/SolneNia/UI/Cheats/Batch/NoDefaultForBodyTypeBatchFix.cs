@@ -22,7 +22,7 @@ namespace SolneNia.UI.Cheats.Batch
         public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
         {
             // The query is lazy, so every use below re-runs it and fetches each resource again;
-            // the flips in the loop are applied to whatever instances FetchResource returns on
+            // the loop clears the flags on whatever instances FetchResource returns on
             // that pass.
             IEnumerable<CASPartResource> has_wrong_default = from res in (from r in resource_handles
                                                                           select new { r, c = p.FetchResource<CASPartResource>(r) })
