@@ -22,7 +22,7 @@ namespace SolneNia.UI.Cheats.Batch
         public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
         {
             // The query is lazy, so every use below re-runs it and fetches each resource again;
-            // the flips in the loop are applied to whatever instances FetchResource returns on
+            // the loop clears the flags on whatever instances FetchResource returns on
             // that pass.
             IEnumerable<CASPartResource> has_wrong_default = from res in (from r in resource_handles
                                                                           select new { r, c = p.FetchResource<CASPartResource>(r) })
@@ -37,11 +37,9 @@ namespace SolneNia.UI.Cheats.Batch
 
             foreach (var default_part in has_wrong_default)
             {
-                // Each of the three flags is toggled rather than cleared, so a part with only one
-                // flag set ends with that one cleared and the other two set.
-                default_part.PartFlags.DefaultForBodyType = !default_part.PartFlags.DefaultForBodyType;
-                default_part.PartFlags2.DefaultForBodyTypeFemale = !default_part.PartFlags2.DefaultForBodyTypeFemale;
-                default_part.PartFlags2.DefaultForBodyTypeMale = !default_part.PartFlags2.DefaultForBodyTypeMale;
+                default_part.PartFlags.DefaultForBodyType = false;
+                default_part.PartFlags2.DefaultForBodyTypeFemale = false;
+                default_part.PartFlags2.DefaultForBodyTypeMale = false;
             }
         }
     }
