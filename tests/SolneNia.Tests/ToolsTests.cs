@@ -1,6 +1,9 @@
 using System.Collections.Concurrent;
 using System.Reflection;
 using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.BuyBuild.Slots;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Tags;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Locale;
@@ -128,6 +131,8 @@ public sealed class IndexedGame : IDisposable
 				.Append(new CombinedBinaryTuningResource(new ResourceKey(CombinedBinaryTuningResource.Type, 0, 1)) { XmlText = Tuning })
 				.Append(new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, FNV.Hash64("buff_happy"))) { DDS = Icon() }).ToArray());
 		Settings.Default.GamePath = game;
+		// Indexing reads the documents folder, which a test run of this class alone has not set.
+		Settings.Default.SimsDocumentsPath ??= Directory.CreateDirectory(Path.Combine(folder, "Documents")).FullName;
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable.Init(false);
 		// The game files keep the table connection they opened first (another test may have
@@ -252,6 +257,125 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		Assert.Contains("No Fix Needed (1)", summary);
 	}
 
+	string RunBatchFix(BatchResourceEditor editor)
+	{
+		var (window, fake) = FakeWindow.Create();
+		new BatchFixRunner(window) { Editor = editor, BackupFolder = Path.Combine(folder, "Backups") }.RunCommand.Execute(null);
+		return Assert.Single(fake.Texts("ShowInfo"));
+	}
+
+	static T Saved<T>(string path, uint type) where T : class, IPackedResource, new()
+	{
+		using var package = new DBPFPackage(path);
+		return package.FetchResource<T>(package.FindAllByType(type).Single());
+	}
+
+	static IPackedResource[] Furniture(ulong instance, string tuning, RigResource rig, SlotResource slot, params TagValue[] tags)
+	{
+		var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
+		foreach (var tag in tags)
+			catalog.Common.AddTag(tag);
+		var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance)) { Tuning = tuning };
+		var resources = new List<IPackedResource> { catalog, definition };
+		if (rig != null)
+		{
+			definition.Rig = new List<IResourceKey> { rig.Key };
+			definition.Slot = new List<IResourceKey> { slot.Key };
+			resources.Add(rig);
+			resources.Add(slot);
+		}
+		return resources.ToArray();
+	}
+
+	static RigResource Rig(params (string Name, string Parent, System.Numerics.Vector3 Position)[] bones)
+	{
+		var rig = new RigResource(new ResourceKey(RigResource.Type, 0, 0x51));
+		foreach (var (name, parent, position) in bones)
+			rig.Bones.Add(new Bone(rig) { Name = name, Parent = rig.Bones.FirstOrDefault(x => x.Name == parent), Position = position, Scale = System.Numerics.Vector3.One });
+		return rig;
+	}
+
+	[Fact]
+	public void BatchFixMenuListsTheOccultFixesAndEveryModeOfTheToddlerPresetFix()
+	{
+		var menu = new BatchFixMenuViewModel().Submenu;
+		var cas = menu.Single(x => x.Text == "menu_batch_fix_cas").Submenu.Select(x => x.Text).ToArray();
+		Assert.Contains("BatchFix_NoCCForAliensCheatCode", cas);
+		Assert.Contains("BatchFix_NoCCForSpellcastersBatchFix", cas);
+		Assert.Contains("BatchFix_NoCCForVampiresBatchFix", cas);
+
+		var toddler = menu.Single(x => x.Text == "BatchFix_ToddlerPresetPatchBugs").Submenu.Select(x => x.Text).ToArray();
+		Assert.Equal(13, toddler.Length);
+		Assert.Equal(new[] { "BatchFix_ToddlerPresetPatchBugs_DisableUnfixed", "BatchFix_ToddlerPresetPatchBugs_UpdateAll", "BatchFix_ToddlerPresetPatchBugs_Head" }, toddler.Take(3));
+		Assert.All(toddler, text => Assert.NotNull(Strings.ResourceManager.GetString(text)));
+	}
+
+	[Fact]
+	public void BathtubFixGivesEachNewIKTargetTheSlotOfItsOwnBone()
+	{
+		var rig = Rig(("transformBone", null, default), ("b__subroot__0", "transformBone", default), ("_IKTarget_0", "b__subroot__0", new(0.2f, 0.5f, 0.3f)));
+		var tub = SavePackage(Path.Combine(mods, "tub.package"), Furniture(0x77, "object_bathtub_x", rig, new SlotResource(new ResourceKey(SlotResource.Type, 0, 0x51)), TagValue.Func_Bathtub));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixIslandLivingBathtubs()));
+
+		var bones = Saved<RigResource>(tub, RigResource.Type).Bones;
+		var slots = Saved<SlotResource>(tub, SlotResource.Type).TargetSlots;
+		foreach (var name in new[] { "_IKTarget_1", "_IKTarget_2" })
+		{
+			var bone = bones.Single(x => x.Name == name).AbsoluteTransform.Translation;
+			var slot = slots.Single(x => x.NameHash == FNV.Hash32(name)).Transform.Translation;
+			Assert.True(System.Numerics.Vector3.Distance(bone, slot) < 1e-4, $"{name}: slot at {slot}, bone at {bone}");
+		}
+	}
+
+	[Fact]
+	public void PetPatchFixAddsThePetSeatsToASofaRig()
+	{
+		var rig = Rig(("transformBone", null, default), ("_IKtarget_butt_0", "transformBone", default), ("_IKtarget_butt_1", "transformBone", default), ("_IKtarget_butt_2", "transformBone", default));
+		var sofa = SavePackage(Path.Combine(mods, "sofa.package"), Furniture(0x78, "object_sofa_Test", rig, new SlotResource(new ResourceKey(SlotResource.Type, 0, 0x51))));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixPetPatchObjects()));
+
+		var bones = Saved<RigResource>(sofa, RigResource.Type).Bones;
+		Assert.Equal("b__subroot__3", bones.Single(x => x.Name == "_universalTransition_slot_3").Parent.Name);
+		Assert.Equal(4 + 20, bones.Count);
+	}
+
+	[Fact]
+	public void MonsterUnderBedFixTagsASingleBedWhoseTuningNameStartsWithBedAfterTheCreator()
+	{
+		var bed = SavePackage(Path.Combine(mods, "bed.package"), Furniture(0x79, "creator:bedSingle_01", null, null, TagValue.Func_SingleBed));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new AddMonsterUnderSingleBeds()));
+
+		Assert.True(Saved<ObjectCatalogResource>(bed, ObjectCatalogResource.Type).Common.HasTag(TagValue.Func_Bed_Valid_MonsterUnder_Target));
+	}
+
+	[Fact]
+	public void NoDefaultFixClearsEveryDefaultFlagOfACustomPart()
+	{
+		var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x1234567801));
+		part.PartFlags.DefaultForBodyType = true;
+		var path = SavePackage(Path.Combine(mods, "default.package"), part);
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new NoDefaultForBodyTypeBatchFix()));
+
+		var saved = Saved<CASPartResource>(path, CASPartResource.Type);
+		Assert.False(saved.PartFlags.DefaultForBodyType || saved.PartFlags2.DefaultForBodyTypeFemale || saved.PartFlags2.DefaultForBodyTypeMale);
+	}
+
+	[Fact]
+	public void BatchFixMovesAPackageItCannotReadToTheFailedFolder()
+	{
+		var broken = SavePackage(Path.Combine(mods, "Hair", "broken.package"), new BasicResource(new ResourceKey(CASPartResource.Type, 0, 1)) { Data = new byte[] { 1, 2, 3 } });
+
+		Assert.Contains("Unable to Fix (1):" + Environment.NewLine + Path.Combine("Hair", "broken.package"), RunBatchFix(new RestoreHumanityBatchFix()));
+
+		Assert.False(File.Exists(broken));
+		var failed = Assert.Single(Directory.GetFiles(Path.Combine(folder, "Backups"), "broken.package", SearchOption.AllDirectories));
+		Assert.EndsWith(Path.Combine("Failed", "Hair", "broken.package"), failed);
+	}
+
 	[Fact]
 	public void CheatConsoleRunsAKnownCodeAndRefusesAnUnknownOne()
 	{
@@ -261,6 +385,7 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		var document = new StudioDocumentModel(window);
 
 		StudioCheatCodes.Process(document, "Resource.Find ", "0x1234ABCD");
+		Assert.Contains(Localization.Get("menu_tools_cc_misc_find_resouce"), Assert.Single(fake.Texts("Alert")));
 		var found = Assert.Single(fake.Texts("ShowInfo"));
 		Assert.Contains("holder", found);
 		Assert.DoesNotContain("other", found);
@@ -464,6 +589,88 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		for (int i = 0; i < 100 && Names().Last() != "lamp"; i++)
 			await Task.Delay(100);
 		Assert.Equal(new[] { "Hair", "lamp" }, Names());
+	}
+
+	[Fact]
+	public async Task CustomContentManagerSelectsThePreviousPackageWhenTheSelectedLastOneIsDeleted()
+	{
+		SavePackage(Path.Combine(mods, "chair.package"), new BasicResource(new ResourceKey(1, 0, 0x71)) { Data = new byte[] { 1 } });
+		SavePackage(Path.Combine(mods, "table.package"), new BasicResource(new ResourceKey(1, 0, 0x72)) { Data = new byte[] { 2 } });
+		var (window, fake) = FakeWindow.Create();
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
+		var (first, last) = (manager.Children.First(), manager.Children.Last());
+		manager.SelectedItem = last;
+
+		File.Delete(last.Path);
+		ICCTreeNode Selected()
+		{
+			lock (fake.Ui)
+				return manager.Children.Count() == 1 ? manager.SelectedItem : last;
+		}
+		for (int i = 0; i < 100 && Selected() == last; i++)
+			await Task.Delay(100);
+		Assert.Same(first, Selected());
+	}
+
+	[Fact]
+	public async Task CustomContentManagerShowsAMergedPackageWithThePackagesInIt()
+	{
+		var lamp = SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });
+		var sofa = SavePackage(Path.Combine(folder, "sofa.package"), new BasicResource(new ResourceKey(1, 0, 0x62)) { Data = new byte[] { 2 } });
+		var merge = new PackageMergeUtility(Path.Combine(mods, "merged.package"));
+		foreach (var path in new[] { lamp, sofa })
+			using (var package = new DBPFPackage(path))
+				merge.AddPackage(merge.Manifest.Root, package);
+		merge.Defragment();
+		merge.Package.Dispose();
+
+		var (window, fake) = FakeWindow.Create();
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
+		var merged = Assert.Single(manager.Children);
+		Assert.Equal(new[] { "lamp", "sofa" }, merged.Children.Select(x => x.Name));
+		((ModPackageViewModel)merged.Children.First()).DeletePackage.Execute(null);
+		Assert.Contains("lamp", Assert.Single(fake.Texts("Confirm")));
+		Assert.Equal("sofa", Assert.Single(merged.Children).Name);
+		using (var saved = new DBPFPackage(Path.Combine(mods, "merged.package")))
+		{
+			Assert.Equal("sofa", Assert.Single(saved.Manifest.EnumeratePackages()).Name);
+			Assert.DoesNotContain(saved.Entries, x => x.Instance == 0x61);
+		}
+
+		Assert.NotNull(manager.GlobalSource.Find(1, 0, 0x62));
+		File.Delete(Path.Combine(mods, "merged.package"));
+		bool Shown()
+		{
+			lock (fake.Ui)
+				return manager.Children.Any();
+		}
+		for (int i = 0; i < 100 && Shown(); i++)
+			await Task.Delay(100);
+		Assert.Null(manager.GlobalSource.Find(1, 0, 0x62));
+	}
+
+	[Fact]
+	public void StringTableMergeKeepsTheTextOfEachLanguage()
+	{
+		var source = Directory.CreateDirectory(Path.Combine(folder, "Strings")).FullName;
+		SavePackage(Path.Combine(source, "a.package"),
+			new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0000_1234_5678_9ABCul)) { [0x11] = "Hello" },
+			new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0800_1234_5678_9ABCul)) { [0x11] = "Hallo" });
+		SavePackage(Path.Combine(source, "More", "b.package"), new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x0000_1234_5678_9ABDul)) { [0x22] = "Bye" });
+		var (window, fake) = FakeWindow.Create();
+		fake.Pick("GetFolderPath", source);
+		fake.Pick("GetSaveFilepath", Path.Combine(folder, "strings.package"));
+		try { StudioCheatCodes.Process(new StudioDocumentModel(window), "strings.merge"); }
+		// Showing the written file afterwards needs a desktop's file browser.
+		catch (System.ComponentModel.Win32Exception) { }
+
+		using var merged = new DBPFPackage(Path.Combine(folder, "strings.package"));
+		var tables = merged.FindAllByType(StringTable.Type).Select(merged.FetchResource<StringTable>).ToDictionary(x => StringTableManager.GetLanguageCode(x.Key.Instance));
+		Assert.Equal("Hello", tables[StringTableLocale.ENG_US][0x11]);
+		Assert.Equal("Hallo", tables[StringTableLocale.GER_DE][0x11]);
+		Assert.Equal("Bye", tables[StringTableLocale.ENG_US][0x22]);
+		using var original = new DBPFPackage(Path.Combine(source, "a.package"));
+		Assert.Empty(original.FindAllByType(StringTable.Type));
 	}
 
 	[Fact]

@@ -127,9 +127,9 @@ namespace SolneNia.ViewModels.MyCC
         public void Remove(ICCTreeNode child)
         {
             var pack = child as ModPackageViewModel;
-            if(pack != null)
+            if(pack != null || child is ModMergedPackageViewModel)
             {
-                manager.GlobalSource.RemovePath(pack.Path);
+                manager.GlobalSource.RemovePath(child.Path);
             }
             child_nodes.Remove(child);
         }
@@ -195,7 +195,7 @@ namespace SolneNia.ViewModels.MyCC
                     var dp = new DBPFPackage(file, true);
 
                     ICCTreeNode pack = null;
-                    pack = new ModPackageViewModel(dp, this, this.manager);
+                    pack = dp.IsMerged ? new ModMergedPackageViewModel(dp, this, this.manager) : new ModPackageViewModel(dp, this, this.manager);
                     child_nodes.Add(pack);
                 }
                 catch(Exception e)
