@@ -2,6 +2,7 @@ using System.Text;
 using System.Xml.Linq;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
@@ -204,5 +205,120 @@ public class TuningTests
 		File.Delete(file);
 		Sims4FileTable.ConnectionString = connectionString;
 		Directory.Delete(descriptions, true);
+	}
+
+	/// <summary>
+	/// A package of the given tunings opened in the tuning editor, with a window that answers as a
+	/// test sets up and stands as the program's current document.
+	/// </summary>
+	sealed class EditorSession : IDisposable
+	{
+		const string Description = """
+			<TuningRoot>
+			  <Instance class="Buff" instance_type="buff" module="buffs.buff">
+			    <Tunable class="Tunable" type="int" name="weight" default="1" />
+			    <Tunable class="TunableReference" type="buff" name="next" />
+			    <Tunable class="Tunable" type="ResourceKey" name="icon" resource_types="0x2f7d0004,0x2f7d0006" />
+			  </Instance>
+			</TuningRoot>
+			""";
+
+		readonly string folder = Directory.CreateTempSubdirectory("tuning-test-").FullName;
+		readonly IHomeWindow home = AppModel.Instance.HomeWindow;
+		readonly string connectionString = Sims4FileTable.ConnectionString;
+		public readonly FakeWindow Fake;
+		public readonly StudioDocumentModel Document;
+		public readonly TuningEditorModel Editor;
+
+		public EditorSession(params IPackedResource[] resources)
+		{
+			Directory.CreateDirectory(Path.Combine(folder, "1.0"));
+			File.WriteAllText(Path.Combine(folder, "1.0", "Buff.tdesc"), Description);
+			AppGlobals.StudioTuningDescriptions = folder;
+			AppGlobals.StudioModsFolder = folder;
+			TuningEditorData.TDescSource.SourcePath = Path.Combine(folder, "1.0");
+			Settings.Default.SimsDocumentsPath = folder;
+			Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
+			var (window, fake) = FakeWindow.Create();
+			Fake = fake;
+			var file = Path.Combine(folder, "buffs.package");
+			using (var package = new DBPFPackage(file))
+			{
+				foreach (var resource in resources)
+					package.Add(resource);
+				package.Save();
+			}
+			Document = new StudioDocumentModel(window) { Package = new DBPFPackage(file) };
+			var main = new MainWindowViewModel { Document = Document };
+			fake.Answers["get_ViewModel"] = _ => main;
+			AppModel.Instance.HomeWindow = window;
+			Editor = Document.DocumentEditors.OfType<TuningEditorModel>().Single();
+			Editor.Init();
+		}
+
+		public TuningEditorItem Item(string name) => Editor.Items.Single(x => x.DisplayName == name);
+
+		public void Dispose()
+		{
+			Document.Dispose();
+			AppModel.Instance.HomeWindow = home;
+			Sims4FileTable.ConnectionString = connectionString;
+			Directory.Delete(folder, true);
+		}
+	}
+
+	static BuffTuningResource Buff(string name, ulong instance, string values = "") =>
+		new(new ResourceKey(BuffTuningResource.Type, 0, instance)) { XmlText = $"<I c=\"Buff\" i=\"buff\" m=\"buffs.buff\" n=\"{name}\" s=\"{instance}\">{values}</I>" };
+
+	[Fact]
+	public void RenamedTuningIsFollowedByTheReferencesToIt()
+	{
+		using var session = new EditorSession(Buff("buff_Test", 4660), Buff("buff_Other", 4661, "<T n=\"next\">4660</T>"));
+		session.Fake.Answers["Prompt"] = _ => Task.FromResult("buff_Renamed");
+
+		session.Editor.SelectedItem = session.Item("buff_Test");
+		session.Editor.RenameTuning.Execute(null);
+
+		var renamed = session.Item("buff_Renamed").Pointer.Instance;
+		Assert.NotEqual(4660ul, renamed);
+		var next = XElement.Parse(session.Item("buff_Other").TuningResource.XmlText).Elements("T").Single(x => (string)x.Attribute("n") == "next");
+		Assert.Equal(renamed.ToString(), next.Nodes().OfType<XText>().Single().Value);
+	}
+
+	[Fact]
+	public void DuplicatedTuningCarriesItsOwnInstanceInItsXml()
+	{
+		using var session = new EditorSession(Buff("buff_Test", 4660, "<T n=\"weight\">3</T>"));
+		session.Fake.Answers["Prompt"] = _ => Task.FromResult("buff_Copy");
+
+		session.Editor.SelectedItem = session.Item("buff_Test");
+		session.Editor.DuplicateTuning.Execute(null);
+
+		var copy = session.Item("buff_Copy");
+		session.Editor.SelectedItem = copy;
+		Assert.Equal(copy.Pointer.Instance, ((InstanceElementModel)session.Editor.Document.Root).Instance);
+		Assert.Equal("4660", XElement.Parse(session.Item("buff_Test").TuningResource.XmlText).Attribute("s").Value);
+	}
+
+	[Fact]
+	public void ImageChosenForAResourceKeyIsAnImageOfThePackageStoredUnderItsTuningType()
+	{
+		using var bitmap = new System.Drawing.Bitmap(4, 4);
+		using var png = new MemoryStream();
+		bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		var image = new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, 0x99)) { DDS = TC.ConvertData(".png", ".dds", png.ToArray(), true) };
+		using var session = new EditorSession(Buff("buff_Test", 4660), image);
+		session.Fake.Answers["PickTuningInstance"] = a =>
+		{
+			var picker = (IEditorPickerViewModel)a[0];
+			picker.SelectedItem = picker.Items.Cast<object>().Single();
+			return Task.FromResult(true);
+		};
+		session.Editor.SelectedItem = session.Item("buff_Test");
+		var icon = session.Editor.Document.Root.Children.OfType<ResourceKeyReferenceModel>().Single();
+
+		icon.ChooseValueCommand.Execute(null);
+
+		Assert.Equal("2F7D0004:00000000:0000000000000099", icon.Value);
 	}
 }

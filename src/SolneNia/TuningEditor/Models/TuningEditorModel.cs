@@ -257,19 +257,18 @@ namespace SolneNia.TuningEditor.Models
                     // References are compared as strings against the old instance's ToString(). A
                     // null oldInstance gives an empty string, which only matches references whose
                     // Instance is also empty.
-                    var refs = document.Descendants().OfType<TunableReferenceModel>().Select(reference => new { model = reference, sel = reference.SelectedItem }).Where(a => a.sel?.Instance == oldInstance.ToString()).Select(a => a.sel).ToArray();
+                    var refs = document.Descendants().OfType<TunableReferenceModel>().Select(reference => new { model = reference, sel = reference.SelectedItem }).Where(a => a.sel?.Instance == oldInstance.ToString()).Select(a => a.model).ToArray();
                     if (refs.Any())
                     {
                         root_refs += $"{root.DisplayName}: {refs.Count()}{Environment.NewLine}";
 
                         foreach (var refItem in refs)
                         {
-                            refItem.Instance = res.TuningId.ToString();
-                            refItem.Name = res.Name;
+                            refItem.SelectedItem = new TuningReference { Instance = res.TuningId.ToString(), Name = res.Name };
                         }
                         // A document is saved only when it held a matching reference. The result
                         // lines up one "name: count" line per changed root for the summary dialog.
-                        document.SaveDocument();
+                        root.TuningResource.XmlText = document.SaveDocument().ToString();
                     }
                 }
 
@@ -303,7 +302,7 @@ namespace SolneNia.TuningEditor.Models
                     res = res.Copy();
 
                     res.Name = response;
-                    res.Key.Instance = instance;
+                    res.TuningId = instance;
 
                     StudioDocument.Package.Add(res, DBPFCompressionType.Zlib);
                 }

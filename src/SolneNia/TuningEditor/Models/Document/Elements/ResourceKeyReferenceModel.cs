@@ -115,10 +115,10 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
         public static IDictionary<uint, uint> TypeRenameReverse = TypeRenames.SelectMany(t => t.Value, (t, tt) => new { k = tt, v = t.Key }).ToDictionary(x => x.k, x => x.v);
 
         /// <summary>
-        /// The reverse lookup is worked out but only the original value is kept, so this returns
-        /// the same ids as types.
+        /// The resource types that the tuning's types stand for, e.g. an image tuning type gives
+        /// the image resource type.
         /// </summary>
-        public uint[] RealTypes => types.Select(x => new { v = x, rv = TypeRenameReverse.ContainsKey(x) ? TypeRenameReverse[x] : x }).Select(a => a.v).ToArray();
+        public uint[] RealTypes => types.Select(x => new { v = x, rv = TypeRenameReverse.ContainsKey(x) ? TypeRenameReverse[x] : x }).Select(a => a.rv).ToArray();
 
         public ResourceKeyReferenceModel(XElement xe, IElementModel parent) : base(xe, parent)
         {
