@@ -218,6 +218,7 @@ public class TuningTests
 			  <Instance class="Buff" instance_type="buff" module="buffs.buff">
 			    <Tunable class="Tunable" type="int" name="weight" default="1" />
 			    <Tunable class="TunableReference" type="buff" name="next" />
+			    <TunableList name="ids"><Tunable class="Tunable" type="int" default="0" /></TunableList>
 			    <Tunable class="Tunable" type="ResourceKey" name="icon" resource_types="0x2f7d0004,0x2f7d0006" />
 			  </Instance>
 			</TuningRoot>
@@ -235,7 +236,7 @@ public class TuningTests
 			Directory.CreateDirectory(Path.Combine(folder, "1.0"));
 			File.WriteAllText(Path.Combine(folder, "1.0", "Buff.tdesc"), Description);
 			AppGlobals.StudioTuningDescriptions = folder;
-			AppGlobals.StudioModsFolder = folder;
+			AppGlobals.StudioModsFolder = Directory.CreateDirectory(Path.Combine(folder, "Mods")).FullName;
 			TuningEditorData.TDescSource.SourcePath = Path.Combine(folder, "1.0");
 			Settings.Default.SimsDocumentsPath = folder;
 			Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
@@ -269,6 +270,56 @@ public class TuningTests
 
 	static BuffTuningResource Buff(string name, ulong instance, string values = "") =>
 		new(new ResourceKey(BuffTuningResource.Type, 0, instance)) { XmlText = $"<I c=\"Buff\" i=\"buff\" m=\"buffs.buff\" n=\"{name}\" s=\"{instance}\">{values}</I>" };
+
+	[Fact]
+	public void ListItemsAddedAndRemovedInTheEditorAreWrittenToTheTuning()
+	{
+		using var session = new EditorSession(Buff("buff_Test", 4660, "<L n=\"ids\"><T>5</T><T>6</T></L>"));
+		session.Editor.SelectedItem = session.Item("buff_Test");
+		var ids = session.Editor.Document.Root.Children.OfType<TunableListElementModel>().Single();
+
+		ids.AddCommand.Execute(null);
+		((TunableElementModel)ids.Children.Last()).Value = "9";
+		session.Editor.Document.DeleteCommand.Execute(ids.Children.First());
+
+		var saved = XElement.Parse(session.Item("buff_Test").TuningResource.XmlText).Element("L");
+		Assert.Equal(new[] { "6", "9" }, saved.Elements("T").Select(x => x.Value));
+	}
+
+	[Fact]
+	public void TuningPickedForAReferenceIsWrittenWithItsName()
+	{
+		using var session = new EditorSession(Buff("buff_Test", 4660), Buff("buff_Other", 4661));
+		session.Fake.Answers["PickTuningInstance"] = a =>
+		{
+			var picker = (IEditorPickerViewModel)a[0];
+			picker.FilterText = "test";
+			picker.SelectedItem = picker.Items.Cast<TuningReference>().Single();
+			return Task.FromResult(true);
+		};
+		session.Editor.SelectedItem = session.Item("buff_Other");
+
+		session.Editor.Document.Root.Children.OfType<TunableReferenceModel>().Single().ChooseValueCommand.Execute(null);
+
+		Assert.Contains("<T n=\"next\">4660<!--buff_Test--></T>", session.Item("buff_Other").TuningResource.XmlText);
+	}
+
+	[Fact]
+	public void NewTuningOfAChosenClassIsAddedUnderItsNameWithItsInstance()
+	{
+		using var session = new EditorSession(Buff("buff_Test", 4660));
+		session.Fake.Answers["AddTuningDialog"] = a =>
+		{
+			((NewTuningDocumentViewModel)a[0]).Name = "buff_New";
+			return Task.CompletedTask;
+		};
+
+		session.Editor.AddTuning.Execute(null);
+
+		var added = session.Item("buff_New");
+		Assert.Equal(BuffTuningResource.Type, added.Pointer.Type);
+		Assert.Equal(added.Pointer.Instance.ToString(), XElement.Parse(added.TuningResource.XmlText).Attribute("s").Value);
+	}
 
 	[Fact]
 	public void RenamedTuningIsFollowedByTheReferencesToIt()
