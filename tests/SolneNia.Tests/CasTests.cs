@@ -12,10 +12,14 @@ using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.CAS.Geometry;
+using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Locale;
+using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
+using SolneNia.Data.IO.Tags;
 using SolneNia.Shared;
 using SolneNia.Shared.ViewModels.BuildBuy;
 using SolneNia.ViewModels;
@@ -321,11 +325,32 @@ public class CasStudioTests : IDisposable
     readonly string folder = Directory.CreateTempSubdirectory("cas-studio-").FullName;
     readonly string studio_mods = AppGlobals.StudioModsFolder;
 
-    public CasStudioTests() => AppGlobals.StudioModsFolder = folder;
+    readonly Func<IResourceProvider, IMannequin> mannequin = PreviewRenderers.Mannequin;
+
+    public CasStudioTests()
+    {
+        AppGlobals.StudioModsFolder = folder;
+        PreviewRenderers.Mannequin = _ => new Figure();
+    }
+
+    // The studio's preview figure, which the program draws with WPF: here it only takes the values.
+    class Figure : IMannequin
+    {
+        public AgeGenderFlags AgeGender { get; set; }
+        public Species Species { get; set; }
+        public TagValue[] OccultTags { get; set; }
+        public BodyType FocusBodyType { get; set; }
+        public IMannequinPart Focus => null;
+        public int LodLevel { get; set; }
+        public void InitializeParts() { }
+        public void Update(CASPartResource casp) { }
+        public void Dispose() { }
+    }
 
     public void Dispose()
     {
         AppGlobals.StudioModsFolder = studio_mods;
+        PreviewRenderers.Mannequin = mannequin;
         AppModel.Instance.LoadMods();
         Directory.Delete(folder, true);
     }
@@ -406,5 +431,130 @@ public class CasStudioTests : IDisposable
         foreach (var table in tables)
             Assert.Equal(new[] { "Spiral stairs", "Stairs" }, clones.Select(x => table[x.Common.NameHash]).Order());
         Assert.Equal("Blue stairs", tables.Single(x => x.Key.Instance >> 56 == 0)[studio.CatalogDescKey]);
+    }
+
+    // A part whose diffuse map, mesh (its material naming a normal map) and region map are the
+    // game's, cloned into a new project and opened in the studio.
+    async Task<(StudioDocumentModel, CASStandalone, FakeWindow)> ClonedPartWithMesh()
+    {
+        var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+        part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+        part.DiffuseMap = new ResourceKey(DSTImageResource.Type, 0, 0x3333);
+        part.RegionMap = new ResourceKey(RegionMap.Type, 0, 0x4444);
+        part.Lods[0].LodModels[0] = new ResourceKey(GeometryResource.Type, 0, 0x2222);
+        var diffuse = new DSTImageResource(part.DiffuseMap) { DDS = TC.ConvertData("png", "dds", TC.CreateImage(8, 8, true).SaveBytes(), true) };
+        var normal = new DSTImageResource(new ResourceKey(DSTImageResource.Type, 0, 0x5555)) { DDS = diffuse.DDS };
+        var geometry = new GeometryResource(part.Lods[0].LodModels[0]) { Version = 14, Shader = ShaderType.SimSkinCAS };
+        foreach (var (x, y) in new[] { (0f, 0f), (1f, 0f), (0f, 1f) })
+            geometry.Vertices.Add(new Vertex { Position = new[] { x, y, 0.5f }, Normal = new[] { 0f, 0f, 1f }, UV = new() { new[] { x, y } } });
+        geometry.VertexFormat.FromVertex(geometry.Vertices[0]);
+        geometry.Indices.AddRange(new ushort[] { 0, 1, 2 });
+        geometry.Material.Items.Add(new ShaderData { Field = ShaderField.NormalMap, Typecode = ShaderFieldDataType.Texture, Texture = new ExternalResource(normal.Key) });
+        var map = new RegionMap(part.RegionMap);
+        map.Entries.Add(new RegionMapEntry { RegionType = CASPartRegion.Base, Models = new() { new ResourceKey(geometry.Key) } });
+        Game(part, diffuse, normal, geometry, map);
+        var (window, fake) = FakeWindow.Create();
+        var proto = new CASPrototype(AppModel.Instance.GlobalFiles, new CASContentMetadata { Instance = 0x7000, PrototypeId = part.PrototypeId.ToString("X") });
+        var document = await CloneAndOpen(new CASFeatureViewModel(window, null) { CreateStandalone = true }, fake, new ICatalogItem[] { proto });
+        return (document, Assert.IsType<CASStandalone>(document.StudioViewModel), fake);
+    }
+
+    // A 16 x 32 picture as the user picks it.
+    string Png(string name)
+    {
+        string path = Path.Combine(folder, name + ".png");
+        File.WriteAllBytes(path, TC.CreateImage(16, 32, true, new Color { A = 255, R = 10, G = 200, B = 30 }).SaveBytes());
+        return path;
+    }
+
+    static CASPartResource SavedPart(DBPFPackage saved) => saved.FetchResource<CASPartResource>(saved.FindAllByType(CASPartResource.Type).Single());
+
+    [Fact]
+    public async Task TexturesImportedOnAClonedSwatchAreExportedBackAndSavedWithTheProject()
+    {
+        var (document, studio, fake) = await ClonedPartWithMesh();
+        using var _ = document;
+        var swatch = studio.SelectedCASSwatch;
+        var types = new[] { CASTextureType.Diffuse, CASTextureType.Shadow, CASTextureType.Specular, CASTextureType.Normal };
+        foreach (var type in types)
+        {
+            swatch.SelectedTexture = swatch.Textures.OfType<CASSwatchTexture>().Single(x => x.TextureType == type);
+            fake.Pick("GetOpenFilepath", Png(type.ToString()));
+            swatch.ImportTextureCommand.Execute(null);
+            string exported = Path.Combine(folder, type + ".out.png");
+            fake.Pick("GetSaveFilepath", exported);
+            // Showing the written file afterwards needs a desktop's file browser.
+            try { swatch.ExportTextureCommand.Execute(null); }
+            catch (System.ComponentModel.Win32Exception) { }
+            var picture = TC.CreateImage();
+            picture.LoadFile(exported);
+            Assert.Equal(32, picture.Height);
+        }
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var files = new PackageResourceProvider(saved);
+        var part = SavedPart(saved);
+        var geometry = files.Find(part.Lods.Single().LodModels.Single()).Data<GeometryResource>();
+        var keys = new[] { part.DiffuseMap, part.ShadowMap, part.SpecularMap, geometry.Material.Items.Single(x => x.Field == ShaderField.NormalMap).Texture.Key };
+        foreach (var handle in keys.Select(files.Find))
+        {
+            Sims4Image image = handle.Type == RLE2ImageResource.Type ? handle.Data<RLE2ImageResource>()
+                : handle.Type == RLESImageResource.Type ? handle.Data<RLESImageResource>() : handle.Data<DSTImageResource>();
+            Assert.Equal((16, 32), (image.Bitmap.Width, image.Bitmap.Height));
+        }
+    }
+
+    [Fact]
+    public async Task SwatchThumbnailImportedInTheStudioIsSavedAndNamedByThePart()
+    {
+        var (document, studio, fake) = await ClonedPartWithMesh();
+        using var _ = document;
+        fake.Pick("GetOpenFilepath", Png("thumbnail"));
+        studio.SelectedCASSwatch.SwatchThumbnailImage.ImportVariantThumbnailCommand.Execute(null);
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var thumbnail = new PackageResourceProvider(saved).Find(DSTImageResource.Type, SavedPart(saved).VariantThumb.Instance);
+        Assert.Equal(16, thumbnail.Data<DSTImageResource>().Bitmap.Width);
+    }
+
+    [Fact]
+    public async Task TagsBodyTypeAndAgesEditedInTheStudioAreSavedWithThePart()
+    {
+        var (document, studio, _) = await ClonedPartWithMesh();
+        using var __ = document;
+        var categories = studio.Categorization;
+        categories.AvailableCategories.SelectMany(x => x.Tags).Single(x => x.Value == TagValue.Occult_Alien).IsChecked = true;
+        categories.SelectedBodyType = categories.BodyTypes.Single(x => x.BodyType == BodyType.Hat);
+        categories.Elder = false;
+        categories.Male = false;
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var part = SavedPart(saved);
+        Assert.Contains(part.Tags, x => x.Category == TagCategory.Occult && x.TagValue == TagValue.Occult_Alien);
+        Assert.Equal((BodyType.Hat, BodyType.Hat), (part.BodyType, part.AdditionalTextureSpace));
+        Assert.Equal((false, false, true, true), (part.AgeGender.Elder, part.AgeGender.Male, part.AgeGender.Female, part.AgeGender.Adult));
+    }
+
+    [Fact]
+    public async Task LodMeshExportedToBlenderAndImportedBackIsSavedWithItsRegionMap()
+    {
+        var (document, studio, _) = await ClonedPartWithMesh();
+        using var _ = document;
+        var blender = new BlenderUtilities(Path.Combine(AppContext.BaseDirectory, OperatingSystem.IsWindows() ? "blender.exe" : "blender"));
+        string scene = Path.Combine(folder, "part.blend");
+        studio.SelectedLod.ExportMesh(blender, scene);
+        studio.SelectedLod.ImportMesh(blender, scene);
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var files = new PackageResourceProvider(saved);
+        var part = SavedPart(saved);
+        var mesh = part.Lods.Single().LodModels.Single();
+        Assert.NotEqual(0x2222ul, mesh.Instance);
+        Assert.Equal(3, files.Find(mesh).Data<GeometryResource>().Vertices.Count);
+        Assert.Equal(new ResourceKey(mesh), files.Find(part.RegionMap).Data<RegionMap>().Entries.Single().Models.Single());
     }
 }
