@@ -15,6 +15,7 @@ using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Locale;
+using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
 using SolneNia.Shared.ViewModels.BuildBuy;
@@ -245,6 +246,36 @@ public class CasTests : IDisposable
         Assert.Equal(0x1234567890ul, catalog.PrototypeId);
         Assert.Equal(2, catalog.Common.Tags.Count);
         Assert.Equal(0x66ul, catalog.FallbackObject.Instance);
+    }
+
+    [Fact]
+    public void ObjectStudioListsTheGeometryStatesOfItsLevelOfDetail()
+    {
+        // An object project whose one mesh has a geometry state, opened as the program opens it.
+        string path = Path.Combine(work, "object.package");
+        var package = new DBPFPackage(path);
+        var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, 0x1000));
+        catalog.Read(new MemoryStream(ObjectCatalog()));
+        var lod = new ModelLOD(new ResourceKey(ModelLOD.Type, 0, 0x3000)) { Version = 0x206, Meshes = new() };
+        ResourceLink Link(uint type) => new() { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(new ResourceKey(type, 0, 0x6000)) };
+        var mesh = new ModelMesh(lod.Version) { Material = Link(MaterialDefinition.Type), VertexBuffer = Link(VertexBuffer.Type), VertexCount = 30, PrimitiveCount = 10 };
+        mesh.GeometryStates.Add(new GeometryState { State = 0x1234, VertexCount = 12, PrimitiveCount = 4 });
+        lod.Meshes.Add(mesh);
+        var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
+        model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
+        var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x1000))
+        {
+            Name = "objectChair_Blue",
+            MaterialVariant = "Blue-materialVariant",
+            Model = new() { new ResourceKey(model.Key) },
+        };
+        foreach (var resource in new IPackedResource[] { catalog, definition, model, lod })
+            package.Add(resource);
+        package.Save();
+        using var document = new StudioDocumentModel(S4SCLIWindow.Instance) { Package = new DBPFPackage(path) };
+        var item = ((ObjectCustomContentViewModel)document.StudioViewModel).SelectedLodLevel;
+
+        Assert.Equal(new[] { "0x00001234", "Default" }, item.States.Select(x => x.ToString()));
     }
 
     private static byte[] Saved(IPackedResource resource)
