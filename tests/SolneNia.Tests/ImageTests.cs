@@ -150,6 +150,17 @@ public class ImageTests : IDisposable
 	}
 
 	[Fact]
+	public void LrleTextureIsStoredEncodedAndExportsItsPixels()
+	{
+		var source = Picture(true);
+
+		var resource = Import<LRLEImageResource>(Save("in.png", source));
+
+		Assert.Equal(0x454C524Cu, BitConverter.ToUInt32(Stored(resource), 0)); // LRLE
+		AssertClose(source, ExportPng(resource), 0, 0);
+	}
+
+	[Fact]
 	public void RlesTextureKeepsItsMask()
 	{
 		var mask = new Bitmap(64, 32, PixelFormat.Format32bppArgb);

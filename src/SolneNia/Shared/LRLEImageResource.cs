@@ -32,6 +32,7 @@ public class LRLEImageResource : Sims4Image
             // decodes only the first.
             return ExportFromLRLE(Data, 20);
         }
+        set => Data = ImportToLRLE(value);
     }
 
     public override bool RequiresAlpha => true;
