@@ -1,5 +1,6 @@
 using EA.Draneto.Network;
 using EA.Draneto.Persistence;
+using SolneNia.Data;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.CAS;
@@ -12,6 +13,7 @@ using Xunit;
 using ObjectData = EA.Draneto.Persistence.ObjectData;
 using GeneticData = EA.Draneto.Persistence.GeneticData;
 using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
+using OutfitData = EA.Draneto.Persistence.OutfitData;
 
 namespace SolneNia.Tests;
 
@@ -206,5 +208,34 @@ public class TrayTests : IDisposable
 		var record = Assert.Single(Saved<BatchFixHistoryResource>(path, BatchFixHistoryResource.Type).History.Records);
 		var removed = SolneNia.Data.IO.Json.BRADATOJson.DeserializeObject<UpdateSaveGamesForFixedToddlerEnabledFacePresetsBatchFix.ToddlerSculptModSaveGameRemovalData>(record.BatchFixData);
 		Assert.Equal(0x5Cul, Assert.Single(Assert.Single(removed.SimRemovalInfoList).Sculpts).Id);
+	}
+
+	[Fact]
+	public void SavedSimInfoKeepsTheOutfitPartsOfASimWithoutColorShiftsAndWritesEachOccultForm()
+	{
+		_ = AppModel.Instance;
+		var sim = new SimData { sim_id = 1, first_name = "Mary", physique = "0.5,0,0,0,0,0,0,0,", facial_attr = Face(0x5C), skin_tone = 77, outfits = new OutfitList(),
+			genetic_data = new GeneticData { physique = "0,0,0,0,", sculpts_and_mods_attr = Face(0x5D), parts_list = new PartDataList() },
+			attributes = new PersistableSimInfoAttributes { trait_tracker = new PersistableTraitTracker { trait_ids = new ulong[] { 3 } }, occult_tracker = new PersistableOccultTracker() } };
+		// An outfit saved without color shifts.
+		sim.outfits.outfits.Add(new OutfitData { category = 1, body_types_list = new BodyTypesList { body_types = new uint[] { 5, 6 } }, parts = new IdList { ids = new ulong[] { 0x11, 0x22 } } });
+		sim.attributes.occult_tracker.occult_sim_infos.Add(new PersistableOccultTracker.OccultSimData { occult_type = 2, physique = "1,0,0,0,0,0,0,0", facial_attributes = Face(0x5E), skin_tone = 88, outfits = new OutfitList(),
+			genetic_data = new GeneticData { physique = "0,0,0,0", sculpts_and_mods_attr = Face(0x5F), parts_list = new PartDataList() } });
+		var (window, fake) = FakeWindow.Create();
+		fake.Pick("GetSaveFilepath", Path.Combine(documents, "Mary.siminfo"));
+
+		// The command ends by showing the file, which needs a file browser.
+		Record.Exception(() => new SimGalleryVM(window, new PackageResourceProvider(new DBPFPackage()), sim).SaveSimInfo.Execute(null));
+
+		SimInfoResource Read(string name)
+		{
+			var info = new SimInfoResource();
+			using var stream = File.OpenRead(Path.Combine(documents, name));
+			info.Read(stream);
+			return info;
+		}
+		var parts = Assert.Single(Assert.Single(Read("Mary.siminfo").Outfits).Outfits).PartDataList;
+		Assert.Equal(new ulong[] { 0x11, 0x22 }, parts.Select(x => x.PartKey.Instance));
+		Assert.Equal(88ul, Read("Mary!Alien.siminfo").SkinTone);
 	}
 }

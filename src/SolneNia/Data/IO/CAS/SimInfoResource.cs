@@ -1070,7 +1070,7 @@ namespace SolneNia.Data.IO.CAS
 					Category = (OutfitCategory)oc.Key,
 					Outfits = oc.Select(o => new { o, o.body_types_list.body_types })
 								.Select(a => new { a, a.o.parts.ids })
-								.Select(a => new { a, cs = a.a.o.part_shifts?.color_shift ?? new ulong[0] })
+								.Select(a => new { a, cs = a.a.o.part_shifts?.color_shift ?? new ulong[a.ids.Length] })
 								.Select(a => new
 								{
 									a,
@@ -1204,7 +1204,7 @@ namespace SolneNia.Data.IO.CAS
 				Category = (OutfitCategory)oc.Key,
 				Outfits = oc.Select(o => new { o, o.body_types_list.body_types })
 								.Select(a => new { a, a.o.parts.ids })
-								.Select(a => new { a, cs = a.a.o.part_shifts?.color_shift ?? new ulong[0] })
+								.Select(a => new { a, cs = a.a.o.part_shifts?.color_shift ?? new ulong[a.ids.Length] })
 								.Select(a => new
 								{
 									a,
