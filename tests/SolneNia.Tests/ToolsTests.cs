@@ -688,6 +688,35 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public async Task CruiserExportsTheSelectedGameResourcesIntoTheChosenFolder()
+	{
+		var (window, fake) = FakeWindow.Create();
+		var output = Directory.CreateDirectory(Path.Combine(folder, "Cruised")).FullName;
+		fake.Pick("GetSaveFilepath", Path.Combine(output, "Export"));
+		var show = Settings.Default.ShowFileInExplorer;
+		// Showing the written files needs a desktop's file browser.
+		Settings.Default.ShowFileInExplorer = false;
+		try
+		{
+			using var cruiser = new CruiserViewModel(window, AppModel.Instance.GlobalFiles);
+			cruiser.Types.Single(x => x.Type?.TypeId == ObjectDefinitionResource.Type).Selected = true;
+			cruiser.SelectedResources = cruiser.Resources.ToArray();
+			cruiser.SelectedResource = cruiser.SelectedResources.First();
+			cruiser.ExportResourceBatchCommand.Execute(null);
+			for (int i = 0; i < 100 && Directory.GetFiles(output).Length < 2; i++)
+				await Task.Delay(100);
+		}
+		finally { Settings.Default.ShowFileInExplorer = show; }
+
+		var files = Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(x => x).ToArray();
+		Assert.Equal(new[] { "C0DB5AE7!00000000!123456789ABCDEF7.ObjectDefinitionResource", "C0DB5AE7!00000000!123456789ABCDEF8.ObjectDefinitionResource" }, files);
+		using var exported = File.OpenRead(Path.Combine(output, files[1]));
+		var definition = new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x123456789ABCDEF8));
+		definition.Read(exported);
+		Assert.Equal("object_mirror_wall", definition.Tuning);
+	}
+
+	[Fact]
 	public void TuningExtractWritesTheChosenInstanceWithItsSharedNodesMerged()
 	{
 		var (window, fake) = FakeWindow.Create();
