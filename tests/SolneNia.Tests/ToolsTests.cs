@@ -717,6 +717,29 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public async Task CruiserAddsTheSelectedGameResourcesToTheOpenPackage()
+	{
+		var (window, fake) = FakeWindow.Create();
+		var path = SavePackage(Path.Combine(folder, "mine.package"), new BasicResource(new ResourceKey(1, 0, 1)) { Data = new byte[] { 1 } });
+		var document = new MainWindowViewModel { Document = new StudioDocumentModel(window) { Package = new DBPFPackage(path) } };
+		fake.Answers["get_ViewModel"] = _ => document;
+		var home = AppModel.Instance.HomeWindow;
+		AppModel.Instance.HomeWindow = window;
+		try
+		{
+			using var cruiser = new CruiserViewModel(window, AppModel.Instance.GlobalFiles);
+			cruiser.Types.Single(x => x.Type?.TypeId == ObjectDefinitionResource.Type).Selected = true;
+			cruiser.SelectedResources = cruiser.Resources.Where(x => x.Key.Instance == 0x123456789ABCDEF8).ToArray();
+			cruiser.AddToPackageCommand.Execute(null);
+			for (int i = 0; i < 100 && document.Document.Package.Entries.Count() < 2; i++)
+				await Task.Delay(100);
+		}
+		finally { AppModel.Instance.HomeWindow = home; }
+
+		Assert.Equal("object_mirror_wall", Definition(path).Tuning);
+	}
+
+	[Fact]
 	public void TuningExtractWritesTheChosenInstanceWithItsSharedNodesMerged()
 	{
 		var (window, fake) = FakeWindow.Create();
