@@ -6,8 +6,11 @@ using SolneNia.Data.IO.Animation;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
+using SolneNia.Data;
 using SolneNia.Shared;
 using SolneNia.ViewModels;
+using SolneNia.ViewModels.Animation;
+using SolneNia.ViewModels.Warehouse;
 using Swing;
 using Xunit;
 
@@ -172,6 +175,85 @@ public class AnimationTests
         Assert.Equal(0.75m, lighting.Rim1Light.Intensity);
         Assert.Equal((10m, -20m, 1m), (lighting.DirectonalLight.Yaw, lighting.DirectonalLight.Pitch, lighting.DirectonalLight.Intensity));
         Assert.Null(lighting.Key1Light);
+    }
+
+    // The studio's view of a package of clips, as the studio opens it.
+    private static (AnimationPackCustomContent Pack, DBPFPackage Package, FakeWindow Fake, string Folder) OpenClipPackage()
+    {
+        var folder = Directory.CreateTempSubdirectory("animation-test-").FullName;
+        var path = Path.Combine(folder, "clips.package");
+        using (var mod = new DBPFPackage(path))
+        {
+            var clip = NewClip(ClipResource.kEventStringChangeVersion);
+            clip.Key.Instance = 0x99;
+            mod.Add(clip);
+            mod.Save();
+        }
+        var (window, fake) = FakeWindow.Create();
+        var package = new DBPFPackage(path);
+        return (new AnimationPackCustomContent(window, new CompositeResourceProvider(), package), package, fake, folder);
+    }
+
+    [Fact]
+    public void PoseAddedToAPosePackIsSavedWithIt()
+    {
+        var (pack, package, _, folder) = OpenClipPackage();
+        pack.AddPosePack.Execute(null);
+        pack.NewAnimationName = "a_pose2";
+        pack.ConfirmAddAnimation.Execute(null);
+
+        package.Save();
+
+        using var back = new DBPFPackage(package.Filename);
+        var saved = new AnimationPackCustomContent(pack.Window, new CompositeResourceProvider(), back);
+        Assert.Equal(new[] { "a_wave", "a_pose2" }, saved.Animations.Select(x => x.Name));
+        Assert.Equal(2, back.FindAllByType(ClipHeaderResource.Type).Count());
+        package.Dispose();
+        Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public void ImportedClipGivesItsHeaderItsRig()
+    {
+        var (pack, package, fake, folder) = OpenClipPackage();
+        var file = Path.Combine(folder, "wolf.clip");
+        var imported = NewClip(ClipResource.kWerewolfVersion);
+        imported.Rig = 0x1234;
+        imported.Duration = 9;
+        using (var stream = File.Create(file))
+            imported.Write(stream);
+        fake.Pick("GetOpenFilepath", file);
+
+        pack.SelectedAnimation.ImportAnimation.Execute(null);
+        package.Save();
+
+        using var back = new DBPFPackage(package.Filename);
+        var header = back.FetchResource<ClipHeaderResource>(back.FindAllByType(ClipHeaderResource.Type).Single());
+        Assert.Equal((0x99ul, "a_wave", 9f, 0x1234ul), (header.Key.Instance, header.ClipName, header.Duration, header.Rig));
+        package.Dispose();
+        Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public void EventsEditedOnAnOverriddenClipAreSavedInItsHeader()
+    {
+        var (pack, package, fake, folder) = OpenClipPackage();
+        pack.CreateNew.Execute(null);
+        var clip = pack.SelectedAnimation.Clip;
+        var editor = new WarehouseResourceListEditorViewModel(clip.Events, new[] { typeof(SoundEvent) }, clip, clip.Events.GetType()) { Window = pack.Window };
+        editor.AddCommand.Execute(null);
+        ((SoundEvent)editor.SelectedItem.Data).SoundName = "wave_sound";
+        editor.SelectedItem.IsSelected = true;
+        editor.CopyCommand.Execute(null);
+        editor.SaveCommand.Execute(null);
+
+        package.Save();
+
+        using var back = new DBPFPackage(package.Filename);
+        var header = back.FetchResource<ClipHeaderResource>(back.FindAllByType(ClipHeaderResource.Type).Single());
+        Assert.Equal(new[] { "wave_sound", "wave_sound" }, header.Events.Cast<SoundEvent>().Select(x => x.SoundName));
+        package.Dispose();
+        Directory.Delete(folder, true);
     }
 }
 

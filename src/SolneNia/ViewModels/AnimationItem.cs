@@ -75,9 +75,9 @@ namespace SolneNia.ViewModels
         public string PackageName => metadata.PackageName;
 
         /// <summary>
-        /// An item counts as CC only when it has no package name.
+        /// An item counts as CC when it has a package name; the game's clips have none.
         /// </summary>
-        public bool IsCC => string.IsNullOrEmpty(PackageName);
+        public bool IsCC => !string.IsNullOrEmpty(PackageName);
 
         public int MeshGroups => 0;
     }

@@ -180,6 +180,8 @@ public class AnimationContent : Sims4CustomContent
     /// </summary>
     private void OnClipOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
     {
+        // A save clears the clip's IsChanged; that is no edit, and the package is being written then.
+        if (args.PropertyName == nameof(IsChanged)) return;
         try
         {
             Pack.GenerateHeaders();
@@ -236,7 +238,9 @@ public class AnimationContent : Sims4CustomContent
         set
         {
             if (Equals(clip, value)) return;
+            clip.PropertyChanged -= OnClipOnPropertyChanged;
             clip = value;
+            clip.PropertyChanged += OnClipOnPropertyChanged;
             IsChanged = true;
             OnPropertyChanged("Name");
             OnPropertyChanged("FileName");

@@ -129,6 +129,8 @@ namespace SolneNia.Data.IO.Animation
 
         public ClipEventType Type => type;
 
+        internal ClipResource OwnerClip => clip;
+
         /// <summary>
         /// Maps a type code to its event class; any type not listed falls back to UnknownClipEvent,
         /// so new types added here need matching Read and Write layouts.

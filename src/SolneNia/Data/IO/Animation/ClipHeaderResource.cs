@@ -52,6 +52,7 @@ namespace SolneNia.Data.IO.Animation
             SurfaceNamespaceHash = other.SurfaceNamespaceHash;
             SurfaceJointNameHash = other.SurfaceJointNameHash;
             SurfaceChildNamespaceHash = other.SurfaceChildNamespaceHash;
+            Rig = other.Rig;
 
             // Clip fields are copied one by one into the Clip created by the base constructor
             // rather than sharing the other resource's Clip instance.

@@ -28,7 +28,8 @@ public static class ResourceKeyExtensions
     {
         if (value is not ISerializable serializable)
             return value;
-        var copy = (ISerializable)Activator.CreateInstance(value.GetType());
+        // A clip event has no constructor without its clip: the copy belongs to the same clip.
+        var copy = value is Animation.ClipEvent clipEvent ? Animation.ClipEvent.Create(clipEvent.Type, clipEvent.OwnerClip) : (ISerializable)Activator.CreateInstance(value.GetType());
         if (copy is IPackedResource resource)
             resource.Key.Set(((IPackedResource)value).Key);
         using var stream = new MemoryStream();
