@@ -255,6 +255,17 @@ public class AnimationTests
         package.Dispose();
         Directory.Delete(folder, true);
     }
+
+    [Fact]
+    public void AnimationPickerCountsClipsOfModsAsCustomContent()
+    {
+        var game = new AnimationItem(new ClipContentMetadata { Instance = 1, Name = "a_game" }, null);
+        var mod = new AnimationItem(new ClipContentMetadata { Instance = 2, Name = "a_mod", PackageName = "my_mod" }, null);
+
+        var custom = new SolneNia.Shared.ViewModels.Core.ContentTypeFilter(SolneNia.Shared.ViewModels.Core.ContentType.Custom);
+
+        Assert.Equal(new[] { mod }, new[] { game, mod }.Where(custom.Filter));
+    }
 }
 
 // The project test loads the studio's mods, which another class may be reading at the same time,
