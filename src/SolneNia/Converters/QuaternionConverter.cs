@@ -1,6 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Globalization;
 using System.Numerics;
 
 namespace SolneNia.Converters
@@ -8,17 +5,10 @@ namespace SolneNia.Converters
     /// <summary>
     /// Writes a Quaternion as "X, Y, Z, W" and reads that text (or "Identity") back.
     /// </summary>
-    public class QuaternionConverter : TypeConverter
+    public class QuaternionConverter : NumbersConverter<Quaternion>
     {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
-            => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        protected override Quaternion Parse(string s) => NumericsExtensions.ParseQuaternion(s);
 
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-            => value is string s ? NumericsExtensions.ParseQuaternion(s) : base.ConvertFrom(context, culture, value);
-
-        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-            => destinationType == typeof(string) && value is Quaternion q
-                ? string.Join(", ", new[] { q.X, q.Y, q.Z, q.W }.Select(x => x.ToString(CultureInfo.InvariantCulture)))
-                : base.ConvertTo(context, culture, value, destinationType);
+        protected override float[] Numbers(Quaternion q) => new[] { q.X, q.Y, q.Z, q.W };
     }
 }

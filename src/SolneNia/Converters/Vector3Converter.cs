@@ -1,6 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Globalization;
 using System.Numerics;
 
 namespace SolneNia.Converters
@@ -8,17 +5,10 @@ namespace SolneNia.Converters
     /// <summary>
     /// Writes a Vector3 as "X, Y, Z" and reads that text back.
     /// </summary>
-    public class Vector3Converter : TypeConverter
+    public class Vector3Converter : NumbersConverter<Vector3>
     {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
-            => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        protected override Vector3 Parse(string s) => NumericsExtensions.ParseVector3(s);
 
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-            => value is string s ? NumericsExtensions.ParseVector3(s) : base.ConvertFrom(context, culture, value);
-
-        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-            => destinationType == typeof(string) && value is Vector3 v
-                ? string.Join(", ", new[] { v.X, v.Y, v.Z }.Select(x => x.ToString(CultureInfo.InvariantCulture)))
-                : base.ConvertTo(context, culture, value, destinationType);
+        protected override float[] Numbers(Vector3 v) => new[] { v.X, v.Y, v.Z };
     }
 }
