@@ -1,0 +1,9 @@
+// Stand-in for Apple's Foundation, which no registry here serves: NSRange.
+// Only the members the Mac front end calls.
+
+namespace Foundation
+{
+	public struct NSRange
+	{
+	}
+}

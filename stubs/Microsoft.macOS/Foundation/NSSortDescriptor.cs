@@ -1,0 +1,13 @@
+// Stand-in for Apple's Foundation, which no registry here serves: NSSortDescriptor.
+// Only the members the Mac front end calls.
+
+namespace Foundation
+{
+	public partial class NSSortDescriptor : NSObject
+	{
+		public NSSortDescriptor() { }
+		public NSSortDescriptor(IntPtr handle) : base(handle) { }
+		protected NSSortDescriptor(NSObjectFlag t) : base(t) { }
+		public NSSortDescriptor(NSCoder coder) : base(coder) { }
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for Apple's Foundation, which no registry here serves: NSUrlUtilities_NSString.
+// Only the members the Mac front end calls.
+
+namespace Foundation
+{
+	public static class NSUrlUtilities_NSString
+	{
+	}
+}

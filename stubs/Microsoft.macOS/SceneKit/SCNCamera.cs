@@ -1,0 +1,16 @@
+// Stand-in for Apple's SceneKit (a node tree with its geometry; nothing is drawn), which no registry here serves: SCNCamera.
+// Only the members the Mac front end calls.
+
+using Foundation;
+using AppKit;
+
+namespace SceneKit
+{
+	public partial class SCNCamera : NSObject
+	{
+		public SCNCamera() { }
+		public SCNCamera(IntPtr handle) : base(handle) { }
+		protected SCNCamera(NSObjectFlag t) : base(t) { }
+		public SCNCamera(NSCoder coder) : base(coder) { }
+	}
+}
