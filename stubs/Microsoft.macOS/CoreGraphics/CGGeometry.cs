@@ -5,15 +5,101 @@ using Foundation;
 
 namespace CoreGraphics
 {
-	public struct CGRect
+	public struct CGRect : IEquatable<CGRect>
 	{
+		public static readonly CGRect Empty = default;
+
+		public CGPoint Location;
+		public CGSize Size;
+
+		public CGRect(CGPoint location, CGSize size)
+		{
+			Location = location;
+			Size = size;
+		}
+
+		public CGRect(nfloat x, nfloat y, nfloat width, nfloat height) : this(new CGPoint(x, y), new CGSize(width, height)) { }
+		public CGRect(double x, double y, double width, double height) : this(new CGPoint(x, y), new CGSize(width, height)) { }
+		public CGRect(float x, float y, float width, float height) : this(new CGPoint(x, y), new CGSize(width, height)) { }
+
+		public nfloat X { get => Location.X; set => Location.X = value; }
+		public nfloat Y { get => Location.Y; set => Location.Y = value; }
+		public nfloat Width { get => Size.Width; set => Size.Width = value; }
+		public nfloat Height { get => Size.Height; set => Size.Height = value; }
+
+		public nfloat Left => X;
+		public nfloat Top => Y;
+		public nfloat Right => X + Width;
+		public nfloat Bottom => Y + Height;
+		public nfloat GetMinX() => X;
+		public nfloat GetMinY() => Y;
+		public nfloat GetMidX() => X + Width / 2;
+		public nfloat GetMidY() => Y + Height / 2;
+		public nfloat GetMaxX() => Right;
+		public nfloat GetMaxY() => Bottom;
+		public bool IsEmpty => Width <= 0 || Height <= 0;
+
+		public bool Contains(CGPoint point) => point.X >= X && point.X < Right && point.Y >= Y && point.Y < Bottom;
+
+		public CGRect Inset(nfloat dx, nfloat dy) => new CGRect(X + dx, Y + dy, Width - 2 * dx, Height - 2 * dy);
+
+		public bool Equals(CGRect other) => Location == other.Location && Size == other.Size;
+		public override bool Equals(object obj) => obj is CGRect r && Equals(r);
+		public override int GetHashCode() => HashCode.Combine(Location, Size);
+		public static bool operator ==(CGRect a, CGRect b) => a.Equals(b);
+		public static bool operator !=(CGRect a, CGRect b) => !a.Equals(b);
+		public override string ToString() => $"{{{Location}, {Size}}}";
 	}
 
-	public struct CGSize
+	public struct CGSize : IEquatable<CGSize>
 	{
+		public static readonly CGSize Empty = default;
+
+		public nfloat Width;
+		public nfloat Height;
+
+		public CGSize(nfloat width, nfloat height)
+		{
+			Width = width;
+			Height = height;
+		}
+
+		public CGSize(double width, double height) : this((nfloat)width, (nfloat)height) { }
+		public CGSize(float width, float height) : this((nfloat)width, (nfloat)height) { }
+
+		public bool IsEmpty => Width == 0 && Height == 0;
+
+		public bool Equals(CGSize other) => Width == other.Width && Height == other.Height;
+		public override bool Equals(object obj) => obj is CGSize s && Equals(s);
+		public override int GetHashCode() => HashCode.Combine(Width, Height);
+		public static bool operator ==(CGSize a, CGSize b) => a.Equals(b);
+		public static bool operator !=(CGSize a, CGSize b) => !a.Equals(b);
+		public override string ToString() => $"{{{Width}, {Height}}}";
 	}
 
-	public struct CGPoint
+	public struct CGPoint : IEquatable<CGPoint>
 	{
+		public static readonly CGPoint Empty = default;
+
+		public nfloat X;
+		public nfloat Y;
+
+		public CGPoint(nfloat x, nfloat y)
+		{
+			X = x;
+			Y = y;
+		}
+
+		public CGPoint(double x, double y) : this((nfloat)x, (nfloat)y) { }
+		public CGPoint(float x, float y) : this((nfloat)x, (nfloat)y) { }
+
+		public bool IsEmpty => X == 0 && Y == 0;
+
+		public bool Equals(CGPoint other) => X == other.X && Y == other.Y;
+		public override bool Equals(object obj) => obj is CGPoint p && Equals(p);
+		public override int GetHashCode() => HashCode.Combine(X, Y);
+		public static bool operator ==(CGPoint a, CGPoint b) => a.Equals(b);
+		public static bool operator !=(CGPoint a, CGPoint b) => !a.Equals(b);
+		public override string ToString() => $"{{{X}, {Y}}}";
 	}
 }
