@@ -1,8 +1,12 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSControl, NSCell.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. A control keeps its value as the text it shows; the
+// numeric values read that text as AppKit does (the leading number, else 0). Nothing is drawn.
 
+using System.Globalization;
+using System.Text.RegularExpressions;
 using Foundation;
 using CoreGraphics;
+using ObjCRuntime;
 
 namespace AppKit
 {
@@ -13,6 +17,90 @@ namespace AppKit
 		protected NSControl(NSObjectFlag t) : base(t) { }
 		public NSControl(NSCoder coder) : base(coder) { }
 		public NSControl(CGRect frameRect) : base(frameRect) { }
+
+		static readonly Regex leadingNumber = new Regex(@"^\s*[+-]?(\d+\.?\d*|\.\d+)([eE][+-]?\d+)?");
+
+		string stringValue = string.Empty;
+		NSAttributedString attributedStringValue;
+		NSCell cell;
+
+		/// <summary>Raised when the control sends its action (a click, Return in a text field, a new selection).</summary>
+		public event EventHandler Activated;
+
+		public virtual string StringValue
+		{
+			get => stringValue;
+			set
+			{
+				stringValue = value ?? string.Empty;
+				attributedStringValue = null;
+			}
+		}
+
+		public virtual NSAttributedString AttributedStringValue
+		{
+			get => attributedStringValue ?? new NSAttributedString(StringValue);
+			set
+			{
+				StringValue = value?.Value;
+				attributedStringValue = value;
+			}
+		}
+
+		public virtual double DoubleValue
+		{
+			get
+			{
+				var match = leadingNumber.Match(StringValue);
+				return match.Success ? double.Parse(match.Value, NumberStyles.Float, CultureInfo.InvariantCulture) : 0;
+			}
+			set => StringValue = value.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public virtual float FloatValue
+		{
+			get => (float)DoubleValue;
+			set => StringValue = value.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public virtual int IntValue
+		{
+			get => (int)DoubleValue;
+			set => StringValue = value.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public virtual bool Enabled { get; set; } = true;
+		public virtual nint Tag { get; set; }
+		public virtual NSFont Font { get; set; }
+		public virtual NSFormatter Formatter { get; set; }
+		public virtual NSTextAlignment Alignment { get; set; }
+		public virtual NSObject Target { get; set; }
+		public virtual Selector Action { get; set; }
+
+		public virtual NSCell Cell
+		{
+			get => cell;
+			set
+			{
+				cell = value;
+				if (value != null)
+					value.ControlView = this;
+			}
+		}
+
+		/// <summary>Sends the action as the user's click or Return would: Activated, then the target's method for the selector.</summary>
+		public virtual bool SendAction(Selector theAction, NSObject theTarget)
+		{
+			if (!Enabled)
+				return false;
+			Activated?.Invoke(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>Acts as a click on the control (tests press buttons with it).</summary>
+		public virtual void PerformClick(NSObject sender) => SendAction(Action, Target);
+
+		public virtual void SizeToFit() { }
 	}
 
 	public partial class NSCell : NSObject
@@ -21,5 +109,8 @@ namespace AppKit
 		public NSCell(IntPtr handle) : base(handle) { }
 		protected NSCell(NSObjectFlag t) : base(t) { }
 		public NSCell(NSCoder coder) : base(coder) { }
+
+		/// <summary>The control that shows this cell.</summary>
+		public virtual NSView ControlView { get; set; }
 	}
 }

@@ -3,6 +3,7 @@
 
 using Foundation;
 using CoreGraphics;
+using CoreAnimation;
 
 namespace AppKit
 {
@@ -36,6 +37,59 @@ namespace AppKit
 		public NSWindow Window => Superview != null ? Superview.Window : hostWindow;
 		internal void SetHostWindow(NSWindow window) => hostWindow = window;
 		public bool Hidden { get; set; }
+
+		public virtual CGRect Bounds { get; set; }
+		public virtual string Identifier { get; set; }
+		public virtual string ToolTip { get; set; }
+		public virtual NSMenu Menu { get; set; }
+		public virtual NSViewResizingMask AutoresizingMask { get; set; }
+		public virtual bool TranslatesAutoresizingMaskIntoConstraints { get; set; } = true;
+		public virtual bool NeedsDisplay { get; set; }
+
+		CALayer layer;
+		bool wantsLayer;
+
+		/// <summary>A view that wants a layer gets one (nothing is drawn into it).</summary>
+		public virtual bool WantsLayer
+		{
+			get => wantsLayer;
+			set
+			{
+				wantsLayer = value;
+				if (value && layer == null)
+					layer = new CALayer();
+			}
+		}
+
+		public virtual CALayer Layer
+		{
+			get => layer;
+			set => layer = value;
+		}
+
+		/// <summary>The nearest superview that is a scroll view.</summary>
+		public virtual NSScrollView EnclosingScrollView
+		{
+			get
+			{
+				for (var view = Superview; view != null; view = view.Superview)
+				{
+					if (view is NSScrollView scroll)
+						return scroll;
+				}
+				return null;
+			}
+		}
+
+		string[] draggedTypes = Array.Empty<string>();
+
+		public virtual void RegisterForDraggedTypes(string[] newTypes) => draggedTypes = newTypes ?? Array.Empty<string>();
+		public string[] RegisteredDraggedTypes => draggedTypes;
+
+		/// <summary>No layout engine here: the frames stay as set.</summary>
+		public virtual void LayoutSubtreeIfNeeded() => Layout();
+
+		public virtual CGPoint ConvertPointFromView(CGPoint aPoint, NSView aView) => aPoint;
 
 		public virtual void AddSubview(NSView aView)
 		{

@@ -9,6 +9,10 @@ namespace Foundation
 		public NSAttributedString(IntPtr handle) : base(handle) { }
 		protected NSAttributedString(NSObjectFlag t) : base(t) { }
 		public NSAttributedString(NSCoder coder) : base(coder) { }
+		public NSAttributedString(string str) { Value = str ?? string.Empty; }
+
+		/// <summary>The text.</summary>
+		public string Value { get; private protected set; } = string.Empty;
 	}
 
 	public partial class NSMutableAttributedString : NSAttributedString
@@ -17,5 +21,6 @@ namespace Foundation
 		public NSMutableAttributedString(IntPtr handle) : base(handle) { }
 		protected NSMutableAttributedString(NSObjectFlag t) : base(t) { }
 		public NSMutableAttributedString(NSCoder coder) : base(coder) { }
+		public NSMutableAttributedString(string str) : base(str) { }
 	}
 }
