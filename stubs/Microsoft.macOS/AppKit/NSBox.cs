@@ -13,10 +13,13 @@ namespace AppKit
 		protected NSBox(NSObjectFlag t) : base(t) { }
 		public NSBox(NSCoder coder) : base(coder) { }
 		public NSBox(CGRect frameRect) : base(frameRect) { }
+
+		public virtual string Title { get; set; } = string.Empty;
 	}
 
 	public enum NSBorderType
 	{
+		None = 0,
 		NoBorder = 0,
 		LineBorder = 1,
 		BezelBorder = 2,

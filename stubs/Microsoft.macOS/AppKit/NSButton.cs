@@ -3,7 +3,6 @@
 
 using Foundation;
 using CoreGraphics;
-using CoreGraphics;
 
 namespace AppKit
 {
@@ -14,6 +13,35 @@ namespace AppKit
 		protected NSButton(NSObjectFlag t) : base(t) { }
 		public NSButton(NSCoder coder) : base(coder) { }
 		public NSButton(CGRect frameRect) : base(frameRect) { }
+
+		string title = string.Empty;
+		NSAttributedString attributedTitle;
+
+		public virtual string Title
+		{
+			get => title;
+			set
+			{
+				title = value ?? string.Empty;
+				attributedTitle = null;
+			}
+		}
+
+		public virtual NSAttributedString AttributedTitle
+		{
+			get => attributedTitle ?? new NSAttributedString(Title);
+			set
+			{
+				Title = value?.Value;
+				attributedTitle = value;
+			}
+		}
+
+		public virtual NSCellStateValue State { get; set; }
+		public virtual bool AllowsMixedState { get; set; }
+		public virtual NSBezelStyle BezelStyle { get; set; }
+		public virtual NSImage Image { get; set; }
+		public virtual string KeyEquivalent { get; set; } = string.Empty;
 	}
 
 	public partial class NSButtonCell : NSCell
@@ -22,6 +50,8 @@ namespace AppKit
 		public NSButtonCell(IntPtr handle) : base(handle) { }
 		protected NSButtonCell(NSObjectFlag t) : base(t) { }
 		public NSButtonCell(NSCoder coder) : base(coder) { }
+
+		public virtual NSColor BackgroundColor { get; set; }
 
 		public virtual CGRect DrawTitle(NSAttributedString title, CGRect frame, NSView controlView) => frame;
 		public virtual void DrawBezelWithFrame(CGRect frame, NSView controlView) { }

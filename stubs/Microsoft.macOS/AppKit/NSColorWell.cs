@@ -13,5 +13,7 @@ namespace AppKit
 		protected NSColorWell(NSObjectFlag t) : base(t) { }
 		public NSColorWell(NSCoder coder) : base(coder) { }
 		public NSColorWell(CGRect frameRect) : base(frameRect) { }
+
+		public virtual NSColor Color { get; set; }
 	}
 }

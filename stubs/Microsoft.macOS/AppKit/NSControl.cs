@@ -77,6 +77,9 @@ namespace AppKit
 		public virtual NSObject Target { get; set; }
 		public virtual Selector Action { get; set; }
 
+		/// <summary>The field editor while the control's text is being edited (see NSTextField.SelectText).</summary>
+		public NSText CurrentEditor { get; internal set; }
+
 		public virtual NSCell Cell
 		{
 			get => cell;

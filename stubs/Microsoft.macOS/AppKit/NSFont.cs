@@ -11,5 +11,10 @@ namespace AppKit
 		public NSFont(IntPtr handle) : base(handle) { }
 		protected NSFont(NSObjectFlag t) : base(t) { }
 		public NSFont(NSCoder coder) : base(coder) { }
+
+		// Nothing is drawn: a font carries no metrics here.
+		public static nfloat SystemFontSize => 13;
+		public static NSFont SystemFontOfSize(nfloat fontSize) => new NSFont();
+		public static NSFont BoldSystemFontOfSize(nfloat fontSize) => new NSFont();
 	}
 }

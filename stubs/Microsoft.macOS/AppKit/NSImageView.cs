@@ -13,5 +13,8 @@ namespace AppKit
 		protected NSImageView(NSObjectFlag t) : base(t) { }
 		public NSImageView(NSCoder coder) : base(coder) { }
 		public NSImageView(CGRect frameRect) : base(frameRect) { }
+
+		public virtual NSImage Image { get; set; }
+		public virtual NSImageScale ImageScaling { get; set; }
 	}
 }

@@ -11,6 +11,14 @@ namespace AppKit
 		public NSLayoutConstraint(IntPtr handle) : base(handle) { }
 		protected NSLayoutConstraint(NSObjectFlag t) : base(t) { }
 		public NSLayoutConstraint(NSCoder coder) : base(coder) { }
+
+		/// <summary>There is no layout engine here: a constraint holds nothing to solve and the frames stay as set.</summary>
+		public static NSLayoutConstraint Create(NSObject view1, NSLayoutAttribute attribute1, NSLayoutRelation relation, NSObject view2, NSLayoutAttribute attribute2, nfloat multiplier, nfloat constant)
+		{
+			return new NSLayoutConstraint();
+		}
+
+		public virtual bool Active { get; set; }
 	}
 
 	public enum NSLayoutAttribute

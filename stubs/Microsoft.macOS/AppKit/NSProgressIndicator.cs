@@ -13,5 +13,9 @@ namespace AppKit
 		protected NSProgressIndicator(NSObjectFlag t) : base(t) { }
 		public NSProgressIndicator(NSCoder coder) : base(coder) { }
 		public NSProgressIndicator(CGRect frameRect) : base(frameRect) { }
+
+		public virtual double DoubleValue { get; set; }
+		public virtual void StartAnimation(NSObject sender) { }
+		public virtual void StopAnimation(NSObject sender) { }
 	}
 }

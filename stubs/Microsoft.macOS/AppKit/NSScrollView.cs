@@ -22,5 +22,9 @@ namespace AppKit
 		protected NSScrollView(NSObjectFlag t) : base(t) { }
 		public NSScrollView(NSCoder coder) : base(coder) { }
 		public NSScrollView(CGRect frameRect) : base(frameRect) { }
+
+		public virtual bool HasHorizontalScroller { get; set; }
+		public virtual bool HasVerticalScroller { get; set; }
+		public virtual NSBorderType BorderType { get; set; }
 	}
 }

@@ -13,6 +13,15 @@ namespace AppKit
 		protected NSStackView(NSObjectFlag t) : base(t) { }
 		public NSStackView(NSCoder coder) : base(coder) { }
 		public NSStackView(CGRect frameRect) : base(frameRect) { }
+
+		/// <summary>The stacked views are the subviews, in order (the gravity areas follow one another).</summary>
+		public virtual void InsertView(NSView view, nuint index, NSStackViewGravity gravity) => InsertSubview(view, (int)index);
+
+		public virtual void RemoveView(NSView view)
+		{
+			if (view.Superview == this)
+				view.RemoveFromSuperview();
+		}
 	}
 
 	public enum NSStackViewGravity

@@ -91,11 +91,13 @@ namespace AppKit
 
 		public virtual CGPoint ConvertPointFromView(CGPoint aPoint, NSView aView) => aPoint;
 
-		public virtual void AddSubview(NSView aView)
+		public virtual void AddSubview(NSView aView) => InsertSubview(aView, subviews.Count);
+
+		internal void InsertSubview(NSView aView, int index)
 		{
 			aView.Superview?.subviews.Remove(aView);
 			aView.Superview = this;
-			subviews.Add(aView);
+			subviews.Insert(Math.Clamp(index, 0, subviews.Count), aView);
 		}
 	}
 
