@@ -80,6 +80,15 @@ namespace AppKit
 		/// <summary>The field editor while the control's text is being edited (see NSTextField.SelectText).</summary>
 		public NSText CurrentEditor { get; internal set; }
 
+		/// <summary>Ends the editing: the text typed so far stays the control's value.</summary>
+		public virtual void EndEditing(NSText textObj)
+		{
+			if (textObj != null && textObj == CurrentEditor)
+				CurrentEditor = null;
+		}
+
+		public virtual bool RefusesFirstResponder { get; set; }
+
 		public virtual NSCell Cell
 		{
 			get => cell;

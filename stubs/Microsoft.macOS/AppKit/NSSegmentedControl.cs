@@ -61,6 +61,11 @@ namespace AppKit
 			labels[(int)segment] = label ?? string.Empty;
 		}
 
+		public virtual string GetLabel(nint segment) => labels[(int)segment];
+
+		/// <summary>Nothing is laid out or drawn: the width is not kept.</summary>
+		public virtual void SetWidth(nfloat width, nint segment) { }
+
 		public virtual void SetSelected(bool selected, nint segment)
 		{
 			if (selected)

@@ -89,6 +89,11 @@ namespace AppKit
 		/// <summary>No layout engine here: the frames stay as set.</summary>
 		public virtual void LayoutSubtreeIfNeeded() => Layout();
 
+		/// <summary>No cursor is shown here: the rect is not kept.</summary>
+		public virtual void AddCursorRect(CGRect aRect, NSCursor cursor) { }
+
+		public virtual void SetNeedsDisplayInRect(CGRect invalidRect) => NeedsDisplay = true;
+
 		public virtual CGPoint ConvertPointFromView(CGPoint aPoint, NSView aView) => aPoint;
 
 		public virtual void AddSubview(NSView aView) => InsertSubview(aView, subviews.Count);
