@@ -13,8 +13,15 @@ namespace AppKit
 		public NSCollectionViewItem(NSCoder coder) : base(coder) { }
 
 		public virtual bool Selected { get; set; }
+		public virtual NSCollectionView CollectionView { get; internal set; }
+
+		[Outlet]
+		public virtual NSTextField TextField { get; set; }
+		[Outlet]
+		public virtual NSImageView ImageView { get; set; }
 	}
 
+	/// <summary>All of the protocol's methods are optional.</summary>
 	public interface INSCollectionViewElement
 	{
 	}

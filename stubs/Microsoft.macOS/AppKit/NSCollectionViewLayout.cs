@@ -13,6 +13,8 @@ namespace AppKit
 		protected NSCollectionViewLayout(NSObjectFlag t) : base(t) { }
 		public NSCollectionViewLayout(NSCoder coder) : base(coder) { }
 
+		public virtual NSCollectionView CollectionView { get; internal set; }
+
 		public virtual NSCollectionViewLayoutAttributes GetLayoutAttributesForItem(NSIndexPath indexPath) => null;
 		public virtual NSCollectionViewLayoutAttributes[] GetLayoutAttributesForElements(CGRect rect) => new NSCollectionViewLayoutAttributes[0];
 	}
@@ -23,6 +25,15 @@ namespace AppKit
 		public NSCollectionViewFlowLayout(IntPtr handle) : base(handle) { }
 		protected NSCollectionViewFlowLayout(NSObjectFlag t) : base(t) { }
 		public NSCollectionViewFlowLayout(NSCoder coder) : base(coder) { }
+
+		public virtual CGSize ItemSize { get; set; }
+		public virtual nfloat MinimumInteritemSpacing { get; set; } = 10;
+		public virtual nfloat MinimumLineSpacing { get; set; } = 10;
+
+		public override NSCollectionViewLayoutAttributes GetLayoutAttributesForItem(NSIndexPath indexPath)
+		{
+			return CollectionView?.GetItem(indexPath) == null ? null : new NSCollectionViewLayoutAttributes { IndexPath = indexPath };
+		}
 	}
 
 	public partial class NSCollectionViewLayoutAttributes : NSObject
@@ -31,5 +42,8 @@ namespace AppKit
 		public NSCollectionViewLayoutAttributes(IntPtr handle) : base(handle) { }
 		protected NSCollectionViewLayoutAttributes(NSObjectFlag t) : base(t) { }
 		public NSCollectionViewLayoutAttributes(NSCoder coder) : base(coder) { }
+
+		public virtual NSIndexPath IndexPath { get; set; }
+		public virtual nint ZIndex { get; set; }
 	}
 }

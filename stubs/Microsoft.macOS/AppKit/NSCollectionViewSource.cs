@@ -1,11 +1,11 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSCollectionViewDataSource, NSCollectionViewDelegate, INSCollectionViewDataSource, INSCollectionViewDelegate, INSCollectionViewDelegateFlowLayout.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. The collection view calls these through their selectors.
 
 using Foundation;
 
 namespace AppKit
 {
-	public partial class NSCollectionViewDataSource : NSObject
+	public partial class NSCollectionViewDataSource : NSObject, INSCollectionViewDataSource
 	{
 		public NSCollectionViewDataSource() { }
 		public NSCollectionViewDataSource(IntPtr handle) : base(handle) { }
@@ -18,7 +18,7 @@ namespace AppKit
 		public virtual NSCollectionViewItem GetItem(NSCollectionView collectionView, NSIndexPath indexPath) => null;
 	}
 
-	public partial class NSCollectionViewDelegate : NSObject
+	public partial class NSCollectionViewDelegate : NSObject, INSCollectionViewDelegate
 	{
 		public NSCollectionViewDelegate() { }
 		public NSCollectionViewDelegate(IntPtr handle) : base(handle) { }
@@ -33,15 +33,22 @@ namespace AppKit
 		public virtual void ItemsDeselected(NSCollectionView collectionView, NSSet indexPaths) { }
 	}
 
+	/// <summary>The protocol's two required methods; the others are optional (a class exports those it has).</summary>
 	public interface INSCollectionViewDataSource
 	{
+		[Export("collectionView:numberOfItemsInSection:")]
+		nint GetNumberofItems(NSCollectionView collectionView, nint section);
+		[Export("collectionView:itemForRepresentedObjectAtIndexPath:")]
+		NSCollectionViewItem GetItem(NSCollectionView collectionView, NSIndexPath indexPath);
 	}
 
+	/// <summary>All of the protocol's methods are optional: a class exports those it has.</summary>
 	public interface INSCollectionViewDelegate
 	{
 	}
 
-	public interface INSCollectionViewDelegateFlowLayout
+	/// <summary>All of the protocol's methods are optional: a class exports those it has.</summary>
+	public interface INSCollectionViewDelegateFlowLayout : INSCollectionViewDelegate
 	{
 	}
 }

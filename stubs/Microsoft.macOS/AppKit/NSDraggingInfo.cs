@@ -11,6 +11,9 @@ namespace AppKit
 		public NSDraggingInfo(IntPtr handle) : base(handle) { }
 		protected NSDraggingInfo(NSObjectFlag t) : base(t) { }
 		public NSDraggingInfo(NSCoder coder) : base(coder) { }
+
+		/// <summary>The pasteboard that the drag carries; whoever starts a drag sets it.</summary>
+		public virtual NSPasteboard DraggingPasteboard { get; set; }
 	}
 
 	[Flags]

@@ -13,5 +13,10 @@ namespace AppKit
 		protected NSTableCellView(NSObjectFlag t) : base(t) { }
 		public NSTableCellView(NSCoder coder) : base(coder) { }
 		public NSTableCellView(CGRect frameRect) : base(frameRect) { }
+
+		[Outlet]
+		public virtual NSTextField TextField { get; set; }
+		[Outlet]
+		public virtual NSImageView ImageView { get; set; }
 	}
 }

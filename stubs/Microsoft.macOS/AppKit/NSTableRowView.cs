@@ -13,5 +13,7 @@ namespace AppKit
 		protected NSTableRowView(NSObjectFlag t) : base(t) { }
 		public NSTableRowView(NSCoder coder) : base(coder) { }
 		public NSTableRowView(CGRect frameRect) : base(frameRect) { }
+
+		public virtual bool Selected { get; set; }
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSTableView, NSTableColumn, NSTableViewDropOperation, NSTableViewSelectionHighlightStyle.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. The table asks its data source and delegate through the
+// selectors their methods export; ReloadData builds every row's views (there is no scrolling window
+// here) and keeps them; selecting rows tells the delegate (tableViewSelectionDidChange:).
 
 using Foundation;
 using CoreGraphics;
@@ -13,6 +15,255 @@ namespace AppKit
 		protected NSTableView(NSObjectFlag t) : base(t) { }
 		public NSTableView(NSCoder coder) : base(coder) { }
 		public NSTableView(CGRect frameRect) : base(frameRect) { }
+
+		// A table from a storyboard lists no columns here: it has the one column a new table has.
+		readonly List<NSTableColumn> columns = new List<NSTableColumn> { new NSTableColumn() };
+		internal readonly List<TableRow> rows = new List<TableRow>();
+		readonly SortedSet<nint> selected = new SortedSet<nint>();
+		nint selectedRow = -1;
+		NSSortDescriptor[] sortDescriptors = new NSSortDescriptor[0];
+
+		/// <summary>The views of one row: its row view and a cell view per column (one for a group row).</summary>
+		internal sealed class TableRow
+		{
+			public NSTableRowView View;
+			public NSView[] Cells;
+			public bool Group;
+			public nfloat Height;
+		}
+
+		public virtual NSObject WeakDataSource { get; set; }
+		public virtual NSObject WeakDelegate { get; set; }
+
+		public INSTableViewDataSource DataSource
+		{
+			get => WeakDataSource as INSTableViewDataSource;
+			set => WeakDataSource = (NSObject)value;
+		}
+
+		public INSTableViewDelegate Delegate
+		{
+			get => WeakDelegate as INSTableViewDelegate;
+			set => WeakDelegate = (NSObject)value;
+		}
+
+		/// <summary>One object that is both data source and delegate.</summary>
+		public NSTableViewSource Source
+		{
+			get => WeakDataSource as NSTableViewSource;
+			set
+			{
+				WeakDataSource = value;
+				WeakDelegate = value;
+			}
+		}
+
+		public virtual bool AllowsMultipleSelection { get; set; }
+		public virtual bool AllowsEmptySelection { get; set; } = true;
+		public virtual NSColor BackgroundColor { get; set; }
+		public virtual NSTableViewSelectionHighlightStyle SelectionHighlightStyle { get; set; }
+		/// <summary>The row of the last click (ClickRow), -1 when none.</summary>
+		public virtual nint ClickedRow { get; private set; } = -1;
+		public event EventHandler DoubleClick;
+
+		public virtual NSTableColumn[] TableColumns() => columns.ToArray();
+
+		public virtual nint RowCount => rows.Count;
+
+		public virtual NSSortDescriptor[] SortDescriptors
+		{
+			get => sortDescriptors;
+			set
+			{
+				var old = sortDescriptors;
+				sortDescriptors = value ?? new NSSortDescriptor[0];
+				Protocol.Call<object>(WeakDataSource, "tableView:sortDescriptorsDidChange:", null, this, old);
+			}
+		}
+
+		/// <summary>Asks the data source for the rows again and makes every row's views anew.</summary>
+		public virtual void ReloadData()
+		{
+			DropRows();
+			var count = AskRowCount();
+			for (nint row = 0; row < count; row++)
+				rows.Add(null);
+			for (int row = 0; row < rows.Count; row++)
+				rows[row] = MakeRow(row);
+			KeepSelection(s => s < rows.Count);
+		}
+
+		/// <summary>Makes the views of the given rows and columns anew.</summary>
+		public virtual void ReloadData(NSIndexSet rowIndexes, NSIndexSet columnIndexes)
+		{
+			foreach (var index in rowIndexes)
+			{
+				var row = (int)index;
+				if (row < 0 || row >= rows.Count || rows[row].Group)
+					continue;
+				foreach (var c in columnIndexes)
+				{
+					var column = (int)c;
+					if (column >= columns.Count)
+						continue;
+					rows[row].Cells[column]?.RemoveFromSuperview();
+					rows[row].Cells[column] = AskView(columns[column], row);
+					if (rows[row].Cells[column] != null)
+						rows[row].View.AddSubview(rows[row].Cells[column]);
+				}
+			}
+		}
+
+		/// <summary>The cell view of a column in a row (null for a row or column not there).</summary>
+		public virtual NSView GetView(nint column, nint row, bool makeIfNecessary)
+		{
+			if (row < 0 || row >= rows.Count)
+				return null;
+			var cells = rows[(int)row].Cells;
+			return column >= 0 && column < cells.Length ? cells[(int)column] : null;
+		}
+
+		public virtual NSTableRowView GetRowView(nint row, bool makeIfNecessary)
+		{
+			return row >= 0 && row < rows.Count ? rows[(int)row].View : null;
+		}
+
+		/// <summary>Makes a new view of the class a storyboard registered under the identifier (or the
+		/// class of that name), with its outlets filled; null when there is none.</summary>
+		public virtual NSView MakeView(string identifier, NSObject owner)
+		{
+			var type = NibLoader.FindPrototype(identifier);
+			if (type == null || !typeof(NSView).IsAssignableFrom(type))
+				return null;
+			var view = (NSView)NibLoader.Create(type);
+			NibLoader.FillOutlets(view, view);
+			return view;
+		}
+
+		public virtual void ScrollRowToVisible(nint row) { }
+
+		public virtual void SetDraggingSourceOperationMask(NSDragOperation mask, bool isLocal) { }
+
+		// Selection
+
+		public virtual nint SelectedRow => selected.Count == 0 ? -1 : selectedRow;
+		public virtual nint SelectedRowCount => selected.Count;
+		public virtual NSIndexSet SelectedRows => new NSIndexSet(selected.Select(r => (nuint)r));
+		public virtual bool IsRowSelected(nint row) => selected.Contains(row);
+
+		public virtual void SelectRow(nint row, bool byExtendingSelection)
+		{
+			SelectRows(NSIndexSet.FromIndex(row), byExtendingSelection);
+		}
+
+		/// <summary>Selects the rows (added to the selection when extending) and tells the delegate when the selection changed.</summary>
+		public virtual void SelectRows(NSIndexSet indexes, bool byExtendingSelection)
+		{
+			var wanted = indexes.Select(i => (nint)i).Where(i => i >= 0 && i < rows.Count).ToList();
+			var next = new SortedSet<nint>(wanted);
+			if (byExtendingSelection)
+				next.UnionWith(selected);
+			if (wanted.Count > 0)
+				selectedRow = wanted[wanted.Count - 1];
+			SetSelection(next);
+		}
+
+		public virtual void DeselectRow(nint row)
+		{
+			if (selected.Contains(row))
+				SetSelection(new SortedSet<nint>(selected.Where(r => r != row)));
+		}
+
+		/// <summary>The action: deselects every row when empty selection is allowed and the delegate agrees.</summary>
+		public virtual void DeselectAll(NSObject sender)
+		{
+			if (!AllowsEmptySelection || selected.Count == 0 || !AskSelectionShouldChange())
+				return;
+			SetSelection(new SortedSet<nint>());
+		}
+
+		/// <summary>What a user's click on a row does (there are no mouse events here): the delegate may
+		/// refuse the change, the row is selected, and a second click raises DoubleClick.</summary>
+		public virtual void ClickRow(nint row, bool extendSelection = false, int clickCount = 1)
+		{
+			ClickedRow = row;
+			if (row >= 0 && row < rows.Count && !selected.Contains(row) && AskSelectionShouldChange() && AskShouldSelect(row))
+				SelectRow(row, extendSelection && AllowsMultipleSelection);
+			if (clickCount == 2)
+				DoubleClick?.Invoke(this, EventArgs.Empty);
+		}
+
+		void SetSelection(SortedSet<nint> next, bool tell = true)
+		{
+			if (next.SetEquals(selected))
+				return;
+			selected.Clear();
+			selected.UnionWith(next);
+			if (selected.Count > 0 && !selected.Contains(selectedRow))
+				selectedRow = selected.Max;
+			foreach (var pair in rows.Select((r, i) => (r, i)))
+			{
+				if (pair.r?.View != null)
+					pair.r.View.Selected = selected.Contains(pair.i);
+			}
+			if (tell)
+				SelectionDidChange();
+		}
+
+		/// <summary>Keeps the selected rows that <paramref name="keep"/> accepts; tells the delegate when any went.</summary>
+		internal void KeepSelection(Func<nint, bool> keep)
+		{
+			SetSelection(new SortedSet<nint>(selected.Where(keep)));
+		}
+
+		internal void SetSelectedRows(IEnumerable<nint> next, bool tell)
+		{
+			SetSelection(new SortedSet<nint>(next), tell);
+		}
+
+		// Rows
+
+		internal TableRow MakeRow(int row)
+		{
+			var made = new TableRow { View = new NSTableRowView(), Group = AskIsGroup(row) };
+			made.Cells = made.Group ? new[] { AskView(null, row) } : columns.Select(c => AskView(c, row)).ToArray();
+			made.Height = AskHeight(row);
+			made.View.Selected = selected.Contains(row);
+			foreach (var cell in made.Cells)
+			{
+				if (cell != null)
+					made.View.AddSubview(cell);
+			}
+			AddSubview(made.View);
+			return made;
+		}
+
+		internal void DropRow(TableRow row, nint index)
+		{
+			if (row == null)
+				return;
+			row.View.RemoveFromSuperview();
+			TellRowViewRemoved(row.View, index);
+		}
+
+		void DropRows()
+		{
+			var old = rows.ToArray();
+			rows.Clear();
+			for (int i = 0; i < old.Length; i++)
+				DropRow(old[i], i);
+		}
+
+		// What the outline view asks in its own words.
+
+		internal virtual nint AskRowCount() => Protocol.Call<nint>(WeakDataSource, "numberOfRowsInTableView:", 0, this);
+		internal virtual NSView AskView(NSTableColumn column, nint row) => Protocol.Call<NSView>(WeakDelegate, "tableView:viewForTableColumn:row:", null, this, column, row);
+		internal virtual bool AskIsGroup(nint row) => Protocol.Call(WeakDelegate, "tableView:isGroupRow:", false, this, row);
+		internal virtual nfloat AskHeight(nint row) => Protocol.Call<nfloat>(WeakDelegate, "tableView:heightOfRow:", 17, this, row);
+		internal virtual bool AskShouldSelect(nint row) => Protocol.Call(WeakDelegate, "tableView:shouldSelectRow:", true, this, row);
+		internal virtual bool AskSelectionShouldChange() => Protocol.Call(WeakDelegate, "selectionShouldChangeInTableView:", true, this);
+		internal virtual void SelectionDidChange() => Protocol.Call<object>(WeakDelegate, "tableViewSelectionDidChange:", null, Protocol.Notification("NSTableViewSelectionDidChangeNotification", this));
+		internal virtual void TellRowViewRemoved(NSTableRowView rowView, nint row) => Protocol.Call<object>(WeakDelegate, "tableView:didRemoveRowView:forRow:", null, this, rowView, row);
 	}
 
 	public partial class NSTableColumn : NSObject
@@ -21,6 +272,11 @@ namespace AppKit
 		public NSTableColumn(IntPtr handle) : base(handle) { }
 		protected NSTableColumn(NSObjectFlag t) : base(t) { }
 		public NSTableColumn(NSCoder coder) : base(coder) { }
+		public NSTableColumn(string identifier) { Identifier = identifier; }
+
+		public virtual string Identifier { get; set; } = "";
+		public virtual string Title { get; set; } = "";
+		public virtual nfloat Width { get; set; } = 100;
 	}
 
 	public enum NSTableViewDropOperation

@@ -11,6 +11,15 @@ namespace AppKit
 		public NSTableViewRowAction(IntPtr handle) : base(handle) { }
 		protected NSTableViewRowAction(NSObjectFlag t) : base(t) { }
 		public NSTableViewRowAction(NSCoder coder) : base(coder) { }
+
+		/// <summary>A row's swipe action; there is no swiping here, so the handler never runs.</summary>
+		public static NSTableViewRowAction FromStyle(NSTableViewRowActionStyle style, string title, Action<NSTableViewRowAction, nint> handler)
+		{
+			return new NSTableViewRowAction { Style = style, Title = title };
+		}
+
+		public virtual NSTableViewRowActionStyle Style { get; private set; }
+		public virtual string Title { get; set; }
 	}
 
 	public enum NSTableViewRowActionStyle

@@ -1,11 +1,15 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSTableViewDataSource, NSTableViewDelegate, NSTableViewSource, INSTableViewDataSource, INSTableViewDelegate.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. In the .NET macOS bindings the protocols' methods are
+// optional (the collection view's two data-source methods aside): a class that implements a protocol
+// interface exports the methods it has itself, and the views call them by selector (Protocol.Call).
 
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using Foundation;
 
 namespace AppKit
 {
-	public partial class NSTableViewDataSource : NSObject
+	public partial class NSTableViewDataSource : NSObject, INSTableViewDataSource
 	{
 		public NSTableViewDataSource() { }
 		public NSTableViewDataSource(IntPtr handle) : base(handle) { }
@@ -24,7 +28,7 @@ namespace AppKit
 		public virtual bool WriteRows(NSTableView tableView, NSIndexSet rowIndexes, NSPasteboard pboard) => false;
 	}
 
-	public partial class NSTableViewDelegate : NSObject
+	public partial class NSTableViewDelegate : NSObject, INSTableViewDelegate
 	{
 		public NSTableViewDelegate() { }
 		public NSTableViewDelegate(IntPtr handle) : base(handle) { }
@@ -45,7 +49,7 @@ namespace AppKit
 		public virtual void DidRemoveRowView(NSTableView tableView, NSTableRowView rowView, nint row) { }
 	}
 
-	public partial class NSTableViewSource : NSObject
+	public partial class NSTableViewSource : NSObject, INSTableViewDataSource, INSTableViewDelegate
 	{
 		public NSTableViewSource() { }
 		public NSTableViewSource(IntPtr handle) : base(handle) { }
@@ -77,11 +81,44 @@ namespace AppKit
 		public virtual void DidRemoveRowView(NSTableView tableView, NSTableRowView rowView, nint row) { }
 	}
 
+	/// <summary>All of the protocol's methods are optional: a class exports those it has.</summary>
 	public interface INSTableViewDataSource
 	{
 	}
 
+	/// <summary>All of the protocol's methods are optional: a class exports those it has.</summary>
 	public interface INSTableViewDelegate
 	{
+	}
+
+	/// <summary>How the list views call their data source and delegate: the method exported under the
+	/// selector (Foundation.Selectors), else the fallback; the method's own exception comes through.</summary>
+	internal static class Protocol
+	{
+		public static T Call<T>(NSObject target, string selector, T fallback, params object[] args)
+		{
+			var method = Selectors.Find(target, selector);
+			if (method == null)
+				return fallback;
+			object result;
+			try
+			{
+				result = method.Invoke(target, args);
+			}
+			catch (TargetInvocationException e) when (e.InnerException != null)
+			{
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
+			}
+			return result is T value ? value : default;
+		}
+
+		public static bool Responds(NSObject target, string selector) => Selectors.Find(target, selector) != null;
+
+		/// <summary>The notification that a view sends its delegate.</summary>
+		public static NSNotification Notification(string name, NSObject sender, NSObject item = null)
+		{
+			return new NSNotification();
+		}
 	}
 }

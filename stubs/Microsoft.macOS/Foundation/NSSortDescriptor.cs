@@ -9,5 +9,15 @@ namespace Foundation
 		public NSSortDescriptor(IntPtr handle) : base(handle) { }
 		protected NSSortDescriptor(NSObjectFlag t) : base(t) { }
 		public NSSortDescriptor(NSCoder coder) : base(coder) { }
+
+		public NSSortDescriptor(string key, bool ascending)
+		{
+			Key = key;
+			Ascending = ascending;
+		}
+
+		public string Key { get; private set; }
+		public bool Ascending { get; private set; }
+		public NSSortDescriptor ReversedSortDescriptor => new NSSortDescriptor(Key, !Ascending);
 	}
 }
