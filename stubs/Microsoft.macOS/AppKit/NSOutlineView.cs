@@ -71,7 +71,7 @@ namespace AppKit
 
 		public virtual void ExpandItem(NSObject item) => ExpandItem(item, false);
 
-		/// <summary>Shows the item's children (and theirs, when <paramref name="expandChildren"/>; a null item is the top)
+		/// <summary>Shows the item's children (and theirs, when <paramref name="expandChildren"/>; a null item expands each top item)
 		/// and tells the delegate (outlineViewItemDidExpand:).</summary>
 		public virtual void ExpandItem(NSObject item, bool expandChildren)
 		{
@@ -87,7 +87,7 @@ namespace AppKit
 
 		public virtual void CollapseItem(NSObject item) => CollapseItem(item, false);
 
-		/// <summary>Hides the item's children (and collapses them too, when <paramref name="collapseChildren"/>)
+		/// <summary>Hides the item's children (and collapses them too, when <paramref name="collapseChildren"/>; a null item collapses each top item)
 		/// and tells the delegate (outlineViewItemDidCollapse:).</summary>
 		public virtual void CollapseItem(NSObject item, bool collapseChildren)
 		{
@@ -143,19 +143,19 @@ namespace AppKit
 			}
 			if (node.Expanded && node.Children == null)
 				LoadChildren(node);
-			if (all && node.Children != null)
+			if ((all || node == root) && node.Children != null)
 			{
 				foreach (var child in node.Children)
-					Expand(child, true, expanded);
+					Expand(child, all, expanded);
 			}
 		}
 
 		void Collapse(Node node, bool all, List<Node> collapsed)
 		{
-			if (all && node.Children != null)
+			if ((all || node == root) && node.Children != null)
 			{
 				foreach (var child in node.Children)
-					Collapse(child, true, collapsed);
+					Collapse(child, all, collapsed);
 			}
 			if (node != root && node.Expanded)
 			{

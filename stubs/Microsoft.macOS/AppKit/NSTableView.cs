@@ -99,7 +99,7 @@ namespace AppKit
 			foreach (var index in rowIndexes)
 			{
 				var row = (int)index;
-				if (row < 0 || row >= rows.Count || rows[row].Group)
+				if (row < 0 || row >= rows.Count || rows[row] == null || rows[row].Group)
 					continue;
 				foreach (var c in columnIndexes)
 				{
@@ -117,15 +117,8 @@ namespace AppKit
 		/// <summary>The cell view of a column in a row (null for a row or column not there).</summary>
 		public virtual NSView GetView(nint column, nint row, bool makeIfNecessary)
 		{
-			if (row < 0 || row >= rows.Count)
-				return null;
-			var cells = rows[(int)row].Cells;
-			return column >= 0 && column < cells.Length ? cells[(int)column] : null;
-		}
-
-		public virtual NSTableRowView GetRowView(nint row, bool makeIfNecessary)
-		{
-			return row >= 0 && row < rows.Count ? rows[(int)row].View : null;
+			var cells = row >= 0 && row < rows.Count ? rows[(int)row]?.Cells : null;
+			return cells != null && column >= 0 && column < cells.Length ? cells[(int)column] : null;
 		}
 
 		/// <summary>Makes a new view of the class a storyboard registered under the identifier (or the
@@ -149,7 +142,6 @@ namespace AppKit
 		public virtual nint SelectedRow => selected.Count == 0 ? -1 : selectedRow;
 		public virtual nint SelectedRowCount => selected.Count;
 		public virtual NSIndexSet SelectedRows => new NSIndexSet(selected.Select(r => (nuint)r));
-		public virtual bool IsRowSelected(nint row) => selected.Contains(row);
 
 		public virtual void SelectRow(nint row, bool byExtendingSelection)
 		{
@@ -166,12 +158,6 @@ namespace AppKit
 			if (wanted.Count > 0)
 				selectedRow = wanted[wanted.Count - 1];
 			SetSelection(next);
-		}
-
-		public virtual void DeselectRow(nint row)
-		{
-			if (selected.Contains(row))
-				SetSelection(new SortedSet<nint>(selected.Where(r => r != row)));
 		}
 
 		/// <summary>The action: deselects every row when empty selection is allowed and the delegate agrees.</summary>
@@ -272,7 +258,6 @@ namespace AppKit
 		public NSTableColumn(IntPtr handle) : base(handle) { }
 		protected NSTableColumn(NSObjectFlag t) : base(t) { }
 		public NSTableColumn(NSCoder coder) : base(coder) { }
-		public NSTableColumn(string identifier) { Identifier = identifier; }
 
 		public virtual string Identifier { get; set; } = "";
 		public virtual string Title { get; set; } = "";

@@ -20,11 +20,8 @@ namespace Foundation
 
 		public static NSIndexSet FromIndex(nint index) => new NSIndexSet(new[] { (nuint)index });
 
-		public nuint Count => (nuint)indexes.Count;
 		/// <summary>The lowest index, or NSNotFound (nint.MaxValue as nuint) when empty.</summary>
 		public nuint FirstIndex => indexes.Count == 0 ? (nuint)nint.MaxValue : indexes.Min;
-		public nuint LastIndex => indexes.Count == 0 ? (nuint)nint.MaxValue : indexes.Max;
-		public bool Contains(nuint index) => indexes.Contains(index);
 		public nuint[] ToArray() => indexes.ToArray();
 
 		public IEnumerator<nuint> GetEnumerator() => indexes.GetEnumerator();

@@ -23,25 +23,16 @@ namespace Foundation
 			}
 		}
 
-		public nuint Count => (nuint)objects.Count;
-		public NSObject AnyObject => objects.FirstOrDefault();
-		public bool Contains(NSObject obj) => objects.Contains(obj);
-		public T[] ToArray<T>() where T : NSObject => objects.OfType<T>().ToArray();
-
 		public IEnumerator<NSObject> GetEnumerator() => objects.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
-	public partial class NSSet<TKey> : NSSet, IEnumerable<TKey> where TKey : NSObject
+	public partial class NSSet<TKey> : NSSet where TKey : NSObject
 	{
 		public NSSet() { }
 		public NSSet(IntPtr handle) : base(handle) { }
 		protected NSSet(NSObjectFlag t) : base(t) { }
 		public NSSet(NSCoder coder) : base(coder) { }
 		public NSSet(params TKey[] objs) : base(objs) { }
-
-		public TKey[] ToArray() => ToArray<TKey>();
-
-		public new IEnumerator<TKey> GetEnumerator() => this.OfType<TKey>().GetEnumerator();
 	}
 }

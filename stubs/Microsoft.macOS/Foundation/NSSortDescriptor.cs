@@ -18,6 +18,5 @@ namespace Foundation
 
 		public string Key { get; private set; }
 		public bool Ascending { get; private set; }
-		public NSSortDescriptor ReversedSortDescriptor => new NSSortDescriptor(Key, !Ascending);
 	}
 }
