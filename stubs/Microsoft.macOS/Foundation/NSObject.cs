@@ -47,6 +47,47 @@ namespace Foundation
 			MainThread.Post(action);
 		}
 
+		/// <summary>Wraps a .NET value: NSString for text, NSNumber for numbers and bools.</summary>
+		public static NSObject FromObject(object obj)
+		{
+			switch (obj)
+			{
+				case null:
+					return null;
+				case NSObject o:
+					return o;
+				case string text:
+					return new NSString(text);
+				case bool b:
+					return new NSNumber(b);
+				case float f:
+					return new NSNumber(f);
+				case double d:
+					return new NSNumber(d);
+				case IConvertible c when obj.GetType().IsPrimitive:
+					return new NSNumber(c.ToInt64(System.Globalization.CultureInfo.InvariantCulture));
+				default:
+					throw new ArgumentException($"No NSObject wraps a {obj.GetType()}.", nameof(obj));
+			}
+		}
+
+		Dictionary<string, NSObject> keyedValues;
+
+		/// <summary>Key-value coding: the value stored under the key (this stand-in keeps it per object).</summary>
+		public virtual NSObject ValueForKey(NSString key)
+		{
+			lock (this)
+				return keyedValues != null && keyedValues.TryGetValue((string)key, out var value) ? value : null;
+		}
+
+		public virtual void SetValueForKey(NSObject value, NSString key)
+		{
+			lock (this)
+				(keyedValues ??= new Dictionary<string, NSObject>())[(string)key] = value;
+		}
+
+		public virtual string Description => ToString();
+
 		public void Dispose()
 		{
 			Dispose(true);
@@ -63,37 +104,98 @@ namespace Foundation
 		public static readonly NSObjectFlag Empty = new NSObjectFlag();
 	}
 
-	/// <summary>The main thread's queue of work (what a run loop would run).</summary>
+	/// <summary>The main thread's queue of work (what a run loop would run). The thread that runs the
+	/// queue (NSApplication.Main) is the main thread; work handed to the background
+	/// (DispatchQueue.DefaultGlobalQueue) keeps the loop waiting until it is done.</summary>
 	public static class MainThread
 	{
 		static readonly Queue<Action> queue = new Queue<Action>();
 		static readonly object gate = new object();
+		static Thread loopThread;
+		static int background;
 
 		public static void Post(Action action)
 		{
 			lock (gate)
+			{
 				queue.Enqueue(action);
+				Monitor.PulseAll(gate);
+			}
 		}
 
+		/// <summary>Runs the action on the main thread and waits for it: at once when called on the main
+		/// thread or while no loop runs, else on the loop's next pass.</summary>
 		public static void Invoke(Action action)
 		{
-			action();
+			var loop = loopThread;
+			if (loop == null || loop == Thread.CurrentThread)
+			{
+				action();
+				return;
+			}
+			Exception error = null;
+			using (var done = new ManualResetEventSlim())
+			{
+				Post(() =>
+				{
+					try { action(); }
+					catch (Exception e) { error = e; }
+					finally { done.Set(); }
+				});
+				done.Wait();
+			}
+			if (error != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
 		}
 
-		/// <summary>Runs queued work, and what it queues, until none is left or <paramref name="stop"/> says so.</summary>
+		internal static void BeginBackground()
+		{
+			lock (gate)
+				background++;
+		}
+
+		internal static void EndBackground()
+		{
+			lock (gate)
+			{
+				background--;
+				Monitor.PulseAll(gate);
+			}
+		}
+
+		/// <summary>Runs queued work, and what it queues, until none is left (and no background work can
+		/// queue more) or <paramref name="stop"/> says so.</summary>
 		public static void RunPending(Func<bool> stop = null)
 		{
-			while (stop == null || !stop())
+			var outer = loopThread;
+			loopThread = Thread.CurrentThread;
+			try
 			{
-				Action next;
-				lock (gate)
+				while (stop == null || !stop())
 				{
-					if (queue.Count == 0)
-						return;
-					next = queue.Dequeue();
+					Action next;
+					lock (gate)
+					{
+						while (queue.Count == 0 && background > 0)
+							Monitor.Wait(gate);
+						if (queue.Count == 0)
+							return;
+						next = queue.Dequeue();
+					}
+					next();
 				}
-				next();
 			}
+			finally
+			{
+				loopThread = outer;
+			}
+		}
+
+		/// <summary>Drops the queued work (a new NSApplication.Main starts with an empty queue).</summary>
+		internal static void Clear()
+		{
+			lock (gate)
+				queue.Clear();
 		}
 	}
 

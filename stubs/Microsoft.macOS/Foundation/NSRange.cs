@@ -5,5 +5,13 @@ namespace Foundation
 {
 	public struct NSRange
 	{
+		public NSRange(nint start, nint len)
+		{
+			Location = start;
+			Length = len;
+		}
+
+		public nint Location;
+		public nint Length;
 	}
 }

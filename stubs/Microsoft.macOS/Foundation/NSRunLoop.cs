@@ -1,5 +1,6 @@
 // Stand-in for Apple's Foundation, which no registry here serves: NSRunLoop.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. There is one run loop, the main thread's queue
+// (Foundation.MainThread), which NSApplication.Main runs.
 
 namespace Foundation
 {
@@ -9,5 +10,13 @@ namespace Foundation
 		public NSRunLoop(IntPtr handle) : base(handle) { }
 		protected NSRunLoop(NSObjectFlag t) : base(t) { }
 		public NSRunLoop(NSCoder coder) : base(coder) { }
+
+		public static NSRunLoop Main { get; } = new NSRunLoop();
+
+		/// <summary>Runs the action on a later pass of the loop.</summary>
+		public void Perform(Action action)
+		{
+			MainThread.Post(action);
+		}
 	}
 }

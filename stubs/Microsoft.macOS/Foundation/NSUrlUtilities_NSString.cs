@@ -5,5 +5,10 @@ namespace Foundation
 {
 	public static class NSUrlUtilities_NSString
 	{
+		/// <summary>The text with its percent escapes (%20, ...) decoded.</summary>
+		public static string CreateStringByRemovingPercentEncoding(this NSString self)
+		{
+			return Uri.UnescapeDataString(self.Value);
+		}
 	}
 }
