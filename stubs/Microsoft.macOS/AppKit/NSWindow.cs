@@ -1,6 +1,10 @@
-// Stand-in for Apple's AppKit, which no registry here serves: NSWindow, NSWindowStyle, INSWindowDelegate.
-// Only the members the Mac front end calls.
+// Stand-in for Apple's AppKit, which no registry here serves: NSWindow, NSWindowStyle, NSBackingStore, INSWindowDelegate.
+// Only the members the Mac front end calls. Nothing is drawn: showing a window makes it one of
+// the application's windows, tells its content controllers they appear, and writes one line to
+// standard output with its title and its content controller's class. A sheet is a window shown
+// on its parent until EndSheet.
 
+using CoreGraphics;
 using Foundation;
 
 namespace AppKit
@@ -12,7 +16,192 @@ namespace AppKit
 		protected NSWindow(NSObjectFlag t) : base(t) { }
 		public NSWindow(NSCoder coder) : base(coder) { }
 
-		public virtual void Close() { }
+		public NSWindow(CGRect contentRect, NSWindowStyle aStyle, NSBackingStore bufferingType, bool deferCreation)
+		{
+			Frame = contentRect;
+			StyleMask = aStyle;
+		}
+
+		NSView contentView;
+		NSViewController contentViewController;
+		Action<nint> sheetHandler;
+		bool closing;
+
+		public virtual string Title { get; set; } = string.Empty;
+
+		public virtual NSWindowStyle StyleMask { get; set; } = NSWindowStyle.Titled | NSWindowStyle.Closable | NSWindowStyle.Miniaturizable | NSWindowStyle.Resizable;
+
+		public virtual CGRect Frame { get; set; }
+
+		public virtual void SetFrame(CGRect frameRect, bool display) => Frame = frameRect;
+
+		public virtual void Center() { }
+
+		public virtual bool PreventsApplicationTerminationWhenModal { get; set; } = true;
+
+		public virtual bool ReleasedWhenClosed { get; set; }
+
+		public NSObject WeakDelegate { get; set; }
+
+		public INSWindowDelegate Delegate
+		{
+			get => WeakDelegate as INSWindowDelegate;
+			set => WeakDelegate = value as NSObject;
+		}
+
+		public virtual NSWindowController WindowController { get; set; }
+
+		public virtual NSView ContentView
+		{
+			get => contentView ??= MakeContentView();
+			set
+			{
+				contentView?.SetHostWindow(null);
+				contentView = value;
+				contentView?.SetHostWindow(this);
+			}
+		}
+
+		NSView MakeContentView()
+		{
+			var view = new NSView();
+			view.SetHostWindow(this);
+			return view;
+		}
+
+		/// <summary>The controller whose view is the content view; a window without a title takes its title.</summary>
+		public virtual NSViewController ContentViewController
+		{
+			get => contentViewController;
+			set
+			{
+				contentViewController = value;
+				ContentView = value?.View;
+				if (string.IsNullOrEmpty(Title) && value?.Title != null)
+					Title = value.Title;
+			}
+		}
+
+		public bool IsVisible { get; private set; }
+
+		public bool IsKeyWindow => NSApplication.SharedApplication?.KeyWindow == this;
+
+		public NSResponder FirstResponder { get; private set; }
+
+		public virtual bool MakeFirstResponder(NSResponder aResponder)
+		{
+			FirstResponder = aResponder;
+			return true;
+		}
+
+		public void MakeKeyAndOrderFront(NSObject sender)
+		{
+			Show();
+			if (NSApplication.SharedApplication != null)
+				NSApplication.SharedApplication.KeyWindow = this;
+		}
+
+		public void OrderFront(NSObject sender) => Show();
+
+		/// <summary>Hides the window without closing it.</summary>
+		public void OrderOut(NSObject sender) => Hide();
+
+		/// <summary>Shows the window: its content controllers hear ViewWillAppear, one line is written, then ViewDidAppear.</summary>
+		internal void Show()
+		{
+			if (IsVisible)
+				return;
+			IsVisible = true;
+			NSApplication.SharedApplication?.AddWindow(this);
+			var controllers = ContentViewController?.InWindow(this).Where(c => !c.Appeared).ToList() ?? new List<NSViewController>();
+			foreach (var controller in controllers)
+				controller.ViewWillAppear();
+			var shows = ContentViewController?.GetType().Name ?? ContentView.GetType().Name;
+			Console.WriteLine(SheetParent == null ? $"window \"{Title}\" ({shows})" : $"sheet \"{Title}\" ({shows}) on \"{SheetParent.Title}\"");
+			foreach (var controller in controllers)
+			{
+				controller.Appeared = true;
+				controller.ViewDidAppear();
+			}
+		}
+
+		void Hide()
+		{
+			if (!IsVisible)
+				return;
+			var controllers = ContentViewController?.InWindow(this).Where(c => c.Appeared).ToList() ?? new List<NSViewController>();
+			foreach (var controller in controllers)
+				controller.ViewWillDisappear();
+			IsVisible = false;
+			NSApplication.SharedApplication?.RemoveWindow(this);
+			foreach (var controller in controllers)
+			{
+				controller.Appeared = false;
+				controller.ViewDidDisappear();
+			}
+		}
+
+		/// <summary>Closes the window (and its sheet); the last window of a document closes the document.</summary>
+		public virtual void Close()
+		{
+			if (closing)
+				return;
+			closing = true;
+			try
+			{
+				AttachedSheet?.Close();
+				SheetParent?.EndSheet(this);
+				Selectors.Invoke(WeakDelegate, "windowWillClose:", null, NSNotification.FromName("NSWindowWillCloseNotification", this));
+				Hide();
+				WindowController?.WindowClosed();
+			}
+			finally
+			{
+				closing = false;
+			}
+		}
+
+		/// <summary>Closes the window unless its delegate's windowShouldClose: refuses.</summary>
+		public void PerformClose(NSObject sender)
+		{
+			if ((bool)Selectors.Invoke(WeakDelegate, "windowShouldClose:", true, this))
+				Close();
+		}
+
+		// Sheets
+
+		public NSWindow AttachedSheet { get; private set; }
+
+		public NSWindow SheetParent { get; private set; }
+
+		public bool IsSheet => SheetParent != null;
+
+		/// <summary>Shows <paramref name="sheetWindow"/> as this window's sheet; EndSheet hands its code to the handler.</summary>
+		public void BeginSheet(NSWindow sheetWindow, Action<nint> completionHandler)
+		{
+			AttachedSheet = sheetWindow;
+			sheetWindow.SheetParent = this;
+			sheetWindow.sheetHandler = completionHandler;
+			sheetWindow.Show();
+		}
+
+		public void EndSheet(NSWindow sheetWindow) => EndSheet(sheetWindow, NSModalResponse.Stop);
+
+		/// <summary>Ends the sheet: it is hidden, and its completion handler gets the code.</summary>
+		public void EndSheet(NSWindow sheetWindow, NSModalResponse returnCode)
+		{
+			if (sheetWindow == null || sheetWindow.SheetParent != this)
+				return;
+			sheetWindow.Hide();
+			AttachedSheet = null;
+			sheetWindow.SheetParent = null;
+			var handler = sheetWindow.sheetHandler;
+			sheetWindow.sheetHandler = null;
+			var presented = sheetWindow.ContentViewController;
+			if (presented?.PresentingViewController != null)
+				presented.PresentingViewController.DismissViewController(presented);
+			handler?.Invoke((nint)(long)returnCode);
+		}
 	}
 
 	[Flags]
@@ -25,6 +214,15 @@ namespace AppKit
 		Resizable = 1 << 3,
 	}
 
+	public enum NSBackingStore
+	{
+		Retained = 0,
+		Nonretained = 1,
+		Buffered = 2,
+	}
+
+	/// <summary>All of the protocol's methods are optional; the window asks for them by selector
+	/// (windowShouldClose:, windowWillClose:).</summary>
 	public interface INSWindowDelegate
 	{
 	}

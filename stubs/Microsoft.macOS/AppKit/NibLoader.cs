@@ -45,9 +45,17 @@ namespace AppKit
 				prototypes[identifier] = className;
 		}
 
-		/// <summary>The class of the prototype registered under <paramref name="identifier"/>, else the class of that name.</summary>
+		static bool storyboardsRead;
+
+		/// <summary>The class of the prototype registered under <paramref name="identifier"/>, else the class of that name
+		/// (the bundle's storyboards are read first, so that their prototypes are registered).</summary>
 		public static Type FindPrototype(string identifier)
 		{
+			if (!storyboardsRead)
+			{
+				storyboardsRead = true;
+				NSStoryboard.LoadAll();
+			}
 			return prototypes.TryGetValue(identifier ?? "", out var name) ? FindClass(name) : FindClass(identifier);
 		}
 
