@@ -5,7 +5,6 @@ using ObjCRuntime;
 
 using BRADATO.Controllers;
 
-using BRADATO.Views.XCode.Generated;
 using SolneNia;
 using SolneNia.Util;
 using SolneNia.Logging;

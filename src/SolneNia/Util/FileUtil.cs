@@ -73,6 +73,30 @@ namespace SolneNia.Util
 			return e is IOException && (code == 32 || code == 33);
 		}
 
+		/// <summary>
+		/// The processes that hold the file open, found through /proc where the system has it (else none).
+		/// </summary>
+		public static List<Process> WhoIsLocking(string path)
+		{
+			var full = string.IsNullOrEmpty(path) ? null : Path.GetFullPath(path);
+			var holders = new List<Process>();
+			if (full == null || !Directory.Exists("/proc"))
+				return holders;
+			foreach (var process in Process.GetProcesses())
+			{
+				try
+				{
+					if (new DirectoryInfo($"/proc/{process.Id}/fd").EnumerateFileSystemInfos().Any(fd => fd.LinkTarget == full))
+						holders.Add(process);
+				}
+				catch (Exception)
+				{
+					// Another user's process: its open files cannot be read.
+				}
+			}
+			return holders;
+		}
+
 		public static bool CanReadFile(string path)
 		{
 			try

@@ -27,6 +27,8 @@ namespace AppKit
 
 		public NSImage Icon { get; set; }
 
+		public NSView AccessoryView { get; set; }
+
 		public NSButton[] Buttons => buttons.ToArray();
 
 		public NSButton AddButton(string title)

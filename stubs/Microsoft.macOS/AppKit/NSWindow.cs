@@ -37,6 +37,12 @@ namespace AppKit
 
 		public virtual void Center() { }
 
+		public bool IsMiniaturized { get; private set; }
+
+		public void Miniaturize(NSObject sender) => IsMiniaturized = true;
+
+		public void Deminiaturize(NSObject sender) => IsMiniaturized = false;
+
 		public virtual bool PreventsApplicationTerminationWhenModal { get; set; } = true;
 
 		public virtual bool ReleasedWhenClosed { get; set; }
