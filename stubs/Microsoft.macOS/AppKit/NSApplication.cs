@@ -144,7 +144,8 @@ namespace AppKit
 		public void AbortModal() => StopModalWithCode((nint)(long)NSModalResponse.Abort);
 
 		/// <summary>Sends an action as a menu does: to the target, else along the responder chain (the key
-		/// window's controllers and document, then the application's delegate, then the application).</summary>
+		/// window's controllers and document, then the application's delegate, the application and the
+		/// document controller).</summary>
 		public bool SendAction(ObjCRuntime.Selector theAction, NSObject theTarget, NSObject sender)
 		{
 			if (theAction == null)
@@ -169,6 +170,7 @@ namespace AppKit
 			}
 			yield return Delegate;
 			yield return this;
+			yield return NSDocumentController.SharedDocumentController;
 		}
 	}
 

@@ -158,6 +158,15 @@ namespace AppKit
 
 		public virtual void RemoveDocument(NSDocument document) => documents.Remove(document);
 
+		/// <summary>Asks for a file with an open panel and opens it.</summary>
+		[Export("openDocument:")]
+		public virtual void OpenDocument(NSObject sender)
+		{
+			var panel = NSOpenPanel.OpenPanel;
+			if (panel.RunModal() == (nint)(long)NSModalResponse.OK)
+				OpenDocument(panel.Url, true, out _);
+		}
+
 		/// <summary>Opens the document at the URL (an open one is shown again): the document reads it, and
 		/// with <paramref name="displayDocument"/> its windows are made and shown. Null when it cannot be read.</summary>
 		public NSDocument OpenDocument(NSUrl url, bool displayDocument, out NSError outError)

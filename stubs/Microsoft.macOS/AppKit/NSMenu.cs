@@ -1,7 +1,8 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSMenu, NSMenuItem.
 // Only the members the Mac front end calls. Menus keep their items; nothing is shown. An item is
-// chosen with NSMenu.PerformActionForItem: its Activated handlers run, else its action goes to
-// its target or along the responder chain (NSApplication.SendAction).
+// chosen with NSMenu.PerformActionForItem: its Activated handlers run, else its storyboard segue
+// is performed, else its action goes to its target or along the responder chain
+// (NSApplication.SendAction).
 
 using Foundation;
 using ObjCRuntime;
@@ -137,6 +138,9 @@ namespace AppKit
 
 		public NSMenu Menu { get; internal set; }
 
+		/// <summary>The storyboard segue the item triggers, if any.</summary>
+		internal Action<NSObject> Segue { get; set; }
+
 		public virtual NSMenu Submenu
 		{
 			get => submenu;
@@ -159,6 +163,8 @@ namespace AppKit
 				return;
 			if (Activated != null)
 				Activated(this, EventArgs.Empty);
+			else if (Segue != null)
+				Segue(this);
 			else
 				NSApplication.SharedApplication?.SendAction(Action, Target, this);
 		}

@@ -168,6 +168,7 @@ namespace AppKit
 		}
 
 		/// <summary>Closes the window unless its delegate's windowShouldClose: refuses.</summary>
+		[Export("performClose:")]
 		public void PerformClose(NSObject sender)
 		{
 			if ((bool)Selectors.Invoke(WeakDelegate, "windowShouldClose:", true, this))

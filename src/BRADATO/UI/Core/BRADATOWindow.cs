@@ -305,10 +305,21 @@ namespace BRADATO.UI.Core
         }
 
         /// <summary>
-        /// Opens the package as a document in a window of its own.
+        /// Opens the package as a document in a window of its own. An empty path makes a new
+        /// package where the user says (a file already there goes to the bin first).
         /// </summary>
         public bool LoadProject(string full_path)
         {
+            if (string.IsNullOrEmpty(full_path))
+            {
+                var save = GetSaveFilepath(FilePickerOptions.Package());
+                if (!save.Result)
+                    return false;
+                full_path = save.FileName;
+                if (File.Exists(full_path))
+                    Bin.Throw(full_path);
+                new DBPFPackage(full_path, true).Save();
+            }
             return NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(full_path), true, out _) != null;
         }
 
