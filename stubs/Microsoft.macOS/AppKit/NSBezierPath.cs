@@ -1,7 +1,9 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSBezierPath.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. A path keeps the rounded rectangle it was made from;
+// clipping to it has nothing to clip, as views draw nothing here.
 
 using Foundation;
+using CoreGraphics;
 
 namespace AppKit
 {
@@ -11,5 +13,14 @@ namespace AppKit
 		public NSBezierPath(IntPtr handle) : base(handle) { }
 		protected NSBezierPath(NSObjectFlag t) : base(t) { }
 		public NSBezierPath(NSCoder coder) : base(coder) { }
+
+		public virtual CGRect Bounds { get; private set; }
+		public nfloat XRadius { get; private set; }
+		public nfloat YRadius { get; private set; }
+
+		public static NSBezierPath FromRoundedRect(CGRect rect, nfloat xRadius, nfloat yRadius) =>
+			new NSBezierPath { Bounds = rect, XRadius = xRadius, YRadius = yRadius };
+
+		public virtual void AddClip() { }
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Apple's MobileCoreServices, which no registry here serves: UTType.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls: the uniform type identifiers as strings.
 
 using Foundation;
 
@@ -7,5 +7,7 @@ namespace MobileCoreServices
 {
 	public static class UTType
 	{
+		public const string PNG = "public.png";
+		public const string FileURL = "public.file-url";
 	}
 }

@@ -2,7 +2,6 @@
 // Only the members the Mac front end calls.
 
 using Foundation;
-using AppKit;
 
 namespace SceneKit
 {
@@ -12,5 +11,10 @@ namespace SceneKit
 		public SCNCamera(IntPtr handle) : base(handle) { }
 		protected SCNCamera(NSObjectFlag t) : base(t) { }
 		public SCNCamera(NSCoder coder) : base(coder) { }
+
+		public static SCNCamera Create() => new SCNCamera();
+
+		public virtual double ZNear { get; set; } = 1;
+		public virtual double ZFar { get; set; } = 100;
 	}
 }

@@ -1,8 +1,7 @@
 // Stand-in for Apple's SceneKit (a node tree with its geometry; nothing is drawn), which no registry here serves: SCNHitTestResult, SCNHitTestOptions, SCNHitTestSearchMode.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. Nothing is drawn, so a hit test finds nothing.
 
 using Foundation;
-using AppKit;
 
 namespace SceneKit
 {
@@ -12,10 +11,14 @@ namespace SceneKit
 		public SCNHitTestResult(IntPtr handle) : base(handle) { }
 		protected SCNHitTestResult(NSObjectFlag t) : base(t) { }
 		public SCNHitTestResult(NSCoder coder) : base(coder) { }
+
+		public virtual SCNNode Node { get; }
 	}
 
 	public partial class SCNHitTestOptions
 	{
+		public SCNHitTestSearchMode? SearchMode { get; set; }
+		public bool? SortResults { get; set; }
 	}
 
 	public enum SCNHitTestSearchMode

@@ -2,7 +2,6 @@
 // Only the members the Mac front end calls.
 
 using Foundation;
-using AppKit;
 
 namespace SceneKit
 {
@@ -12,5 +11,9 @@ namespace SceneKit
 		public SCNScene(IntPtr handle) : base(handle) { }
 		protected SCNScene(NSObjectFlag t) : base(t) { }
 		public SCNScene(NSCoder coder) : base(coder) { }
+
+		public static SCNScene Create() => new SCNScene();
+
+		public virtual SCNNode RootNode { get; } = new SCNNode();
 	}
 }

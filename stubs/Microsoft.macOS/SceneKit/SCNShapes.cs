@@ -1,8 +1,7 @@
 // Stand-in for Apple's SceneKit (a node tree with its geometry; nothing is drawn), which no registry here serves: SCNBox, SCNCylinder, SCNSphere, SCNPyramid.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. Each shape keeps its dimensions.
 
 using Foundation;
-using AppKit;
 
 namespace SceneKit
 {
@@ -12,6 +11,11 @@ namespace SceneKit
 		public SCNBox(IntPtr handle) : base(handle) { }
 		protected SCNBox(NSObjectFlag t) : base(t) { }
 		public SCNBox(NSCoder coder) : base(coder) { }
+
+		public virtual nfloat Width { get; set; } = 1;
+		public virtual nfloat Height { get; set; } = 1;
+		public virtual nfloat Length { get; set; } = 1;
+		public virtual nfloat ChamferRadius { get; set; }
 	}
 
 	public partial class SCNCylinder : SCNGeometry
@@ -20,6 +24,9 @@ namespace SceneKit
 		public SCNCylinder(IntPtr handle) : base(handle) { }
 		protected SCNCylinder(NSObjectFlag t) : base(t) { }
 		public SCNCylinder(NSCoder coder) : base(coder) { }
+
+		public virtual nfloat Radius { get; set; } = 0.5f;
+		public virtual nfloat Height { get; set; } = 1;
 	}
 
 	public partial class SCNSphere : SCNGeometry
@@ -28,6 +35,10 @@ namespace SceneKit
 		public SCNSphere(IntPtr handle) : base(handle) { }
 		protected SCNSphere(NSObjectFlag t) : base(t) { }
 		public SCNSphere(NSCoder coder) : base(coder) { }
+
+		public static SCNSphere Create(nfloat radius) => new SCNSphere { Radius = radius };
+
+		public virtual nfloat Radius { get; set; } = 0.5f;
 	}
 
 	public partial class SCNPyramid : SCNGeometry
@@ -36,5 +47,11 @@ namespace SceneKit
 		public SCNPyramid(IntPtr handle) : base(handle) { }
 		protected SCNPyramid(NSObjectFlag t) : base(t) { }
 		public SCNPyramid(NSCoder coder) : base(coder) { }
+
+		public static SCNPyramid Create(nfloat width, nfloat height, nfloat length) => new SCNPyramid { Width = width, Height = height, Length = length };
+
+		public virtual nfloat Width { get; set; } = 1;
+		public virtual nfloat Height { get; set; } = 1;
+		public virtual nfloat Length { get; set; } = 1;
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for Apple's SceneKit (a node tree with its geometry; nothing is drawn), which no registry here serves: SCNView, SCNRenderingOptions.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. The view keeps its scene and settings; it draws nothing and
+// its hit tests find nothing.
 
 using Foundation;
 using CoreGraphics;
@@ -14,6 +15,15 @@ namespace SceneKit
 		protected SCNView(NSObjectFlag t) : base(t) { }
 		public SCNView(NSCoder coder) : base(coder) { }
 		public SCNView(CGRect frameRect) : base(frameRect) { }
+		public SCNView(CGRect frame, SCNRenderingOptions options) : base(frame) { }
+		public SCNView(CGRect frame, NSDictionary options) : base(frame) { }
+
+		public virtual SCNScene Scene { get; set; }
+		public virtual bool AllowsCameraControl { get; set; }
+		public virtual NSColor BackgroundColor { get; set; }
+		public virtual SCNNode PointOfView { get; set; }
+
+		public virtual SCNHitTestResult[] HitTest(CGPoint point, SCNHitTestOptions options) => Array.Empty<SCNHitTestResult>();
 	}
 
 	public enum SCNRenderingOptions
