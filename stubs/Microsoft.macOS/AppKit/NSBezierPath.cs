@@ -1,5 +1,5 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSBezierPath.
-// Only the members the Mac front end calls. A path keeps the rounded rectangle it was made from;
+// Only the members the Mac front end calls. A path keeps the bounds of the rounded rectangle it was made from;
 // clipping to it has nothing to clip, as views draw nothing here.
 
 using Foundation;
@@ -15,11 +15,8 @@ namespace AppKit
 		public NSBezierPath(NSCoder coder) : base(coder) { }
 
 		public virtual CGRect Bounds { get; private set; }
-		public nfloat XRadius { get; private set; }
-		public nfloat YRadius { get; private set; }
 
-		public static NSBezierPath FromRoundedRect(CGRect rect, nfloat xRadius, nfloat yRadius) =>
-			new NSBezierPath { Bounds = rect, XRadius = xRadius, YRadius = yRadius };
+		public static NSBezierPath FromRoundedRect(CGRect rect, nfloat xRadius, nfloat yRadius) => new NSBezierPath { Bounds = rect };
 
 		public virtual void AddClip() { }
 	}

@@ -32,8 +32,6 @@ namespace AppKit
 
 		public static NSColor FromRgba(nfloat red, nfloat green, nfloat blue, nfloat alpha) => new NSColor(red, green, blue, alpha, NSColorSpace.GenericRGBColorSpace);
 		public static NSColor FromRgba(byte red, byte green, byte blue, byte alpha) => FromRgba(red / 255f, green / 255f, blue / 255f, alpha / 255f);
-		public static NSColor FromRgb(nfloat red, nfloat green, nfloat blue) => FromRgba(red, green, blue, 1);
-		public static NSColor FromCGColor(CGColor color) => FromRgba(color.Red, color.Green, color.Blue, color.Alpha);
 
 		public virtual NSColor UsingColorSpace(NSColorSpace space) => new NSColor(RedComponent, GreenComponent, BlueComponent, AlphaComponent, space);
 		public virtual NSColor ColorWithAlphaComponent(nfloat alpha) => new NSColor(RedComponent, GreenComponent, BlueComponent, alpha, ColorSpace);
@@ -67,7 +65,5 @@ namespace AppKit
 		public NSColorSpace(NSCoder coder) : base(coder) { }
 
 		public static NSColorSpace GenericRGBColorSpace { get; } = new NSColorSpace();
-		public static NSColorSpace DeviceRGBColorSpace { get; } = new NSColorSpace();
-		public static NSColorSpace SRGBColorSpace { get; } = new NSColorSpace();
 	}
 }

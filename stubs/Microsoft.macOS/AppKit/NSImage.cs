@@ -56,12 +56,10 @@ namespace AppKit
 			return path == null ? null : new NSImage(path);
 		}
 
-		/// <summary>There are no system symbols here: an empty image that keeps its name and description.</summary>
-		public static NSImage GetSystemSymbol(string symbolName, string accessibilityDescription) =>
-			new NSImage { Name = symbolName, AccessibilityDescription = accessibilityDescription };
+		/// <summary>There are no system symbols here: an empty image that keeps the symbol's name.</summary>
+		public static NSImage GetSystemSymbol(string symbolName, string accessibilityDescription) => new NSImage { Name = symbolName };
 
 		public virtual string Name { get; set; }
-		public virtual string AccessibilityDescription { get; set; }
 		public virtual CGSize Size { get; set; }
 
 		/// <summary>The pixels; a clear image of the size for an image that was never drawn, null for an empty one.</summary>

@@ -18,7 +18,7 @@ namespace CoreAnimation
 		public virtual void DrawInContext(CGContext ctx) { }
 
 		public virtual CGRect Frame { get; set; }
-		public virtual CGRect Bounds { get => new CGRect(CGPoint.Empty, Frame.Size); set => Frame = new CGRect(Frame.Location, value.Size); }
+		public virtual CGRect Bounds { get => new CGRect(new CGPoint(), Frame.Size); set => Frame = new CGRect(Frame.Location, value.Size); }
 		public virtual CAAutoresizingMask AutoresizingMask { get; set; }
 		public virtual CGColor BackgroundColor { get; set; }
 		public virtual CGColor BorderColor { get; set; }
@@ -38,15 +38,9 @@ namespace CoreAnimation
 
 		public virtual void InsertSublayer(CALayer layer, int index)
 		{
-			layer.RemoveFromSuperLayer();
+			layer.SuperLayer?.sublayers.Remove(layer);
 			sublayers.Insert(Math.Clamp(index, 0, sublayers.Count), layer);
 			layer.SuperLayer = this;
-		}
-
-		public virtual void RemoveFromSuperLayer()
-		{
-			SuperLayer?.sublayers.Remove(this);
-			SuperLayer = null;
 		}
 
 		/// <summary>Marks the layer for display; there is no screen to display it on.</summary>

@@ -15,13 +15,10 @@ namespace CoreGraphics
 			Alpha = alpha;
 		}
 
-		public CGColor(nfloat red, nfloat green, nfloat blue) : this(red, green, blue, 1) { }
-
 		public nfloat Red { get; }
 		public nfloat Green { get; }
 		public nfloat Blue { get; }
 		public nfloat Alpha { get; }
-		public nfloat[] Components => new[] { Red, Green, Blue, Alpha };
 
 		internal System.Drawing.Color ToDrawing()
 		{
@@ -42,9 +39,7 @@ namespace CoreGraphics
 		public nint Components { get; }
 
 		public static CGColorSpace CreateDeviceRGB() => new CGColorSpace(3);
-		public static CGColorSpace CreateGenericRgb() => new CGColorSpace(3);
 		public static CGColorSpace CreateGenericGray() => new CGColorSpace(1);
-		public static CGColorSpace CreateDeviceGray() => new CGColorSpace(1);
 
 		public void Dispose() { }
 	}

@@ -73,15 +73,6 @@ namespace CoreGraphics
 				path[^1] = (path[^1].Points, true);
 		}
 
-		public void AddRect(CGRect rect)
-		{
-			MoveTo(rect.Left, rect.Top);
-			AddLineToPoint(rect.Right, rect.Top);
-			AddLineToPoint(rect.Right, rect.Bottom);
-			AddLineToPoint(rect.Left, rect.Bottom);
-			ClosePath();
-		}
-
 		/// <summary>Draws the current path and starts a new one.</summary>
 		public void DrawPath(CGPathDrawingMode mode)
 		{
@@ -89,9 +80,6 @@ namespace CoreGraphics
 			path.Clear();
 			DrawFigures(figures, mode);
 		}
-
-		public void FillPath() => DrawPath(CGPathDrawingMode.Fill);
-		public void StrokePath() => DrawPath(CGPathDrawingMode.Stroke);
 
 		public virtual void FillRect(CGRect rect) { }
 		public virtual void ClearRect(CGRect rect) { }
@@ -131,8 +119,6 @@ namespace CoreGraphics
 		public IntPtr Data => pin.AddrOfPinnedObject();
 		public nint Width => pixels.Width;
 		public nint Height => pixels.Height;
-		public nint BytesPerRow => pixels.BytesPerRow;
-		public CGImageAlphaInfo AlphaInfo => pixels.Alpha;
 
 		/// <summary>A copy of the pixels as they are now.</summary>
 		public CGImage ToImage() => new CGImage(pixels.Copy());

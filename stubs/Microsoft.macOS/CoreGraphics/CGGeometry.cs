@@ -7,8 +7,6 @@ namespace CoreGraphics
 {
 	public struct CGRect : IEquatable<CGRect>
 	{
-		public static readonly CGRect Empty = default;
-
 		public CGPoint Location;
 		public CGSize Size;
 
@@ -31,18 +29,6 @@ namespace CoreGraphics
 		public nfloat Top => Y;
 		public nfloat Right => X + Width;
 		public nfloat Bottom => Y + Height;
-		public nfloat GetMinX() => X;
-		public nfloat GetMinY() => Y;
-		public nfloat GetMidX() => X + Width / 2;
-		public nfloat GetMidY() => Y + Height / 2;
-		public nfloat GetMaxX() => Right;
-		public nfloat GetMaxY() => Bottom;
-		public bool IsEmpty => Width <= 0 || Height <= 0;
-
-		public bool Contains(CGPoint point) => point.X >= X && point.X < Right && point.Y >= Y && point.Y < Bottom;
-
-		public CGRect Inset(nfloat dx, nfloat dy) => new CGRect(X + dx, Y + dy, Width - 2 * dx, Height - 2 * dy);
-
 		public bool Equals(CGRect other) => Location == other.Location && Size == other.Size;
 		public override bool Equals(object obj) => obj is CGRect r && Equals(r);
 		public override int GetHashCode() => HashCode.Combine(Location, Size);
@@ -53,8 +39,6 @@ namespace CoreGraphics
 
 	public struct CGSize : IEquatable<CGSize>
 	{
-		public static readonly CGSize Empty = default;
-
 		public nfloat Width;
 		public nfloat Height;
 
@@ -67,8 +51,6 @@ namespace CoreGraphics
 		public CGSize(double width, double height) : this((nfloat)width, (nfloat)height) { }
 		public CGSize(float width, float height) : this((nfloat)width, (nfloat)height) { }
 
-		public bool IsEmpty => Width == 0 && Height == 0;
-
 		public bool Equals(CGSize other) => Width == other.Width && Height == other.Height;
 		public override bool Equals(object obj) => obj is CGSize s && Equals(s);
 		public override int GetHashCode() => HashCode.Combine(Width, Height);
@@ -79,8 +61,6 @@ namespace CoreGraphics
 
 	public struct CGPoint : IEquatable<CGPoint>
 	{
-		public static readonly CGPoint Empty = default;
-
 		public nfloat X;
 		public nfloat Y;
 
@@ -92,8 +72,6 @@ namespace CoreGraphics
 
 		public CGPoint(double x, double y) : this((nfloat)x, (nfloat)y) { }
 		public CGPoint(float x, float y) : this((nfloat)x, (nfloat)y) { }
-
-		public bool IsEmpty => X == 0 && Y == 0;
 
 		public bool Equals(CGPoint other) => X == other.X && Y == other.Y;
 		public override bool Equals(object obj) => obj is CGPoint p && Equals(p);

@@ -1,5 +1,5 @@
 // Stand-in for Apple's CoreGraphics, which no registry here serves: CGGradient, CGGradientDrawingOptions.
-// Only the members the Mac front end calls. A gradient keeps its colours and their locations.
+// Only the members the Mac front end calls. Gradients shade nothing here (no view draws).
 
 using Foundation;
 
@@ -9,12 +9,7 @@ namespace CoreGraphics
 	{
 		public CGGradient(CGColorSpace colorspace, CGColor[] colors, nfloat[] locations)
 		{
-			Colors = colors;
-			Locations = locations;
 		}
-
-		public CGColor[] Colors { get; }
-		public nfloat[] Locations { get; }
 
 		public void Dispose() { }
 	}

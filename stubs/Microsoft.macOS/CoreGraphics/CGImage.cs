@@ -21,10 +21,7 @@ namespace CoreGraphics
 		public nint Width => Pixels.Width;
 		public nint Height => Pixels.Height;
 		public nint BitsPerComponent => 8;
-		public nint BitsPerPixel => Pixels.BytesPerPixel * 8;
-		public nint BytesPerRow => Pixels.BytesPerRow;
 		public CGImageAlphaInfo AlphaInfo => Pixels.Alpha;
-		public CGColorSpace ColorSpace => Pixels.Components == 1 ? CGColorSpace.CreateGenericGray() : CGColorSpace.CreateDeviceRGB();
 
 		/// <summary>The part of the image inside the rectangle (pixels, top-left origin), clipped to the image.</summary>
 		public CGImage WithImageInRect(CGRect rect)

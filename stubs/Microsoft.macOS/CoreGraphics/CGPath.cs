@@ -1,5 +1,5 @@
 // Stand-in for Apple's CoreGraphics, which no registry here serves: CGPath, CGPathDrawingMode.
-// Only the members the Mac front end calls. A path keeps the rectangle and corner radii it was made from.
+// Only the members the Mac front end calls. A path keeps the bounds of the rounded rectangle it was made from.
 
 using Foundation;
 
@@ -8,11 +8,8 @@ namespace CoreGraphics
 	public partial class CGPath : IDisposable
 	{
 		public CGRect BoundingBox { get; private set; }
-		public nfloat CornerWidth { get; private set; }
-		public nfloat CornerHeight { get; private set; }
 
-		public static CGPath FromRoundedRect(CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight) =>
-			new CGPath { BoundingBox = rectangle, CornerWidth = cornerWidth, CornerHeight = cornerHeight };
+		public static CGPath FromRoundedRect(CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight) => new CGPath { BoundingBox = rectangle };
 
 		public void Dispose() { }
 	}

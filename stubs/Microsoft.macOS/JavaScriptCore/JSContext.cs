@@ -28,7 +28,6 @@ namespace JavaScriptCore
 		public JSValue(NSCoder coder) : base(coder) { }
 
 		public virtual JSContext Context { get; internal set; }
-		public virtual bool IsUndefined => true;
 
 		public override string ToString() => "undefined";
 	}

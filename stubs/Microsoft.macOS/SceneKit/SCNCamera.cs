@@ -12,9 +12,6 @@ namespace SceneKit
 		protected SCNCamera(NSObjectFlag t) : base(t) { }
 		public SCNCamera(NSCoder coder) : base(coder) { }
 
-		public static SCNCamera Create() => new SCNCamera();
-
 		public virtual double ZNear { get; set; } = 1;
-		public virtual double ZFar { get; set; } = 100;
 	}
 }

@@ -32,8 +32,6 @@ namespace SceneKit
 			}
 		}
 
-		public virtual SCNMaterial FirstMaterial => materials.FirstOrDefault();
-
 		public virtual void InsertMaterial(SCNMaterial material, nint index) => materials.Insert((int)Math.Clamp(index, 0, materials.Count), material);
 	}
 

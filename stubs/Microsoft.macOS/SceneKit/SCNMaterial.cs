@@ -15,7 +15,6 @@ namespace SceneKit
 
 		public static SCNMaterial Create() => new SCNMaterial();
 
-		public virtual string Name { get; set; }
 		public virtual SCNMaterialProperty Diffuse { get; } = new SCNMaterialProperty();
 		public virtual SCNMaterialProperty Transparent { get; } = new SCNMaterialProperty();
 		public virtual SCNTransparencyMode TransparencyMode { get; set; }

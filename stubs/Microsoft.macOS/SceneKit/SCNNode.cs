@@ -19,7 +19,6 @@ namespace SceneKit
 		public static SCNNode Create() => new SCNNode();
 		public static SCNNode FromGeometry(SCNGeometry geometry) => new SCNNode { Geometry = geometry };
 
-		public virtual string Name { get; set; }
 		public virtual SCNGeometry Geometry { get; set; }
 		public virtual SCNCamera Camera { get; set; }
 		public virtual SCNLight Light { get; set; }

@@ -12,8 +12,6 @@ namespace SceneKit
 		protected SCNScene(NSObjectFlag t) : base(t) { }
 		public SCNScene(NSCoder coder) : base(coder) { }
 
-		public static SCNScene Create() => new SCNScene();
-
 		public virtual SCNNode RootNode { get; } = new SCNNode();
 	}
 }

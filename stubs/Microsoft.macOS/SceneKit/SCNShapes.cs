@@ -15,7 +15,6 @@ namespace SceneKit
 		public virtual nfloat Width { get; set; } = 1;
 		public virtual nfloat Height { get; set; } = 1;
 		public virtual nfloat Length { get; set; } = 1;
-		public virtual nfloat ChamferRadius { get; set; }
 	}
 
 	public partial class SCNCylinder : SCNGeometry

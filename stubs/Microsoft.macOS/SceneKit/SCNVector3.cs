@@ -21,7 +21,6 @@ namespace SceneKit
 		public SCNVector3(float x, float y, float z) : this((nfloat)x, (nfloat)y, (nfloat)z) { }
 
 		public static SCNVector3 operator +(SCNVector3 a, SCNVector3 b) => new SCNVector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-		public static SCNVector3 operator -(SCNVector3 a, SCNVector3 b) => new SCNVector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
 
 		public bool Equals(SCNVector3 other) => X == other.X && Y == other.Y && Z == other.Z;
 		public override bool Equals(object obj) => obj is SCNVector3 v && Equals(v);

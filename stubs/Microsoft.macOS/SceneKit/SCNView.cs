@@ -21,7 +21,6 @@ namespace SceneKit
 		public virtual SCNScene Scene { get; set; }
 		public virtual bool AllowsCameraControl { get; set; }
 		public virtual NSColor BackgroundColor { get; set; }
-		public virtual SCNNode PointOfView { get; set; }
 
 		public virtual SCNHitTestResult[] HitTest(CGPoint point, SCNHitTestOptions options) => Array.Empty<SCNHitTestResult>();
 	}
