@@ -9,6 +9,7 @@ namespace AppKit
 {
 	public partial class NSGraphicsContext : NSObject
 	{
+		[ThreadStatic]
 		static NSGraphicsContext current;
 		static readonly NSGraphicsContext screen = new NSGraphicsContext { CGContext = new CGContext() };
 

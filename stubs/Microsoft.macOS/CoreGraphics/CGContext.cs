@@ -17,7 +17,6 @@ namespace CoreGraphics
 			public CGColor Fill = new CGColor(0, 0, 0, 1);
 			public CGColor Stroke = new CGColor(0, 0, 0, 1);
 			public nfloat LineWidth = 1;
-			public CGBlendMode BlendMode = CGBlendMode.Normal;
 			public CGInterpolationQuality Interpolation = CGInterpolationQuality.Default;
 
 			public State Copy() => (State)MemberwiseClone();
@@ -53,7 +52,8 @@ namespace CoreGraphics
 		public void SetFillColor(CGColor color) => state.Fill = color;
 		public void SetStrokeColor(CGColor color) => state.Stroke = color;
 		public void SetLineWidth(nfloat width) => state.LineWidth = width;
-		public void SetBlendMode(CGBlendMode mode) => state.BlendMode = mode;
+		// Drawing lays colours over what is there (the callers' Normal mode); shadows need a screen.
+		public void SetBlendMode(CGBlendMode mode) { }
 		public void SetShadow(CGSize offset, nfloat blur) { }
 
 		public void BeginPath() => path.Clear();
