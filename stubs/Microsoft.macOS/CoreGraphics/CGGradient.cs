@@ -1,12 +1,17 @@
 // Stand-in for Apple's CoreGraphics, which no registry here serves: CGGradient, CGGradientDrawingOptions.
-// Only the members the Mac front end calls.
+// Only the members the Mac front end calls. Gradients shade nothing here (no view draws).
 
 using Foundation;
 
 namespace CoreGraphics
 {
-	public partial class CGGradient
+	public partial class CGGradient : IDisposable
 	{
+		public CGGradient(CGColorSpace colorspace, CGColor[] colors, nfloat[] locations)
+		{
+		}
+
+		public void Dispose() { }
 	}
 
 	public enum CGGradientDrawingOptions
