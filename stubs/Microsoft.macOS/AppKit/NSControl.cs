@@ -100,12 +100,20 @@ namespace AppKit
 			}
 		}
 
-		/// <summary>Sends the action as the user's click or Return would: Activated, then the target's method for the selector.</summary>
+		/// <summary>Sends the action as the user's click or Return does: the Activated handlers where there
+		/// are any (they stand for the action), else the target's method exported under the selector.</summary>
 		public virtual bool SendAction(Selector theAction, NSObject theTarget)
 		{
 			if (!Enabled)
 				return false;
-			Activated?.Invoke(this, EventArgs.Empty);
+			if (Activated != null)
+			{
+				Activated(this, EventArgs.Empty);
+				return true;
+			}
+			if (theAction == null || !Selectors.Responds(theTarget, theAction.Name))
+				return false;
+			Selectors.Invoke(theTarget, theAction.Name, null, this);
 			return true;
 		}
 

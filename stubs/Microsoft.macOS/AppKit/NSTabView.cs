@@ -76,7 +76,7 @@ namespace AppKit
 			var view = tabViewItem.View;
 			if (view != null)
 			{
-				view.Frame = Frame;
+				view.Frame = Bounds;
 				AddSubview(view);
 			}
 			Selectors.Invoke(WeakDelegate, "tabView:didSelectTabViewItem:", null, this, tabViewItem);

@@ -38,7 +38,8 @@ namespace AppKit
 		internal void SetHostWindow(NSWindow window) => hostWindow = window;
 		public bool Hidden { get; set; }
 
-		public virtual CGRect Bounds { get; set; }
+		/// <summary>The view's own coordinates: its frame's size at the origin.</summary>
+		public virtual CGRect Bounds => new CGRect(new CGPoint(0, 0), Frame.Size);
 		public virtual string Identifier { get; set; }
 		public virtual string ToolTip { get; set; }
 		public virtual NSMenu Menu { get; set; }
@@ -94,7 +95,24 @@ namespace AppKit
 
 		public virtual void SetNeedsDisplayInRect(CGRect invalidRect) => NeedsDisplay = true;
 
-		public virtual CGPoint ConvertPointFromView(CGPoint aPoint, NSView aView) => aPoint;
+		/// <summary>Converts a point of <paramref name="aView"/> (of the window when null) to this view's coordinates.</summary>
+		public virtual CGPoint ConvertPointFromView(CGPoint aPoint, NSView aView)
+		{
+			var from = aView?.OriginInWindow() ?? new CGPoint(0, 0);
+			var to = OriginInWindow();
+			return new CGPoint(aPoint.X + from.X - to.X, aPoint.Y + from.Y - to.Y);
+		}
+
+		CGPoint OriginInWindow()
+		{
+			nfloat x = 0, y = 0;
+			for (var view = this; view != null; view = view.Superview)
+			{
+				x += view.Frame.X;
+				y += view.Frame.Y;
+			}
+			return new CGPoint(x, y);
+		}
 
 		public virtual void AddSubview(NSView aView) => InsertSubview(aView, subviews.Count);
 
