@@ -60,6 +60,9 @@ namespace AppKit
 			return indexPath.Item >= 0 && indexPath.Item < items.Count ? items[(int)indexPath.Item] : null;
 		}
 
+		internal nint SectionCount => sections.Count;
+		internal nint ItemCount(nint section) => sections[(int)section].Count;
+
 		/// <summary>Asks the data source for every section's items again; the selection keeps the paths still there.</summary>
 		public virtual void ReloadData()
 		{

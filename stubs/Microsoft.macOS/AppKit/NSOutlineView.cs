@@ -216,6 +216,7 @@ namespace AppKit
 				if (shown[i].Row == null)
 					rows[i] = shown[i].Row = MakeRow(i);
 			}
+			Tile();
 			var stay = selectedItems.Select(item => (nint)shown.FindIndex(n => Same(n.Item, item))).Where(r => r >= 0).ToList();
 			SetSelectedRows(stay, stay.Count < selectedItems.Count);
 		}

@@ -90,6 +90,7 @@ namespace AppKit
 				rows.Add(null);
 			for (int row = 0; row < rows.Count; row++)
 				rows[row] = MakeRow(row);
+			Tile();
 			KeepSelection(s => s < rows.Count);
 		}
 
@@ -129,8 +130,32 @@ namespace AppKit
 			if (type == null || !typeof(NSView).IsAssignableFrom(type))
 				return null;
 			var view = (NSView)NibLoader.Create(type);
+			view.Identifier = identifier;
 			NibLoader.FillOutlets(view, view);
 			return view;
+		}
+
+		/// <summary>The row at a point of the table (rows stand one under the other, the first at the top), or -1.</summary>
+		public virtual nint GetRow(CGPoint point)
+		{
+			for (int row = 0; row < rows.Count; row++)
+			{
+				if (rows[row] != null && rows[row].View.Frame.Contains(point))
+					return row;
+			}
+			return -1;
+		}
+
+		/// <summary>Places the row views one under the other, each as high as the delegate said, and the table as high as its rows.</summary>
+		internal void Tile()
+		{
+			nfloat y = 0;
+			foreach (var row in rows.Where(r => r != null))
+			{
+				row.View.Frame = new CGRect(0, y, Frame.Width, row.Height);
+				y += row.Height;
+			}
+			Frame = new CGRect(Frame.X, Frame.Y, Frame.Width, y);
 		}
 
 		public virtual void ScrollRowToVisible(nint row) { }

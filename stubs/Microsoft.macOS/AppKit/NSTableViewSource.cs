@@ -115,10 +115,10 @@ namespace AppKit
 
 		public static bool Responds(NSObject target, string selector) => Selectors.Find(target, selector) != null;
 
-		/// <summary>The notification that a view sends its delegate.</summary>
+		/// <summary>The notification that a view sends its delegate; an outline view's item goes in its user info under "NSObject".</summary>
 		public static NSNotification Notification(string name, NSObject sender, NSObject item = null)
 		{
-			return new NSNotification();
+			return NSNotification.FromName(name, sender, item == null ? null : NSDictionary.FromObjectAndKey(item, new NSString("NSObject")));
 		}
 	}
 }
