@@ -29,6 +29,7 @@ namespace CoreGraphics
 		public nfloat Top => Y;
 		public nfloat Right => X + Width;
 		public nfloat Bottom => Y + Height;
+		public bool Contains(CGPoint point) => point.X >= Left && point.X < Right && point.Y >= Top && point.Y < Bottom;
 		public bool Equals(CGRect other) => Location == other.Location && Size == other.Size;
 		public override bool Equals(object obj) => obj is CGRect r && Equals(r);
 		public override int GetHashCode() => HashCode.Combine(Location, Size);
