@@ -101,7 +101,8 @@ namespace AppKit
 		}
 
 		/// <summary>Sends the action as the user's click or Return does: the Activated handlers where there
-		/// are any (they stand for the action), else the target's method exported under the selector.</summary>
+		/// are any (they stand for the action), else the target's method exported under the selector (no
+		/// target: along the application's responder chain).</summary>
 		public virtual bool SendAction(Selector theAction, NSObject theTarget)
 		{
 			if (!Enabled)
@@ -111,6 +112,8 @@ namespace AppKit
 				Activated(this, EventArgs.Empty);
 				return true;
 			}
+			if (NSApplication.SharedApplication != null)
+				return NSApplication.SharedApplication.SendAction(theAction, theTarget, this);
 			if (theAction == null || !Selectors.Responds(theTarget, theAction.Name))
 				return false;
 			Selectors.Invoke(theTarget, theAction.Name, null, this);

@@ -97,9 +97,10 @@ namespace AppKit
 		public virtual string Label { get; set; } = string.Empty;
 		public virtual NSViewController ViewController { get; set; }
 
+		/// <summary>The view shown when the item is selected: the one set, else its view controller's view.</summary>
 		public virtual NSView View
 		{
-			get => view;
+			get => view ?? ViewController?.View;
 			set => view = value;
 		}
 	}

@@ -82,10 +82,8 @@ namespace AppKit
 			}
 		}
 
-		string[] draggedTypes = Array.Empty<string>();
-
-		public virtual void RegisterForDraggedTypes(string[] newTypes) => draggedTypes = newTypes ?? Array.Empty<string>();
-		public string[] RegisteredDraggedTypes => draggedTypes;
+		/// <summary>No drag comes from outside here: the types are not kept.</summary>
+		public virtual void RegisterForDraggedTypes(string[] newTypes) { }
 
 		/// <summary>No layout engine here: the frames stay as set.</summary>
 		public virtual void LayoutSubtreeIfNeeded() => Layout();
