@@ -14,6 +14,6 @@ namespace AppKit
 		public NSColorWell(NSCoder coder) : base(coder) { }
 		public NSColorWell(CGRect frameRect) : base(frameRect) { }
 
-		public virtual NSColor Color { get; set; }
+		public virtual NSColor Color { get; set; } = NSColor.White;
 	}
 }
