@@ -45,6 +45,11 @@ namespace BRADATO
 
             MarkDirty();
         }
+
+        void MarkDirty()
+        {
+            NeedsDisplay = true;
+        }
     }
 
     [Register("BRADATOButtonCell")]

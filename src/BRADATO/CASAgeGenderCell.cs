@@ -4,6 +4,7 @@ using Foundation;
 using SolneNia;
 using SolneNia.ViewModels.CAS;
 using SolneNia.ViewModels.CAS.Categorization;
+using BRADATO.Controllers;
 
 using Resources = SolneNia.Resources;
 

@@ -4,7 +4,6 @@ using AppKit;
 using Foundation;
 using SolneNia;
 using SolneNia.ViewModels.CAS;
-using SolneNia.ViewModels.Common;
 using SolneNia.ViewModels.Generic;
 
 namespace BRADATO

@@ -6,6 +6,7 @@ using Foundation;
 using SolneNia;
 using SolneNia.Logging;
 using SolneNia.UI.Warehouse;
+using SolneNia.Converters;
 
 namespace BRADATO {
 	[Register("PropertyGridNumberCell")]

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Numerics;
 using System.Reactive.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Foundation;
 using SolneNia;
 using SolneNia.Data.IO.Tags;
@@ -94,7 +95,7 @@ namespace BRADATO
                 }
                 o = value;
 
-                SelectedPropertyField = new PropertyField(o);
+                SelectedPropertyField = new PropertyField(o, null, null);
 
                 OutlineView.ReloadData();
                 // Expands every level so all matching fields show at once.
@@ -102,6 +103,25 @@ namespace BRADATO
             }
         }
         public PropertyField SelectedPropertyField { get; set; }
+
+        /// <summary>
+        /// The outline view's item for a property field, as the outline view holds only NSObjects;
+        /// a field keeps one item, so the outline view finds the same item again.
+        /// </summary>
+        public class PropertyFieldNode : NSObject
+        {
+            static readonly ConditionalWeakTable<PropertyField, PropertyFieldNode> nodes = new ConditionalWeakTable<PropertyField, PropertyFieldNode>();
+
+            PropertyFieldNode(PropertyField field)
+            {
+                Field = field;
+            }
+
+            public PropertyField Field { get; }
+
+            public static PropertyFieldNode For(PropertyField field) => field == null ? null : nodes.GetValue(field, x => new PropertyFieldNode(x));
+        }
+
         bool FilterRecursive(PropertyField field, string term)
         {
             // A field shows when the term is blank, when it or its parent matches, or when any
@@ -132,10 +152,10 @@ namespace BRADATO
             {
                 // The root always has exactly one child, the whole selected object's field, even
                 // when that field is null.
-                return SelectedPropertyField;
+                return PropertyFieldNode.For(SelectedPropertyField);
             }
-            PropertyField field = item as PropertyField;
-            return Filter(field.Children).ElementAtOrDefault((int)childIndex);
+            PropertyField field = (item as PropertyFieldNode)?.Field;
+            return PropertyFieldNode.For(Filter(field.Children).ElementAtOrDefault((int)childIndex));
         }
 
         [Export("outlineView:numberOfChildrenOfItem:")]
@@ -145,7 +165,7 @@ namespace BRADATO
             {
                 return 1;
             }
-            PropertyField field = item as PropertyField;
+            PropertyField field = (item as PropertyFieldNode)?.Field;
             return Filter(field.Children).Length;
         }
 
@@ -156,7 +176,7 @@ namespace BRADATO
             {
                 return true;
             }
-            PropertyField field = item as PropertyField;
+            PropertyField field = (item as PropertyFieldNode)?.Field;
             if (field == null || field.Type == null)
             {
                 return false;
@@ -192,7 +212,7 @@ namespace BRADATO
         [Export("outlineView:viewForTableColumn:item:")]
         public NSView GetView(NSOutlineView outlineView, NSTableColumn tableColumn, NSObject item)
         {
-            PropertyField field = item as PropertyField;
+            PropertyField field = (item as PropertyFieldNode)?.Field;
             if (field == null)
             {
                 return null;

@@ -83,9 +83,9 @@ namespace BRADATO
             // change notification must not push a value back into the wells.
             if (swatchColors != null && !updating_colors)
             {
-                color_picker_a.SetColor((NSColor)swatchColors.ColorA);
-                color_picker_b.SetColor((NSColor)swatchColors.ColorB);
-                color_picker_c.SetColor((NSColor)swatchColors.ColorC);
+                color_picker_a.SetColor((NSColor)(SolneNia.Color)swatchColors.ColorA);
+                color_picker_b.SetColor((NSColor)(SolneNia.Color)swatchColors.ColorB);
+                color_picker_c.SetColor((NSColor)(SolneNia.Color)swatchColors.ColorC);
             }
         }
 

@@ -2,7 +2,7 @@ using System;
 
 using Foundation;
 using AppKit;
-using SolneNia.ViewModels.BuildBuy.Tags;
+using SolneNia.ViewModels;
 using ObjCRuntime;
 using System.ComponentModel;
 using SolneNia;

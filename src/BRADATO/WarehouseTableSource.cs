@@ -114,7 +114,7 @@ namespace BRADATO {
 			string id = "WarehouseLabelCell";
 			switch ( tableColumn.Identifier ) {
 				case "WarehouseIcon":
-					if (entry.ShowImage) {
+					if (entry.IsImagePreview) {
 						id = "ResourceThumbnailCell";
 					} else if (entry.IsSwatchResource) {
 						id = "SwatchColorCell";
@@ -169,7 +169,7 @@ namespace BRADATO {
 				case "WarehouseIcon":
 					if (entry.ShowSwatch) {
 						swatch.SwatchResource = entry.Data as ISwatchColors;
-					} else if (entry.ShowImage) {
+					} else if (entry.IsImagePreview) {
 						// Cleared first so a reused cell never shows another row's thumbnail while
 						// the new one loads.
 						img_view.Image = null;

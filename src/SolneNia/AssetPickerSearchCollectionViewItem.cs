@@ -1,7 +1,6 @@
 using System;
 using AppKit;
 using Foundation;
-using SolneNia.Shared.Extensions;
 using SolneNia.Shared.ViewModels.Core;
 
 namespace SolneNia

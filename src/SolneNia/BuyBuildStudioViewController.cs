@@ -51,13 +51,13 @@ namespace SolneNia
 				}
 				if (ViewModel is RoofPatternStandalone)
 				{
-					PreviewNode.Add(SKUtil.NodeFromIMesh(SelectedSwatch));
+					PreviewNode.Add(SKUtil.NodeFromIMesh((IMesh)SelectedSwatch));
 					return;
 				}
                 var n = new SCNNode();
                 var mat = SCNMaterial.Create();
                 mat.Diffuse.Contents = SelectedSwatch.DefaultTexture.Image.Bitmap.ToNSImage();
-                n.Add(SKUtil.NodeFromIMesh(SelectedSwatch, new SCNMaterial[] { mat}));
+                n.Add(SKUtil.NodeFromIMesh((IMesh)SelectedSwatch, new SCNMaterial[] { mat}));
                 PreviewNode.Add(n);
                 return;
 			}

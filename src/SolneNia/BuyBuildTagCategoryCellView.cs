@@ -7,8 +7,7 @@ using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Resources;
 using SolneNia.ViewModels.BuildBuy.Tags;
-using SolneNia.ViewModels.ObjectCatalog;
-using SolneNia.UI.Core;
+using BRADATO.Controllers;
 
 namespace SolneNia
 {

@@ -6,12 +6,10 @@ using CoreGraphics;
 using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Resources;
-using SolneNia.UI.Core;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.BuildBuy.Tags;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.ObjectCatalog;
 
 namespace SolneNia
 {

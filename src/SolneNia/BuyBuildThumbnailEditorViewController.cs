@@ -3,7 +3,6 @@ using System.Linq;
 using AppKit;
 using Foundation;
 using BRADATO;
-using SolneNia.Localize;
 using SolneNia.Resources;
 using SolneNia.ViewModels.Generic;
 

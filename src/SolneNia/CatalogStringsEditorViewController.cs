@@ -2,7 +2,6 @@ using System;
 using AppKit;
 using Foundation;
 using BRADATO;
-using SolneNia.Localize;
 using SolneNia.ViewModels.Generic;
 
 namespace SolneNia
@@ -123,7 +122,7 @@ namespace SolneNia
 		void Swatch_OnPropertyChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			switch (e.PropertyName) {
-			case nameof (Sims4SwatchContent.CatalogThumbnail):
+			case nameof (Sims4SwatchContent.CatalogThumbnailManager.CatalogThumbnail):
 				break;
 			}
 		}

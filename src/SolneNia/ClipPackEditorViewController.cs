@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AppKit;
 using Foundation;
-using SolneNia.Services.Resources;
 using SolneNia.ViewModels.Animation;
 
 using SolneNia.Shared;

@@ -3,8 +3,6 @@ using AppKit;
 using Foundation;
 using SolneNia.Data.IO.Core;
 using SolneNia.Resources;
-using SolneNia.Services;
-using SolneNia.ViewModels.Archive;
 
 using SceneKit;
 

@@ -8,7 +8,6 @@ using SolneNia.Shared.ViewModels.Core;
 using SolneNia.Resources;
 using BRADATO.UI.Core;
 using SolneNia.ViewModels.CAS;
-using BRADATO.Threading;
 
 namespace SolneNia
 {

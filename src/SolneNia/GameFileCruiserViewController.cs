@@ -9,7 +9,7 @@ using System.ComponentModel;
 using SolneNia.ViewModels.Warehouse;
 using BRADATO;
 using SolneNia.Shared;
-using SolneNia.Localized;
+using SolneNia.Converters;
 
 namespace SolneNia
 {

@@ -2,7 +2,6 @@ using System;
 using AppKit;
 using Foundation;
 using BRADATO;
-using SolneNia.Localize;
 using SolneNia.ViewModels.Generic;
 
 namespace SolneNia

@@ -4,7 +4,7 @@ using System.CodeDom.Compiler;
 using AppKit;
 using SolneNia.ViewModels.Tools;
 using SolneNia.Resources;
-using SolneNia.Application;
+using SolneNia.Converters;
 using System.ComponentModel;
 using Gibbed.Draneto;
 

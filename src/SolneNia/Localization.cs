@@ -16,7 +16,7 @@ namespace SolneNia
         /// Falls back to the key itself when no translation exists, so missing strings show as
         /// their keys rather than blanks.
         /// </summary>
-        public static string Get(string s)
+        public static string Get(this string s)
         {
             return Strings.ResourceManager.GetString(s) ?? s;
         }

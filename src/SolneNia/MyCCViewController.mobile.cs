@@ -11,7 +11,6 @@ using SolneNia.ViewModels.MyCC;
 using System.IO;
 using SolneNia.Resources;
 using CoreGraphics;
-using AppKit.Extended;
 using SolneNia.ViewModels.CAS;
 using SolneNia.ViewModels.BuildBuy;
 using SolneNia.ViewModels.Animation;

@@ -6,8 +6,6 @@ using Foundation;
 using SolneNia.Resources;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Generic;
-using SolneNia.ViewModels.ObjectCatalog;
-using SolneNia.ViewModels.Wall;
 
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Core;

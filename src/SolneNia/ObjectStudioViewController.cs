@@ -5,7 +5,6 @@ using Foundation;
 using BRADATO;
 using SolneNia.ViewModels;
 using SolneNia.Resources;
-using SolneNia.Localize;
 using SolneNia.Logging;
 
 namespace SolneNia

@@ -10,7 +10,6 @@ using SolneNia.ViewModels.Generic;
 using SolneNia.ViewModels.Objects;
 using SolneNia.Resources;
 using SolneNia.Logging;
-using SolneNia.Localize;
 
 namespace SolneNia
 {

@@ -7,7 +7,7 @@ using CoreGraphics;
 
 using Foundation;
 
-using SolneNia.Shared.ViewModels.BuildBuy.Objects.ObjectTooltipEditor;
+using static SolneNia.Shared.ViewModels.BuildBuy.Objects.ObjectTooltipEditor;
 
 namespace SolneNia
 {

@@ -12,8 +12,9 @@ using BRADATO;
 
 using SolneNia.Resources;
 using SolneNia.Shared;
-using SolneNia.Utils.Data;
+using SolneNia.ViewModels.BuyBuild;
 using SolneNia.ViewModels.BuildBuy;
+using SolneNia.ViewModels.Generic;
 
 namespace SolneNia
 {

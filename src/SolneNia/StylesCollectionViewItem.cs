@@ -6,6 +6,7 @@ using Foundation;
 
 using SolneNia.Resources;
 using SolneNia.Shared;
+using SolneNia.ViewModels.BuyBuild;
 
 namespace SolneNia
 {

@@ -11,7 +11,7 @@ using Foundation;
 using SolneNia.Core;
 using SolneNia.Logging;
 using SolneNia.Resources;
-using SolneNia.Shared.ViewModels.Tools.Screenshots;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
 using SolneNia.Util;
 
 namespace SolneNia

@@ -8,7 +8,7 @@ using CoreGraphics;
 using Foundation;
 
 using SolneNia.Logging;
-using SolneNia.Shared.ViewModels.Tools.Screenshots;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
 
 namespace SolneNia
 {

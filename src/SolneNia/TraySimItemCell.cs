@@ -5,7 +5,7 @@ using AppKit;
 using Foundation;
 
 using SolneNia.Resources;
-using SolneNia.Shared.ViewModels.Tools.Screenshots;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
 
 namespace SolneNia
 {

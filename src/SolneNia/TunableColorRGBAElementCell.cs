@@ -32,7 +32,7 @@ namespace SolneNia
             {
                 // Cast converts the model colour to an NSColor for the well; runs only when Color
                 // is the property that changed.
-                Value.SetColor((NSColor)ViewModel.Color);
+                Value.SetColor((NSColor)(Color)ViewModel.Color);
             }
         }
 
@@ -55,7 +55,7 @@ namespace SolneNia
         private void Value_Activated(object sender, EventArgs e)
         {
             // Activation resets the well to the model colour rather than storing the picked one.
-            Value.SetColor((NSColor)ViewModel.Color);
+            Value.SetColor((NSColor)(Color)ViewModel.Color);
         }
 
         #endregion

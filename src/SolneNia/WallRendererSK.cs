@@ -1,4 +1,3 @@
-using SolneNia.Core.Util;
 using SceneKit;
 
 using System.Collections.Generic;

@@ -36,7 +36,7 @@ namespace SolneNia
                 ImageView.Image?.Dispose();
                 ImageView.Image = null;
 
-                if (ViewModel != null && viewModel.ShowImage)
+                if (ViewModel != null && viewModel.IsImagePreview)
                 {
                     // The thumbnail is converted off the main thread. Only setting the image goes
                     // through the main thread.

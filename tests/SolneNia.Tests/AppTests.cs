@@ -4,6 +4,7 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
+using SolneNia.Util;
 using SolneNia.ViewModels;
 using SolneNia.ViewModels.Warehouse;
 using Xunit;
@@ -195,5 +196,22 @@ public class AppTests : IDisposable
 			Sims4FileTable.DLCAssets.RemoveAll(x => x.Location == "SP99");
 			settings.Save();
 		}
+	}
+
+	// A resource list shows sizes in the largest unit that keeps them at 1 or more.
+	[Fact]
+	public void ResourceSizesReadInTheLargestWholeUnit()
+	{
+		Assert.Equal(new[] { "512 B", "1.5 KB", "3 MB" }, new long[] { 512, 1536, 3 << 20 }.Select(FileUtil.GetBytesReadable));
+	}
+
+	// An error about a locked file names the processes that hold it.
+	[Fact]
+	public void LockedFileNamesTheProcessThatHoldsIt()
+	{
+		var path = WriteFile("locked.package", 1);
+		using (File.OpenRead(path))
+			Assert.Contains(FileUtil.WhoIsLocking(path), x => x.Id == Environment.ProcessId);
+		Assert.Empty(FileUtil.WhoIsLocking(path));
 	}
 }

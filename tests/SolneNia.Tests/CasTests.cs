@@ -374,6 +374,7 @@ public class CasStudioTests : IDisposable
         public int LodLevel { get; set; }
         public void InitializeParts() { }
         public void Update(CASPartResource casp) { }
+        public object Render => null;
         public void Dispose() { }
     }
 
@@ -432,8 +433,9 @@ public class CasStudioTests : IDisposable
         Assert.Contains(parts, x => x.Key.Instance != clone.Instance && x.SwatchColors.Single().R == 1);
     }
 
-    [Fact]
-    public async Task BuildItemsClonedTogetherKeepTheirNamesAndTheStudioSavesAChangedDescription()
+    // Two stairs of the game, named in a game string table, cloned together into a new project
+    // and opened in the studio.
+    async Task<(StudioDocumentModel, StairsStandalone)> ClonedStairs()
     {
         var names = new StringTable(new ResourceKey(StringTable.Type, 0, 0x55));
         var game = new List<IPackedResource> { names };
@@ -448,9 +450,15 @@ public class CasStudioTests : IDisposable
         var (window, fake) = FakeWindow.Create();
         var picked = new[] { 0x1000u, 0x1001u }.Select(x => new BuyBuildModelPrototype<StairsResource>(AppModel.Instance.GlobalFiles, new StairsContentMetadata { Instance = x, PrototypeId = x.ToString("X"), NameKey = x + 0x100 })).ToArray();
         var feature = new BuildFeatureViewModel(window, null) { StandaloneSelected = true };
-        using var document = await CloneAndOpen(feature, fake, picked);
+        var document = await CloneAndOpen(feature, fake, picked);
+        return (document, Assert.IsType<StairsStandalone>(document.StudioViewModel));
+    }
 
-        var studio = Assert.IsType<StairsStandalone>(document.StudioViewModel);
+    [Fact]
+    public async Task BuildItemsClonedTogetherKeepTheirNamesAndTheStudioSavesAChangedDescription()
+    {
+        var (document, studio) = await ClonedStairs();
+        using var _ = document;
         studio.Description = "Blue stairs";
         document.Save();
 
@@ -461,6 +469,23 @@ public class CasStudioTests : IDisposable
         foreach (var table in tables)
             Assert.Equal(new[] { "Spiral stairs", "Stairs" }, clones.Select(x => table[x.Common.NameHash]).Order());
         Assert.Equal("Blue stairs", tables.Single(x => x.Key.Instance >> 56 == 0)[studio.CatalogDescKey]);
+    }
+
+    [Fact]
+    public async Task NamePriceAndTagEditedInTheStudioAreSavedWithTheSelectedSwatch()
+    {
+        var (document, studio) = await ClonedStairs();
+        using var _ = document;
+        studio.Name = "Blue stairs";
+        studio.Price = 250;
+        studio.TagManager.Categories.SelectMany(x => x.Tags).Single(x => x.Value == TagValue.Color_Red).IsChecked = true;
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var clone = saved.FetchResource<StairsResource>(studio.SelectedSwatch.SwatchResource.Key);
+        Assert.Equal((250, true), (clone.Common.SimoleonPrice, clone.Common.HasTag(TagValue.Color_Red)));
+        var english = saved.FindAllByType(StringTable.Type).Select(x => saved.FetchResource<StringTable>(x)).Single(x => x.Key.Instance >> 56 == 0);
+        Assert.Equal("Blue stairs", english[clone.Common.NameHash]);
     }
 
     // A part whose diffuse map, mesh (its material naming a normal map) and region map are the

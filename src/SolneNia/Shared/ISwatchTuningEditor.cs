@@ -1,11 +1,19 @@
+using System.ComponentModel;
 using System.Windows.Input;
+using SolneNia.TuningEditor.Data;
 
 namespace SolneNia.Shared;
 
 /// <summary>
-/// Sets the tuning a swatch refers to.
+/// The tuning a swatch refers to, with the commands that set, clear and customize it.
 /// </summary>
-public interface ISwatchTuningEditor
+public interface ISwatchTuningEditor : INotifyPropertyChanged
 {
+    TuningReference Tuning { get; }
+
     ICommand SetTuningCommand { get; }
+
+    ICommand ClearTuningCommand { get; }
+
+    ICommand CustomizeTuningCommand { get; }
 }

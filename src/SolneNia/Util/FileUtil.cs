@@ -73,6 +73,59 @@ namespace SolneNia.Util
 			return e is IOException && (code == 32 || code == 33);
 		}
 
+		/// <summary>
+		/// The processes that hold the file open, as lsof lists them; none when the path is empty
+		/// or lsof can't be run.
+		/// </summary>
+		public static List<Process> WhoIsLocking(string path)
+		{
+			var result = new List<Process>();
+			if (string.IsNullOrEmpty(path))
+				return result;
+			try
+			{
+				var info = new ProcessStartInfo("lsof") { RedirectStandardOutput = true, UseShellExecute = false };
+				info.ArgumentList.Add("-t");
+				info.ArgumentList.Add("--");
+				info.ArgumentList.Add(path);
+				using var lsof = Process.Start(info);
+				var pids = lsof.StandardOutput.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+				lsof.WaitForExit();
+				foreach (var pid in pids)
+				{
+					try
+					{
+						result.Add(Process.GetProcessById(int.Parse(pid)));
+					}
+					catch (ArgumentException)
+					{
+						// The process ended since lsof listed it.
+					}
+				}
+			}
+			catch (System.ComponentModel.Win32Exception)
+			{
+				// No lsof on this system.
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// A byte count in the largest unit that keeps it at 1 or more, e.g. 1536 gives "1.5 KB".
+		/// </summary>
+		public static string GetBytesReadable(long bytes)
+		{
+			string[] units = { "B", "KB", "MB", "GB", "TB" };
+			double size = bytes;
+			var unit = 0;
+			while (Math.Abs(size) >= 1024 && unit < units.Length - 1)
+			{
+				size /= 1024;
+				unit++;
+			}
+			return size.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + " " + units[unit];
+		}
+
 		public static bool CanReadFile(string path)
 		{
 			try

@@ -20,6 +20,8 @@ namespace SolneNia.ViewModels
         public string PackageName { get; }
         public ulong PrototypeId { get; }
         public bool IsCC { get; }
+        public IBitmap ThumbnailImage { get; }
+        public bool ShowName { get; }
         public int MeshGroups { get; }
         public bool HasTag(TagValue tag);
     }

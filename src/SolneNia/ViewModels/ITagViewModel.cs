@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using SolneNia.Data.IO.Tags;
 
 namespace SolneNia.ViewModels;
@@ -5,11 +6,11 @@ namespace SolneNia.ViewModels;
 /// <summary>
 /// One tag of a tag editor: its value, its label and whether the selected swatch carries it.
 /// </summary>
-public interface ITagViewModel
+public interface ITagViewModel : INotifyPropertyChanged
 {
     TagValue Value { get; }
 
     string LocalizedName { get; }
 
-    bool IsChecked { get; }
+    bool IsChecked { get; set; }
 }

@@ -1,15 +1,11 @@
 using SolneNia.Data.IO.BuyBuild.Geometry;
-using SolneNia.Data.IO.DDS;
 using SolneNia.Data.IO.Material;
-using SolneNia.Data.IO.Material.BuyBuild;
 using SceneKit;
 
-using SolneNia.Data.IO.ResourceNode.Rcol;
 using SolneNia.Shared.ViewModels;
 using AppKit;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
-using SolneNia.Data.IO.Core.Interfaces;
 using BRADATO;
 
 namespace SolneNia.ViewModels
@@ -68,7 +64,7 @@ namespace SolneNia.ViewModels
 
             // Only the geometry is copied onto the existing node, so the Model reference held by
             // callers stays valid.
-            Model.Geometry = md.NodeFromMeshData( Material ).Geometry;
+            Model.Geometry = SKUtil.NodeFromMeshData( md, new[] { Material } ).Geometry;
         }
 
         public SCNMaterial Material { get; set; }

@@ -58,7 +58,7 @@ namespace SolneNia.ViewModels
 					// A size value with no case below leaves the radius at 0, giving a cylinder
 					// with no visible width.
 					color = ContainerColors[(int)cs.ContainerSize];
-					switch (cs.ContainerSize)
+					switch ((SolneNia.Data.IO.BuyBuild.Slots.BuyBuildSlotSize)cs.ContainerSize)
 					{
 						case SolneNia.Data.IO.BuyBuild.Slots.BuyBuildSlotSize.Medium: basesz = kSlotBaseSize; break;
 						case SolneNia.Data.IO.BuyBuild.Slots.BuyBuildSlotSize.Small: basesz = kSlotBaseSize; break;

@@ -16,6 +16,11 @@ public interface IMannequin : IDisposable
     IMannequinPart Focus { get; }
     int LodLevel { get; set; }
 
+    /// <summary>
+    /// The figure as the front end's renderer draws it.
+    /// </summary>
+    object Render { get; }
+
     void InitializeParts();
 
     void Update(CASPartResource casp);

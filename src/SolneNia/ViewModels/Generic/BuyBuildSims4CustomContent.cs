@@ -164,7 +164,21 @@ namespace SolneNia.ViewModels.Generic
 
         public override bool HasPrice => true;
 
-        public override int Price => BuyBuildResource?.Common?.SimoleonPrice ?? 0;
+        /// <summary>
+        /// The price of the selected swatch; setting it without a selected swatch does nothing.
+        /// </summary>
+        public override int Price
+        {
+            get => BuyBuildResource?.Common?.SimoleonPrice ?? 0;
+            set
+            {
+                if (BuyBuildResource?.Common == null || Price == value)
+                    return;
+                BuyBuildResource.Common.SimoleonPrice = value;
+                IsChanged = true;
+                OnPropertyChanged();
+            }
+        }
 
         private BuyBuildLodItem selected_lod_level;
 

@@ -510,7 +510,10 @@ public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, IC
 
     public virtual bool HasPrice => false;
 
-    public virtual int Price => 0;
+    /// <summary>
+    /// Content without a price (HasPrice false) reads 0 and ignores a price set on it.
+    /// </summary>
+    public virtual int Price { get => 0; set { } }
 
     public string Description
     {
@@ -587,6 +590,23 @@ public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, IC
     public virtual string Name
     {
         get => this.LocalizeExternalString(this.CatalogNameKey);
+        set
+        {
+            if (string.Equals(this.Name, value, StringComparison.Ordinal) || !(this.SelectedSwatch.SwatchResource is ICatalogNameDescription instance))
+                return;
+
+            // As for the description: without a usable local key, all swatches share one new key.
+            if (instance.NameKey == 0 || (!this.UsesEAPrototype && !this.Localization.ContainsString(instance.NameKey)))
+            {
+                var generatedKey = this.Localization.CreateKey();
+                foreach (var s in this.Swatches)
+                    ((ICatalogNameDescription)s.SwatchResource).NameKey = generatedKey;
+            }
+
+            this.Localization.SetString(this.CatalogNameKey, value);
+            this.IsChanged = true;
+            this.OnPropertyChanged();
+        }
     }
 
     public override string ToString()

@@ -4,9 +4,12 @@ using System.Linq;
 using System.Text;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
+using SolneNia.ViewModels.Generic;
 
 namespace SolneNia.ViewModels.Warehouse;
 
@@ -63,6 +66,10 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
 
     public string Type => GetResourceTypeName(Key.Type);
 
+    public string Group => Key.Group.ToString("X8");
+
+    public string Instance => Key.Instance.ToString("X16");
+
     public string DisplayName => (Data as IDisplayName)?.DisplayName ?? Package?.GetName(Key.Instance);
 
     public virtual string FilterString => $"{Type} {DisplayName}";
@@ -79,6 +86,19 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
 
     public bool IsImagePreview => typeof(IImagePreview).IsAssignableFrom(ResourceType);
 
+    public bool IsSwatchResource => typeof(ISwatchResource).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// The resource carries the colours that a swatch shows.
+    /// </summary>
+    public bool ShowSwatch => typeof(ISwatchColors).IsAssignableFrom(ResourceType);
+
+    public bool IsLocale => typeof(ILocaleResource).IsAssignableFrom(ResourceType);
+
+    public bool IsMesh => typeof(IMesh).IsAssignableFrom(ResourceType);
+
+    public bool IsMaskImage => (Data as Sims4Image)?.HasMask == true;
+
     /// <summary>
     /// Read from the package as the class of its type the first time it is asked for.
     /// </summary>
@@ -87,6 +107,14 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
     public XmlResource XmlData => Data as XmlResource;
 
     public IBitmap Image => image ??= (Data as IImagePreview)?.PreviewImage;
+
+    /// <summary>
+    /// The picture scaled to 128 pixels on its longer side, as resource lists show it; a new
+    /// bitmap on each read.
+    /// </summary>
+    public IBitmap ThumbnailImage => Image?.Resize(128);
+
+    public IBitmap MaskImage => (Data as Sims4Image)?.MaskBitmap;
 
     public virtual void Refresh()
     {

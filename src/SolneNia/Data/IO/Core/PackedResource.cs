@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Text.Json.Serialization;
+using SolneNia.Data.IO.Json;
 using SolneNia.ViewModels;
 
 namespace SolneNia.Data.IO.Core;
@@ -28,6 +29,13 @@ public abstract class PackedResource : ViewModelBase, IPackedResource
     [Browsable(false)]
     [JsonIgnore]
     public virtual bool ReadOnly => false;
+
+    /// <summary>
+    /// The resource as JSON text, as the resource editor's text view shows it.
+    /// </summary>
+    [Browsable(false)]
+    [JsonIgnore]
+    public string Json => BRADATOJson.SerializeObject(this);
 
     public abstract void Read(Stream stream);
 

@@ -181,9 +181,20 @@ public abstract class AssetPickerViewModel : SolneNia.ViewModels.ViewModelBase, 
     }
 
     /// <summary>
-    /// Null when nothing is selected.
+    /// Null when nothing is selected. Setting it makes the item the whole selection; null clears
+    /// the selection.
     /// </summary>
-    public virtual ICatalogItem SelectedItem => SelectedItems.FirstOrDefault();
+    public virtual ICatalogItem SelectedItem
+    {
+        get => SelectedItems.FirstOrDefault();
+        set
+        {
+            SelectedItems.Clear();
+            if (value != null)
+                SelectedItems.Add(value);
+            OnPropertyChanged();
+        }
+    }
 
     public ObservableCollection<ICatalogItem> FilteredItemsBinding =>
         filtered_items_binding ?? (filtered_items_binding = new ObservableCollection<ICatalogItem>());

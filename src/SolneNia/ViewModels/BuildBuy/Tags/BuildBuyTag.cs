@@ -52,7 +52,23 @@ namespace SolneNia.ViewModels.BuildBuy.Tags
         /// This is false whenever any link from the category through to the tag list is null,
         /// including after Dispose clears the category.
         /// </summary>
-        public virtual bool IsChecked => Category?.Manager?.SelectedSwatch?.Common?.Tags?.Any(x => x.Tag == Value) == true;
+        public virtual bool IsChecked
+        {
+            get => Category?.Manager?.SelectedSwatch?.Common?.Tags?.Any(x => x.Tag == Value) == true;
+            set
+            {
+                // Checking adds the tag to the selected swatch, unchecking removes it; the category
+                // then tells its manager which swatch changed.
+                var swatch = Category?.Manager?.SelectedSwatch;
+                if (swatch?.Common == null || IsChecked == value) return;
+                if (value)
+                    swatch.Common.AddTag(Value);
+                else
+                    swatch.Common.Tags.RemoveAll(x => x.Tag == Value);
+                OnPropertyChanged();
+                Category.OnTagChanged(swatch);
+            }
+        }
 
         public void Dispose()
         {
