@@ -74,40 +74,27 @@ namespace SolneNia.Util
 		}
 
 		/// <summary>
-		/// The processes that hold the file open, as lsof lists them; none when the path is empty
-		/// or lsof can't be run.
+		/// The processes that hold the file open, found through /proc where the system has it (else none).
 		/// </summary>
 		public static List<Process> WhoIsLocking(string path)
 		{
-			var result = new List<Process>();
-			if (string.IsNullOrEmpty(path))
-				return result;
-			try
+			var full = string.IsNullOrEmpty(path) ? null : Path.GetFullPath(path);
+			var holders = new List<Process>();
+			if (full == null || !Directory.Exists("/proc"))
+				return holders;
+			foreach (var process in Process.GetProcesses())
 			{
-				var info = new ProcessStartInfo("lsof") { RedirectStandardOutput = true, UseShellExecute = false };
-				info.ArgumentList.Add("-t");
-				info.ArgumentList.Add("--");
-				info.ArgumentList.Add(path);
-				using var lsof = Process.Start(info);
-				var pids = lsof.StandardOutput.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries);
-				lsof.WaitForExit();
-				foreach (var pid in pids)
+				try
 				{
-					try
-					{
-						result.Add(Process.GetProcessById(int.Parse(pid)));
-					}
-					catch (ArgumentException)
-					{
-						// The process ended since lsof listed it.
-					}
+					if (new DirectoryInfo($"/proc/{process.Id}/fd").EnumerateFileSystemInfos().Any(fd => fd.LinkTarget == full))
+						holders.Add(process);
+				}
+				catch (Exception)
+				{
+					// Another user's process: its open files cannot be read.
 				}
 			}
-			catch (System.ComponentModel.Win32Exception)
-			{
-				// No lsof on this system.
-			}
-			return result;
+			return holders;
 		}
 
 		/// <summary>
