@@ -1,12 +1,12 @@
 namespace BRADATO
 {
     /// <summary>
-    /// What the add-resource sheet does with the key it is given: add a new resource, or
-    /// duplicate the selected one under it.
+    /// What the Warehouse's add-resource sheet does on OK: add a new resource or duplicate the
+    /// selected one.
     /// </summary>
     public enum AddDuplicateResourceOption
     {
         Add,
-        Duplicate
+        Duplicate,
     }
 }

@@ -57,7 +57,7 @@ namespace BRADATO {
 
 			// The grid is only reloaded for a body-type change on the body category, so other
 			// property changes leave the items alone.
-			if (e.PropertyName == nameof (CASSwatch.SelectedBodyType)) {
+			if (e.PropertyName == nameof (CASCategorizationManagerViewModel.SelectedBodyType)) {
 				// we only want to tears down the UI when the selected body type changes,
 				// which only triggers reloading the body category cell
 				if (Category is CASBodyCategory) {

@@ -3,8 +3,8 @@ using SolneNia.ViewModels.Generic;
 namespace BRADATO
 {
     /// <summary>
-    /// A studio panel that shows one swatch; the studio hands every such child controller the
-    /// selected swatch, or null when none is selected.
+    /// A studio's child controller that edits the selected swatch; the studio hands it the swatch
+    /// (null when none is selected).
     /// </summary>
     public interface ISwatchViewController
     {

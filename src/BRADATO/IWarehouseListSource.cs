@@ -5,17 +5,14 @@ using SolneNia.ViewModels.Warehouse;
 namespace BRADATO
 {
     /// <summary>
-    /// What a warehouse resource table shows: the resources in the table's sort order, and the
-    /// selection and sort that the table writes back.
+    /// The resources that a Warehouse list (table) shows, sorted by its sort descriptors, and its
+    /// selection.
     /// </summary>
     public interface IWarehouseListSource
     {
         IEnumerable<WarehouseResourceViewModelBase> Resources { get; }
-
         IEnumerable<WarehouseResourceViewModelBase> SelectedResources { get; set; }
-
         WarehouseResourceViewModelBase SelectedResource { set; }
-
-        NSSortDescriptor[] SortDescriptors { set; }
+        NSSortDescriptor[] SortDescriptors { get; set; }
     }
 }

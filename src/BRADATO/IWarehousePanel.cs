@@ -1,11 +1,11 @@
 namespace BRADATO
 {
     /// <summary>
-    /// A child panel of the warehouse that reads its resources from a list source; the warehouse
-    /// hands it null when the warehouse goes out of sight.
+    /// A child of the Warehouse that shows its list; the Warehouse hands it the list while it is
+    /// shown and takes it back (null) when it goes away.
     /// </summary>
     public interface IWarehousePanel
     {
-        IWarehouseListSource ViewModel { set; }
+        IWarehouseListSource ViewModel { get; set; }
     }
 }

@@ -3,11 +3,11 @@ using SolneNia.UI.Warehouse;
 namespace BRADATO
 {
     /// <summary>
-    /// A row view of the property grid: it shows and edits the property field it is given, and
-    /// lets go of it when given null.
+    /// A property grid cell: the outline hands it the field it shows, and takes it back (null)
+    /// when its row goes away.
     /// </summary>
     public interface PropertyGridCellBase
     {
-        PropertyField PropertyField { set; }
+        PropertyField PropertyField { get; set; }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Numerics;
 using System.Reactive.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Foundation;
 using SolneNia;
 using SolneNia.Data.IO.Tags;
@@ -103,25 +102,6 @@ namespace BRADATO
             }
         }
         public PropertyField SelectedPropertyField { get; set; }
-
-        /// <summary>
-        /// The outline view's item for a property field, as the outline view holds only NSObjects;
-        /// a field keeps one item, so the outline view finds the same item again.
-        /// </summary>
-        public class PropertyFieldNode : NSObject
-        {
-            static readonly ConditionalWeakTable<PropertyField, PropertyFieldNode> nodes = new ConditionalWeakTable<PropertyField, PropertyFieldNode>();
-
-            PropertyFieldNode(PropertyField field)
-            {
-                Field = field;
-            }
-
-            public PropertyField Field { get; }
-
-            public static PropertyFieldNode For(PropertyField field) => field == null ? null : nodes.GetValue(field, x => new PropertyFieldNode(x));
-        }
-
         bool FilterRecursive(PropertyField field, string term)
         {
             // A field shows when the term is blank, when it or its parent matches, or when any
@@ -152,10 +132,10 @@ namespace BRADATO
             {
                 // The root always has exactly one child, the whole selected object's field, even
                 // when that field is null.
-                return PropertyFieldNode.For(SelectedPropertyField);
+                return NSPropertyField.For(SelectedPropertyField);
             }
-            PropertyField field = (item as PropertyFieldNode)?.Field;
-            return PropertyFieldNode.For(Filter(field.Children).ElementAtOrDefault((int)childIndex));
+            PropertyField field = (item as NSPropertyField)?.Field;
+            return NSPropertyField.For(Filter(field.Children).ElementAtOrDefault((int)childIndex));
         }
 
         [Export("outlineView:numberOfChildrenOfItem:")]
@@ -165,7 +145,7 @@ namespace BRADATO
             {
                 return 1;
             }
-            PropertyField field = (item as PropertyFieldNode)?.Field;
+            PropertyField field = (item as NSPropertyField)?.Field;
             return Filter(field.Children).Length;
         }
 
@@ -176,7 +156,7 @@ namespace BRADATO
             {
                 return true;
             }
-            PropertyField field = (item as PropertyFieldNode)?.Field;
+            PropertyField field = (item as NSPropertyField)?.Field;
             if (field == null || field.Type == null)
             {
                 return false;
@@ -212,7 +192,7 @@ namespace BRADATO
         [Export("outlineView:viewForTableColumn:item:")]
         public NSView GetView(NSOutlineView outlineView, NSTableColumn tableColumn, NSObject item)
         {
-            PropertyField field = (item as PropertyFieldNode)?.Field;
+            PropertyField field = (item as NSPropertyField)?.Field;
             if (field == null)
             {
                 return null;

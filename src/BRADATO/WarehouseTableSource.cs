@@ -167,7 +167,7 @@ namespace BRADATO {
 					}
 					break;
 				case "WarehouseIcon":
-					if (entry.ShowSwatch) {
+					if (entry.IsSwatchResource) {
 						swatch.SwatchResource = entry.Data as ISwatchColors;
 					} else if (entry.IsImagePreview) {
 						// Cleared first so a reused cell never shows another row's thumbnail while

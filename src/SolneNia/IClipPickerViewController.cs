@@ -3,12 +3,12 @@ using SolneNia.ViewModels;
 namespace SolneNia
 {
     /// <summary>
-    /// A sheet that lists clips in a table and takes the clip of the selected row.
+    /// A Mac controller that lists game clips in a table and keeps the one picked; the clip
+    /// table's source and delegate read and set these.
     /// </summary>
     public interface IClipPickerViewController
     {
         AnimationItem[] Items { get; }
-
-        AnimationItem SelectedClip { set; }
+        AnimationItem SelectedClip { get; set; }
     }
 }

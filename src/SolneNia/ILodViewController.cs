@@ -3,10 +3,11 @@ using SolneNia.ViewModels.Generic;
 namespace SolneNia
 {
     /// <summary>
-    /// A studio panel that shows one level of detail; the studio hands it the selected one.
+    /// A studio's child controller that shows one level of detail; the studio hands it the level
+    /// selected.
     /// </summary>
     public interface ILodViewController
     {
-        ILevelOfDetail LevelOfDetail { set; }
+        ILevelOfDetail LevelOfDetail { get; set; }
     }
 }

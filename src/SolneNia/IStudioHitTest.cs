@@ -4,8 +4,7 @@ using SceneKit;
 namespace SolneNia
 {
     /// <summary>
-    /// A studio panel that handles clicks on the 3D view: the studio hands it the nodes hit and
-    /// the mouse event.
+    /// A studio controller (or child) that acts on a click into the studio's 3D preview.
     /// </summary>
     public interface IStudioHitTest
     {

@@ -3,7 +3,7 @@ using SolneNia.TuningEditor.Models.Document.Elements;
 namespace SolneNia
 {
     /// <summary>
-    /// A row view of the tuning editor's outline, bound to one tuning element.
+    /// A cell of the tuning editor's element outline; the outline hands it the element it shows.
     /// </summary>
     public interface ITuningEditorCellBase
     {

@@ -1,7 +1,7 @@
 namespace SolneNia
 {
     /// <summary>
-    /// Told when the text of a source editor is changed in the editor.
+    /// Hears the text that the user edited in a Warehouse source editor.
     /// </summary>
     public interface IWarehouseSourceEditorDelegate
     {

@@ -381,20 +381,22 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// Expects tightly packed 3-byte RGB input, width*height*3 bytes, with no row padding.
+        /// Expects tightly packed pixels of bpp bytes (1 grey, 3 RGB, 4 RGBA whose alpha is dropped),
+        /// width*height*bpp bytes, with no row padding.
         /// </summary>
-        public void LoadPixels(int width, int height, byte[] pixels)
+        public void LoadPixels(int width, int height, byte[] pixels, int bpp)
         {
             var data = new byte[width * height * 4];
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    var srcIndex = y * width * 3 + x * 3;
+                    var srcIndex = y * width * bpp + x * bpp;
                     var dstIndex = y * width * 4 + x * 4;
-                    // Widens each pixel to a 4-byte slot; the fourth byte stays 0 and is ignored
-                    // by the skip-last layout.
-                    Array.Copy(pixels, srcIndex, data, dstIndex, 3);
+                    // Widens each pixel to a 4-byte slot (a grey byte fills R, G and B); the fourth
+                    // byte stays 0 and is ignored by the skip-last layout.
+                    for (var c = 0; c < 3; c++)
+                        data[dstIndex + c] = pixels[srcIndex + Math.Min(c, bpp - 1)];
                 }
             }
 

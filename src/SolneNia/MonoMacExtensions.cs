@@ -168,7 +168,7 @@ namespace SolneNia
         /// <summary>
         /// Styles the whole string as a blue, underlined link to aUrl.
         /// </summary>
-        public static NSAttributedString HyperlinkString(string inString, NSUrl aUrl)
+        public static NSAttributedString HyperlinkString(this string inString, NSUrl aUrl)
         {
             var attrString = new NSMutableAttributedString(inString);
 

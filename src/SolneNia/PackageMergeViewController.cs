@@ -176,7 +176,7 @@ namespace SolneNia {
 				case nameof(ViewModel.Percent):
 					// Percent changes during merging, likely off the main thread, so the progress
 					// bar update is marshalled to the main thread.
-					BeginInvokeOnMainThread(() => { progress_bar.DoubleValue = ViewModel.Percent; });
+					BeginInvokeOnMainThread(() => { progress_bar.DoubleValue = (double)ViewModel.Percent; });
 					break;
 				case nameof(ViewModel.Merging):
 					BeginInvokeOnMainThread(() => { progress_bar.Hidden = !ViewModel.Merging; });

@@ -1,40 +1,36 @@
 using System;
-using System.Collections.Generic;
 using System.Reactive.Linq;
+using System.Runtime.CompilerServices;
 using AppKit;
 
 namespace SolneNia
 {
     /// <summary>
-    /// Watches the text of text fields: the handler runs on the main thread 400 ms after the last
-    /// change of the text, until the field is unwatched.
+    /// Watches a text field's edits: the handler runs on the main thread once the typing has
+    /// paused for 400 ms (as the property grid's search does), until UnWatchTextField.
     /// </summary>
     public static class Rx
     {
-        static readonly Dictionary<NSTextField, IDisposable> watches = new Dictionary<NSTextField, IDisposable>();
+        static readonly ConditionalWeakTable<NSTextField, IDisposable> watches = new ConditionalWeakTable<NSTextField, IDisposable>();
 
-        public static void WatchTextField(this NSTextField field, Action onChange)
-        {
-            WatchTextField(field, (sender, e) => onChange());
-        }
-
-        /// <summary>
-        /// Watching a field again replaces its earlier handler.
-        /// </summary>
-        public static void WatchTextField(this NSTextField field, EventHandler onChange)
+        public static void WatchTextField(this NSTextField field, Action changed)
         {
             UnWatchTextField(field);
-            watches[field] = Observable.Throttle(Observable.FromEventPattern(x => field.Changed += x, x => field.Changed -= x), TimeSpan.FromMilliseconds(400)).Subscribe(x =>
-            {
-                field.BeginInvokeOnMainThread(() => onChange(x.Sender, (EventArgs)x.EventArgs));
-            });
+            watches.Add(field, Observable.Throttle(Observable.FromEventPattern(x => field.Changed += x, x => field.Changed -= x), TimeSpan.FromMilliseconds(400))
+                .Subscribe(x => field.BeginInvokeOnMainThread(changed)));
+        }
+
+        public static void WatchTextField(this NSTextField field, EventHandler changed)
+        {
+            WatchTextField(field, () => changed(field, EventArgs.Empty));
         }
 
         public static void UnWatchTextField(this NSTextField field)
         {
-            if (watches.Remove(field, out var watch))
+            if (watches.TryGetValue(field, out var watch))
             {
                 watch.Dispose();
+                watches.Remove(field);
             }
         }
     }

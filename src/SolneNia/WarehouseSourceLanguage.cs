@@ -1,12 +1,12 @@
 namespace SolneNia
 {
     /// <summary>
-    /// The language a source editor highlights; each name is the editor's own language id.
+    /// The language that the Warehouse's source editor highlights (the editor's own language names).
     /// </summary>
     public enum WarehouseSourceLanguage
     {
         json,
         plain,
-        xml
+        xml,
     }
 }

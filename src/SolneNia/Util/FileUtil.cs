@@ -98,19 +98,21 @@ namespace SolneNia.Util
 		}
 
 		/// <summary>
-		/// A byte count in the largest unit that keeps it at 1 or more, e.g. 1536 gives "1.5 KB".
+		/// The size as people read it: bytes, or KB, MB, GB with one decimal.
 		/// </summary>
 		public static string GetBytesReadable(long bytes)
 		{
-			string[] units = { "B", "KB", "MB", "GB", "TB" };
+			string[] units = { "KB", "MB", "GB" };
+			if (Math.Abs(bytes) < 1024)
+				return $"{bytes} B";
 			double size = bytes;
-			var unit = 0;
+			int unit = -1;
 			while (Math.Abs(size) >= 1024 && unit < units.Length - 1)
 			{
 				size /= 1024;
 				unit++;
 			}
-			return size.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + " " + units[unit];
+			return $"{size:0.#} {units[unit]}";
 		}
 
 		public static bool CanReadFile(string path)

@@ -16,12 +16,15 @@ namespace SolneNia.ViewModels
         public string Name { get; }
         public string SearchText { get; }
         public IBitmap PackIcon { get; }
+        public IBitmap ThumbnailImage { get; }
+        /// <summary>
+        /// Whether a picker shows the item's name under its thumbnail.
+        /// </summary>
+        public bool ShowName { get; }
         public PackID PackID { get; }
         public string PackageName { get; }
         public ulong PrototypeId { get; }
         public bool IsCC { get; }
-        public IBitmap ThumbnailImage { get; }
-        public bool ShowName { get; }
         public int MeshGroups { get; }
         public bool HasTag(TagValue tag);
     }

@@ -15,9 +15,8 @@ public interface IMannequin : IDisposable
     BodyType FocusBodyType { get; set; }
     IMannequinPart Focus { get; }
     int LodLevel { get; set; }
-
     /// <summary>
-    /// The figure as the front end's renderer draws it.
+    /// The figure as the platform's renderer draws it (a SceneKit node on the Mac).
     /// </summary>
     object Render { get; }
 

@@ -3,13 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Converters;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
-using SolneNia.ViewModels.Generic;
 
 namespace SolneNia.ViewModels.Warehouse;
 
@@ -66,10 +66,6 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
 
     public string Type => GetResourceTypeName(Key.Type);
 
-    public string Group => Key.Group.ToString("X8");
-
-    public string Instance => Key.Instance.ToString("X16");
-
     public string DisplayName => (Data as IDisplayName)?.DisplayName ?? Package?.GetName(Key.Instance);
 
     public virtual string FilterString => $"{Type} {DisplayName}";
@@ -86,18 +82,31 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
 
     public bool IsImagePreview => typeof(IImagePreview).IsAssignableFrom(ResourceType);
 
-    public bool IsSwatchResource => typeof(ISwatchResource).IsAssignableFrom(ResourceType);
+    /// <summary>
+    /// The key's group and instance as the Mac list shows them: hex of fixed width.
+    /// </summary>
+    public string Group => StudioNumberConverter.Convert(Key.Group, typeof(uint));
+
+    public string Instance => StudioNumberConverter.Convert(Key.Instance, typeof(ulong));
 
     /// <summary>
-    /// The resource carries the colours that a swatch shows.
+    /// A string table (its list cell shows the locale's flag).
     /// </summary>
-    public bool ShowSwatch => typeof(ISwatchColors).IsAssignableFrom(ResourceType);
-
     public bool IsLocale => typeof(ILocaleResource).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// A swatch resource (its list cell shows the swatch colours).
+    /// </summary>
+    public bool IsSwatchResource => SwatchResourceTypes.Contains(Key.Type);
 
     public bool IsMesh => typeof(IMesh).IsAssignableFrom(ResourceType);
 
+    /// <summary>
+    /// An image with a mask, and the mask (read from the resource).
+    /// </summary>
     public bool IsMaskImage => (Data as Sims4Image)?.HasMask == true;
+
+    public IBitmap MaskImage => (Data as Sims4Image)?.MaskBitmap;
 
     /// <summary>
     /// Read from the package as the class of its type the first time it is asked for.
@@ -113,8 +122,6 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
     /// bitmap on each read.
     /// </summary>
     public IBitmap ThumbnailImage => Image?.Resize(128);
-
-    public IBitmap MaskImage => (Data as Sims4Image)?.MaskBitmap;
 
     public virtual void Refresh()
     {

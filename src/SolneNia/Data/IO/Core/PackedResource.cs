@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Text.Json.Serialization;
-using SolneNia.Data.IO.Json;
 using SolneNia.ViewModels;
 
 namespace SolneNia.Data.IO.Core;
@@ -31,11 +30,11 @@ public abstract class PackedResource : ViewModelBase, IPackedResource
     public virtual bool ReadOnly => false;
 
     /// <summary>
-    /// The resource as JSON text, as the resource editor's text view shows it.
+    /// The resource as JSON, as the Warehouse's text preview shows it.
     /// </summary>
     [Browsable(false)]
     [JsonIgnore]
-    public string Json => BRADATOJson.SerializeObject(this);
+    public string Json => global::SolneNia.Data.IO.Json.BRADATOJson.SerializeObject(this);
 
     public abstract void Read(Stream stream);
 

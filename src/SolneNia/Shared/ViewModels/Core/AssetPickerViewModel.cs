@@ -181,8 +181,7 @@ public abstract class AssetPickerViewModel : SolneNia.ViewModels.ViewModelBase, 
     }
 
     /// <summary>
-    /// Null when nothing is selected. Setting it makes the item the whole selection; null clears
-    /// the selection.
+    /// Null when nothing is selected; setting it selects that item alone (null selects none).
     /// </summary>
     public virtual ICatalogItem SelectedItem
     {
@@ -192,7 +191,6 @@ public abstract class AssetPickerViewModel : SolneNia.ViewModels.ViewModelBase, 
             SelectedItems.Clear();
             if (value != null)
                 SelectedItems.Add(value);
-            OnPropertyChanged();
         }
     }
 
