@@ -381,7 +381,7 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// Expects tightly packed pixels of bpp bytes (1 grey, 3 RGB, 4 RGBA whose alpha is dropped),
+        /// Expects tightly packed RGB input of bpp bytes a pixel (its first three are read),
         /// width*height*bpp bytes, with no row padding.
         /// </summary>
         public void LoadPixels(int width, int height, byte[] pixels, int bpp)
@@ -393,10 +393,9 @@ namespace SolneNia
                 {
                     var srcIndex = y * width * bpp + x * bpp;
                     var dstIndex = y * width * 4 + x * 4;
-                    // Widens each pixel to a 4-byte slot (a grey byte fills R, G and B); the fourth
-                    // byte stays 0 and is ignored by the skip-last layout.
-                    for (var c = 0; c < 3; c++)
-                        data[dstIndex + c] = pixels[srcIndex + Math.Min(c, bpp - 1)];
+                    // Widens each pixel to a 4-byte slot; the fourth byte stays 0 and is ignored
+                    // by the skip-last layout.
+                    Array.Copy(pixels, srcIndex, data, dstIndex, 3);
                 }
             }
 
