@@ -8,6 +8,7 @@ using AppKit;
 using SolneNia;
 using BRADATO.UI.Core;
 using SolneNia.ViewModels.Warehouse;
+using SolneNia.Converters;
 
 
 namespace BRADATO

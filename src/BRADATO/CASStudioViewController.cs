@@ -85,7 +85,7 @@ namespace BRADATO
             base.RunModelViewer();
             // Adds the mannequin under the preview node after the base viewer setup, which must
             // create PreviewNode first.
-            PreviewNode.AddChildNode(ViewModel.Mannequin.Render);
+            PreviewNode.AddChildNode((SCNNode)ViewModel.Mannequin.Render);
         }
 
         /// <summary>

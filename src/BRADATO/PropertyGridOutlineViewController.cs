@@ -94,7 +94,7 @@ namespace BRADATO
                 }
                 o = value;
 
-                SelectedPropertyField = new PropertyField(o);
+                SelectedPropertyField = new PropertyField(o, null, null);
 
                 OutlineView.ReloadData();
                 // Expands every level so all matching fields show at once.
@@ -132,10 +132,10 @@ namespace BRADATO
             {
                 // The root always has exactly one child, the whole selected object's field, even
                 // when that field is null.
-                return SelectedPropertyField;
+                return NSPropertyField.For(SelectedPropertyField);
             }
-            PropertyField field = item as PropertyField;
-            return Filter(field.Children).ElementAtOrDefault((int)childIndex);
+            PropertyField field = (item as NSPropertyField)?.Field;
+            return NSPropertyField.For(Filter(field.Children).ElementAtOrDefault((int)childIndex));
         }
 
         [Export("outlineView:numberOfChildrenOfItem:")]
@@ -145,7 +145,7 @@ namespace BRADATO
             {
                 return 1;
             }
-            PropertyField field = item as PropertyField;
+            PropertyField field = (item as NSPropertyField)?.Field;
             return Filter(field.Children).Length;
         }
 
@@ -156,7 +156,7 @@ namespace BRADATO
             {
                 return true;
             }
-            PropertyField field = item as PropertyField;
+            PropertyField field = (item as NSPropertyField)?.Field;
             if (field == null || field.Type == null)
             {
                 return false;
@@ -192,7 +192,7 @@ namespace BRADATO
         [Export("outlineView:viewForTableColumn:item:")]
         public NSView GetView(NSOutlineView outlineView, NSTableColumn tableColumn, NSObject item)
         {
-            PropertyField field = item as PropertyField;
+            PropertyField field = (item as NSPropertyField)?.Field;
             if (field == null)
             {
                 return null;

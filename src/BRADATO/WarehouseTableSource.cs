@@ -114,7 +114,7 @@ namespace BRADATO {
 			string id = "WarehouseLabelCell";
 			switch ( tableColumn.Identifier ) {
 				case "WarehouseIcon":
-					if (entry.ShowImage) {
+					if (entry.IsImagePreview) {
 						id = "ResourceThumbnailCell";
 					} else if (entry.IsSwatchResource) {
 						id = "SwatchColorCell";
@@ -167,16 +167,16 @@ namespace BRADATO {
 					}
 					break;
 				case "WarehouseIcon":
-					if (entry.ShowSwatch) {
+					if (entry.IsSwatchResource) {
 						swatch.SwatchResource = entry.Data as ISwatchColors;
-					} else if (entry.ShowImage) {
+					} else if (entry.IsImagePreview) {
 						// Cleared first so a reused cell never shows another row's thumbnail while
 						// the new one loads.
 						img_view.Image = null;
                         // The thumbnail is converted off the main thread and only assigned to the
                         // view on the main thread.
                         Task.Factory.StartNew(() => {
-                            var img = entry.ThumbnailImage.ToNSImage();
+                            var img = entry.Image.ToNSImage();
                             BeginInvokeOnMainThread(()=>{
                                 img_view.Image = img;
                             });

@@ -1,5 +1,4 @@
 using AppKit;
-using AppKit.Extended;
 using Foundation;
 using BRADATO;
 using System;

@@ -190,7 +190,7 @@ namespace SolneNia
         {
             // Only selection changes sync the table and the value field; other property changes
             // are ignored.
-            if (e.PropertyName == nameof(StringPickerModeViewModel.SelectedItem))
+            if (e.PropertyName == nameof(LocalStringPickerViewModel.SelectedItem))
             {
                 var index = vm.Local.FilteredItems.IndexOf(vm.Local.SelectedItem);
                 // Skipping a redundant SelectRow avoids another selection-change round trip into

@@ -188,7 +188,7 @@ namespace SolneNia
             var item = (TuningExportItemViewCell)tableView.MakeView ("TXInstanceView", this);
             // ElementAtOrDefault gives null when row is out of range, and SetModel would then
             // throw on DisplayName.
-            item.SetModel (Items.ElementAtOrDefault (row));
+            item.SetModel (Items.ElementAtOrDefault ((int)row));
             return item;
         }
         #endregion

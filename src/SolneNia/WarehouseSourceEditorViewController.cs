@@ -7,6 +7,7 @@ using SolneNia.Logging;
 using System.Linq;
 using AppKit;
 using SolneNia.Shared;
+using SolneNia.Data.IO.Json;
 
 namespace SolneNia
 {

@@ -5,7 +5,7 @@ using SolneNia.Resources;
 
 namespace SolneNia
 {
-    public partial class WarehouseTableViewController : NSViewController
+    public partial class WarehouseTableViewController : NSViewController, BRADATO.IWarehousePanel
     {
         BRADATO.IWarehouseListSource view_model;
         public WarehouseTableViewController (IntPtr handle) : base (handle)

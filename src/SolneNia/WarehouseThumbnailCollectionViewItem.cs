@@ -36,7 +36,7 @@ namespace SolneNia
                 ImageView.Image?.Dispose();
                 ImageView.Image = null;
 
-                if (ViewModel != null && viewModel.ShowImage)
+                if (ViewModel != null && viewModel.IsImagePreview)
                 {
                     // The thumbnail is converted off the main thread. Only setting the image goes
                     // through the main thread.
@@ -45,7 +45,7 @@ namespace SolneNia
                         // This reads the ViewModel property when the task runs, not the value
                         // captured at the start. A later reassignment can therefore load a
                         // different resource's image.
-                        var img = ViewModel.ThumbnailImage.ToNSImage();
+                        var img = ViewModel.Image.ToNSImage();
 
                         BeginInvokeOnMainThread(() => {
                             // The image shown at this point is disposed before it is replaced. If

@@ -97,6 +97,24 @@ namespace SolneNia.Util
 			return holders;
 		}
 
+		/// <summary>
+		/// The size as people read it: bytes, or KB, MB, GB with one decimal.
+		/// </summary>
+		public static string GetBytesReadable(long bytes)
+		{
+			string[] units = { "KB", "MB", "GB" };
+			if (Math.Abs(bytes) < 1024)
+				return $"{bytes} B";
+			double size = bytes;
+			int unit = -1;
+			while (Math.Abs(size) >= 1024 && unit < units.Length - 1)
+			{
+				size /= 1024;
+				unit++;
+			}
+			return $"{size:0.#} {units[unit]}";
+		}
+
 		public static bool CanReadFile(string path)
 		{
 			try

@@ -16,6 +16,11 @@ namespace SolneNia.ViewModels
         public string Name { get; }
         public string SearchText { get; }
         public IBitmap PackIcon { get; }
+        public IBitmap ThumbnailImage { get; }
+        /// <summary>
+        /// Whether a picker shows the item's name under its thumbnail.
+        /// </summary>
+        public bool ShowName { get; }
         public PackID PackID { get; }
         public string PackageName { get; }
         public ulong PrototypeId { get; }

@@ -49,7 +49,7 @@ namespace AppKit
 				if (view == null)
 				{
 					LoadView();
-					Storyboard?.Embed(this);
+					Storyboard?.Embed(this, sceneViews);
 					ViewDidLoad();
 				}
 				return view;
@@ -59,10 +59,12 @@ namespace AppKit
 
 		public bool IsViewLoaded => view != null;
 
+		readonly Dictionary<XElement, NSView> sceneViews = new Dictionary<XElement, NSView>();
+
 		/// <summary>Makes the view of the scene and fills this controller's outlets into it.</summary>
 		public virtual void LoadView()
 		{
-			view = NSStoryboard.MakeView(Scene);
+			view = NSStoryboard.MakeView(Scene, sceneViews);
 			NibLoader.FillOutlets(this, view);
 		}
 

@@ -15,6 +15,10 @@ public interface IMannequin : IDisposable
     BodyType FocusBodyType { get; set; }
     IMannequinPart Focus { get; }
     int LodLevel { get; set; }
+    /// <summary>
+    /// The figure as the platform's renderer draws it (a SceneKit node on the Mac).
+    /// </summary>
+    object Render { get; }
 
     void InitializeParts();
 

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Windows.Input;
 
 namespace SolneNia.ViewModels.Generic;
@@ -7,7 +8,7 @@ namespace SolneNia.ViewModels.Generic;
 /// <summary>
 /// A list of swatches with one selected and commands to add and remove swatches.
 /// </summary>
-public interface ISwatchCollection
+public interface ISwatchCollection : INotifyPropertyChanged
 {
     IList Swatches { get; }
 

@@ -7,7 +7,7 @@ namespace SolneNia.ViewModels.Generic;
 /// <summary>
 /// Edits the three catalog colours of one swatch; a transparent colour is an unset one.
 /// </summary>
-public interface ISwatchEditor
+public interface ISwatchEditor : ISwatchColors
 {
     Color ColorA { get; set; }
     Color ColorB { get; set; }

@@ -3,8 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Converters;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
 
@@ -78,6 +81,32 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
     public bool IsImage => typeof(Sims4Image).IsAssignableFrom(ResourceType);
 
     public bool IsImagePreview => typeof(IImagePreview).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// The key's group and instance as the Mac list shows them: hex of fixed width.
+    /// </summary>
+    public string Group => StudioNumberConverter.Convert(Key.Group, typeof(uint));
+
+    public string Instance => StudioNumberConverter.Convert(Key.Instance, typeof(ulong));
+
+    /// <summary>
+    /// A string table (its list cell shows the locale's flag).
+    /// </summary>
+    public bool IsLocale => typeof(ILocaleResource).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// A swatch resource (its list cell shows the swatch colours).
+    /// </summary>
+    public bool IsSwatchResource => SwatchResourceTypes.Contains(Key.Type);
+
+    public bool IsMesh => typeof(IMesh).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// An image with a mask, and the mask (read from the resource).
+    /// </summary>
+    public bool IsMaskImage => (Data as Sims4Image)?.HasMask == true;
+
+    public IBitmap MaskImage => (Data as Sims4Image)?.MaskBitmap;
 
     /// <summary>
     /// Read from the package as the class of its type the first time it is asked for.

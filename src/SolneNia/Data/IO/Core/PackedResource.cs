@@ -29,6 +29,13 @@ public abstract class PackedResource : ViewModelBase, IPackedResource
     [JsonIgnore]
     public virtual bool ReadOnly => false;
 
+    /// <summary>
+    /// The resource as JSON, as the Warehouse's text preview shows it.
+    /// </summary>
+    [Browsable(false)]
+    [JsonIgnore]
+    public string Json => global::SolneNia.Data.IO.Json.BRADATOJson.SerializeObject(this);
+
     public abstract void Read(Stream stream);
 
     public abstract void Write(Stream stream);

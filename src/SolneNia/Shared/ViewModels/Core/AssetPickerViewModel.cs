@@ -181,9 +181,18 @@ public abstract class AssetPickerViewModel : SolneNia.ViewModels.ViewModelBase, 
     }
 
     /// <summary>
-    /// Null when nothing is selected.
+    /// Null when nothing is selected; setting it selects that item alone (null selects none).
     /// </summary>
-    public virtual ICatalogItem SelectedItem => SelectedItems.FirstOrDefault();
+    public virtual ICatalogItem SelectedItem
+    {
+        get => SelectedItems.FirstOrDefault();
+        set
+        {
+            SelectedItems.Clear();
+            if (value != null)
+                SelectedItems.Add(value);
+        }
+    }
 
     public ObservableCollection<ICatalogItem> FilteredItemsBinding =>
         filtered_items_binding ?? (filtered_items_binding = new ObservableCollection<ICatalogItem>());
