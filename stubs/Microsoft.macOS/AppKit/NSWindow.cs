@@ -119,15 +119,19 @@ namespace AppKit
 				return;
 			IsVisible = true;
 			NSApplication.SharedApplication?.AddWindow(this);
-			var controllers = ContentViewController?.InWindow(this).Where(c => !c.Appeared).ToList() ?? new List<NSViewController>();
-			foreach (var controller in controllers)
-				controller.ViewWillAppear();
-			var shows = ContentViewController?.GetType().Name ?? ContentView.GetType().Name;
-			Console.WriteLine(SheetParent == null ? $"window \"{Title}\" ({shows})" : $"sheet \"{Title}\" ({shows}) on \"{SheetParent.Title}\"");
-			foreach (var controller in controllers)
+			updating = true;
+			try
 			{
-				controller.Appeared = true;
-				controller.ViewDidAppear();
+				var controllers = Appearing();
+				foreach (var controller in controllers)
+					controller.ViewWillAppear();
+				var shows = ContentViewController?.GetType().Name ?? ContentView.GetType().Name;
+				Console.WriteLine(SheetParent == null ? $"window \"{Title}\" ({shows})" : $"sheet \"{Title}\" ({shows}) on \"{SheetParent.Title}\"");
+				Appear(controllers);
+			}
+			finally
+			{
+				updating = false;
 			}
 		}
 
@@ -135,15 +139,61 @@ namespace AppKit
 		{
 			if (!IsVisible)
 				return;
-			var controllers = ContentViewController?.InWindow(this).Where(c => c.Appeared).ToList() ?? new List<NSViewController>();
+			var controllers = appeared.ToList();
 			foreach (var controller in controllers)
 				controller.ViewWillDisappear();
 			IsVisible = false;
 			NSApplication.SharedApplication?.RemoveWindow(this);
+			Disappear(controllers);
+		}
+
+		readonly List<NSViewController> appeared = new List<NSViewController>();
+		bool updating;
+
+		List<NSViewController> Appearing() => ContentViewController?.InWindow(this).Where(c => !c.Appeared).ToList() ?? new List<NSViewController>();
+
+		void Appear(List<NSViewController> controllers)
+		{
+			foreach (var controller in controllers)
+			{
+				controller.Appeared = true;
+				appeared.Add(controller);
+				controller.ViewDidAppear();
+			}
+		}
+
+		void Disappear(List<NSViewController> controllers)
+		{
 			foreach (var controller in controllers)
 			{
 				controller.Appeared = false;
+				appeared.Remove(controller);
 				controller.ViewDidDisappear();
+			}
+		}
+
+		/// <summary>The views of a shown window changed (a subview added or removed): the controllers whose
+		/// views came into it appear, those whose views left it disappear.</summary>
+		internal void UpdateAppearance()
+		{
+			if (!IsVisible || updating)
+				return;
+			updating = true;
+			try
+			{
+				var inWindow = ContentViewController?.InWindow(this).ToList() ?? new List<NSViewController>();
+				var leaving = appeared.Where(c => !inWindow.Contains(c)).ToList();
+				foreach (var controller in leaving)
+					controller.ViewWillDisappear();
+				Disappear(leaving);
+				var coming = Appearing();
+				foreach (var controller in coming)
+					controller.ViewWillAppear();
+				Appear(coming);
+			}
+			finally
+			{
+				updating = false;
 			}
 		}
 
