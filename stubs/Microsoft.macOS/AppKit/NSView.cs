@@ -22,8 +22,10 @@ namespace AppKit
 		public virtual void ResetCursorRects() { }
 		public virtual void RemoveFromSuperview()
 		{
+			var window = Window;
 			Superview?.subviews.Remove(this);
 			Superview = null;
+			window?.UpdateAppearance();
 		}
 		public virtual void Layout() { }
 		public virtual void DrawRect(CGRect dirtyRect) { }
@@ -119,6 +121,7 @@ namespace AppKit
 			aView.Superview?.subviews.Remove(aView);
 			aView.Superview = this;
 			subviews.Insert(Math.Clamp(index, 0, subviews.Count), aView);
+			Window?.UpdateAppearance();
 		}
 	}
 
