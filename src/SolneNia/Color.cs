@@ -10,7 +10,7 @@ namespace SolneNia
     /// (SolneNia.Data.IO.Core.Geometry.Color) with the conversions to and from AppKit's and
     /// CoreGraphics' colours.
     /// </summary>
-    public class Color
+    internal class Color
     {
         CoreColor color;
 

@@ -381,16 +381,17 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// Expects tightly packed 3-byte RGB input, width*height*3 bytes, with no row padding.
+        /// Expects tightly packed RGB input of bpp bytes a pixel (its first three are read),
+        /// width*height*bpp bytes, with no row padding.
         /// </summary>
-        public void LoadPixels(int width, int height, byte[] pixels)
+        public void LoadPixels(int width, int height, byte[] pixels, int bpp)
         {
             var data = new byte[width * height * 4];
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    var srcIndex = y * width * 3 + x * 3;
+                    var srcIndex = y * width * bpp + x * bpp;
                     var dstIndex = y * width * 4 + x * 4;
                     // Widens each pixel to a 4-byte slot; the fourth byte stays 0 and is ignored
                     // by the skip-last layout.

@@ -372,6 +372,7 @@ public class CasStudioTests : IDisposable
         public BodyType FocusBodyType { get; set; }
         public IMannequinPart Focus => null;
         public int LodLevel { get; set; }
+        public object Render => null;
         public void InitializeParts() { }
         public void Update(CASPartResource casp) { }
         public void Dispose() { }

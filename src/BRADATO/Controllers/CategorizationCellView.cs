@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Foundation;
 using AppKit;
-using SolneNia.ViewModels.TeamColors;
 using SolneNia.ViewModels.Generic;
 using CoreGraphics;
 using SolneNia.Logging;

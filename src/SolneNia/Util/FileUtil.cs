@@ -169,15 +169,15 @@ namespace SolneNia.Util
 
 		/// <summary>
 		/// The first folder that fits a path in which "{0}" stands for any text, e.g. the game's
-		/// documents folder whose name is translated; null when none exists.
+		/// documents folder whose name is translated; empty when none exists (as its caller saves it).
 		/// </summary>
 		public static string FindPath(string pattern)
 		{
 			var parent = Path.GetDirectoryName(pattern);
 			if (parent == null || !Directory.Exists(parent))
-				return null;
+				return string.Empty;
 			var name = Path.GetFileName(pattern).Replace("{0}", "*");
-			return Directory.EnumerateDirectories(parent, name).FirstOrDefault();
+			return Directory.EnumerateDirectories(parent, name).FirstOrDefault() ?? string.Empty;
 		}
 	}
 }

@@ -1,8 +1,9 @@
-// Stand-in for Apple's AppKit, which no registry here serves: NSDocument, NSDocumentController, NSDocumentMoveToUrlCompletionHandler, NSSaveOperationType.
+// Stand-in for Apple's AppKit, which no registry here serves: NSDocument, NSDocumentController, NSDocumentMoveToUrlCompletionHandler, NSSaveOperationType, NSDocumentChangeType.
 // Only the members the Mac front end calls. The document controller opens a document from a URL
 // as a Mac does: it makes the application's document class (its NSDocument subclass), which
 // reads the file (ReadFromUrl), makes its window controllers and shows their windows. A save
-// writes the document to its URL through SaveToUrl, WriteSafelyToUrl and WriteToUrl.
+// goes through SaveToUrl and WriteSafelyToUrl, which has the document write a temporary file
+// (WriteToUrl) that then replaces the document's file.
 
 using Foundation;
 using ObjCRuntime;
@@ -62,7 +63,24 @@ namespace AppKit
 
 		public virtual bool ReadFromUrl(NSUrl url, string typeName, out NSError outError) { outError = null; return false; }
 		public virtual bool WriteToUrl(NSUrl url, string typeName, out NSError outError) { outError = null; return false; }
-		public virtual bool WriteSafelyToUrl(NSUrl url, string typeName, NSSaveOperationType saveOperation, out NSError outError) => WriteToUrl(url, typeName, out outError);
+
+		/// <summary>Writes as a Mac does: the document writes to a new temporary file (WriteToUrl), which
+		/// then replaces the file at the URL; a failed write leaves that file as it was.</summary>
+		public virtual bool WriteSafelyToUrl(NSUrl url, string typeName, NSSaveOperationType saveOperation, out NSError outError)
+		{
+			var temporary = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + System.IO.Path.GetExtension(url.Path));
+			try
+			{
+				if (!WriteToUrl(NSUrl.FromFilename(temporary), typeName, out outError))
+					return false;
+				System.IO.File.Move(temporary, url.Path, true);
+				return true;
+			}
+			finally
+			{
+				System.IO.File.Delete(temporary);
+			}
+		}
 
 		/// <summary>Writes the document (WriteSafelyToUrl); a saved document takes the URL and is no longer edited.
 		/// The delegate's selector hears (document, didSave, contextInfo).</summary>

@@ -1,0 +1,103 @@
+using AppKit;
+using BRADATO;
+using Foundation;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The Mac front end as its program starts: MainClass.Main (the entry point of the Mac assembly),
+// on the Apple stand-in. NSApplication.Main returns when no work is left.
+public class MacTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	static string Main(params string[] args)
+	{
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { args });
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	string Package(string name, params IPackedResource[] resources)
+	{
+		var path = Path.Combine(folder, name);
+		var package = new DBPFPackage(path);
+		foreach (var resource in resources)
+			package.Add(resource);
+		package.Save();
+		return path;
+	}
+
+	static NSWindow Window<T>() => NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is T);
+
+	[Fact]
+	public void PackThenUnpackGivesBackTheFiles()
+	{
+		var input = Directory.CreateDirectory(Path.Combine(folder, "in")).FullName;
+		var file = Path.Combine(input, "1234ABCD!00000001!00000000000000AA.UnknownResource");
+		File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5 });
+		var package = Path.Combine(folder, "out.package");
+
+		Main("-pack", package, input);
+		var unpacked = Main("-unpack", package, Path.Combine(folder, "out"));
+
+		Assert.Contains("Done!", unpacked);
+		Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(folder, "out", Path.GetFileName(file))));
+		Assert.Empty(NSApplication.SharedApplication.Windows.Where(x => x.ContentViewController is ErrorMessageViewController));
+	}
+
+	[Fact]
+	public void TheStartShowsTheHomeWindowAndItsMenuHoldsTheModdingTools()
+	{
+		var output = Main();
+
+		var home = Window<HomeScreenViewController>();
+		Assert.Contains($"window \"{home.Title}\" (HomeScreenViewController)", output);
+		Assert.Same(home, AppModel.Instance.HomeWindow);
+		var tools = NSApplication.SharedApplication.Menu.EnumerateSubMenus().OfType<BRADATOModdingToolsMenuItem>().Single();
+		Assert.Equal(tools.Basis.Submenu.Select(x => Localization.Get(x.Text)), tools.Submenu.Items.Select(x => x.Title));
+		Assert.Equal(Localization.Get("menu_tools"), NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == "menu_tools").Title);
+	}
+
+	[Fact]
+	public void APackageOpensInItsDocumentWindowWithTheWarehouseAndASaveWritesAnAddedResource()
+	{
+		var path = Package("project.package", new BasicResource(new ResourceKey(0x00B2D882, 0, 1)) { Data = new byte[] { 1, 2, 3 } });
+		Main();
+
+		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
+
+		var window = Window<StudioDocumentViewController>();
+		Assert.Same(document, window.WindowController.Document);
+		var warehouse = window.ContentViewController.FindChildViewController<WarehouseViewController>();
+		Assert.Same(document.Warehouse, warehouse.ViewModel);
+		Assert.Single(warehouse.ViewModel.Resources);
+
+		var tabs = window.ContentView.EnumerateSubviews().OfType<NSTabView>().Single();
+		tabs.Select(tabs.Items.Single(x => x.ViewController == warehouse));
+		warehouse.ViewModel.SelectedResource = null;
+		warehouse.ViewModel.AddResourcesCommand.Execute(null);
+		var add = Assert.IsType<AddResourceModal>(window.AttachedSheet.ContentViewController);
+		add.OkButtonClicked(null, EventArgs.Empty);
+		document.SaveDocument(null);
+
+		Assert.Null(window.AttachedSheet);
+		var saved = new DBPFPackage(path);
+		Assert.Equal(2, saved.EntryCount);
+		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<BasicResource>(new ResourceKey(0x00B2D882, 0, 1)).Data);
+	}
+}
