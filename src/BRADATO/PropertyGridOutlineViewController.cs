@@ -234,7 +234,7 @@ namespace BRADATO
             {
                 v = outlineView.MakeView("StringItem", this);
             }
-            else if (ReferenceEquals(type, typeof(SolneNia.Color)))
+            else if (ReferenceEquals(type, typeof(SolneNia.Data.IO.Core.Geometry.Color)))
             {
                 v = outlineView.MakeView("ColorItem", this);
             }
