@@ -176,7 +176,7 @@ namespace BRADATO {
                         // The thumbnail is converted off the main thread and only assigned to the
                         // view on the main thread.
                         Task.Factory.StartNew(() => {
-                            var img = entry.ThumbnailImage.ToNSImage();
+                            var img = entry.Image.ToNSImage();
                             BeginInvokeOnMainThread(()=>{
                                 img_view.Image = img;
                             });
