@@ -106,8 +106,8 @@ namespace BRADATO
                         index = 1;
                     }
                 }
-                var col = swatch.SwatchColors.ElementAt(index);
-                ctx.SetFillColor(NSColor.FromRgba(col.R, col.G, col.B, col.A).CGColor);
+                SolneNia.Color col = swatch.SwatchColors.ElementAt(index);
+                ctx.SetFillColor((CGColor)col);
                 ctx.FillRect(new CGRect(swatch_width * i + bounds.Left, bounds.Top, swatch_width, bounds.Height));
             }
 

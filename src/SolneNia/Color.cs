@@ -1,3 +1,4 @@
+#if __MACOS__
 using System;
 using AppKit;
 using CoreGraphics;
@@ -32,3 +33,6 @@ namespace SolneNia
         static byte ToByte(nfloat component) => (byte)Math.Round(Math.Clamp((double)component, 0, 1) * 255);
     }
 }
+#else
+#error SolneNia.Color is the Mac front end's colour (AppKit): it builds in the Mac project only, where it would otherwise hide the core's Color from the files of namespace SolneNia.
+#endif
