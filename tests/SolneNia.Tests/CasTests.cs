@@ -375,7 +375,6 @@ public class CasStudioTests : IDisposable
         public object Render => null;
         public void InitializeParts() { }
         public void Update(CASPartResource casp) { }
-        public object Render => null;
         public void Dispose() { }
     }
 
