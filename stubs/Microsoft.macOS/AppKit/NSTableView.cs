@@ -140,8 +140,7 @@ namespace AppKit
 		{
 			for (int row = 0; row < rows.Count; row++)
 			{
-				var frame = rows[row]?.View.Frame ?? default(CGRect);
-				if (point.Y >= frame.Y && point.Y < frame.Y + frame.Height && point.X >= frame.X && point.X < frame.X + frame.Width)
+				if (rows[row] != null && rows[row].View.Frame.Contains(point))
 					return row;
 			}
 			return -1;
