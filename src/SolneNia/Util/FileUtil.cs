@@ -97,6 +97,24 @@ namespace SolneNia.Util
 			return holders;
 		}
 
+		/// <summary>
+		/// The size as people read it: bytes, or KB, MB, GB with one decimal.
+		/// </summary>
+		public static string GetBytesReadable(long bytes)
+		{
+			string[] units = { "KB", "MB", "GB" };
+			if (Math.Abs(bytes) < 1024)
+				return $"{bytes} B";
+			double size = bytes;
+			int unit = -1;
+			while (Math.Abs(size) >= 1024 && unit < units.Length - 1)
+			{
+				size /= 1024;
+				unit++;
+			}
+			return $"{size:0.#} {units[unit]}";
+		}
+
 		public static bool CanReadFile(string path)
 		{
 			try
@@ -151,15 +169,15 @@ namespace SolneNia.Util
 
 		/// <summary>
 		/// The first folder that fits a path in which "{0}" stands for any text, e.g. the game's
-		/// documents folder whose name is translated; null when none exists.
+		/// documents folder whose name is translated; empty when none exists (as its caller saves it).
 		/// </summary>
 		public static string FindPath(string pattern)
 		{
 			var parent = Path.GetDirectoryName(pattern);
 			if (parent == null || !Directory.Exists(parent))
-				return null;
+				return string.Empty;
 			var name = Path.GetFileName(pattern).Replace("{0}", "*");
-			return Directory.EnumerateDirectories(parent, name).FirstOrDefault();
+			return Directory.EnumerateDirectories(parent, name).FirstOrDefault() ?? string.Empty;
 		}
 	}
 }

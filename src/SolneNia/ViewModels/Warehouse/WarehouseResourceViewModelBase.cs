@@ -3,8 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Converters;
 using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Core.Geometry;
 using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.IO.Tuning;
 
@@ -80,6 +83,32 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
     public bool IsImagePreview => typeof(IImagePreview).IsAssignableFrom(ResourceType);
 
     /// <summary>
+    /// The key's group and instance as the Mac list shows them: hex of fixed width.
+    /// </summary>
+    public string Group => StudioNumberConverter.Convert(Key.Group, typeof(uint));
+
+    public string Instance => StudioNumberConverter.Convert(Key.Instance, typeof(ulong));
+
+    /// <summary>
+    /// A string table (its list cell shows the locale's flag).
+    /// </summary>
+    public bool IsLocale => typeof(ILocaleResource).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// A swatch resource (its list cell shows the swatch colours).
+    /// </summary>
+    public bool IsSwatchResource => SwatchResourceTypes.Contains(Key.Type);
+
+    public bool IsMesh => typeof(IMesh).IsAssignableFrom(ResourceType);
+
+    /// <summary>
+    /// An image with a mask, and the mask (read from the resource).
+    /// </summary>
+    public bool IsMaskImage => (Data as Sims4Image)?.HasMask == true;
+
+    public IBitmap MaskImage => (Data as Sims4Image)?.MaskBitmap;
+
+    /// <summary>
     /// Read from the package as the class of its type the first time it is asked for.
     /// </summary>
     public PackedResource Data => data ??= Package?.FetchResource(ResourceType, Key) as PackedResource;
@@ -87,6 +116,12 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
     public XmlResource XmlData => Data as XmlResource;
 
     public IBitmap Image => image ??= (Data as IImagePreview)?.PreviewImage;
+
+    /// <summary>
+    /// The picture scaled to 128 pixels on its longer side, as resource lists show it; a new
+    /// bitmap on each read.
+    /// </summary>
+    public IBitmap ThumbnailImage => Image?.Resize(128);
 
     public virtual void Refresh()
     {
