@@ -88,6 +88,7 @@ namespace AppKit
 			}
 			selection.RemoveAll(p => GetItem(p) == null);
 			MarkSelected();
+			Place();
 		}
 
 		/// <summary>Asks the data source for the items at these index paths again.</summary>
@@ -102,6 +103,7 @@ namespace AppKit
 				sections[(int)path.Section][(int)path.Item] = Add(path);
 			}
 			MarkSelected();
+			Place();
 		}
 
 		NSCollectionViewItem Add(NSIndexPath path)
@@ -110,6 +112,7 @@ namespace AppKit
 			if (item == null)
 				return null;
 			item.CollectionView = this;
+			AddSubview(item.View);
 			Protocol.Call<object>(WeakDelegate, "collectionView:willDisplayItem:forRepresentedObjectAtIndexPath:", null, this, item, path);
 			return item;
 		}
@@ -118,7 +121,22 @@ namespace AppKit
 		{
 			if (item == null)
 				return;
+			item.View.RemoveFromSuperview();
 			Protocol.Call<object>(WeakDelegate, "collectionView:didEndDisplayingItem:forRepresentedObjectAtIndexPath:", null, this, item, path);
+		}
+
+		/// <summary>Puts each item's view where the layout says.</summary>
+		void Place()
+		{
+			for (int s = 0; s < sections.Count; s++)
+			{
+				for (int i = 0; i < sections[s].Count; i++)
+				{
+					var attributes = sections[s][i] == null ? null : CollectionViewLayout?.GetLayoutAttributesForItem(NSIndexPath.FromItemSection(i, s));
+					if (attributes != null)
+						sections[s][i].View.Frame = attributes.Frame;
+				}
+			}
 		}
 
 		/// <summary>Makes a new item of the class a storyboard registered under the identifier (or the class of that name), its view loaded.</summary>
@@ -128,6 +146,8 @@ namespace AppKit
 			if (type == null || !typeof(NSCollectionViewItem).IsAssignableFrom(type))
 				return null;
 			var item = (NSCollectionViewItem)NibLoader.Create(type);
+			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad.
+			_ = item.View;
 			return item;
 		}
 
