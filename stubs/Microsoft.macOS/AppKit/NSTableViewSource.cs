@@ -92,12 +92,20 @@ namespace AppKit
 	}
 
 	/// <summary>How the list views call their data source and delegate: the method exported under the
-	/// selector (Foundation.Selectors), else the fallback; the method's own exception comes through.</summary>
+	/// selector (Foundation.Selectors), else the fallback; the method's own exception comes through.
+	/// As with the bindings' registrar, a data-source or delegate base class's method that the
+	/// project's class does not override is not there for the view (the fallback is AppKit's default).</summary>
 	internal static class Protocol
 	{
-		public static T Call<T>(NSObject target, string selector, T fallback, params object[] args)
+		static MethodInfo Find(NSObject target, string selector)
 		{
 			var method = Selectors.Find(target, selector);
+			return method == null || method.DeclaringType.Assembly == typeof(Protocol).Assembly ? null : method;
+		}
+
+		public static T Call<T>(NSObject target, string selector, T fallback, params object[] args)
+		{
+			var method = Find(target, selector);
 			if (method == null)
 				return fallback;
 			object result;
@@ -113,7 +121,7 @@ namespace AppKit
 			return result is T value ? value : default;
 		}
 
-		public static bool Responds(NSObject target, string selector) => Selectors.Find(target, selector) != null;
+		public static bool Responds(NSObject target, string selector) => Find(target, selector) != null;
 
 		/// <summary>The notification that a view sends its delegate; an outline view's item goes in its user info under "NSObject".</summary>
 		public static NSNotification Notification(string name, NSObject sender, NSObject item = null)
