@@ -27,6 +27,7 @@ namespace AppKit
 
 		readonly Node root = new Node { Expandable = true, Expanded = true };
 		List<Node> shown = new List<Node>();
+		Dictionary<Node, int> rowOf = new Dictionary<Node, int>();
 
 		public new INSOutlineViewDataSource DataSource
 		{
@@ -108,7 +109,7 @@ namespace AppKit
 		public virtual nint RowForItem(NSObject item)
 		{
 			var node = Find(item);
-			return node == null ? -1 : shown.IndexOf(node);
+			return node != null && rowOf.TryGetValue(node, out var row) ? row : -1;
 		}
 
 		void LoadChildren(Node node)
@@ -194,9 +195,8 @@ namespace AppKit
 
 		TableRow Drop(Node node)
 		{
-			var index = shown.IndexOf(node);
 			if (node.Row != null)
-				DropRow(node.Row, index);
+				DropRow(node.Row, rowOf.TryGetValue(node, out var index) ? index : -1);
 			return null;
 		}
 
@@ -209,6 +209,9 @@ namespace AppKit
 			foreach (var node in shown.Except(next))
 				node.Row = Drop(node);
 			shown = next;
+			rowOf = new Dictionary<Node, int>();
+			for (int i = 0; i < shown.Count; i++)
+				rowOf[shown[i]] = i;
 			rows.Clear();
 			rows.AddRange(shown.Select(n => n.Row));
 			for (int i = 0; i < shown.Count; i++)

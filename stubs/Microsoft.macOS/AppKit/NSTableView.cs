@@ -146,16 +146,21 @@ namespace AppKit
 			return -1;
 		}
 
-		/// <summary>Places the row views one under the other, each as high as the delegate said, and the table as high as its rows.</summary>
+		/// <summary>Places the row views one under the other, each as high as the delegate said, and makes the
+		/// table as high as its rows and at least as wide as its columns.</summary>
 		internal void Tile()
 		{
-			nfloat y = 0;
+			nfloat width = 0, y = 0;
+			foreach (var column in columns)
+				width += column.Width;
+			if (Frame.Width > width)
+				width = Frame.Width;
 			foreach (var row in rows.Where(r => r != null))
 			{
-				row.View.Frame = new CGRect(0, y, Frame.Width, row.Height);
+				row.View.Frame = new CGRect(0, y, width, row.Height);
 				y += row.Height;
 			}
-			Frame = new CGRect(Frame.X, Frame.Y, Frame.Width, y);
+			Frame = new CGRect(Frame.X, Frame.Y, width, y);
 		}
 
 		public virtual void ScrollRowToVisible(nint row) { }

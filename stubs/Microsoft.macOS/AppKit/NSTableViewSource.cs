@@ -3,6 +3,7 @@
 // optional (the collection view's two data-source methods aside): a class that implements a protocol
 // interface exports the methods it has itself, and the views call them by selector (Protocol.Call).
 
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using Foundation;
@@ -97,10 +98,18 @@ namespace AppKit
 	/// project's class does not override is not there for the view (the fallback is AppKit's default).</summary>
 	internal static class Protocol
 	{
+		// A class's methods do not change: each class is searched once for each selector.
+		static readonly ConcurrentDictionary<(Type, string), MethodInfo> found = new ConcurrentDictionary<(Type, string), MethodInfo>();
+
 		static MethodInfo Find(NSObject target, string selector)
 		{
-			var method = Selectors.Find(target, selector);
-			return method == null || method.DeclaringType.Assembly == typeof(Protocol).Assembly ? null : method;
+			if (target == null)
+				return null;
+			return found.GetOrAdd((target.GetType(), selector), _ =>
+			{
+				var method = Selectors.Find(target, selector);
+				return method == null || method.DeclaringType.Assembly == typeof(Protocol).Assembly ? null : method;
+			});
 		}
 
 		public static T Call<T>(NSObject target, string selector, T fallback, params object[] args)
