@@ -172,6 +172,7 @@ public class TuningTests
 		var descriptions = Directory.CreateTempSubdirectory("tuning-test-").FullName;
 		Directory.CreateDirectory(Path.Combine(descriptions, "1.0"));
 		File.WriteAllText(Path.Combine(descriptions, "1.0", "Buff.tdesc"), BuffDescription);
+		var studioDescriptions = AppGlobals.StudioTuningDescriptions;
 		AppGlobals.StudioTuningDescriptions = descriptions;
 		// The description source is chosen once per run; an editor opened before this test chose another.
 		TuningEditorData.TDescSource.SourcePath = Path.Combine(descriptions, "1.0");
@@ -204,6 +205,7 @@ public class TuningTests
 		}
 		File.Delete(file);
 		Sims4FileTable.ConnectionString = connectionString;
+		AppGlobals.StudioTuningDescriptions = studioDescriptions;
 		Directory.Delete(descriptions, true);
 	}
 
@@ -227,6 +229,7 @@ public class TuningTests
 		readonly string folder = Directory.CreateTempSubdirectory("tuning-test-").FullName;
 		readonly IHomeWindow home = AppModel.Instance.HomeWindow;
 		readonly string connectionString = Sims4FileTable.ConnectionString;
+		readonly string descriptions = AppGlobals.StudioTuningDescriptions, mods = AppGlobals.StudioModsFolder;
 		public readonly FakeWindow Fake;
 		public readonly StudioDocumentModel Document;
 		public readonly TuningEditorModel Editor;
@@ -264,6 +267,7 @@ public class TuningTests
 			Document.Dispose();
 			AppModel.Instance.HomeWindow = home;
 			Sims4FileTable.ConnectionString = connectionString;
+			(AppGlobals.StudioTuningDescriptions, AppGlobals.StudioModsFolder) = (descriptions, mods);
 			Directory.Delete(folder, true);
 		}
 	}
