@@ -213,10 +213,6 @@ namespace SolneNia
 
         public override bool LoadProject(string full_path)
         {
-            // The path is added to the recent list before the empty-path check, so an empty string
-            // is also added.
-            ViewModel.RecentProjects.Add(full_path);
-
             var was_prompted = false;
             // An empty path means a new package is being created, and the user is asked where to
             // save it; cancelling returns false.
@@ -254,6 +250,8 @@ namespace SolneNia
                 ShowException(ex);
                 return false;
             }
+            // Only a package that loaded goes on the recent list, under the path it was saved to.
+            ViewModel.RecentProjects.Add(full_path);
             ViewModel.Location = ViewModel.Document;
             return true;
         }

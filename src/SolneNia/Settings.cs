@@ -55,7 +55,8 @@ namespace SolneNia
                     {
                         instance = new Settings();
                         // Saving happens before Initialized is set, so this write does not
-                        // re-enter through OnPropertyChanged.
+                        // re-enter through OnPropertyChanged. On a first start the folder is new.
+                        FileUtil.CreateDirectory(Path.GetDirectoryName(AppGlobals.StudioSettingsPath));
                         AppGlobals.StudioSettingsPath.SaveXml(instance);
                     }
                 }

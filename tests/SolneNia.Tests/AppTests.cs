@@ -1,3 +1,4 @@
+using System.Reflection;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.IO;
 using SolneNia.Data.IO.Core;
@@ -122,6 +123,85 @@ public class AppTests : IDisposable
 		var entry = Assert.Single(saved.Entries);
 		Assert.Equal(0xBBul, entry.Instance);
 		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<TrueTypeFontResource>(entry).Data);
+	}
+
+	[Fact]
+	public void SettingsOfAFirstStartAreSavedInANewStudioFolder()
+	{
+		var loaded = typeof(Settings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+		var (settings, path) = (loaded.GetValue(null), AppGlobals.StudioSettingsPath);
+		try
+		{
+			// A new machine: no settings read yet and no studio folder.
+			loaded.SetValue(null, null);
+			AppGlobals.StudioSettingsPath = Path.Combine(folder, "Studio", "Settings.xml");
+
+			Assert.NotNull(Settings.Default);
+			Assert.True(File.Exists(AppGlobals.StudioSettingsPath));
+		}
+		finally
+		{
+			loaded.SetValue(null, settings);
+			AppGlobals.StudioSettingsPath = path;
+		}
+	}
+
+	[Fact]
+	public void WarehouseSearchFindsIdsWrittenWithLeadingZeros()
+	{
+		var path = ToolsTests.SavePackage(Path.Combine(folder, "project.package"),
+			new BasicResource(new ResourceKey(0x00ABCDEF, 2, 0x2001)) { Data = new byte[] { 1 } },
+			new BasicResource(new ResourceKey(0x00ABCDEE, 0, 0x3000)) { Data = new byte[] { 2 } });
+		var warehouse = new WarehousePackageViewModel(S4SCLIWindow.Instance, new DBPFPackage(path));
+
+		foreach (var term in new[] { "00ABCDEF", "00000002", "0000000000002001", "0x0000000000002001" })
+		{
+			warehouse.Filter = term;
+			Assert.Equal(0x2001ul, Assert.Single(warehouse.Filtered).Key.Instance);
+		}
+	}
+
+	// The Warehouse as its window drives it: Remove asks first, and a picked file is the answer.
+	(WarehousePackageViewModel, FakeWindow) OpenWarehouse(params IPackedResource[] resources)
+	{
+		var (window, fake) = FakeWindow.Create();
+		fake.Answers["ConfirmDeleteResources"] = args => { ((Action)args[1])(); return null; };
+		var path = ToolsTests.SavePackage(Path.Combine(folder, "project.package"), resources);
+		return (new WarehousePackageViewModel(window, new DBPFPackage(path)), fake);
+	}
+
+	[Fact]
+	public void WarehouseRemoveTakesTheRowSelectedAlone()
+	{
+		var (warehouse, _) = OpenWarehouse(new BasicResource(new ResourceKey(0x00ABCDEF, 0, 1)) { Data = new byte[] { 1 } },
+			new BasicResource(new ResourceKey(0x00ABCDEF, 0, 2)) { Data = new byte[] { 2 } });
+
+		warehouse.SelectedResource = warehouse.Resources.First(x => x.Key.Instance == 1);
+		warehouse.DeleteResourcesCommand.Execute(null);
+
+		Assert.Equal(2ul, Assert.Single(warehouse.Package.Entries).Instance);
+	}
+
+	[Fact]
+	public void WarehouseExportsAndRemovesTwoRowsSelectedInTheGridAsTheyAreNow()
+	{
+		var (warehouse, fake) = OpenWarehouse(new BasicResource(new ResourceKey(0x00ABCDEF, 0, 1)) { Data = new byte[] { 1 } },
+			new BasicResource(new ResourceKey(0x00ABCDEF, 0, 3)) { Data = new byte[] { 3 } });
+		((BasicResource)warehouse.Resources.First(x => x.Key.Instance == 1).Data).Data = new byte[] { 9 };
+		warehouse.Package.Add(new UnknownResource(new ResourceKey(0x00ABCDEF, 0, 2)) { Data = new byte[] { 2 } });
+		// The multi-select grid hands on its live selection.
+		var grid = new System.Collections.ArrayList(warehouse.Resources.Where(x => x.Key.Instance != 3).ToList());
+		warehouse.SelectedResource = (WarehouseResourceViewModelBase)grid[0];
+		warehouse.SelectedResources = grid.Cast<WarehouseResourceViewModelBase>();
+		var export = Path.Combine(folder, "export.package");
+		fake.Pick("GetSaveFilepath", export);
+
+		warehouse.ExportResourceCommand.Execute(null);
+		warehouse.DeleteResourcesCommand.Execute(null);
+
+		var exported = new DBPFPackage(export);
+		Assert.Equal(new[] { (1ul, (byte)9), (2ul, (byte)2) }, exported.Entries.OrderBy(x => x.Instance).Select(x => (x.Instance, exported.FetchResource<UnknownResource>(x).Data.Single())));
+		Assert.Equal(3ul, Assert.Single(warehouse.Package.Entries).Instance);
 	}
 
 	[Fact]

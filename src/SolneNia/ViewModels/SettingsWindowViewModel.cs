@@ -551,7 +551,7 @@ namespace SolneNia.ViewModels
                         {
                             // UseShellExecute starts the studio as a new, independent process
                             // before this one shuts down.
-                            StartInfo = new ProcessStartInfo(AppGlobals.StudioPath)
+                            StartInfo = new ProcessStartInfo(Environment.ProcessPath)
                             {
                                 UseShellExecute = true,
                             },

@@ -131,17 +131,17 @@ namespace SolneNia.ViewModels.Warehouse
                 if (!string.IsNullOrEmpty(Filter))
                 {
                     // Each space-separated term is tried three ways: a term of 16 hex digits after
-                    // stripping leading '0', 'x' and 'X' is an instance id, 8 digits is a type or
+                    // a leading "0x" is an instance id, 8 digits is a type or
                     // group id, anything else is a case-insensitive substring of FilterString. A
                     // resource is kept if any one term matches.
                     return Resources.Where(x => Filter.Split(' ').Select(term => new
                     {
                         term,
-                        instance = (term.TrimStart('0', 'x', 'X').Length == 16) ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
+                        instance = (term.Length - (term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 16) ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
                     }).Select(a => new
                     {
                         a,
-                        type = (uint)((a.term.TrimStart('0', 'x', 'X').Length == 8) ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0)
+                        type = (uint)((a.term.Length - (a.term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 8) ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0)
                     }).Where(a =>
                     {
                         // An instance term matches on instance only. A term that parses to zero
@@ -477,7 +477,7 @@ namespace SolneNia.ViewModels.Warehouse
         {
             Resources = new ObservableCollection<WarehouseResourceViewModel>(Package.Entries.Select(x => new WarehouseResourceViewModel(x, this)).ToArray());
             SelectedResource = Resources.FirstOrDefault();
-            SelectedResources = new WarehouseResourceViewModel[] {  };
+            SelectedResources = null;
             OnPropertyChanged(nameof(Resources));
         }
 
@@ -522,8 +522,6 @@ namespace SolneNia.ViewModels.Warehouse
         public IEnumerable<WarehouseResourceViewModelBase> SelectedResources
         {
             // With no multi-selection set, the single selection stands in as a one-item list.
-            // After SyncResources it is an empty array, not null, so this fallback no longer
-            // applies.
             get
             {
                 if (_selectedResources == null)
