@@ -420,7 +420,6 @@ public class CasStudioTests : IDisposable
         var studio = Assert.IsType<CASStandalone>(document.StudioViewModel);
         var clone = studio.PartResource.Key;
         studio.AddSwatch();
-        _ = studio.SelectedSwatch.SwatchThumbnailColors;
         studio.SelectedSwatch.ColorA = Color.FromArgb(255, 1, 2, 3);
         document.Save();
 

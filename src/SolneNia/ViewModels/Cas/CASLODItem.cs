@@ -185,7 +185,7 @@ public class CASLODItem : Sims4CustomContent, IExportMesh, ILevelOfDetail
 
     public void ImportMesh(BlenderUtilities blender_util, string blender_path)
     {
-        string work_path = Path.Combine(blender_util.ScriptWorkingPath, Guid.NewGuid().ToString()) + "\\";
+        string work_path = Path.Combine(blender_util.ScriptWorkingPath, Guid.NewGuid().ToString());
         try
         {
             // The mesh is included on the UI thread before any geometry is read; the cached parts

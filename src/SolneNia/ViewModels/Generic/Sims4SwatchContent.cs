@@ -687,13 +687,11 @@ namespace SolneNia.ViewModels.Generic
 
         public Color ColorA
         {
-            get { return ((ISwatchEditor) swatch_thumbnail_colors).ColorA; }
+            get { return ((ISwatchEditor) SwatchThumbnailColors).ColorA; }
             set
             {
-                // These colour properties read swatch_thumbnail_colors directly and do not create
-                // it; they need SwatchThumbnailColors or SwatchThumbnails to have been read first.
                 if (ColorA == value) return;
-                ((ISwatchEditor) swatch_thumbnail_colors).ColorA = value;
+                ((ISwatchEditor) SwatchThumbnailColors).ColorA = value;
 
                 IsChanged = true;
                 OnPropertyChanged(nameof(ColorA));
@@ -702,11 +700,11 @@ namespace SolneNia.ViewModels.Generic
 
         public Color ColorB
         {
-            get { return ((ISwatchEditor) swatch_thumbnail_colors).ColorB; }
+            get { return ((ISwatchEditor) SwatchThumbnailColors).ColorB; }
             set
             {
                 if (ColorB == value) return;
-                ((ISwatchEditor) swatch_thumbnail_colors).ColorB = value;
+                ((ISwatchEditor) SwatchThumbnailColors).ColorB = value;
 
                 IsChanged = true;
                 OnPropertyChanged(nameof(ColorB));
@@ -715,11 +713,11 @@ namespace SolneNia.ViewModels.Generic
 
         public Color ColorC
         {
-            get { return ((ISwatchEditor) swatch_thumbnail_colors).ColorC; }
+            get { return ((ISwatchEditor) SwatchThumbnailColors).ColorC; }
             set
             {
                 if (ColorC == value) return;
-                ((ISwatchEditor) swatch_thumbnail_colors).ColorC = value;
+                ((ISwatchEditor) SwatchThumbnailColors).ColorC = value;
 
                 IsChanged = true;
                 OnPropertyChanged(nameof(ColorC));
@@ -733,7 +731,7 @@ namespace SolneNia.ViewModels.Generic
         public ICommand ClearColorB => ((ISwatchEditor) swatch_thumbnail_colors).ClearColorB;
         public ICommand ClearColorC => ((ISwatchEditor) swatch_thumbnail_colors).ClearColorC;
         /// <summary>
-        /// Unlike the other colour members, this goes through the lazy property, so it also works
+        /// Like ColorA, ColorB and ColorC, this goes through the lazy property, so it also works
         /// before the colour view model exists.
         /// </summary>
         public INotifyPropertyChanged ChangeSource => ((ISwatchEditor) SwatchThumbnailColors).ChangeSource;
