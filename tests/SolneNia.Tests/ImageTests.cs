@@ -161,6 +161,18 @@ public class ImageTests : IDisposable
 	}
 
 	[Fact]
+	public void LrleImportOfADdsWithFewerMipsThanTheFullChainKeepsItsPixels()
+	{
+		var source = Picture(true);
+		var dds = TC.ConvertData(".png", ".lrle", Png(source), true);
+		BitConverter.GetBytes(1u).CopyTo(dds, 28); // mip count: the first mip alone
+
+		var resource = new LRLEImageResource { RawImageData = dds.Take(128 + 64 * 32 * 4).ToArray() };
+
+		AssertClose(source, Load(resource.Bitmap.SaveBytes()), 0, 0);
+	}
+
+	[Fact]
 	public void RlesTextureKeepsItsMask()
 	{
 		var mask = new Bitmap(64, 32, PixelFormat.Format32bppArgb);

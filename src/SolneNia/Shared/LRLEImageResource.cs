@@ -101,9 +101,6 @@ public class LRLEImageResource : Sims4Image
             var mipData = sr.ReadBytes(width * height * 4);
 
             writer.AddMip(width, height, mipData);
-            // This increments the loop bound as the loop runs. Only the width/height check above
-            // stops it.
-            header.MipMapCount++;
         }
 
         writer.Write(ms);
