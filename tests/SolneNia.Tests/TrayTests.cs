@@ -111,12 +111,18 @@ public class TrayTests : IDisposable
 		return save.FetchResource<T>(Assert.Single(save.FindAllByType(type)));
 	}
 
-	// Runs the batch fix over the Mods folder and the saves, as its menu item does.
+	// Runs the batch fix over the Mods folder and the saves, as its menu item does in the main
+	// window with no package open.
 	void RunBatchFix(BatchResourceEditor fix)
 	{
 		_ = AppModel.Instance;
 		Settings.Default.SimsDocumentsPath = documents;
-		new BatchFixRunner(FakeWindow.Create().Window) { Editor = fix, BackupFolder = Path.Combine(documents, "Backups") }.RunCommand.Execute(null);
+		var (window, fake) = FakeWindow.Create();
+		fake.Answers["get_ViewModel"] = _ => new MainWindowViewModel();
+		var home = AppModel.Instance.HomeWindow;
+		AppModel.Instance.HomeWindow = window;
+		try { new BatchFixRunner(window) { Editor = fix, BackupFolder = Path.Combine(documents, "Backups") }.RunCommand.Execute(null); }
+		finally { AppModel.Instance.HomeWindow = home; }
 	}
 
 	string Mod(params PackedResource[] resources)
@@ -211,7 +217,24 @@ public class TrayTests : IDisposable
 	}
 
 	[Fact]
-	public void SavedSimInfoKeepsTheOutfitPartsOfASimWithoutColorShiftsAndWritesEachOccultForm()
+	public void SaveFixGivesSavedToddlersTheToddlerSculptOfAnAdultOne()
+	{
+		var map = new AgeGenderMapResource(new ResourceKey(AgeGenderMapResource.Type, 0, 1));
+		map.GetSet(new AgeGenderFlags(0) { Adult = true }, Species.Human, true).Instances.Add(new() { Instance = 0x5A });
+		map.GetSet(new AgeGenderFlags(0) { Toddler = true }, Species.Human, true).Instances.Add(new() { Instance = 0x5B });
+		Mod(map);
+		var toddler = new SimData { sim_id = 1, extended_species = (uint)Species.Human, age = new AgeGenderFlags(0) { Toddler = true }.Value, facial_attr = Face(0x5A, 0x5D) };
+		var save = new SaveGameDataResource(new ResourceKey(SaveGameDataResource.Type, 0, 1)) { SaveGameData = new SaveGameData() };
+		save.SaveGameData.sims.Add(toddler);
+		var path = SaveGame(save);
+
+		RunBatchFix(new UpdateSaveGamesForFixedToddlerEnabledFacePresetsBatchFix());
+
+		Assert.Equal(new ulong[] { 0x5B, 0x5D }, Sculpts(Assert.Single(Saved<SaveGameDataResource>(path, SaveGameDataResource.Type).SaveGameData.sims).facial_attr));
+	}
+
+	[Fact]
+	public void SavedSimInfoKeepsTheOutfitPartsOfASimWithoutColorShiftsAndWritesEachOccultFormAlsoOneWithoutSculpts()
 	{
 		_ = AppModel.Instance;
 		var sim = new SimData { sim_id = 1, first_name = "Mary", physique = "0.5,0,0,0,0,0,0,0,", facial_attr = Face(0x5C), skin_tone = 77, outfits = new OutfitList(),
@@ -219,8 +242,8 @@ public class TrayTests : IDisposable
 			attributes = new PersistableSimInfoAttributes { trait_tracker = new PersistableTraitTracker { trait_ids = new ulong[] { 3 } }, occult_tracker = new PersistableOccultTracker() } };
 		// An outfit saved without color shifts.
 		sim.outfits.outfits.Add(new OutfitData { category = 1, body_types_list = new BodyTypesList { body_types = new uint[] { 5, 6 } }, parts = new IdList { ids = new ulong[] { 0x11, 0x22 } } });
-		sim.attributes.occult_tracker.occult_sim_infos.Add(new PersistableOccultTracker.OccultSimData { occult_type = 2, physique = "1,0,0,0,0,0,0,0", facial_attributes = Face(0x5E), skin_tone = 88, outfits = new OutfitList(),
-			genetic_data = new GeneticData { physique = "0,0,0,0", sculpts_and_mods_attr = Face(0x5F), parts_list = new PartDataList() } });
+		sim.attributes.occult_tracker.occult_sim_infos.Add(new PersistableOccultTracker.OccultSimData { occult_type = 2, physique = "1,0,0,0,0,0,0,0", facial_attributes = Face(), skin_tone = 88, outfits = new OutfitList(),
+			genetic_data = new GeneticData { physique = "0,0,0,0", sculpts_and_mods_attr = Face(), parts_list = new PartDataList() } });
 		var (window, fake) = FakeWindow.Create();
 		fake.Pick("GetSaveFilepath", Path.Combine(documents, "Mary.siminfo"));
 

@@ -17,11 +17,11 @@ namespace SolneNia.Data.IO.CAS
         {
             Dictionary = new Dictionary<uint, Dictionary<ulong, string>>();
             string lookupText = Res.GetString("SolneNia.Resources.CAS.ResourceNames.txt");
-            // Without the embedded resource the table stays empty, so every lookup goes to the
-            // open package.
+            // With no names in the embedded resource the table stays empty, so every lookup goes
+            // to the open package.
             if (lookupText != null)
             {
-                foreach (var line in lookupText.Split('\n'))
+                foreach (var line in lookupText.Split('\n', StringSplitOptions.RemoveEmptyEntries))
                 {
                     // Each line must read "type:x:instance name" with hex keys; the middle key is
                     // ignored, and a later duplicate overwrites an earlier name.

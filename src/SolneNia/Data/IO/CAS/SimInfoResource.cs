@@ -1197,7 +1197,7 @@ namespace SolneNia.Data.IO.CAS
 			SkinTone = source_sim.skin_tone;
 			SkinToneValShift = source_sim.skin_tone_val_shift;
 			BodyModifiers = s_fac.body_modifiers.Select(b => new ModifierData() { ModifierKey = new ResourceKey(SimModifierResource.Type, 0, b.key), ModifierValue = b.amount }).ToList();
-			Sculpts = s_fac.sculpts.Select(s => new ResourceKey(SculptResource.Type, 0, s)).ToList();
+			Sculpts = s_fac.sculpts?.Select(s => new ResourceKey(SculptResource.Type, 0, s))?.ToList() ?? new();
 			FaceModifiers = s_fac.face_modifiers.Select(f => new ModifierData() { ModifierKey = new ResourceKey(SimModifierResource.Type, 0, f.key), ModifierValue = f.amount }).ToList();
 			Outfits = source_sim.outfits.outfits.GroupBy(ou => ou.category).Select(oc => new OutfitEntry()
 			{
@@ -1235,7 +1235,7 @@ namespace SolneNia.Data.IO.CAS
 					PartKey = new ResourceKey(0x034AEECB, GetCASPartGroup(0x034AEECB, p.id), p.id),
 					BodyType = (BodyType)p.body_type
 				}).ToList(),
-				Sculpts = s_gd_fac.sculpts.Select(s => new ResourceKey(SculptResource.Type, 0, s)).ToList(),
+				Sculpts = s_gd_fac.sculpts?.Select(s => new ResourceKey(SculptResource.Type, 0, s))?.ToList() ?? new(),
 				BodyModifiers = s_gd_fac.body_modifiers.Select(b => new ModifierData() { ModifierValue = b.amount, ModifierKey = new ResourceKey(SimModifierResource.Type, 0, b.key) }).ToList(),
 				FaceModifiers = s_gd_fac.face_modifiers.Select(b => new ModifierData() { ModifierValue = b.amount, ModifierKey = new ResourceKey(SimModifierResource.Type, 0, b.key) }).ToList(),
 				PhsyiqueHeavy = g_physique[0],
