@@ -260,7 +260,7 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
         get
         {
             // Search terms are split on single spaces, and a resource matches when any term
-            // matches. A term whose digits, after leading 0, x and X are stripped, number 16 is
+            // matches. A term of 16 hex digits, after a leading "0x", is
             // compared with the instance. A term with 8 such digits is compared with the type or
             // the group. Any other term is a case-insensitive substring of FilterString. A number
             // that converts to zero falls back to the text match.
@@ -268,9 +268,9 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
                 return Resources.Where(x => Filter.Split(' ').Select(term => new
                 {
                     term,
-                    long1 = term.TrimStart('0', 'x', 'X').Length == 16 ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
+                    long1 = term.Length - (term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 16 ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
                 })
-                        .Select(a => new { a, long2 = a.term.TrimStart('0', 'x', 'X').Length == 8 ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0u })
+                        .Select(a => new { a, long2 = a.term.Length - (a.term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 8 ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0u })
                         .Where(a => (a.a.long1 != 0 && x.Key.Instance == a.a.long1) ||
                                     (a.a.long1 == 0 && a.long2 != 0 && (x.Key.Type == a.long2 || x.Key.Group == a.long2)) ||
                                     (a.a.long1 == 0 && a.long2 == 0 && x.FilterString.ToLower().Contains(a.a.term.ToLower()))).Select(a => a.a.term)
