@@ -281,6 +281,31 @@ public class CasTests : IDisposable
         Assert.Equal(new[] { "0x00001234", "Default" }, item.States.Select(x => x.ToString()));
     }
 
+    [Fact]
+    public void BuildTagTickedOnTheSelectedObjectSwatchIsSavedWithItsCatalogFlag()
+    {
+        // An object project opened as the program opens it; the studio's tag view ticks a tag of
+        // the Build category through IsChecked.
+        string path = Path.Combine(work, "tagged.package");
+        var package = new DBPFPackage(path);
+        var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, 0x1000));
+        catalog.Read(new MemoryStream(ObjectCatalog()));
+        package.Add(catalog);
+        package.Add(new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x1000)) { Name = "objectDoor_Blue" });
+        package.Save();
+        using var document = new StudioDocumentModel(S4SCLIWindow.Instance) { Package = new DBPFPackage(path) };
+        var tag = ((ObjectCustomContentViewModel)document.StudioViewModel).TagManager.Categories.First(x => x.Category == TagCategory.Build).Tags.First();
+
+        tag.IsChecked = true;
+        document.Save();
+
+        Assert.True(tag.IsChecked);
+        using var saved = new DBPFPackage(path);
+        var tagged = saved.FetchResource<ObjectCatalogResource>(saved.FindAllByType(ObjectCatalogResource.Type).Single());
+        Assert.Contains(tagged.Common.Tags, x => x.Tag == tag.Value);
+        Assert.True(tagged.Unused2.Build);
+    }
+
     private static byte[] Saved(IPackedResource resource)
     {
         using var stream = new MemoryStream();

@@ -50,9 +50,23 @@ namespace SolneNia.ViewModels.BuildBuy.Tags
 
         /// <summary>
         /// This is false whenever any link from the category through to the tag list is null,
-        /// including after Dispose clears the category.
+        /// including after Dispose clears the category. Setting it ticks or unticks the tag on the
+        /// selected swatch, as the category's apply-to-all does on each swatch, and tells the
+        /// category, so the studio updates the catalog flags that follow the tags.
         /// </summary>
-        public virtual bool IsChecked => Category?.Manager?.SelectedSwatch?.Common?.Tags?.Any(x => x.Tag == Value) == true;
+        public virtual bool IsChecked
+        {
+            get => Category?.Manager?.SelectedSwatch?.Common?.Tags?.Any(x => x.Tag == Value) == true;
+            set
+            {
+                var swatch = Category.Manager.SelectedSwatch;
+                swatch.Common.Tags.RemoveAll(x => x.Tag == Value);
+                if (value)
+                    swatch.Common.Tags.Add(new TagEntry(Value));
+                Category.OnTagChanged(swatch);
+                OnPropertyChanged();
+            }
+        }
 
         public void Dispose()
         {
