@@ -91,6 +91,17 @@ namespace AppKit
 			Place();
 		}
 
+		bool displayed;
+
+		/// <summary>The collection view's first display (its window shows it): it asks its data source for the items.</summary>
+		internal void Display()
+		{
+			if (displayed)
+				return;
+			displayed = true;
+			ReloadData();
+		}
+
 		/// <summary>Asks the data source for the items at these index paths again.</summary>
 		public virtual void ReloadItems(NSSet indexPaths)
 		{

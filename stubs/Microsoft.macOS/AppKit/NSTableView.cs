@@ -134,7 +134,7 @@ namespace AppKit
 		}
 
 		/// <summary>Makes a new view of the class a storyboard registered under the identifier (or the
-		/// class of that name), with its outlets filled; null when there is none.</summary>
+		/// class of that name), with the prototype's subviews and its outlets filled; null when there is none.</summary>
 		public virtual NSView MakeView(string identifier, NSObject owner)
 		{
 			var type = NibLoader.FindPrototype(identifier);
@@ -142,6 +142,7 @@ namespace AppKit
 				return null;
 			var view = (NSView)NibLoader.Create(type);
 			view.Identifier = identifier;
+			NSStoryboard.AddPrototypeSubviews(identifier, view);
 			NibLoader.FillOutlets(view, view);
 			return view;
 		}

@@ -1,7 +1,8 @@
 // Stand-in for what Apple's nib and storyboard loading does at run time, which no registry here
 // serves: finding the class registered under a name, making it, and filling a loaded object's
-// [Outlet] properties. Storyboards in this stand-in list no outlets: each outlet gets a new view
-// (or object) of its declared type, added to the owner's view, and then AwakeFromNib.
+// [Outlet] properties. Each outlet that the storyboard does not connect gets a new view (or object)
+// of its declared type, added to the owner's view (a table or collection view in a scroll view),
+// and then AwakeFromNib.
 using System.Collections.Concurrent;
 using System.Reflection;
 using Foundation;
@@ -78,6 +79,19 @@ namespace AppKit
 				item.AwakeFromNib();
 		}
 
+		/// <summary>A table (or outline) or collection view stands in a scroll view with its clip view, where
+		/// Interface Builder always places one; other views stand as they are.</summary>
+		static NSView Enclosed(NSView view)
+		{
+			if (!(view is NSTableView || view is NSCollectionView))
+				return view;
+			var clip = new NSClipView();
+			clip.AddSubview(view);
+			var scroll = new NSScrollView();
+			scroll.AddSubview(clip);
+			return scroll;
+		}
+
 		static void Fill(object owner, NSView container, List<NSObject> made, int depth)
 		{
 			if (depth > 8)
@@ -99,7 +113,7 @@ namespace AppKit
 					made.Add(value);
 					if (value is NSView view)
 					{
-						container?.AddSubview(view);
+						container?.AddSubview(Enclosed(view));
 						Fill(view, view, made, depth + 1);
 					}
 				}
