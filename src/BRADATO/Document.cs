@@ -84,6 +84,8 @@ namespace BRADATO
             AddWindowController(windowController);
             (windowController.ContentViewController as StudioDocumentViewController).Document = this;
 		    AppModel.Instance.HomeWindow.ViewModel.Documents.Add(ViewModel);
+		    // The document whose window opened last is the program's current document (AppModel.CurrentDocument).
+		    AppModel.Instance.HomeWindow.ViewModel.Document = ViewModel;
         }
 
         public override bool WriteToUrl(NSUrl url, string typeName, out NSError outError)
@@ -138,6 +140,8 @@ namespace BRADATO
             // The model is removed from the home list before disposal so the list never holds a
             // disposed model.
             AppModel.Instance.HomeWindow.ViewModel.Documents.Remove(ViewModel);
+            if (AppModel.Instance.HomeWindow.ViewModel.Document == ViewModel)
+                AppModel.Instance.HomeWindow.ViewModel.Document = AppModel.Instance.HomeWindow.ViewModel.Documents.LastOrDefault();
             ViewModel?.Dispose();
             ViewModel = null;
         }
