@@ -24,9 +24,12 @@ namespace AppKit
 
 		public static NSApplication SharedApplication { get; private set; }
 
+		/// <summary>Makes the application; the calling thread (the main thread) gets the main thread's
+		/// synchronization context, so that code that returns to the context it started on comes back to it.</summary>
 		public static void Init()
 		{
 			SharedApplication ??= new NSApplication();
+			SynchronizationContext.SetSynchronizationContext(new MainThread.Context());
 		}
 
 		public static void Main(string[] args)

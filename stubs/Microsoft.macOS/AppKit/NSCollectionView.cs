@@ -61,6 +61,7 @@ namespace AppKit
 		}
 
 		internal nint SectionCount => sections.Count;
+		internal IEnumerable<NSCollectionViewItem> Items => sections.SelectMany(s => s).Where(i => i != null);
 		internal nint ItemCount(nint section) => sections[(int)section].Count;
 
 		/// <summary>Asks the data source for every section's items again; the selection keeps the paths still there.</summary>

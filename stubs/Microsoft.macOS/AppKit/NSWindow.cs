@@ -135,6 +135,8 @@ namespace AppKit
 			{
 				updating = false;
 			}
+			// Controllers whose views came in while the others appeared (collection view items made then).
+			UpdateAppearance();
 		}
 
 		void Hide()
@@ -152,7 +154,21 @@ namespace AppKit
 		readonly List<NSViewController> appeared = new List<NSViewController>();
 		bool updating;
 
-		List<NSViewController> Appearing() => ContentViewController?.InWindow(this).Where(c => !c.Appeared).ToList() ?? new List<NSViewController>();
+		List<NSViewController> Appearing() => InWindow().Where(c => !c.Appeared).ToList();
+
+		/// <summary>The controllers whose views are in the window: the content controller and its descendants, and
+		/// the items of its collection views (a view controller appears when its view comes into a window).</summary>
+		List<NSViewController> InWindow()
+		{
+			var controllers = ContentViewController?.InWindow(this).ToList() ?? new List<NSViewController>();
+			return controllers.Concat(Items(ContentView).Where(i => i.View.Window == this)).Distinct().ToList();
+		}
+
+		static IEnumerable<NSViewController> Items(NSView view)
+		{
+			var items = view is NSCollectionView collection ? collection.Items : Enumerable.Empty<NSViewController>();
+			return items.Concat(view.Subviews.SelectMany(Items));
+		}
 
 		void Appear(List<NSViewController> controllers)
 		{
@@ -193,7 +209,7 @@ namespace AppKit
 			updating = true;
 			try
 			{
-				var inWindow = ContentViewController?.InWindow(this).ToList() ?? new List<NSViewController>();
+				var inWindow = InWindow();
 				var leaving = appeared.Where(c => !inWindow.Contains(c)).ToList();
 				foreach (var controller in leaving)
 					controller.ViewWillDisappear();

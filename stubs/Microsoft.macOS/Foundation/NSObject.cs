@@ -1,8 +1,8 @@
 // Stand-in for Apple's Foundation, which no registry here serves: NSObject, NSObjectFlag and the
 // binding attributes (Register, Export, Outlet, Action). Only the members the Mac front end calls.
 // There is no Objective-C runtime: a handle is a number of our own, a selector is found through the
-// [Export] attribute of a method, and the main thread's queued work runs when NSApplication.Main
-// (or whoever holds the main thread) drains it.
+// [Export] attribute of a method, and the main thread's queued work (with what its synchronization
+// context posts) runs when NSApplication.Main (or whoever holds the main thread) drains it.
 using System.Reflection;
 
 namespace Foundation
@@ -189,6 +189,15 @@ namespace Foundation
 			{
 				loopThread = outer;
 			}
+		}
+
+		/// <summary>The main thread's synchronization context (SynchronizationContext.Current there): posted
+		/// work joins the queue, sent work runs on the main thread at once.</summary>
+		public sealed class Context : SynchronizationContext
+		{
+			public override void Post(SendOrPostCallback d, object state) => MainThread.Post(() => d(state));
+			public override void Send(SendOrPostCallback d, object state) => Invoke(() => d(state));
+			public override SynchronizationContext CreateCopy() => this;
 		}
 
 		/// <summary>Drops the queued work (a new NSApplication.Main starts with an empty queue).</summary>
