@@ -560,14 +560,15 @@ namespace SolneNia
 		{
             // ElementAtOrDefault returns null when the index is past ItemList, and the cast yields
             // null for a controller that is not an AssetPickerCollectionViewItemBase; in either
-            // case item.View below throws, so every identifier in ItemList must name such a
-            // controller in the Main storyboard.
+            // case item.View throws, so every identifier in ItemList must name such a
+            // controller in the Main storyboard. The view (its outlets) loads before the picker
+            // fills it.
             var item = BRADATOStoryboard.Main.InstantiateControllerWithIdentifier(ItemList.ElementAtOrDefault((int)indexPath.Item)) as AssetPickerCollectionViewItemBase;
 
+			item.View.LayoutSubtreeIfNeeded();
 			if (item is not null)
 				item.Picker = ViewModel;
 
-			item.View.LayoutSubtreeIfNeeded();
 			return item;
 		}
 

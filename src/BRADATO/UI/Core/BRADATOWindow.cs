@@ -440,6 +440,7 @@ namespace BRADATO.UI.Core
         public void ShowCatalogPicker(AssetPickerViewModel avm, Func<IEnumerable<ICatalogItem>, Task<bool>> completion)
         {
             var dialog = Dialog<AssetPickerItemViewController>();
+            _ = dialog.View; // its collection view takes the view model's items
             dialog.ViewModel = avm;
             ShowSheet(dialog, ok =>
             {
@@ -542,6 +543,7 @@ namespace BRADATO.UI.Core
         public void ShowExtractTuningDialog(IEnumerable<TuningMetadata> xd)
         {
             var extractor = (TuningExtractorViewController)BRADATOStoryboard.Tools.TuningExtractor.InstantiateInitialController();
+            _ = extractor.View; // its table takes the view model's items
             extractor.ViewModel = new TuningExportViewModel(this, xd, AppModel.Instance.GameFileTable);
             ShowInWindow(extractor);
         }

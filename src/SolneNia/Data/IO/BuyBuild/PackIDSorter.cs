@@ -13,7 +13,8 @@ public static class PackIDSorter
     public static PackID[] GetPackIDsSorted()
     {
         var sort = new string[] { "E", "G", "S", "F" }.ToList();
-        var sorted = Enum.GetValues(typeof(PackID)).OfType<PackID>()
+        // Distinct: BaseGame and None are one value, which GetValues lists twice.
+        var sorted = Enum.GetValues(typeof(PackID)).OfType<PackID>().Distinct()
             .OrderByDescending(x => x == PackID.BaseGame)
             .ThenBy(x => sort.IndexOf(x.ToString()[..1]))
             .ToList();
