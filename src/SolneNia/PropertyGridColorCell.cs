@@ -3,6 +3,7 @@ using System;
 using AppKit;
 using BRADATO;
 using SolneNia.UI.Warehouse;
+using CoreColor = SolneNia.Data.IO.Core.Geometry.Color;
 
 namespace SolneNia
 {
@@ -41,7 +42,7 @@ namespace SolneNia
                 {
                     NameField.StringValue = property_field.Name;
                     // A null value shows a default Color.
-                    ValueField.Color = (NSColor)((Color)property_field.Value ?? new Color());
+                    ValueField.Color = (NSColor)(Color)(CoreColor)(property_field.Value ?? new CoreColor());
                     ValueField.Enabled = !property_field.Readonly;
 
                     ValueField.Activated += ValueField_Activated;
@@ -61,10 +62,11 @@ namespace SolneNia
                 // The picked colour's alpha is forced to fully opaque.
                 colorset.ScA = 1f;
 
-                var color = (Color)PropertyField.Value;
+                var color = (Color)(CoreColor)PropertyField.Value;
                 color.R = colorset.R;
                 color.G = colorset.G;
                 color.B = colorset.B;
+                PropertyField.Value = (CoreColor)color;
 
             });
         }
