@@ -37,7 +37,7 @@ namespace SolneNia
                 // delegate is not told about its own change.
                 if (!setting_text)
                 {
-                    var set_text = request.Url.AbsoluteString.Substring(6);
+                    var set_text = request.Url.AbsoluteString.Substring("bradato://".Length);
                     set_text = NSUrlUtilities_NSString.CreateStringByRemovingPercentEncoding (new NSString (set_text));
                     text = set_text;
                     Delegate?.OnSourceUpdated(this, set_text);

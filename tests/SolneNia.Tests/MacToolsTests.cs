@@ -1,0 +1,127 @@
+using System.Reflection;
+using AppKit;
+using BRADATO;
+using Foundation;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Package;
+using SolneNia.Shared;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The Mac front end's Warehouse and tool windows, reached as the program reaches them (menu items,
+// segues, the document window), on the Apple stand-in.
+public class MacToolsTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-tools-").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	static void Start()
+	{
+		var console = Console.Out;
+		Console.SetOut(TextWriter.Null);
+		try
+		{
+			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+	}
+
+	static T Shown<T>() where T : NSViewController => (T)NSApplication.SharedApplication.Windows.Last(x => x.ContentViewController is T).ContentViewController;
+
+	/// <summary>A storyboard outlet of a controller or view (they are not public).</summary>
+	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+
+	static void Choose(string identifier)
+	{
+		var item = NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == identifier);
+		item.Menu.PerformActionForItem(item.Menu.IndexOf(item));
+	}
+
+	static void Type(NSTextField field, string text)
+	{
+		field.SelectText(null);
+		((NSTextView)field.CurrentEditor).InsertText(new NSString(text));
+		field.EndEditing(field.CurrentEditor);
+	}
+
+	[Fact]
+	public void TheHashGeneratorWindowHashesTheTypedText()
+	{
+		Start();
+		Choose("menu_hash_generator");
+
+		var hasher = Shown<HashGeneratorViewController>();
+		Type(Outlet<NSTextField>(hasher, "textbox_hash_text"), "Buff");
+
+		Assert.Equal("Buff", hasher.ViewModel.Text);
+		Assert.Equal("6017E896", Outlet<NSTextField>(hasher, "textbox_fnv32").StringValue);
+		Assert.Equal("27351C7EF77A28F6", Outlet<NSTextField>(hasher, "textbox_fnv64").StringValue);
+	}
+
+	[Fact]
+	public void TheWarehouseTableHasARowPerResourceAndItsDeleteRemovesTheSelectedOne()
+	{
+		var path = Path.Combine(folder, "project.package");
+		var package = new DBPFPackage(path);
+		for (ulong i = 1; i <= 3; i++)
+			package.Add(new BasicResource(new ResourceKey(0x1234ABCD, 0, i)) { Data = new byte[] { (byte)i } });
+		package.Save();
+		Start();
+		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
+		var window = NSApplication.SharedApplication.Windows.Single(x => x.WindowController?.Document == document);
+		var warehouse = window.ContentViewController.FindChildViewController<WarehouseViewController>();
+		var tabs = window.ContentView.EnumerateSubviews().OfType<NSTabView>().Single();
+		tabs.Select(tabs.Items.Single(x => x.ViewController == warehouse));
+
+		var table = Outlet<NSTableView>(warehouse.ResourceTable, "ResourceTable");
+		Assert.Equal(3, table.RowCount);
+		table.SelectRow(1, false);
+		var selected = warehouse.ViewModel.SelectedResource;
+		Assert.NotNull(selected);
+		Outlet<NSButton>(warehouse, "DeleteButton").PerformClick(null);
+		var delete = Assert.IsType<DeleteResourceModal>(window.AttachedSheet.ContentViewController);
+		Assert.Equal(new[] { selected }, delete.Resources);
+		Outlet<NSButton>(delete, "OkButton").PerformClick(null);
+		MainThread.RunPending();
+
+		Assert.Equal(2, table.RowCount);
+		Assert.DoesNotContain(selected, warehouse.ViewModel.Resources);
+		Assert.Null(window.AttachedSheet);
+	}
+
+	[Fact]
+	public void TheMyCCWindowListsThePackagesOfTheModsFolder()
+	{
+		var mods = Directory.CreateDirectory(Path.Combine(folder, "Mods")).FullName;
+		foreach (var name in new[] { "a.package", "b.package" })
+		{
+			var package = new DBPFPackage(Path.Combine(mods, name));
+			package.Add(new BasicResource(new ResourceKey(0x1234ABCD, 0, 1)) { Data = new byte[] { 1 } });
+			package.Save();
+		}
+		var settings = AppModel.Instance.Settings;
+		var documents = settings.SimsDocumentsPath;
+		try
+		{
+			settings.SimsDocumentsPath = folder;
+			Start();
+			var home = Shown<HomeScreenViewController>();
+			home.PerformSegue("MyCCSegue", home);
+
+			var mycc = Shown<MyCCViewController>();
+			var outline = Outlet<NSOutlineView>(mycc, "outliner");
+			var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
+			Assert.Equal(new[] { "a", "b" }, names.Order());
+		}
+		finally
+		{
+			settings.SimsDocumentsPath = documents;
+			settings.Save();
+		}
+	}
+}
