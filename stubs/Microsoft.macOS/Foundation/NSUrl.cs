@@ -1,6 +1,6 @@
 // Stand-in for Apple's Foundation, which no registry here serves: NSUrl, NSUrlRequest.
-// Only the members the Mac front end calls. An NSUrl holds a System.Uri; file URLs are made from
-// full paths.
+// Only the members the Mac front end calls. An NSUrl holds a System.Uri (one made from a string
+// keeps its text, as written); file URLs are made from full paths.
 
 namespace Foundation
 {
@@ -26,13 +26,20 @@ namespace Foundation
 			return new NSUrl { uri = new Uri(System.IO.Path.GetFullPath(path)) };
 		}
 
-		/// <summary>The URL the text spells, or null when it is not a valid absolute URL.</summary>
+		/// <summary>The text of a URL made from a string, which it keeps as written.</summary>
+		string text;
+
+		/// <summary>The URL the text spells, or null when it is not a valid absolute URL (a URL of a
+		/// scheme whose part after it System.Uri does not take, such as percent-escapes there, is kept
+		/// as written).</summary>
 		public static NSUrl FromString(string url)
 		{
-			return Uri.TryCreate(url, UriKind.Absolute, out var parsed) ? new NSUrl { uri = parsed } : null;
+			if (Uri.TryCreate(url, UriKind.Absolute, out var parsed))
+				return new NSUrl { uri = parsed, text = url };
+			return url != null && System.Text.RegularExpressions.Regex.IsMatch(url, @"^[A-Za-z][A-Za-z0-9+.-]*:\S*$") ? new NSUrl { text = url } : null;
 		}
 
-		public string AbsoluteString => uri?.AbsoluteUri;
+		public string AbsoluteString => text ?? uri?.AbsoluteUri;
 
 		public bool IsFileUrl => uri != null && uri.IsFile;
 
