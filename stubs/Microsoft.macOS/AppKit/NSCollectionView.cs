@@ -146,8 +146,10 @@ namespace AppKit
 			if (type == null || !typeof(NSCollectionViewItem).IsAssignableFrom(type))
 				return null;
 			var item = (NSCollectionViewItem)NibLoader.Create(type);
-			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad.
+			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad; then the item,
+			// made from its nib, hears AwakeFromNib.
 			_ = item.View;
+			item.AwakeFromNib();
 			return item;
 		}
 

@@ -134,7 +134,7 @@ namespace AppKit
 		}
 
 		/// <summary>Makes a new view of the class a storyboard registered under the identifier (or the
-		/// class of that name), with its outlets filled; null when there is none.</summary>
+		/// class of that name), with its outlets filled, then AwakeFromNib; null when there is none.</summary>
 		public virtual NSView MakeView(string identifier, NSObject owner)
 		{
 			var type = NibLoader.FindPrototype(identifier);
@@ -143,6 +143,7 @@ namespace AppKit
 			var view = (NSView)NibLoader.Create(type);
 			view.Identifier = identifier;
 			NibLoader.FillOutlets(view, view);
+			view.AwakeFromNib();
 			return view;
 		}
 
