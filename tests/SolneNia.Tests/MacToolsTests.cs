@@ -63,13 +63,13 @@ public class MacToolsTests : IDisposable
 		Assert.Equal("27351C7EF77A28F6", Outlet<NSTextField>(hasher, "textbox_fnv64").StringValue);
 	}
 
-	[Fact]
-	public void TheWarehouseTableHasARowPerResourceAndItsDeleteRemovesTheSelectedOne()
+	/// <summary>The Warehouse of a package's document window, its tab selected, as a package opens.</summary>
+	WarehouseViewController Warehouse(params IPackedResource[] resources)
 	{
 		var path = Path.Combine(folder, "project.package");
 		var package = new DBPFPackage(path);
-		for (ulong i = 1; i <= 3; i++)
-			package.Add(new BasicResource(new ResourceKey(0x1234ABCD, 0, i)) { Data = new byte[] { (byte)i } });
+		foreach (var resource in resources)
+			package.Add(resource);
 		package.Save();
 		Start();
 		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
@@ -77,6 +77,14 @@ public class MacToolsTests : IDisposable
 		var warehouse = window.ContentViewController.FindChildViewController<WarehouseViewController>();
 		var tabs = window.ContentView.EnumerateSubviews().OfType<NSTabView>().Single();
 		tabs.Select(tabs.Items.Single(x => x.ViewController == warehouse));
+		return warehouse;
+	}
+
+	[Fact]
+	public void TheWarehouseTableHasARowPerResourceAndItsDeleteRemovesTheSelectedOne()
+	{
+		var warehouse = Warehouse(Enumerable.Range(1, 3).Select(i => new BasicResource(new ResourceKey(0x1234ABCD, 0, (ulong)i)) { Data = new byte[] { (byte)i } }).ToArray());
+		var window = warehouse.View.Window;
 
 		var table = Outlet<NSTableView>(warehouse.ResourceTable, "ResourceTable");
 		Assert.Equal(3, table.RowCount);
@@ -92,6 +100,22 @@ public class MacToolsTests : IDisposable
 		Assert.Equal(2, table.RowCount);
 		Assert.DoesNotContain(selected, warehouse.ViewModel.Resources);
 		Assert.Null(window.AttachedSheet);
+	}
+
+	[Fact]
+	public void AnEditInTheWarehouseTextEditorsPageChangesTheResourcesText()
+	{
+		var warehouse = Warehouse(new WorldLotObjectsResource(new ResourceKey(WorldLotObjectsResource.Type, 0, 1)) { Text = "hello" });
+		Outlet<NSTableView>(warehouse.ResourceTable, "ResourceTable").SelectRow(0, false);
+		MainThread.RunPending();
+
+		// The page (Warehouse/editor.html) sends an edit as a navigation to bradato://<text>, which the editor stops.
+		var web = warehouse.ResourceEditorView.TextPreviewEditor.View.EnumerateSubviews().OfType<WebKit.WebView>().Single();
+		Assert.True(File.Exists(web.MainFrame.Request.Url.Path));
+		Selectors.Invoke(web.WeakPolicyDelegate, "webView:decidePolicyForNavigationAction:request:frame:decisionListener:", null,
+			web, null, NSUrlRequest.FromUrl(NSUrl.FromString("bradato://bye%20now")), null, null);
+
+		Assert.Equal("bye now", ((WorldLotObjectsResource)warehouse.ViewModel.SelectedResource.Data).Text);
 	}
 
 	[Fact]
