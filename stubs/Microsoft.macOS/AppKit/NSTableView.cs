@@ -122,16 +122,21 @@ namespace AppKit
 			return cells != null && column >= 0 && column < cells.Length ? cells[(int)column] : null;
 		}
 
-		/// <summary>Makes a new view of the class a storyboard registered under the identifier (or the
-		/// class of that name), with its outlets filled; null when there is none.</summary>
+		/// <summary>The cell prototypes that the table's storyboard element lists (identifier, class name).</summary>
+		internal readonly Dictionary<string, string> Prototypes = new Dictionary<string, string>();
+
+		/// <summary>Makes a new view of the class of the table's own prototype under the identifier, else the one
+		/// a storyboard registered (or the class of that name), with its outlets filled, then woken (AwakeFromNib) as a
+		/// prototype loaded from its nib; null when there is none.</summary>
 		public virtual NSView MakeView(string identifier, NSObject owner)
 		{
-			var type = NibLoader.FindPrototype(identifier);
+			var type = Prototypes.TryGetValue(identifier ?? "", out var name) ? NibLoader.FindClass(name) : NibLoader.FindPrototype(identifier);
 			if (type == null || !typeof(NSView).IsAssignableFrom(type))
 				return null;
 			var view = (NSView)NibLoader.Create(type);
 			view.Identifier = identifier;
 			NibLoader.FillOutlets(view, view);
+			view.AwakeFromNib();
 			return view;
 		}
 

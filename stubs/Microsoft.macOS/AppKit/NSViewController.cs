@@ -1,6 +1,6 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSViewController.
 // Only the members the Mac front end calls. The view loads on first use: the scene's view (or a
-// plain NSView), the outlets filled with new views of their declared type, the embedded child
+// plain NSView), the outlets the scene connects, the others filled with new views of their declared type, the embedded child
 // controllers, then ViewDidLoad. A controller whose view is in a window hears
 // ViewWillAppear/ViewDidAppear when the window shows and ViewWillDisappear/ViewDidDisappear when
 // it closes; presenting shows the presented controller in a sheet or a window of its own.
@@ -61,10 +61,11 @@ namespace AppKit
 
 		readonly Dictionary<XElement, NSView> sceneViews = new Dictionary<XElement, NSView>();
 
-		/// <summary>Makes the view of the scene and fills this controller's outlets into it.</summary>
+		/// <summary>Makes the view of the scene, connects the outlets the scene lists and fills the others into it.</summary>
 		public virtual void LoadView()
 		{
 			view = NSStoryboard.MakeView(Scene, sceneViews);
+			NSStoryboard.ConnectOutlets(this, Scene, sceneViews);
 			NibLoader.FillOutlets(this, view);
 		}
 
