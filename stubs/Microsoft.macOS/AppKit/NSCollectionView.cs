@@ -60,6 +60,9 @@ namespace AppKit
 			return indexPath.Item >= 0 && indexPath.Item < items.Count ? items[(int)indexPath.Item] : null;
 		}
 
+		/// <summary>The items made, in order.</summary>
+		internal IEnumerable<NSCollectionViewItem> Items => sections.SelectMany(s => s).Where(i => i != null).ToList();
+
 		internal nint SectionCount => sections.Count;
 		internal nint ItemCount(nint section) => sections[(int)section].Count;
 
@@ -125,9 +128,10 @@ namespace AppKit
 			Protocol.Call<object>(WeakDelegate, "collectionView:didEndDisplayingItem:forRepresentedObjectAtIndexPath:", null, this, item, path);
 		}
 
-		/// <summary>Puts each item's view where the layout says.</summary>
+		/// <summary>Puts each item's view where the layout says; a shown window's new items appear.</summary>
 		void Place()
 		{
+			Window?.UpdateAppearance();
 			for (int s = 0; s < sections.Count; s++)
 			{
 				for (int i = 0; i < sections[s].Count; i++)
@@ -146,8 +150,10 @@ namespace AppKit
 			if (type == null || !typeof(NSCollectionViewItem).IsAssignableFrom(type))
 				return null;
 			var item = (NSCollectionViewItem)NibLoader.Create(type);
-			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad.
+			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad; the item is woken
+			// (AwakeFromNib) as a prototype loaded from its nib.
 			_ = item.View;
+			item.AwakeFromNib();
 			return item;
 		}
 

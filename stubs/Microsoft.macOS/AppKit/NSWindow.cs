@@ -1,8 +1,8 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSWindow, NSWindowStyle, NSBackingStore, INSWindowDelegate.
 // Only the members the Mac front end calls. Nothing is drawn: showing a window makes it one of
-// the application's windows, tells its content controllers they appear, and writes one line to
-// standard output with its title and its content controller's class. A sheet is a window shown
-// on its parent until EndSheet.
+// the application's windows, tells its content controllers (and its collection views' items) they
+// appear, and writes one line to standard output with its title and its content controller's
+// class. A sheet is a window shown on its parent until EndSheet.
 
 using CoreGraphics;
 using Foundation;
@@ -133,6 +133,8 @@ namespace AppKit
 			{
 				updating = false;
 			}
+			// The views that appearing controllers added meanwhile (a reloaded list's items).
+			UpdateAppearance();
 		}
 
 		void Hide()
@@ -150,7 +152,24 @@ namespace AppKit
 		readonly List<NSViewController> appeared = new List<NSViewController>();
 		bool updating;
 
-		List<NSViewController> Appearing() => ContentViewController?.InWindow(this).Where(c => !c.Appeared).ToList() ?? new List<NSViewController>();
+		List<NSViewController> Appearing() => InWindow().Where(c => !c.Appeared).ToList();
+
+		/// <summary>The controllers whose views are in the window, parents first: the content controller and its
+		/// descendants, then the items of the collection views shown (an item is a view controller too).</summary>
+		List<NSViewController> InWindow()
+		{
+			var controllers = ContentViewController?.InWindow(this).ToList() ?? new List<NSViewController>();
+			var views = new Queue<NSView>(new[] { ContentView });
+			while (views.Count > 0)
+			{
+				var view = views.Dequeue();
+				if (view is NSCollectionView collection)
+					controllers.AddRange(collection.Items.Where(i => i.View.Window == this).SelectMany(i => i.InWindow(this)));
+				foreach (var subview in view.Subviews)
+					views.Enqueue(subview);
+			}
+			return controllers;
+		}
 
 		void Appear(List<NSViewController> controllers)
 		{
@@ -181,15 +200,20 @@ namespace AppKit
 			updating = true;
 			try
 			{
-				var inWindow = ContentViewController?.InWindow(this).ToList() ?? new List<NSViewController>();
-				var leaving = appeared.Where(c => !inWindow.Contains(c)).ToList();
-				foreach (var controller in leaving)
-					controller.ViewWillDisappear();
-				Disappear(leaving);
-				var coming = Appearing();
-				foreach (var controller in coming)
-					controller.ViewWillAppear();
-				Appear(coming);
+				// Appearing controllers may add views (a reloaded list's items): again until none come or leave.
+				for (var changed = true; changed;)
+				{
+					var inWindow = InWindow();
+					var leaving = appeared.Where(c => !inWindow.Contains(c)).ToList();
+					foreach (var controller in leaving)
+						controller.ViewWillDisappear();
+					Disappear(leaving);
+					var coming = Appearing();
+					foreach (var controller in coming)
+						controller.ViewWillAppear();
+					Appear(coming);
+					changed = leaving.Count + coming.Count > 0;
+				}
 			}
 			finally
 			{

@@ -1,7 +1,8 @@
 // Stand-in for what Apple's nib and storyboard loading does at run time, which no registry here
 // serves: finding the class registered under a name, making it, and filling a loaded object's
-// [Outlet] properties. Storyboards in this stand-in list no outlets: each outlet gets a new view
-// (or object) of its declared type, added to the owner's view, and then AwakeFromNib.
+// [Outlet] properties. Each outlet that a storyboard does not connect gets a new view (or object)
+// of its declared type, added to the owner's view (a table or collection view in a scroll view),
+// and then AwakeFromNib.
 using System.Collections.Concurrent;
 using System.Reflection;
 using Foundation;
@@ -99,7 +100,18 @@ namespace AppKit
 					made.Add(value);
 					if (value is NSView view)
 					{
-						container?.AddSubview(view);
+						// As Interface Builder places them, a table (or outline) view and a collection view sit in a
+						// scroll view's clip view.
+						if (view is NSTableView || view is NSCollectionView)
+						{
+							var clip = new NSClipView();
+							clip.AddSubview(view);
+							var scroll = new NSScrollView();
+							scroll.AddSubview(clip);
+							container?.AddSubview(scroll);
+						}
+						else
+							container?.AddSubview(view);
 						Fill(view, view, made, depth + 1);
 					}
 				}
