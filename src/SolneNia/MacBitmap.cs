@@ -606,16 +606,26 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// Only MacBitmap is supported; any other IBitmap makes the cast throw.
+        /// A bitmap of the shared core (TC.CreateImage makes System.Drawing's) comes over through
+        /// its PNG bytes.
         /// </summary>
+        static MacBitmap AsMacBitmap(IBitmap image)
+        {
+            if (image == null || image is MacBitmap)
+                return (MacBitmap)image;
+            var bitmap = new MacBitmap((CGImage)null);
+            bitmap.LoadBytes(image.SaveBytes());
+            return bitmap;
+        }
+
         public static CGImage ToCGImage(this IBitmap image)
         {
-            return ((MacBitmap)image)?.Image;
+            return AsMacBitmap(image)?.Image;
         }
 
         public static NSImage ToNSImage(this IBitmap image)
         {
-            var cgimage = ((MacBitmap)image)?.Image;
+            var cgimage = AsMacBitmap(image)?.Image;
             // A null bitmap or one with no image yields an empty NSImage instead of null.
             if (cgimage == null) return new NSImage();
             var result = new NSImage(cgimage, new CGSize(cgimage.Width, cgimage.Height));

@@ -220,7 +220,7 @@ public class CasTests : IDisposable
 
     // An object catalog entry of version 0x1A: its catalog common block (version 0x0B), aural
     // properties (version 5), placement, swatch colour, fallback and proxy keys.
-    private static byte[] ObjectCatalog() => Bytes(w =>
+    internal static byte[] ObjectCatalog() => Bytes(w =>
     {
         w.Write(0x1Au);
         w.Write(0x0Bu); w.Write(0x11u); w.Write(0x22u); w.Write(150); w.Write(0x33ul); w.Write(0u);

@@ -1,0 +1,152 @@
+using System.Reflection;
+using AppKit;
+using BRADATO;
+using Foundation;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Package;
+using SolneNia.Images;
+using SolneNia.ViewModels.CAS;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The studios of the Mac front end: a package the test makes opens as a document (as MacTests
+// open one) and its studio is driven through its controls; the main thread's queued work runs as a
+// run loop would run it.
+public class MacStudioTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-studio-").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	T Open<T>(params IPackedResource[] resources) where T : NSViewController
+	{
+		var path = Path.Combine(folder, "project.package");
+		var package = new DBPFPackage(path);
+		foreach (var resource in resources)
+			package.Add(resource);
+		package.Save();
+		typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+		NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
+		MainThread.RunPending();
+		return NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController).ContentViewController.FindChildViewController<T>();
+	}
+
+	static DBPFPackage Saved(NSViewController studio)
+	{
+		var document = (Document)studio.View.Window.WindowController.Document;
+		document.SaveDocument(null);
+		return new DBPFPackage(document.FileUrl.Path);
+	}
+
+	static CASPartResource Part(ulong instance, byte red)
+	{
+		var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, instance));
+		part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+		part.SwatchColors[0] = System.Drawing.Color.FromArgb(255, red, 0, 0);
+		return part;
+	}
+
+	// An object's swatch: its catalog entry and its definition.
+	static IPackedResource[] Object(ulong instance, string name)
+	{
+		var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
+		catalog.Read(new MemoryStream(CasTests.ObjectCatalog()));
+		return new IPackedResource[] { catalog, new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance)) { Name = name, Model = new() } };
+	}
+
+	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+	static NSCollectionViewItem[] Items(NSCollectionView list) => Enumerable.Range(0, 1000).Select(i => list.GetItem(NSIndexPath.FromItemSection(i, 0))).TakeWhile(x => x != null).ToArray();
+
+	static void SelectTab(NSViewController studio, string identifier)
+	{
+		var tabs = studio.View.EnumerateSubviews().OfType<NSTabView>().First(x => x.Items.Any(i => i.Identifier?.ToString() == identifier));
+		tabs.Select(tabs.Items.Single(x => x.Identifier?.ToString() == identifier));
+		MainThread.RunPending();
+	}
+
+	[Fact]
+	public void ACASPackageOpensTheCASStudioWhoseSwatchListShowsThePartsSwatches()
+	{
+		var studio = Open<CASStudioViewController>(Part(0x10, 0x40), Part(0x11, 0x80));
+
+		var document = (Document)studio.View.Window.WindowController.Document;
+		Assert.Same(document.ViewModel.StudioViewModel, studio.ViewModel);
+		var list = studio.FindChildViewController<SwatchEditorViewController>().View.EnumerateSubviews().OfType<NSCollectionView>().Single();
+		Assert.Equal(new byte[] { 0x40, 0x80 }, Items(list).Cast<SwatchCollectionViewItem>().Select(x => x.Swatch.SwatchColors.Single().R).Order());
+	}
+
+	[Fact]
+	public void AnObjectPackageOpensTheObjectStudioWhereAColourAndAPriceEditedReachTheSelectedSwatch()
+	{
+		var studio = Open<ObjectStudioViewController>(Object(0x20, "objectChair_Blue").Concat(Object(0x21, "objectChair_Red")).ToArray());
+		var list = studio.FindChildViewController<SwatchEditorViewController>().View.EnumerateSubviews().OfType<NSCollectionView>().Single();
+		list.ClickItem(NSIndexPath.FromItemSection(1, 0));
+		MainThread.RunPending();
+
+		var well = studio.FindChildViewController<SwatchColorPickerViewController>().View.EnumerateSubviews().OfType<NSColorWell>().Single(x => x.Tag == 1);
+		well.Color = NSColor.FromRgba(0x20, 0x40, 0x60, 0xFF);
+		well.PerformClick(null);
+		var price = Outlet<NSTextField>(studio.FindChildViewController<CatalogStringsEditorViewController>(), "PriceField");
+		price.SelectText(null);
+		((NSTextView)price.CurrentEditor).InsertText(new NSString("250"));
+		price.EndEditing(price.CurrentEditor);
+
+		var saved = Saved(studio);
+		ObjectCatalogResource Catalog(ulong instance) => saved.FetchResource<ObjectCatalogResource>(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
+		Assert.Equal((150, 250), (Catalog(0x20).Common.SimoleonPrice, Catalog(0x21).Common.SimoleonPrice));
+		Assert.Equal(0x204060, Catalog(0x21).SwatchColors[1].ToArgb() & 0xFFFFFF);
+	}
+
+	// A table cell or collection item made from its prototype is woken (AwakeFromNib: a tag
+	// cell's data source), and the items shown appear (ViewWillAppear: a tag's checkbox handler).
+	[Fact]
+	public void ATagTickedInTheCASStudiosTagsTabIsSavedWithThePart()
+	{
+		var studio = Open<CASStudioViewController>(Part(0x10, 0x40));
+		SelectTab(studio, "Tags");
+
+		var table = studio.FindChildViewController<CASCategorizationTableViewController>().View.EnumerateSubviews().OfType<NSTableView>().Single();
+		var item = table.EnumerateSubviews().OfType<NSCollectionView>().SelectMany(Items).Cast<TagCollectionViewItem>().First(x => !x.Tag.IsChecked);
+		var checkbox = item.View.EnumerateSubviews().OfType<NSButton>().Single();
+		checkbox.State = NSCellStateValue.On;
+		checkbox.PerformClick(null);
+
+		var part = Saved(studio).FetchResource<CASPartResource>(new ResourceKey(CASPartResource.Type, 0, 0x10));
+		Assert.Contains(item.Tag.Value, part.Tags.Select(x => x.TagValue));
+	}
+
+	// MacBitmap turns the core's bitmap of a texture (System.Drawing's) into the image shown.
+	[Fact]
+	public void ThePartsDiffuseTextureShowsInTheCASStudiosTexturesTabWithItsPixels()
+	{
+		var part = Part(0x10, 0x40);
+		part.DiffuseMap = new ResourceKey(DSTImageResource.Type, 0, 0x3333);
+		using var pattern = new System.Drawing.Bitmap(8, 8);
+		for (int x = 0; x < 8; x++)
+			for (int y = 0; y < 8; y++)
+				pattern.SetPixel(x, y, System.Drawing.Color.FromArgb(255 - y * 16, x * 30, y * 30, 100));
+		var png = new MemoryStream();
+		pattern.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		var studio = Open<CASStudioViewController>(part, new DSTImageResource(part.DiffuseMap) { DDS = TC.ConvertData("png", "dds", png.ToArray(), true) });
+		SelectTab(studio, "Textures");
+
+		var editor = studio.FindChildViewController<CASTextureEditorViewController>();
+		var swatch = studio.ViewModel.SelectedCASSwatch;
+		var diffuse = swatch.Textures.OfType<CASSwatchTexture>().Single(x => x.TextureType == CASTextureType.Diffuse);
+		editor.View.EnumerateSubviews().OfType<NSTableView>().Single().ClickRow(swatch.Textures.IndexOf(diffuse));
+		MainThread.RunPending();
+
+		var shown = Outlet<NSImageView>(editor, "texture_preview").Image;
+		using var expected = diffuse.Image.Bitmap.ToBitmap();
+		using var actual = new System.Drawing.Bitmap(new MemoryStream(new MacBitmap(shown.CGImage).SaveBytes()));
+		Assert.Equal((8, 8), (actual.Width, actual.Height));
+		for (int x = 0; x < 8; x++)
+			for (int y = 0; y < 8; y++)
+				Assert.Equal(expected.GetPixel(x, y), actual.GetPixel(x, y));
+	}
+}
