@@ -61,9 +61,11 @@ namespace AppKit
 
 		readonly Dictionary<XElement, NSView> sceneViews = new Dictionary<XElement, NSView>();
 
-		/// <summary>Makes the view of the scene, connects the outlets the scene lists and fills the others into it.</summary>
+		/// <summary>Makes the view of the scene (for a controller made in code, the scene of the nib named after its
+		/// class), connects the outlets the scene lists and fills the others into it.</summary>
 		public virtual void LoadView()
 		{
+			Scene ??= NSStoryboard.NibScene(GetType());
 			view = NSStoryboard.MakeView(Scene, sceneViews);
 			NSStoryboard.ConnectOutlets(this, Scene, sceneViews);
 			NibLoader.FillOutlets(this, view);
