@@ -8,6 +8,7 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Package;
 using SolneNia.Images;
+using SolneNia.Shared;
 using SolneNia.ViewModels.CAS;
 using Xunit;
 
@@ -148,5 +149,28 @@ public class MacStudioTests : IDisposable
 		for (int x = 0; x < 8; x++)
 			for (int y = 0; y < 8; y++)
 				Assert.Equal(expected.GetPixel(x, y), actual.GetPixel(x, y));
+	}
+
+	// The sheet the Mac window makes in code loads the scene named after its class, whose OK
+	// button sends its action to the controller.
+	[Fact]
+	public void TheSelectiveCloneSheetsOKSavesItsChoicesAndEndsTheSheet()
+	{
+		typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+		var home = (NSWindow)AppModel.Instance.HomeWindow;
+		if (home.AttachedSheet != null)
+			home.EndSheet(home.AttachedSheet);
+		var options = new Core.CloneObjectOptions { CloneRig = false };
+		var answer = new TaskCompletionSource<bool>();
+		AppModel.Instance.HomeWindow.ShowCustomizeCloneDialog(options, answer);
+
+		var sheet = home.AttachedSheet;
+		var dialog = Assert.IsType<SelectiveCloneViewController>(sheet.ContentViewController);
+		Outlet<NSButton>(dialog, "cb_rig").State = NSCellStateValue.On;
+		Outlet<NSButton>(dialog, "ok_button").PerformClick(null);
+
+		Assert.True(answer.Task.IsCompletedSuccessfully && answer.Task.Result);
+		Assert.True(options.CloneRig);
+		Assert.NotSame(sheet, home.AttachedSheet);
 	}
 }
