@@ -16,7 +16,7 @@ public class MacTests : IDisposable
 
 	public void Dispose() => Directory.Delete(folder, true);
 
-	static string Main(params string[] args)
+	static string Start(params string[] args)
 	{
 		var output = new StringWriter();
 		var console = Console.Out;
@@ -52,18 +52,18 @@ public class MacTests : IDisposable
 		File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5 });
 		var package = Path.Combine(folder, "out.package");
 
-		Main("-pack", package, input);
-		var unpacked = Main("-unpack", package, Path.Combine(folder, "out"));
+		Start("-pack", package, input);
+		var unpacked = Start("-unpack", package, Path.Combine(folder, "out"));
 
 		Assert.Contains("Done!", unpacked);
 		Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(folder, "out", Path.GetFileName(file))));
-		Assert.Empty(NSApplication.SharedApplication.Windows.Where(x => x.ContentViewController is ErrorMessageViewController));
+		Assert.DoesNotContain(NSApplication.SharedApplication.Windows, x => x.ContentViewController is ErrorMessageViewController);
 	}
 
 	[Fact]
 	public void TheStartShowsTheHomeWindowAndItsMenuHoldsTheModdingTools()
 	{
-		var output = Main();
+		var output = Start();
 
 		var home = Window<HomeScreenViewController>();
 		Assert.Contains($"window \"{home.Title}\" (HomeScreenViewController)", output);
@@ -77,7 +77,7 @@ public class MacTests : IDisposable
 	public void APackageOpensInItsDocumentWindowWithTheWarehouseAndASaveWritesAnAddedResource()
 	{
 		var path = Package("project.package", new BasicResource(new ResourceKey(0x00B2D882, 0, 1)) { Data = new byte[] { 1, 2, 3 } });
-		Main();
+		Start();
 
 		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
 
