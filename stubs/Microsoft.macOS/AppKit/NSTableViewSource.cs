@@ -3,6 +3,7 @@
 // optional (the collection view's two data-source methods aside): a class that implements a protocol
 // interface exports the methods it has itself, and the views call them by selector (Protocol.Call).
 
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using Foundation;
@@ -92,12 +93,28 @@ namespace AppKit
 	}
 
 	/// <summary>How the list views call their data source and delegate: the method exported under the
-	/// selector (Foundation.Selectors), else the fallback; the method's own exception comes through.</summary>
+	/// selector (Foundation.Selectors), else the fallback; the method's own exception comes through.
+	/// As with the bindings' registrar, a data-source or delegate base class's method that the
+	/// project's class does not override is not there for the view (the fallback is AppKit's default).</summary>
 	internal static class Protocol
 	{
+		// A class's methods do not change: each class is searched once for each selector.
+		static readonly ConcurrentDictionary<(Type, string), MethodInfo> found = new ConcurrentDictionary<(Type, string), MethodInfo>();
+
+		static MethodInfo Find(NSObject target, string selector)
+		{
+			if (target == null)
+				return null;
+			return found.GetOrAdd((target.GetType(), selector), _ =>
+			{
+				var method = Selectors.Find(target, selector);
+				return method == null || method.DeclaringType.Assembly == typeof(Protocol).Assembly ? null : method;
+			});
+		}
+
 		public static T Call<T>(NSObject target, string selector, T fallback, params object[] args)
 		{
-			var method = Selectors.Find(target, selector);
+			var method = Find(target, selector);
 			if (method == null)
 				return fallback;
 			object result;
@@ -113,7 +130,7 @@ namespace AppKit
 			return result is T value ? value : default;
 		}
 
-		public static bool Responds(NSObject target, string selector) => Selectors.Find(target, selector) != null;
+		public static bool Responds(NSObject target, string selector) => Find(target, selector) != null;
 
 		/// <summary>The notification that a view sends its delegate; an outline view's item goes in its user info under "NSObject".</summary>
 		public static NSNotification Notification(string name, NSObject sender, NSObject item = null)
