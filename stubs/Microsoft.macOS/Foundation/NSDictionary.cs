@@ -43,10 +43,16 @@ namespace Foundation
 			set => throw new NotSupportedException("An NSDictionary cannot be changed; use NSMutableDictionary.");
 		}
 
+		public NSObject this[NSString key]
+		{
+			get => ObjectForKey(key);
+			set => this[(NSObject)key] = value;
+		}
+
 		public NSObject this[string key]
 		{
 			get => ObjectForKey(new NSString(key));
-			set => this[new NSString(key)] = value;
+			set => this[(NSObject)new NSString(key)] = value;
 		}
 
 		public override NSObject ValueForKey(NSString key) => ObjectForKey(key);
