@@ -50,7 +50,9 @@ namespace SolneNia.ViewModels.BuildBuy.Tags
 
         /// <summary>
         /// This is false whenever any link from the category through to the tag list is null,
-        /// including after Dispose clears the category.
+        /// including after Dispose clears the category. Setting it ticks or unticks the tag on the
+        /// selected swatch, as the category's apply-to-all does on each swatch, and tells the
+        /// category, so the studio updates the catalog flags that follow the tags.
         /// </summary>
         public virtual bool IsChecked
         {
