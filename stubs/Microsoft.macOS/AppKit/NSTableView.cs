@@ -16,7 +16,7 @@ namespace AppKit
 		public NSTableView(NSCoder coder) : base(coder) { }
 		public NSTableView(CGRect frameRect) : base(frameRect) { }
 
-		// A table from a storyboard lists no columns here: it has the one column a new table has.
+		// A new table has one column; a storyboard's table has the columns it lists (SetColumns).
 		readonly List<NSTableColumn> columns = new List<NSTableColumn> { new NSTableColumn() };
 		internal readonly List<TableRow> rows = new List<TableRow>();
 		readonly SortedSet<nint> selected = new SortedSet<nint>();
@@ -67,6 +67,13 @@ namespace AppKit
 		public event EventHandler DoubleClick;
 
 		public virtual NSTableColumn[] TableColumns() => columns.ToArray();
+
+		/// <summary>The columns a storyboard lists for the table, in place of a new table's one column.</summary>
+		internal void SetColumns(IEnumerable<NSTableColumn> listed)
+		{
+			columns.Clear();
+			columns.AddRange(listed);
+		}
 
 		public virtual nint RowCount => rows.Count;
 
