@@ -88,6 +88,8 @@ public class MacToolsTests : IDisposable
 
 		var table = Outlet<NSTableView>(warehouse.ResourceTable, "ResourceTable");
 		Assert.Equal(3, table.RowCount);
+		var instance = Array.FindIndex(table.TableColumns(), x => x.Identifier == "I");
+		Assert.Equal(warehouse.ViewModel.Resources.Select(x => x.Instance).Order(), Enumerable.Range(0, 3).Select(row => ((NSTableCellView)table.GetView(instance, row, false)).TextField.StringValue).Order());
 		table.SelectRow(1, false);
 		var selected = warehouse.ViewModel.SelectedResource;
 		Assert.NotNull(selected);
