@@ -5,7 +5,14 @@ using Foundation;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
+using SolneNia.Shared.ViewModels.Tools.MyLibrary;
+using EA.Draneto.Network;
+using EA.Draneto.Persistence;
+using SolneNia.Data;
+using SolneNia.Data.IO;
+using SolneNia.Data.IO.CAS;
 using Xunit;
+using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 
 namespace SolneNia.Tests;
 
@@ -143,6 +150,45 @@ public class MacToolsTests : IDisposable
 			var outline = Outlet<NSOutlineView>(mycc, "outliner");
 			var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
 			Assert.Equal(new[] { "a", "b" }, names.Order());
+		}
+		finally
+		{
+			settings.SimsDocumentsPath = documents;
+			settings.Save();
+		}
+	}
+
+	[Fact]
+	public void TheTrayWindowShowsTheTrayFoldersHouseholdAndItsSims()
+	{
+		var tray = Directory.CreateDirectory(Path.Combine(folder, "Tray")).FullName;
+		var household = new HouseholdTemplateResource { FamilyData = new FamilyData { family_account = new AccountFamilyData { familyname = "Pleasant" } } };
+		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 1, first_name = "Mary" });
+		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 2, first_name = "Daniel" });
+		var item = new TrayItemResource { TrayMetadata = new TrayMetadata { id = 0xabc, type = ExchangeItemTypes.EXCHANGE_HOUSEHOLD, name = "Pleasant", creator_name = "Maker" } };
+		foreach (var (file, resource) in new (string, PackedResource)[] { ("0x00000000!0x0000000000000abc.householdbinary", household), ("0x00000000!0x0000000000000abc.trayitem", item) })
+		{
+			using var stream = File.Create(Path.Combine(tray, file));
+			resource.Write(stream);
+		}
+		using (var thumbnail = new System.Drawing.Bitmap(4, 4))
+			thumbnail.Save(Path.Combine(tray, "0x00000000!0x0000000000000abc.hhi"), System.Drawing.Imaging.ImageFormat.Png);
+		var settings = AppModel.Instance.Settings;
+		var documents = settings.SimsDocumentsPath;
+		try
+		{
+			settings.SimsDocumentsPath = folder;
+			Start();
+			Choose("tools_tray");
+			MainThread.RunPending();
+
+			var browser = Shown<TrayBrowserViewController>();
+			var items = Outlet<NSCollectionView>(browser, "TrayItemCollectionView");
+			var shown = (TrayCollectionViewItem)items.GetItem(NSIndexPath.FromItemSection(0, 0));
+			Assert.Equal("Pleasant", Outlet<NSTextField>(shown, "name_label").StringValue);
+			items.ClickItem(NSIndexPath.FromItemSection(0, 0));
+			var sims = Outlet<NSTableView>(browser, "tray_item_sub_list");
+			Assert.Equal(2, sims.RowCount);
 		}
 		finally
 		{
