@@ -3,16 +3,8 @@ using AppKit;
 using BRADATO;
 using Foundation;
 using SolneNia.Data.IO.Core;
-using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
-using SolneNia.Shared.ViewModels.Tools.MyLibrary;
-using EA.Draneto.Network;
-using EA.Draneto.Persistence;
-using SolneNia.Data;
-using SolneNia.Data.IO;
-using SolneNia.Data.IO.CAS;
 using Xunit;
-using ResourceKey = SolneNia.Data.IO.Core.ResourceKey;
 
 namespace SolneNia.Tests;
 
@@ -73,11 +65,7 @@ public class MacToolsTests : IDisposable
 	/// <summary>The Warehouse of a package's document window, its tab selected, as a package opens.</summary>
 	WarehouseViewController Warehouse(params IPackedResource[] resources)
 	{
-		var path = Path.Combine(folder, "project.package");
-		var package = new DBPFPackage(path);
-		foreach (var resource in resources)
-			package.Add(resource);
-		package.Save();
+		var path = ToolsTests.SavePackage(Path.Combine(folder, "project.package"), resources);
 		Start();
 		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
 		var window = NSApplication.SharedApplication.Windows.Single(x => x.WindowController?.Document == document);
@@ -130,13 +118,8 @@ public class MacToolsTests : IDisposable
 	[Fact]
 	public void TheMyCCWindowListsThePackagesOfTheModsFolder()
 	{
-		var mods = Directory.CreateDirectory(Path.Combine(folder, "Mods")).FullName;
 		foreach (var name in new[] { "a.package", "b.package" })
-		{
-			var package = new DBPFPackage(Path.Combine(mods, name));
-			package.Add(new BasicResource(new ResourceKey(0x1234ABCD, 0, 1)) { Data = new byte[] { 1 } });
-			package.Save();
-		}
+			ToolsTests.SavePackage(Path.Combine(folder, "Mods", name), new BasicResource(new ResourceKey(0x1234ABCD, 0, 1)) { Data = new byte[] { 1 } });
 		var settings = AppModel.Instance.Settings;
 		var documents = settings.SimsDocumentsPath;
 		try
@@ -161,16 +144,7 @@ public class MacToolsTests : IDisposable
 	[Fact]
 	public void TheTrayWindowShowsTheTrayFoldersHouseholdAndItsSims()
 	{
-		var tray = Directory.CreateDirectory(Path.Combine(folder, "Tray")).FullName;
-		var household = new HouseholdTemplateResource { FamilyData = new FamilyData { family_account = new AccountFamilyData { familyname = "Pleasant" } } };
-		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 1, first_name = "Mary" });
-		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 2, first_name = "Daniel" });
-		var item = new TrayItemResource { TrayMetadata = new TrayMetadata { id = 0xabc, type = ExchangeItemTypes.EXCHANGE_HOUSEHOLD, name = "Pleasant", creator_name = "Maker" } };
-		foreach (var (file, resource) in new (string, PackedResource)[] { ("0x00000000!0x0000000000000abc.householdbinary", household), ("0x00000000!0x0000000000000abc.trayitem", item) })
-		{
-			using var stream = File.Create(Path.Combine(tray, file));
-			resource.Write(stream);
-		}
+		var tray = TrayTests.WriteHousehold(folder);
 		using (var thumbnail = new System.Drawing.Bitmap(4, 4))
 			thumbnail.Save(Path.Combine(tray, "0x00000000!0x0000000000000abc.hhi"), System.Drawing.Imaging.ImageFormat.Png);
 		var settings = AppModel.Instance.Settings;

@@ -39,8 +39,8 @@ public class TrayTests : IDisposable
 		resource.Write(stream);
 	}
 
-	[Fact]
-	public void HouseholdInTheTrayFolderShowsBothSims()
+	/// <summary>The household "Pleasant" (Mary and Daniel) in the Tray folder of the documents folder.</summary>
+	internal static string WriteHousehold(string documents)
 	{
 		string tray = Directory.CreateDirectory(Path.Combine(documents, "Tray")).FullName;
 		var household = new HouseholdTemplateResource { FamilyData = new FamilyData { family_account = new AccountFamilyData { familyname = "Pleasant" } } };
@@ -48,6 +48,13 @@ public class TrayTests : IDisposable
 		household.FamilyData.family_account.sim.Add(new SimData { sim_id = 2, first_name = "Daniel" });
 		WriteFile(Path.Combine(tray, "0x00000000!0x0000000000000abc.householdbinary"), household);
 		WriteFile(Path.Combine(tray, "0x00000000!0x0000000000000abc.trayitem"), TrayItem(ExchangeItemTypes.EXCHANGE_HOUSEHOLD, "Pleasant"));
+		return tray;
+	}
+
+	[Fact]
+	public void HouseholdInTheTrayFolderShowsBothSims()
+	{
+		string tray = WriteHousehold(documents);
 		// A tray item of a type the library doesn't show is left out.
 		WriteFile(Path.Combine(tray, "0x00000000!0x0000000000000def.trayitem"), TrayItem(ExchangeItemTypes.EXCHANGE_INVALIDTYPE, "Other"));
 		// The program makes its working folders (AppModel) before it reads the settings.
