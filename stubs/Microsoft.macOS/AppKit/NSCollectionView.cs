@@ -66,9 +66,20 @@ namespace AppKit
 		internal nint SectionCount => sections.Count;
 		internal nint ItemCount(nint section) => sections[(int)section].Count;
 
+		bool loaded;
+
+		/// <summary>The collection view's first display (its window shows it): one that never asked its data
+		/// source for its items does so now.</summary>
+		internal void Display()
+		{
+			if (!loaded)
+				ReloadData();
+		}
+
 		/// <summary>Asks the data source for every section's items again; the selection keeps the paths still there.</summary>
 		public virtual void ReloadData()
 		{
+			loaded = true;
 			for (int s = 0; s < sections.Count; s++)
 			{
 				for (int i = 0; i < sections[s].Count; i++)

@@ -1,9 +1,9 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSWindow, NSWindowStyle, NSBackingStore, INSWindowDelegate.
 // Only the members the Mac front end calls. Nothing is drawn: showing a window makes it one of
 // the application's windows, tells its content controllers (and its collection views' items) they
-// appear (its tables that never asked their data source do so then, as on their first drawing),
-// and writes one line to standard output with its title and its content controller's
-// class. A sheet is a window shown on its parent until EndSheet.
+// appear (its tables and collection views that never asked their data source do so then, as on
+// their first drawing), and writes one line to standard output with its title and its content
+// controller's class. A sheet is a window shown on its parent until EndSheet.
 
 using CoreGraphics;
 using Foundation;
@@ -193,11 +193,12 @@ namespace AppKit
 			}
 		}
 
-		/// <summary>The window displays its views (between ViewWillAppear and ViewDidAppear): a table shown for
-		/// the first time asks its data source for its rows, as AppKit's tables do when first drawn.</summary>
+		/// <summary>The window displays its views (between ViewWillAppear and ViewDidAppear): a table or collection
+		/// view shown for the first time asks its data source for its rows or items, as AppKit's do when first drawn.</summary>
 		static void Display(NSView view)
 		{
 			(view as NSTableView)?.Display();
+			(view as NSCollectionView)?.Display();
 			foreach (var subview in view.Subviews)
 				Display(subview);
 		}
