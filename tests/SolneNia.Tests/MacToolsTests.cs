@@ -116,6 +116,23 @@ public class MacToolsTests : IDisposable
 	}
 
 	[Fact]
+	public void TheCruiserListsTheResourceTypesAndATickedTypeIsChosen()
+	{
+		Start();
+		Choose("menu_game_file_cruiser");
+
+		var cruiser = Shown<GameFileCruiserViewController>();
+		var types = Outlet<NSCollectionView>(cruiser, "type_collection_view");
+		var first = (ResourceTypeCollectionViewItem)types.GetItem(NSIndexPath.FromItemSection(0, 0));
+		var checkbox = Outlet<NSButton>(first, "checkbox");
+		Assert.Equal(cruiser.ViewModel.Types[0].Name, checkbox.Title);
+		checkbox.State = NSCellStateValue.On;
+		checkbox.PerformClick(null);
+
+		Assert.True(cruiser.ViewModel.Types[0].Selected);
+	}
+
+	[Fact]
 	public void TheMyCCWindowListsThePackagesOfTheModsFolder()
 	{
 		foreach (var name in new[] { "a.package", "b.package" })
