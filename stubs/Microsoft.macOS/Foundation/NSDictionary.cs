@@ -43,6 +43,12 @@ namespace Foundation
 			set => throw new NotSupportedException("An NSDictionary cannot be changed; use NSMutableDictionary.");
 		}
 
+		public NSObject this[NSString key]
+		{
+			get => this[(NSObject)key];
+			set => this[(NSObject)key] = value;
+		}
+
 		public NSObject this[string key]
 		{
 			get => ObjectForKey(new NSString(key));

@@ -26,8 +26,8 @@ namespace Foundation
 
 		public override int GetHashCode() => Value.GetHashCode();
 
-		public static implicit operator NSString(string str) => str == null ? null : new NSString(str);
+		public static explicit operator NSString(string str) => str == null ? null : new NSString(str);
 
-		public static explicit operator string(NSString str) => str?.Value;
+		public static implicit operator string(NSString str) => str?.Value;
 	}
 }
