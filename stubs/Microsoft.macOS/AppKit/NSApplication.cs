@@ -4,7 +4,7 @@
 // menu, its initial window shown, then DidFinishLaunching; then it runs the main thread's queued
 // work until none is left (there is no event source here: nobody clicks) or Terminate, and
 // returns. Main can run again in the same process: each run starts with no windows and an empty
-// queue.
+// queue. Init makes the calling thread's synchronization context the main thread's queue.
 
 using Foundation;
 
@@ -27,6 +27,7 @@ namespace AppKit
 		public static void Init()
 		{
 			SharedApplication ??= new NSApplication();
+			SynchronizationContext.SetSynchronizationContext(MainThread.Context);
 		}
 
 		public static void Main(string[] args)

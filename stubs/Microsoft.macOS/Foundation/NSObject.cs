@@ -191,6 +191,19 @@ namespace Foundation
 			}
 		}
 
+		/// <summary>The main thread's synchronization context: what is posted to it runs on the main thread's
+		/// queue, so an await on the main thread resumes there.</summary>
+		internal static readonly SynchronizationContext Context = new MainThreadContext();
+
+		sealed class MainThreadContext : SynchronizationContext
+		{
+			public override void Post(SendOrPostCallback d, object state) => MainThread.Post(() => d(state));
+
+			public override void Send(SendOrPostCallback d, object state) => MainThread.Invoke(() => d(state));
+
+			public override SynchronizationContext CreateCopy() => this;
+		}
+
 		/// <summary>Drops the queued work (a new NSApplication.Main starts with an empty queue).</summary>
 		internal static void Clear()
 		{
