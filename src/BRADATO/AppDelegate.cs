@@ -5,6 +5,7 @@ using Foundation;
 using AppKit;
 using SolneNia;
 using SolneNia.Shared;
+using SolneNia.ViewModels;
 
 namespace BRADATO
 {
@@ -44,6 +45,12 @@ namespace BRADATO
 				NSApplication.SharedApplication.Terminate(this);
 				return;
 			}
+
+			// The studios' 3D previews are drawn with SceneKit.
+			PreviewRenderers.Mannequin = source => new SKMannequin(source);
+			PreviewRenderers.ObjectMesh = mesh => new SKObjectMeshPreview(mesh);
+			PreviewRenderers.Slot = () => new SKSlotPreviewRenderer();
+			PreviewRenderers.Wall = () => new WallRendererSK();
 
             // Each custom menu item gets its options built once, before the first translation pass
             // reads their titles.

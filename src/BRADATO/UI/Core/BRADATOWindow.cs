@@ -397,6 +397,13 @@ namespace BRADATO.UI.Core
 
         public void ShowClipExtractorDialog(IEnumerable<AnimationItem> items, Func<AnimationItem, Task> p)
         {
+            // A clip studio opens the sheet through its segue, handing it the list.
+            if (ContentViewController?.EnumerateChildViewControllers().OfType<IShowEAClipExtractorViewController>().FirstOrDefault() is { } editor)
+            {
+                editor.ExportEAClipView = new ExportEAClipView(null, items, p);
+                ((NSViewController)editor).PerformSegue(editor.ClipExtractorSegue, this);
+                return;
+            }
             var dialog = Dialog<ExportEAClipViewController>();
             dialog.ViewModel = new ExportEAClipView(dialog, items, p);
             ShowSheet(dialog);
@@ -439,6 +446,18 @@ namespace BRADATO.UI.Core
 
         public void ShowCatalogPicker(AssetPickerViewModel avm, Func<IEnumerable<ICatalogItem>, Task<bool>> completion)
         {
+            // The game's clips are picked from their list.
+            if (avm is AnimationPickerViewModel clips)
+            {
+                var picker = Dialog<EAClipOverrideCloneViewController>();
+                picker.ViewModel = clips;
+                ShowSheet(picker, ok =>
+                {
+                    if (ok)
+                        completion(clips.SelectedItems);
+                });
+                return;
+            }
             var dialog = Dialog<AssetPickerItemViewController>();
             dialog.ViewModel = avm;
             ShowSheet(dialog, ok =>
