@@ -6,10 +6,15 @@ using SolneNia.Data;
 using SolneNia.Data.FileDb;
 using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Animation;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.BuyBuild.Geometry;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
 using SolneNia.ViewModels.Animation;
+using SceneKit;
 using Xunit;
 
 namespace SolneNia.Tests;
@@ -162,5 +167,45 @@ public class MacAnimationTests : IDisposable
 		var window = NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController);
 		var studio = window.ContentViewController.FindChildViewController<ClipOverrrideEditorViewController>();
 		Assert.Equal(new[] { clip.Key.Instance }, studio.ViewModel.Animations.Select(x => x.Clip.Key.Instance));
+	}
+
+	// An object whose level of detail has one mesh: a quad of four vertices (positions as three
+	// floats) and two triangles, its buffers and material stored in the level of detail.
+	string ObjectWithAQuad()
+	{
+		var path = Path.Combine(folder, "object.package");
+		using var package = new DBPFPackage(path);
+		var lod = new ModelLOD(new ResourceKey(ModelLOD.Type, 0, 0x3000)) { Version = 0x206, Meshes = new() };
+		var format = new ModelVertexFormat();
+		format.AddDeclaration(ModelVertexElementUsage.Position, ModelVertexElementFormat.Float3);
+		var vertices = new VertexBuffer { BufferData = new() };
+		vertices.BufferData.RawData = new[] { 0f, 0, 0, 1, 0, 0, 0, 1, 0, 1, 1, 0 }.SelectMany(BitConverter.GetBytes).ToArray();
+		var indices = new IndexBuffer { Buffer = new() { 0, 1, 2, 1, 3, 2 }, Flags = new(0) };
+		ResourceLink Block(IPackedResource resource) => new() { AccessLevel = LinkAccessLevel.Public, Resource = resource };
+		lod.Meshes.Add(new ModelMesh(lod.Version) { Material = Block(new MaterialDefinition { Material = new() }), VertexFormat = Block(format), VertexBuffer = Block(vertices), IndexBuffer = Block(indices), VertexCount = 4, PrimitiveCount = 2 });
+		var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
+		model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
+		package.Add(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, 0x1000)));
+		package.Add(new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x1000)) { Name = "objectQuad", Model = new() { new ResourceKey(model.Key) } });
+		package.Add(model);
+		package.Add(lod);
+		package.Save();
+		return path;
+	}
+
+	static IEnumerable<SCNNode> Nodes(SCNNode node) => node.ChildNodes.SelectMany(Nodes).Prepend(node);
+
+	[Fact]
+	public void TheObjectStudiosMeshPreviewBuildsSceneKitNodesWithTheMeshsVertices()
+	{
+		var window = Open(ObjectWithAQuad());
+
+		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
+		var geometry = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Single(x => x != null);
+		Assert.Equal(4, geometry.GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
+		Assert.Equal(2, geometry.GeometryElements.Single().PrimitiveCount);
+		var preview = studio.FindChildViewController<MeshPreviewViewController>();
+		Assert.Equal(("4", "2"), (Outlet<NSTextField>(preview, "label_vertex_count").StringValue, Outlet<NSTextField>(preview, "label_polygon_count").StringValue));
+		Assert.Equal(((SolneNia.ViewModels.Generic.ILevelOfDetail)studio.ViewModel.SelectedLodLevel).LODName, Outlet<NSPopUpButton>(preview, "combo_lod").SelectedItem.Title);
 	}
 }
