@@ -45,14 +45,14 @@ namespace Foundation
 
 		public NSObject this[NSString key]
 		{
-			get => this[(NSObject)key];
+			get => ObjectForKey(key);
 			set => this[(NSObject)key] = value;
 		}
 
 		public NSObject this[string key]
 		{
 			get => ObjectForKey(new NSString(key));
-			set => this[new NSString(key)] = value;
+			set => this[(NSObject)new NSString(key)] = value;
 		}
 
 		public override NSObject ValueForKey(NSString key) => ObjectForKey(key);
