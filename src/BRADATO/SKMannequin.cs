@@ -262,7 +262,19 @@ namespace BRADATO
 		/// Gets a value indicating whether this Mannequin and its assorted overlaid pieces are
 		/// visible on the render.
 		/// </summary>
-		public override bool Visible => BodyWPF.RenderModel.ChildNodes.Contains(Model);
+		public override bool Visible
+		{
+			get => BodyWPF.RenderModel.ChildNodes.Contains(Model);
+			// A shown part's model is in the figure's render node.
+			set
+			{
+				if (value)
+					BodyWPF.RenderModel.AddChildNode(Model);
+				else
+					Model.RemoveFromParentNode();
+				base.Visible = value;
+			}
+		}
 	}
 
 	/// <summary>

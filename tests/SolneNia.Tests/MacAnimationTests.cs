@@ -8,6 +8,8 @@ using SolneNia.Data.FileDb.Models;
 using SolneNia.Data.IO.Animation;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.BuyBuild.Geometry;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.CAS.Geometry;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
@@ -207,5 +209,35 @@ public class MacAnimationTests : IDisposable
 		var preview = studio.FindChildViewController<MeshPreviewViewController>();
 		Assert.Equal(("4", "2"), (Outlet<NSTextField>(preview, "label_vertex_count").StringValue, Outlet<NSTextField>(preview, "label_polygon_count").StringValue));
 		Assert.Equal(((SolneNia.ViewModels.Generic.ILevelOfDetail)studio.ViewModel.SelectedLodLevel).LODName, Outlet<NSPopUpButton>(preview, "combo_lod").SelectedItem.Title);
+	}
+
+	[Fact]
+	public void TheCasStudiosFigureWearsThePartsMesh()
+	{
+		var path = Path.Combine(folder, "part.package");
+		using (var package = new DBPFPackage(path))
+		{
+			var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+			part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+			part.Lods[0].LodModels[0] = new ResourceKey(GeometryResource.Type, 0, 0x2222);
+			part.RegionMap = new ResourceKey(RegionMap.Type, 0, 0x4444);
+			var geometry = new GeometryResource(part.Lods[0].LodModels[0]) { Version = 14, Shader = ShaderType.SimSkinCAS };
+			foreach (var (x, y) in new[] { (0f, 0f), (1f, 0f), (0f, 1f), (1f, 1f) })
+				geometry.Vertices.Add(new SolneNia.Data.IO.Core.Geometry.Vertex { Position = new[] { x, y, 0.5f }, Normal = new[] { 0f, 0f, 1f }, UV = new() { new[] { x, y } } });
+			geometry.VertexFormat.FromVertex(geometry.Vertices[0]);
+			geometry.Indices.AddRange(new ushort[] { 0, 1, 2, 1, 3, 2 });
+			var map = new RegionMap(part.RegionMap);
+			map.Entries.Add(new RegionMapEntry { RegionType = CASPartRegion.Base, Models = new() { new ResourceKey(geometry.Key) } });
+			package.Add(part);
+			package.Add(geometry);
+			package.Add(map);
+			package.Save();
+		}
+
+		var window = Open(path);
+
+		var studio = window.ContentViewController.FindChildViewController<CASStudioViewController>();
+		var geometries = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Where(x => x != null);
+		Assert.Equal(4, geometries.Single().GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
 	}
 }
