@@ -81,19 +81,9 @@ namespace AppKit
 			}
 		}
 
-		bool loaded;
-
-		/// <summary>Loads the rows of a table that never loaded them (a shown table's first layout).</summary>
-		internal void LoadIfNeeded()
-		{
-			if (!loaded && WeakDataSource != null)
-				ReloadData();
-		}
-
 		/// <summary>Asks the data source for the rows again and makes every row's views anew.</summary>
 		public virtual void ReloadData()
 		{
-			loaded = true;
 			DropRows();
 			var count = AskRowCount();
 			for (nint row = 0; row < count; row++)

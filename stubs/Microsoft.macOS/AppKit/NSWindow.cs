@@ -154,21 +154,12 @@ namespace AppKit
 
 		void Appear(List<NSViewController> controllers)
 		{
-			LoadTables(ContentView);
 			foreach (var controller in controllers)
 			{
 				controller.Appeared = true;
 				appeared.Add(controller);
 				controller.ViewDidAppear();
 			}
-		}
-
-		/// <summary>As AppKit does when it first lays out a table it shows: one never loaded asks its data source.</summary>
-		static void LoadTables(NSView view)
-		{
-			(view as NSTableView)?.LoadIfNeeded();
-			foreach (var subview in view.Subviews)
-				LoadTables(subview);
 		}
 
 		void Disappear(List<NSViewController> controllers)
