@@ -94,6 +94,17 @@ namespace AppKit
 			KeepSelection(s => s < rows.Count);
 		}
 
+		bool displayed;
+
+		/// <summary>The table's first display (its window shows it): it asks its data source for the rows.</summary>
+		internal void Display()
+		{
+			if (displayed)
+				return;
+			displayed = true;
+			ReloadData();
+		}
+
 		/// <summary>Makes the views of the given rows and columns anew.</summary>
 		public virtual void ReloadData(NSIndexSet rowIndexes, NSIndexSet columnIndexes)
 		{

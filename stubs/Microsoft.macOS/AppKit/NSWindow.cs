@@ -1,6 +1,7 @@
 // Stand-in for Apple's AppKit, which no registry here serves: NSWindow, NSWindowStyle, NSBackingStore, INSWindowDelegate.
 // Only the members the Mac front end calls. Nothing is drawn: showing a window makes it one of
-// the application's windows, tells its content controllers they appear, and writes one line to
+// the application's windows, tells its content controllers they appear (its tables that never
+// asked their data source do so then, as on their first drawing), and writes one line to
 // standard output with its title and its content controller's class. A sheet is a window shown
 // on its parent until EndSheet.
 
@@ -125,6 +126,7 @@ namespace AppKit
 				var controllers = Appearing();
 				foreach (var controller in controllers)
 					controller.ViewWillAppear();
+				Display(ContentView);
 				var shows = ContentViewController?.GetType().Name ?? ContentView.GetType().Name;
 				Console.WriteLine(SheetParent == null ? $"window \"{Title}\" ({shows})" : $"sheet \"{Title}\" ({shows}) on \"{SheetParent.Title}\"");
 				Appear(controllers);
@@ -172,6 +174,15 @@ namespace AppKit
 			}
 		}
 
+		/// <summary>The window displays its views (between ViewWillAppear and ViewDidAppear): a table shown for
+		/// the first time asks its data source for its rows, as AppKit's tables do when first drawn.</summary>
+		static void Display(NSView view)
+		{
+			(view as NSTableView)?.Display();
+			foreach (var subview in view.Subviews)
+				Display(subview);
+		}
+
 		/// <summary>The views of a shown window changed (a subview added or removed): the controllers whose
 		/// views came into it appear, those whose views left it disappear.</summary>
 		internal void UpdateAppearance()
@@ -189,6 +200,8 @@ namespace AppKit
 				var coming = Appearing();
 				foreach (var controller in coming)
 					controller.ViewWillAppear();
+				if (coming.Count > 0)
+					Display(ContentView);
 				Appear(coming);
 			}
 			finally
