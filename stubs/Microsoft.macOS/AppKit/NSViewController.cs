@@ -61,10 +61,12 @@ namespace AppKit
 
 		readonly Dictionary<XElement, NSView> sceneViews = new Dictionary<XElement, NSView>();
 
-		/// <summary>Makes the view of the scene and fills this controller's outlets into it.</summary>
+		/// <summary>Makes the view of the scene, sets the outlets the scene connects to its views and fills the
+		/// others into it.</summary>
 		public virtual void LoadView()
 		{
 			view = NSStoryboard.MakeView(Scene, sceneViews);
+			NSStoryboard.ConnectOutlets(this, Scene, sceneViews);
 			NibLoader.FillOutlets(this, view);
 		}
 
