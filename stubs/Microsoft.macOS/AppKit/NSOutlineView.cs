@@ -44,6 +44,7 @@ namespace AppKit
 		/// <summary>Asks for the top items again (and the children of items still expanded) and makes the rows anew.</summary>
 		public override void ReloadData()
 		{
+			displayed = true;
 			foreach (var node in shown)
 				node.Row = Drop(node);
 			LoadChildren(root);

@@ -84,6 +84,7 @@ namespace AppKit
 		/// <summary>Asks the data source for the rows again and makes every row's views anew.</summary>
 		public virtual void ReloadData()
 		{
+			displayed = true;
 			DropRows();
 			var count = AskRowCount();
 			for (nint row = 0; row < count; row++)
@@ -94,7 +95,8 @@ namespace AppKit
 			KeepSelection(s => s < rows.Count);
 		}
 
-		bool displayed;
+		/// <summary>Whether the table asked its data source already (it does not again when first displayed).</summary>
+		internal bool displayed;
 
 		/// <summary>The table's first display (its window shows it): it asks its data source for the rows.</summary>
 		internal void Display()
