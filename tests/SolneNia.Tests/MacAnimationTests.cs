@@ -172,7 +172,8 @@ public class MacAnimationTests : IDisposable
 	}
 
 	// An object whose level of detail has one mesh: a quad of four vertices (positions as three
-	// floats) and two triangles, its buffers and material stored in the level of detail.
+	// floats) and two triangles, its buffers and material stored in the level of detail; and its
+	// rig of a root bone and a slot bone, with the rig's (empty) slots.
 	string ObjectWithAQuad()
 	{
 		var path = Path.Combine(folder, "object.package");
@@ -188,7 +189,13 @@ public class MacAnimationTests : IDisposable
 		var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
 		model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
 		package.Add(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, 0x1000)));
-		package.Add(new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x1000)) { Name = "objectQuad", Model = new() { new ResourceKey(model.Key) } });
+		var rig = new RigResource(new ResourceKey(RigResource.Type, 0, 0x5000));
+		rig.Bones.Add(new Bone(rig) { Name = "b__ROOT__" });
+		rig.Bones.Add(new Bone(rig) { Name = "b__Slot_01__", Parent = rig.Bones[0] });
+		var slots = new SolneNia.Data.IO.BuyBuild.Slots.SlotResource(new ResourceKey(SolneNia.Data.IO.BuyBuild.Slots.SlotResource.Type, 0, 0x5000));
+		package.Add(new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x1000)) { Name = "objectQuad", Model = new() { new ResourceKey(model.Key) }, Rig = new() { new ResourceKey(rig.Key) }, Slot = new() { new ResourceKey(slots.Key) } });
+		package.Add(rig);
+		package.Add(slots);
 		package.Add(model);
 		package.Add(lod);
 		package.Save();
@@ -203,7 +210,7 @@ public class MacAnimationTests : IDisposable
 		var window = Open(ObjectWithAQuad());
 
 		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
-		var geometry = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Single(x => x != null);
+		var geometry = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Single(x => x?.GeometrySources.Length > 0);
 		Assert.Equal(4, geometry.GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
 		Assert.Equal(2, geometry.GeometryElements.Single().PrimitiveCount);
 		var preview = studio.FindChildViewController<MeshPreviewViewController>();
@@ -239,5 +246,23 @@ public class MacAnimationTests : IDisposable
 		var studio = window.ContentViewController.FindChildViewController<CASStudioViewController>();
 		var geometries = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Where(x => x != null);
 		Assert.Equal(4, geometries.Single().GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
+	}
+
+	[Fact]
+	public void ABonePickedInTheRigEditorIsEditedInTheBoneEditor()
+	{
+		var window = Open(ObjectWithAQuad());
+		var rig = window.ContentViewController.FindChildViewController<RigEditorViewController>();
+		var bones = Outlet<NSOutlineView>(rig, "bone_list");
+		Assert.Equal(new[] { "b__ROOT__", "b__Slot_01__" }, Enumerable.Range(0, (int)bones.RowCount).Select(row => ((NSTextField)bones.GetView(0, row, false)).StringValue.Split(':')[0]));
+
+		bones.SelectRow(1, false);
+		var editor = rig.BoneEditor;
+		Assert.Equal("b__Slot_01__", Outlet<NSTextField>(editor, "field_name").StringValue);
+		var x = Outlet<NSTextField>(editor.PositionEditor, "value_x");
+		x.StringValue = "0.5";
+		x.PerformClick(null);
+
+		Assert.Equal(0.5f, rig.ViewModel.Bones[1].PositionX);
 	}
 }
