@@ -249,7 +249,7 @@ public class MacAnimationTests : IDisposable
 	}
 
 	[Fact]
-	public void ABonePickedInTheRigEditorIsEditedInTheBoneEditor()
+	public void ABonePickedInTheRigEditorIsTransformedAndEditedInTheBoneEditor()
 	{
 		var window = Open(ObjectWithAQuad());
 		var rig = window.ContentViewController.FindChildViewController<RigEditorViewController>();
@@ -259,10 +259,18 @@ public class MacAnimationTests : IDisposable
 		bones.SelectRow(1, false);
 		var editor = rig.BoneEditor;
 		Assert.Equal("b__Slot_01__", Outlet<NSTextField>(editor, "field_name").StringValue);
+
+		// The Transform button's segue: the sheet offsets the selected bone.
+		rig.PerformSegue("ShowTransformDialog", Outlet<NSButton>(rig, "button_transform"));
+		var transform = Assert.IsType<TransformBoneViewController>(window.AttachedSheet.ContentViewController);
+		transform.Mode = "Offset";
+		transform.PosX = 0.25f;
+		Outlet<NSButton>(transform, "button_ok").PerformClick(null);
+		Assert.Equal(0.25f, rig.ViewModel.Bones[1].PositionX);
+
 		var x = Outlet<NSTextField>(editor.PositionEditor, "value_x");
 		x.StringValue = "0.5";
 		x.PerformClick(null);
-
 		Assert.Equal(0.5f, rig.ViewModel.Bones[1].PositionX);
 	}
 }
