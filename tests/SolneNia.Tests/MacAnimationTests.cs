@@ -65,6 +65,13 @@ public class MacAnimationTests : IDisposable
 		return window;
 	}
 
+	// The studio's tab of that identifier, selected as a click does.
+	static void Tab(NSViewController studio, string identifier)
+	{
+		var tabs = Outlet<NSTabView>(studio, "tab_view");
+		tabs.Select(tabs.Items.Single(x => x.Identifier.ToString() == identifier));
+	}
+
 	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
 	static ClipResource Clip(string name)
@@ -210,6 +217,7 @@ public class MacAnimationTests : IDisposable
 		var window = Open(ObjectWithAQuad());
 
 		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
+		Tab(studio, "Mesh");
 		var geometry = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Single(x => x?.GeometrySources.Length > 0);
 		Assert.Equal(4, geometry.GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
 		Assert.Equal(2, geometry.GeometryElements.Single().PrimitiveCount);
@@ -252,7 +260,12 @@ public class MacAnimationTests : IDisposable
 	public void ABonePickedInTheRigEditorIsTransformedAndEditedInTheBoneEditor()
 	{
 		var window = Open(ObjectWithAQuad());
-		var rig = window.ContentViewController.FindChildViewController<RigEditorViewController>();
+		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
+		Tab(studio, "RigSlot");
+		var slots = Nodes(studio.ModelViewerSurface.Scene.RootNode).Where(x => x.Geometry is SCNPyramid).ToList();
+		Assert.Equal(2, slots.Count);
+		Assert.All(slots, x => Assert.False(x.ParentNode.Hidden));
+		var rig = studio.FindChildViewController<RigEditorViewController>();
 		var bones = Outlet<NSOutlineView>(rig, "bone_list");
 		Assert.Equal(new[] { "b__ROOT__", "b__Slot_01__" }, Enumerable.Range(0, (int)bones.RowCount).Select(row => ((NSTextField)bones.GetView(0, row, false)).StringValue.Split(':')[0]));
 
