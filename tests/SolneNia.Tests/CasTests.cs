@@ -38,7 +38,15 @@ public class CasTests : IDisposable
     private readonly string work = Path.Combine(Path.GetTempPath(), "cas-tests-" + Guid.NewGuid().ToString("N"));
     private static readonly string StandIn = Path.Combine(AppContext.BaseDirectory, OperatingSystem.IsWindows() ? "blender.exe" : "blender");
 
-    public CasTests() => Directory.CreateDirectory(work);
+    // The studios here open meshes whose buffers are not in the package: without the preview that a
+    // front end (the Mac tests start one) draws them with.
+    readonly Func<ObjectMeshItem, IMeshRenderer> meshes = PreviewRenderers.ObjectMesh;
+
+    public CasTests()
+    {
+        Directory.CreateDirectory(work);
+        PreviewRenderers.ObjectMesh = null;
+    }
 
     // The clone test points the game file table at its own folder; later tests get the program's back.
     readonly string connectionString = Sims4FileTable.ConnectionString;
@@ -46,6 +54,7 @@ public class CasTests : IDisposable
     public void Dispose()
     {
         Sims4FileTable.ConnectionString = connectionString;
+        PreviewRenderers.ObjectMesh = meshes;
         Directory.Delete(work, true);
     }
 
