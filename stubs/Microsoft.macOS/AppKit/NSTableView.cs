@@ -32,7 +32,18 @@ namespace AppKit
 			public nfloat Height;
 		}
 
-		public virtual NSObject WeakDataSource { get; set; }
+		NSObject dataSource;
+
+		/// <summary>A new data source is asked for the rows when the table is next displayed.</summary>
+		public virtual NSObject WeakDataSource
+		{
+			get => dataSource;
+			set
+			{
+				dataSource = value;
+				displayed = false;
+			}
+		}
 		public virtual NSObject WeakDelegate { get; set; }
 
 		public INSTableViewDataSource DataSource
@@ -102,7 +113,8 @@ namespace AppKit
 			KeepSelection(s => s < rows.Count);
 		}
 
-		/// <summary>Whether the table asked its data source already (it does not again when first displayed).</summary>
+		/// <summary>Whether the table asked its data source already (it does not again when first displayed, unless
+		/// the data source changed).</summary>
 		internal bool displayed;
 
 		/// <summary>The table's first display (its window shows it): it asks its data source for the rows.</summary>
