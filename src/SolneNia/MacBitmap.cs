@@ -606,14 +606,14 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// The core's codecs make their own bitmaps (TC.CreateImage): another IBitmap is read into a
-        /// MacBitmap through its saved bytes.
+        /// A bitmap of the shared core (TC.CreateImage makes System.Drawing's) comes over through
+        /// its PNG bytes.
         /// </summary>
         static MacBitmap AsMacBitmap(IBitmap image)
         {
             if (image == null || image is MacBitmap)
                 return (MacBitmap)image;
-            var bitmap = new MacBitmap();
+            var bitmap = new MacBitmap((CGImage)null);
             bitmap.LoadBytes(image.SaveBytes());
             return bitmap;
         }

@@ -38,7 +38,15 @@ public class CasTests : IDisposable
     private readonly string work = Path.Combine(Path.GetTempPath(), "cas-tests-" + Guid.NewGuid().ToString("N"));
     private static readonly string StandIn = Path.Combine(AppContext.BaseDirectory, OperatingSystem.IsWindows() ? "blender.exe" : "blender");
 
-    public CasTests() => Directory.CreateDirectory(work);
+    // The studios here open meshes whose buffers are not in the package: without the preview that a
+    // front end (the Mac tests start one) draws them with.
+    readonly Func<ObjectMeshItem, IMeshRenderer> meshes = PreviewRenderers.ObjectMesh;
+
+    public CasTests()
+    {
+        Directory.CreateDirectory(work);
+        PreviewRenderers.ObjectMesh = null;
+    }
 
     // The clone test points the game file table at its own folder; later tests get the program's back.
     readonly string connectionString = Sims4FileTable.ConnectionString;
@@ -46,6 +54,7 @@ public class CasTests : IDisposable
     public void Dispose()
     {
         Sims4FileTable.ConnectionString = connectionString;
+        PreviewRenderers.ObjectMesh = meshes;
         Directory.Delete(work, true);
     }
 
@@ -220,7 +229,7 @@ public class CasTests : IDisposable
 
     // An object catalog entry of version 0x1A: its catalog common block (version 0x0B), aural
     // properties (version 5), placement, swatch colour, fallback and proxy keys.
-    private static byte[] ObjectCatalog() => Bytes(w =>
+    internal static byte[] ObjectCatalog() => Bytes(w =>
     {
         w.Write(0x1Au);
         w.Write(0x0Bu); w.Write(0x11u); w.Write(0x22u); w.Write(150); w.Write(0x33ul); w.Write(0u);

@@ -60,13 +60,26 @@ namespace AppKit
 			return indexPath.Item >= 0 && indexPath.Item < items.Count ? items[(int)indexPath.Item] : null;
 		}
 
+		/// <summary>The items made, in order.</summary>
+		internal IEnumerable<NSCollectionViewItem> Items => sections.SelectMany(s => s).Where(i => i != null).ToList();
+
 		internal nint SectionCount => sections.Count;
-		internal IEnumerable<NSCollectionViewItem> Items => sections.SelectMany(s => s).Where(i => i != null);
 		internal nint ItemCount(nint section) => sections[(int)section].Count;
+
+		bool loaded;
+
+		/// <summary>The collection view's first display (its window shows it): one that never asked its data
+		/// source for its items does so now.</summary>
+		internal void Display()
+		{
+			if (!loaded)
+				ReloadData();
+		}
 
 		/// <summary>Asks the data source for every section's items again; the selection keeps the paths still there.</summary>
 		public virtual void ReloadData()
 		{
+			loaded = true;
 			for (int s = 0; s < sections.Count; s++)
 			{
 				for (int i = 0; i < sections[s].Count; i++)
@@ -90,17 +103,6 @@ namespace AppKit
 			selection.RemoveAll(p => GetItem(p) == null);
 			MarkSelected();
 			Place();
-		}
-
-		bool displayed;
-
-		/// <summary>The collection view's first display (its window shows it): it asks its data source for the items.</summary>
-		internal void Display()
-		{
-			if (displayed)
-				return;
-			displayed = true;
-			ReloadData();
 		}
 
 		/// <summary>Asks the data source for the items at these index paths again.</summary>
@@ -137,9 +139,10 @@ namespace AppKit
 			Protocol.Call<object>(WeakDelegate, "collectionView:didEndDisplayingItem:forRepresentedObjectAtIndexPath:", null, this, item, path);
 		}
 
-		/// <summary>Puts each item's view where the layout says.</summary>
+		/// <summary>Puts each item's view where the layout says; a shown window's new items appear.</summary>
 		void Place()
 		{
+			Window?.UpdateAppearance();
 			for (int s = 0; s < sections.Count; s++)
 			{
 				for (int i = 0; i < sections[s].Count; i++)
@@ -158,8 +161,10 @@ namespace AppKit
 			if (type == null || !typeof(NSCollectionViewItem).IsAssignableFrom(type))
 				return null;
 			var item = (NSCollectionViewItem)NibLoader.Create(type);
-			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad.
+			// Loads the item's view as a view controller's: outlets filled, then ViewDidLoad; the item is woken
+			// (AwakeFromNib) as a prototype loaded from its nib.
 			_ = item.View;
+			item.AwakeFromNib();
 			return item;
 		}
 

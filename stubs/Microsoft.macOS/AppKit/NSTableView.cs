@@ -16,7 +16,7 @@ namespace AppKit
 		public NSTableView(NSCoder coder) : base(coder) { }
 		public NSTableView(CGRect frameRect) : base(frameRect) { }
 
-		// A table from a storyboard lists no columns here: it has the one column a new table has.
+		// A new table has one column; a storyboard's table has the columns it lists (SetColumns).
 		readonly List<NSTableColumn> columns = new List<NSTableColumn> { new NSTableColumn() };
 		internal readonly List<TableRow> rows = new List<TableRow>();
 		readonly SortedSet<nint> selected = new SortedSet<nint>();
@@ -32,7 +32,18 @@ namespace AppKit
 			public nfloat Height;
 		}
 
-		public virtual NSObject WeakDataSource { get; set; }
+		NSObject dataSource;
+
+		/// <summary>A new data source is asked for the rows when the table is next displayed.</summary>
+		public virtual NSObject WeakDataSource
+		{
+			get => dataSource;
+			set
+			{
+				dataSource = value;
+				displayed = false;
+			}
+		}
 		public virtual NSObject WeakDelegate { get; set; }
 
 		public INSTableViewDataSource DataSource
@@ -68,6 +79,13 @@ namespace AppKit
 
 		public virtual NSTableColumn[] TableColumns() => columns.ToArray();
 
+		/// <summary>The columns a storyboard lists for the table, in place of a new table's one column.</summary>
+		internal void SetColumns(IEnumerable<NSTableColumn> listed)
+		{
+			columns.Clear();
+			columns.AddRange(listed);
+		}
+
 		public virtual nint RowCount => rows.Count;
 
 		public virtual NSSortDescriptor[] SortDescriptors
@@ -84,6 +102,7 @@ namespace AppKit
 		/// <summary>Asks the data source for the rows again and makes every row's views anew.</summary>
 		public virtual void ReloadData()
 		{
+			displayed = true;
 			DropRows();
 			var count = AskRowCount();
 			for (nint row = 0; row < count; row++)
@@ -94,7 +113,9 @@ namespace AppKit
 			KeepSelection(s => s < rows.Count);
 		}
 
-		bool displayed;
+		/// <summary>Whether the table asked its data source already (it does not again when first displayed, unless
+		/// the data source changed).</summary>
+		internal bool displayed;
 
 		/// <summary>The table's first display (its window shows it): it asks its data source for the rows.</summary>
 		internal void Display()
@@ -133,17 +154,22 @@ namespace AppKit
 			return cells != null && column >= 0 && column < cells.Length ? cells[(int)column] : null;
 		}
 
-		/// <summary>Makes a new view of the class a storyboard registered under the identifier (or the
-		/// class of that name), with the prototype's subviews and its outlets filled; null when there is none.</summary>
+		/// <summary>The cell prototypes that the table's storyboard element lists (identifier, class name).</summary>
+		internal readonly Dictionary<string, string> Prototypes = new Dictionary<string, string>();
+
+		/// <summary>Makes a new view of the class of the table's own prototype under the identifier, else the one
+		/// a storyboard registered (or the class of that name), with the prototype's subviews and its outlets filled, then woken (AwakeFromNib) as a
+		/// prototype loaded from its nib; null when there is none.</summary>
 		public virtual NSView MakeView(string identifier, NSObject owner)
 		{
-			var type = NibLoader.FindPrototype(identifier);
+			var type = Prototypes.TryGetValue(identifier ?? "", out var name) ? NibLoader.FindClass(name) : NibLoader.FindPrototype(identifier);
 			if (type == null || !typeof(NSView).IsAssignableFrom(type))
 				return null;
 			var view = (NSView)NibLoader.Create(type);
 			view.Identifier = identifier;
 			NSStoryboard.AddPrototypeSubviews(identifier, view);
 			NibLoader.FillOutlets(view, view);
+			view.AwakeFromNib();
 			return view;
 		}
 

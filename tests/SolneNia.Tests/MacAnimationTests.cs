@@ -1,0 +1,289 @@
+using System.Reflection;
+using AppKit;
+using BRADATO;
+using Foundation;
+using SolneNia.Data;
+using SolneNia.Data.FileDb;
+using SolneNia.Data.FileDb.Models;
+using SolneNia.Data.IO.Animation;
+using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.BuyBuild.Geometry;
+using SolneNia.Data.IO.CAS;
+using SolneNia.Data.IO.CAS.Geometry;
+using SolneNia.Data.IO.Core;
+using SolneNia.Data.IO.Material;
+using SolneNia.Data.IO.Package;
+using SolneNia.Data.Util;
+using SolneNia.Shared;
+using SolneNia.ViewModels.Animation;
+using SceneKit;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The Mac front end's 3D previews and animation windows, on the Apple stand-in, with packages the
+// tests make, opened as the program opens them.
+public class MacAnimationTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-animation-").FullName;
+	readonly string studio_mods = AppGlobals.StudioModsFolder;
+	readonly string files = Sims4FileTable.ConnectionString;
+	readonly Sims4FileTable table = AppModel.Instance.GameFileTable;
+	readonly string creator = AppModel.Instance.Settings.CreatorName;
+
+	public void Dispose()
+	{
+		(AppGlobals.StudioModsFolder, Sims4FileTable.ConnectionString, AppModel.Instance.GameFileTable) = (studio_mods, files, table);
+		AppModel.Instance.Settings.CreatorName = creator;
+		AppModel.Instance.LoadMods();
+		Directory.Delete(folder, true);
+	}
+
+	// The program started as MacTests starts it (its output dropped).
+	static void Start()
+	{
+		var console = Console.Out;
+		Console.SetOut(new StringWriter());
+		try
+		{
+			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { Array.Empty<string>() });
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+	}
+
+	// The package opened in its document window, its studio's tab selected as a click does.
+	static NSWindow Open(string path)
+	{
+		Start();
+		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
+		var window = document.WindowControllers.Single().Window;
+		var tabs = window.ContentView.EnumerateSubviews().OfType<NSTabView>().First();
+		tabs.Select(tabs.Items.Single(x => x.ViewController.Title == "Studio"));
+		return window;
+	}
+
+	// The studio's tab of that identifier, selected as a click does.
+	static void Tab(NSViewController studio, string identifier)
+	{
+		var tabs = Outlet<NSTabView>(studio, "tab_view");
+		tabs.Select(tabs.Items.Single(x => x.Identifier.ToString() == identifier));
+	}
+
+	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+	static ClipResource Clip(string name)
+	{
+		var clip = AnimationTests.NewClip(ClipResource.kEventStringChangeVersion);
+		(clip.ClipName, clip.Clip.Name, clip.Key.Instance) = (name, name, FNV.Hash64(name));
+		return clip;
+	}
+
+	// A package of two clips, a pose pack with the given pose names when they are given.
+	string Clips(params string[] poses)
+	{
+		var path = Path.Combine(folder, "clips.package");
+		using var package = new DBPFPackage(path);
+		package.Add(Clip("a_wave"));
+		package.Add(Clip("a_bow"));
+		if (poses.Length > 0)
+		{
+			var pack = new AnimationPackCustomContent(S4SCLIWindow.Instance, new CompositeResourceProvider(), package);
+			pack.AddPosePack.Execute(null);
+			for (int i = 0; i < poses.Length; i++)
+				pack.Animations[i].PackName = poses[i];
+		}
+		package.Save();
+		return path;
+	}
+
+	// The game's side: one clip in the mods, listed in a game file table of the test's own.
+	ClipResource GameClip()
+	{
+		var clip = Clip("a_game_sit");
+		AppGlobals.StudioModsFolder = Directory.CreateDirectory(Path.Combine(folder, "mods")).FullName;
+		using (var mod = new DBPFPackage(Path.Combine(AppGlobals.StudioModsFolder, "game.package")))
+		{
+			mod.Add(clip);
+			mod.Save();
+		}
+		AppModel.Instance.LoadMods();
+		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
+		AppModel.Instance.GameFileTable = new Sims4FileTable();
+		using (var db = AppModel.Instance.GameFileTable.CreateConnection())
+			db.Insert(new ClipContentMetadata { Instance = (long)clip.Key.Instance, Name = clip.ClipName, MetadataVersion = new ClipContentMetadata().CurrentMetadataVersion() });
+		return clip;
+	}
+
+	[Fact]
+	public void TheClipPackWindowListsThePackagesClips()
+	{
+		var window = Open(Clips("Wave", "Bow"));
+
+		var studio = window.ContentViewController.FindChildViewController<ClipPackViewController>();
+		var editor = studio.FindChildViewController<ClipPackEditorViewController>();
+		var list = editor.View.EnumerateSubviews().OfType<NSTableView>().Single();
+		var rows = Enumerable.Range(0, (int)list.RowCount).Select(row => (ClipPackTableItemView)list.GetView(0, row, false));
+		Assert.Equal(new[] { "Wave", "Bow" }, rows.Select(x => x.EnumerateSubviews().OfType<NSTextField>().Select(f => f.StringValue).First(s => s != "")));
+		Assert.Same(studio.ViewModel, editor.ViewModel);
+	}
+
+	[Fact]
+	public void AGameClipPickedInTheClipOverrideStudiosExtractorIsExported()
+	{
+		var clip = GameClip();
+		var window = Open(Clips());
+		var studio = window.ContentViewController.FindChildViewController<ClipOverrrideEditorViewController>();
+		var mode = Outlet<NSSegmentedControl>(studio, "ClipExportModeControl");
+		mode.SelectedSegment = 1;
+		mode.PerformClick(null);
+
+		Outlet<NSButton>(studio, "ClipExportButton").PerformClick(null);
+		var extractor = Assert.IsType<ExportEAClipViewController>(window.AttachedSheet.ContentViewController);
+		var list = Outlet<NSTableView>(extractor, "ClipTableView");
+		Assert.Equal("a_game_sit", ((NSTableCellView)list.GetView(0, 0, false)).TextField.StringValue);
+		list.SelectRow(0, false);
+		NSSavePanel.Answers.Enqueue(Path.Combine(folder, "sit.clip"));
+		Outlet<NSButton>(extractor, "ExportButton").PerformClick(null);
+		MainThread.RunPending();
+
+		Assert.Null(window.AttachedSheet);
+		var exported = new ClipResource();
+		using (var file = File.OpenRead(Path.Combine(folder, "sit.clip")))
+			exported.Read(file);
+		Assert.Equal(clip.ClipName, exported.ClipName);
+	}
+
+	[Fact]
+	public void AGameClipPickedOnTheHomeWindowStartsAClipOverrideProject()
+	{
+		var clip = GameClip();
+		Start();
+		AppModel.Instance.Settings.CreatorName = "creator";
+		var home = (NSWindow)AppModel.Instance.HomeWindow;
+		home.AttachedSheet?.Close();
+
+		Outlet<NSButton>(home.ContentViewController, "button_create_animation").PerformClick(null);
+		MainThread.RunPending();
+		var picker = Assert.IsType<EAClipOverrideCloneViewController>(home.AttachedSheet.ContentViewController);
+		Outlet<NSTableView>(picker, "ClipTableView").SelectRow(0, false);
+		NSSavePanel.Answers.Enqueue(Path.Combine(folder, "project.package"));
+		Outlet<NSButton>(picker, "NextButton").PerformClick(null);
+		MainThread.RunPending();
+
+		var window = NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController);
+		var studio = window.ContentViewController.FindChildViewController<ClipOverrrideEditorViewController>();
+		Assert.Equal(new[] { clip.Key.Instance }, studio.ViewModel.Animations.Select(x => x.Clip.Key.Instance));
+	}
+
+	// An object whose level of detail has one mesh: a quad of four vertices (positions as three
+	// floats) and two triangles, its buffers and material stored in the level of detail; and its
+	// rig of a root bone and a slot bone, with the rig's (empty) slots.
+	string ObjectWithAQuad()
+	{
+		var path = Path.Combine(folder, "object.package");
+		using var package = new DBPFPackage(path);
+		var lod = new ModelLOD(new ResourceKey(ModelLOD.Type, 0, 0x3000)) { Version = 0x206, Meshes = new() };
+		var format = new ModelVertexFormat();
+		format.AddDeclaration(ModelVertexElementUsage.Position, ModelVertexElementFormat.Float3);
+		var vertices = new VertexBuffer { BufferData = new() };
+		vertices.BufferData.RawData = new[] { 0f, 0, 0, 1, 0, 0, 0, 1, 0, 1, 1, 0 }.SelectMany(BitConverter.GetBytes).ToArray();
+		var indices = new IndexBuffer { Buffer = new() { 0, 1, 2, 1, 3, 2 }, Flags = new(0) };
+		ResourceLink Block(IPackedResource resource) => new() { AccessLevel = LinkAccessLevel.Public, Resource = resource };
+		lod.Meshes.Add(new ModelMesh(lod.Version) { Material = Block(new MaterialDefinition { Material = new() }), VertexFormat = Block(format), VertexBuffer = Block(vertices), IndexBuffer = Block(indices), VertexCount = 4, PrimitiveCount = 2 });
+		var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
+		model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
+		package.Add(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, 0x1000)));
+		var rig = new RigResource(new ResourceKey(RigResource.Type, 0, 0x5000));
+		rig.Bones.Add(new Bone(rig) { Name = "b__ROOT__" });
+		rig.Bones.Add(new Bone(rig) { Name = "b__Slot_01__", Parent = rig.Bones[0] });
+		var slots = new SolneNia.Data.IO.BuyBuild.Slots.SlotResource(new ResourceKey(SolneNia.Data.IO.BuyBuild.Slots.SlotResource.Type, 0, 0x5000));
+		package.Add(new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, 0x1000)) { Name = "objectQuad", Model = new() { new ResourceKey(model.Key) }, Rig = new() { new ResourceKey(rig.Key) }, Slot = new() { new ResourceKey(slots.Key) } });
+		package.Add(rig);
+		package.Add(slots);
+		package.Add(model);
+		package.Add(lod);
+		package.Save();
+		return path;
+	}
+
+	static IEnumerable<SCNNode> Nodes(SCNNode node) => node.ChildNodes.SelectMany(Nodes).Prepend(node);
+
+	[Fact]
+	public void TheObjectStudiosMeshPreviewBuildsSceneKitNodesWithTheMeshsVertices()
+	{
+		var window = Open(ObjectWithAQuad());
+
+		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
+		Tab(studio, "Mesh");
+		var geometry = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Single(x => x?.GeometrySources.Length > 0);
+		Assert.Equal(4, geometry.GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
+		Assert.Equal(2, geometry.GeometryElements.Single().PrimitiveCount);
+		var preview = studio.FindChildViewController<MeshPreviewViewController>();
+		Assert.Equal(("4", "2"), (Outlet<NSTextField>(preview, "label_vertex_count").StringValue, Outlet<NSTextField>(preview, "label_polygon_count").StringValue));
+		Assert.Equal(((SolneNia.ViewModels.Generic.ILevelOfDetail)studio.ViewModel.SelectedLodLevel).LODName, Outlet<NSPopUpButton>(preview, "combo_lod").SelectedItem.Title);
+	}
+
+	[Fact]
+	public void TheCasStudiosFigureWearsThePartsMesh()
+	{
+		var path = Path.Combine(folder, "part.package");
+		using (var package = new DBPFPackage(path))
+		{
+			var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+			part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+			part.Lods[0].LodModels[0] = new ResourceKey(GeometryResource.Type, 0, 0x2222);
+			part.RegionMap = new ResourceKey(RegionMap.Type, 0, 0x4444);
+			var geometry = new GeometryResource(part.Lods[0].LodModels[0]) { Version = 14, Shader = ShaderType.SimSkinCAS };
+			foreach (var (x, y) in new[] { (0f, 0f), (1f, 0f), (0f, 1f), (1f, 1f) })
+				geometry.Vertices.Add(new SolneNia.Data.IO.Core.Geometry.Vertex { Position = new[] { x, y, 0.5f }, Normal = new[] { 0f, 0f, 1f }, UV = new() { new[] { x, y } } });
+			geometry.VertexFormat.FromVertex(geometry.Vertices[0]);
+			geometry.Indices.AddRange(new ushort[] { 0, 1, 2, 1, 3, 2 });
+			var map = new RegionMap(part.RegionMap);
+			map.Entries.Add(new RegionMapEntry { RegionType = CASPartRegion.Base, Models = new() { new ResourceKey(geometry.Key) } });
+			package.Add(part);
+			package.Add(geometry);
+			package.Add(map);
+			package.Save();
+		}
+
+		var window = Open(path);
+
+		var studio = window.ContentViewController.FindChildViewController<CASStudioViewController>();
+		var geometries = Nodes(studio.ModelViewerSurface.Scene.RootNode).Select(x => x.Geometry).Where(x => x != null);
+		Assert.Equal(4, geometries.Single().GeometrySources.Single(x => x.Semantic == "vertex").VectorCount);
+	}
+
+	[Fact]
+	public void ABonePickedInTheRigEditorIsTransformedAndEditedInTheBoneEditor()
+	{
+		var window = Open(ObjectWithAQuad());
+		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
+		Tab(studio, "RigSlot");
+		var slots = Nodes(studio.ModelViewerSurface.Scene.RootNode).Where(x => x.Geometry is SCNPyramid).ToList();
+		Assert.Equal(2, slots.Count);
+		Assert.All(slots, x => Assert.False(x.ParentNode.Hidden));
+		var rig = studio.FindChildViewController<RigEditorViewController>();
+		var bones = Outlet<NSOutlineView>(rig, "bone_list");
+		Assert.Equal(new[] { "b__ROOT__", "b__Slot_01__" }, Enumerable.Range(0, (int)bones.RowCount).Select(row => ((NSTextField)bones.GetView(0, row, false)).StringValue.Split(':')[0]));
+
+		bones.SelectRow(1, false);
+		var editor = rig.BoneEditor;
+		Assert.Equal("b__Slot_01__", Outlet<NSTextField>(editor, "field_name").StringValue);
+
+		// The Transform button's segue: the sheet offsets the selected bone.
+		rig.PerformSegue("ShowTransformDialog", Outlet<NSButton>(rig, "button_transform"));
+		var transform = Assert.IsType<TransformBoneViewController>(window.AttachedSheet.ContentViewController);
+		transform.Mode = "Offset";
+		transform.PosX = 0.25f;
+		Outlet<NSButton>(transform, "button_ok").PerformClick(null);
+		Assert.Equal(0.25f, rig.ViewModel.Bones[1].PositionX);
+
+		var x = Outlet<NSTextField>(editor.PositionEditor, "value_x");
+		x.StringValue = "0.5";
+		x.PerformClick(null);
+		Assert.Equal(0.5f, rig.ViewModel.Bones[1].PositionX);
+	}
+}

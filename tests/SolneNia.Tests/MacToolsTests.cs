@@ -1,0 +1,190 @@
+using System.Reflection;
+using AppKit;
+using BRADATO;
+using Foundation;
+using SolneNia.Data.IO.Core;
+using SolneNia.Shared;
+using Xunit;
+
+namespace SolneNia.Tests;
+
+// The Mac front end's Warehouse and tool windows, reached as the program reaches them (menu items,
+// segues, the document window), on the Apple stand-in.
+public class MacToolsTests : IDisposable
+{
+	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-tools-").FullName;
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	static void Start()
+	{
+		var console = Console.Out;
+		Console.SetOut(TextWriter.Null);
+		try
+		{
+			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+	}
+
+	static T Shown<T>() where T : NSViewController => (T)NSApplication.SharedApplication.Windows.Last(x => x.ContentViewController is T).ContentViewController;
+
+	/// <summary>A storyboard outlet of a controller or view (they are not public).</summary>
+	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+
+	static void Choose(string identifier)
+	{
+		var item = NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == identifier);
+		item.Menu.PerformActionForItem(item.Menu.IndexOf(item));
+	}
+
+	static void Type(NSTextField field, string text)
+	{
+		field.SelectText(null);
+		((NSTextView)field.CurrentEditor).InsertText(new NSString(text));
+		field.EndEditing(field.CurrentEditor);
+	}
+
+	[Fact]
+	public void TheHashGeneratorWindowHashesTheTypedText()
+	{
+		Start();
+		Choose("menu_hash_generator");
+
+		var hasher = Shown<HashGeneratorViewController>();
+		Type(Outlet<NSTextField>(hasher, "textbox_hash_text"), "Buff");
+
+		Assert.Equal("Buff", hasher.ViewModel.Text);
+		Assert.Equal("6017E896", Outlet<NSTextField>(hasher, "textbox_fnv32").StringValue);
+		Assert.Equal("27351C7EF77A28F6", Outlet<NSTextField>(hasher, "textbox_fnv64").StringValue);
+	}
+
+	/// <summary>The Warehouse of a package's document window, its tab selected, as a package opens.</summary>
+	WarehouseViewController Warehouse(params IPackedResource[] resources)
+	{
+		var path = ToolsTests.SavePackage(Path.Combine(folder, "project.package"), resources);
+		Start();
+		var document = (Document)NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
+		var window = NSApplication.SharedApplication.Windows.Single(x => x.WindowController?.Document == document);
+		var warehouse = window.ContentViewController.FindChildViewController<WarehouseViewController>();
+		var tabs = window.ContentView.EnumerateSubviews().OfType<NSTabView>().Single();
+		tabs.Select(tabs.Items.Single(x => x.ViewController == warehouse));
+		return warehouse;
+	}
+
+	[Fact]
+	public void TheWarehouseTableHasARowPerResourceAndItsDeleteRemovesTheSelectedOne()
+	{
+		var warehouse = Warehouse(Enumerable.Range(1, 3).Select(i => new BasicResource(new ResourceKey(0x1234ABCD, 0, (ulong)i)) { Data = new byte[] { (byte)i } }).ToArray());
+		var window = warehouse.View.Window;
+
+		var table = Outlet<NSTableView>(warehouse.ResourceTable, "ResourceTable");
+		Assert.Equal(3, table.RowCount);
+		var instance = Array.FindIndex(table.TableColumns(), x => x.Identifier == "I");
+		Assert.Equal(warehouse.ViewModel.Resources.Select(x => x.Instance).Order(), Enumerable.Range(0, 3).Select(row => ((NSTableCellView)table.GetView(instance, row, false)).TextField.StringValue).Order());
+		table.SelectRow(1, false);
+		var selected = warehouse.ViewModel.SelectedResource;
+		Assert.NotNull(selected);
+		Outlet<NSButton>(warehouse, "DeleteButton").PerformClick(null);
+		var delete = Assert.IsType<DeleteResourceModal>(window.AttachedSheet.ContentViewController);
+		Assert.Equal(new[] { selected }, delete.Resources);
+		Outlet<NSButton>(delete, "OkButton").PerformClick(null);
+		MainThread.RunPending();
+
+		Assert.Equal(2, table.RowCount);
+		Assert.DoesNotContain(selected, warehouse.ViewModel.Resources);
+		Assert.Null(window.AttachedSheet);
+	}
+
+	[Fact]
+	public void AnEditInTheWarehouseTextEditorsPageChangesTheResourcesText()
+	{
+		var warehouse = Warehouse(new WorldLotObjectsResource(new ResourceKey(WorldLotObjectsResource.Type, 0, 1)) { Text = "hello" });
+		Outlet<NSTableView>(warehouse.ResourceTable, "ResourceTable").SelectRow(0, false);
+		MainThread.RunPending();
+
+		// The page (Warehouse/editor.html) sends an edit as a navigation to bradato://<text>, which the editor stops.
+		var web = warehouse.ResourceEditorView.TextPreviewEditor.View.EnumerateSubviews().OfType<WebKit.WebView>().Single();
+		Assert.True(File.Exists(web.MainFrame.Request.Url.Path));
+		Selectors.Invoke(web.WeakPolicyDelegate, "webView:decidePolicyForNavigationAction:request:frame:decisionListener:", null,
+			web, null, NSUrlRequest.FromUrl(NSUrl.FromString("bradato://bye%20now")), null, null);
+
+		Assert.Equal("bye now", ((WorldLotObjectsResource)warehouse.ViewModel.SelectedResource.Data).Text);
+	}
+
+	[Fact]
+	public void TheCruiserListsTheResourceTypesAndATickedTypeIsChosen()
+	{
+		Start();
+		Choose("menu_game_file_cruiser");
+
+		var cruiser = Shown<GameFileCruiserViewController>();
+		var types = Outlet<NSCollectionView>(cruiser, "type_collection_view");
+		var first = (ResourceTypeCollectionViewItem)types.GetItem(NSIndexPath.FromItemSection(0, 0));
+		var checkbox = Outlet<NSButton>(first, "checkbox");
+		Assert.Equal(cruiser.ViewModel.Types[0].Name, checkbox.Title);
+		checkbox.State = NSCellStateValue.On;
+		checkbox.PerformClick(null);
+
+		Assert.True(cruiser.ViewModel.Types[0].Selected);
+	}
+
+	[Fact]
+	public void TheMyCCWindowListsThePackagesOfTheModsFolder()
+	{
+		foreach (var name in new[] { "a.package", "b.package" })
+			ToolsTests.SavePackage(Path.Combine(folder, "Mods", name), new BasicResource(new ResourceKey(0x1234ABCD, 0, 1)) { Data = new byte[] { 1 } });
+		var settings = AppModel.Instance.Settings;
+		var documents = settings.SimsDocumentsPath;
+		try
+		{
+			settings.SimsDocumentsPath = folder;
+			Start();
+			var home = Shown<HomeScreenViewController>();
+			home.PerformSegue("MyCCSegue", home);
+
+			var mycc = Shown<MyCCViewController>();
+			var outline = Outlet<NSOutlineView>(mycc, "outliner");
+			var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
+			Assert.Equal(new[] { "a", "b" }, names.Order());
+		}
+		finally
+		{
+			settings.SimsDocumentsPath = documents;
+			settings.Save();
+		}
+	}
+
+	[Fact]
+	public void TheTrayWindowShowsTheTrayFoldersHouseholdAndItsSims()
+	{
+		var tray = TrayTests.WriteHousehold(folder);
+		using (var thumbnail = new System.Drawing.Bitmap(4, 4))
+			thumbnail.Save(Path.Combine(tray, "0x00000000!0x0000000000000abc.hhi"), System.Drawing.Imaging.ImageFormat.Png);
+		var settings = AppModel.Instance.Settings;
+		var documents = settings.SimsDocumentsPath;
+		try
+		{
+			settings.SimsDocumentsPath = folder;
+			Start();
+			Choose("tools_tray");
+			MainThread.RunPending();
+
+			var browser = Shown<TrayBrowserViewController>();
+			var items = Outlet<NSCollectionView>(browser, "TrayItemCollectionView");
+			var shown = (TrayCollectionViewItem)items.GetItem(NSIndexPath.FromItemSection(0, 0));
+			Assert.Equal("Pleasant", Outlet<NSTextField>(shown, "name_label").StringValue);
+			items.ClickItem(NSIndexPath.FromItemSection(0, 0));
+			var sims = Outlet<NSTableView>(browser, "tray_item_sub_list");
+			Assert.Equal(2, sims.RowCount);
+		}
+		finally
+		{
+			settings.SimsDocumentsPath = documents;
+			settings.Save();
+		}
+	}
+}
