@@ -1,3 +1,4 @@
+#if __MACOS__
 using AppKit;
 using BRADATO;
 using BRADATO.UI.Core;
@@ -26,3 +27,6 @@ namespace SolneNia.ViewModels.Warehouse
         }
     }
 }
+#else
+#error The Mac list editor window (AppKit) builds in the Mac project only; the WPF program has its own BRADATOListEditor of this name.
+#endif
