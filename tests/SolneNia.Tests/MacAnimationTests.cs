@@ -18,6 +18,7 @@ using SolneNia.Shared;
 using SolneNia.ViewModels.Animation;
 using SceneKit;
 using Xunit;
+using static SolneNia.Tests.MacProgram;
 
 namespace SolneNia.Tests;
 
@@ -39,21 +40,6 @@ public class MacAnimationTests : IDisposable
 		Directory.Delete(folder, true);
 	}
 
-	// The program started as MacTests starts it (its output dropped).
-	static void Start()
-	{
-		var console = Console.Out;
-		Console.SetOut(new StringWriter());
-		try
-		{
-			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { Array.Empty<string>() });
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-	}
-
 	// The package opened in its document window, its studio's tab selected as a click does.
 	static NSWindow Open(string path)
 	{
@@ -71,8 +57,6 @@ public class MacAnimationTests : IDisposable
 		var tabs = Outlet<NSTabView>(studio, "tab_view");
 		tabs.Select(tabs.Items.Single(x => x.Identifier.ToString() == identifier));
 	}
-
-	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
 	static ClipResource Clip(string name)
 	{

@@ -11,6 +11,7 @@ using SolneNia.Images;
 using SolneNia.Shared;
 using SolneNia.ViewModels.CAS;
 using Xunit;
+using static SolneNia.Tests.MacProgram;
 
 namespace SolneNia.Tests;
 
@@ -30,7 +31,7 @@ public class MacStudioTests : IDisposable
 		foreach (var resource in resources)
 			package.Add(resource);
 		package.Save();
-		typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+		Start();
 		NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
 		MainThread.RunPending();
 		return NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController).ContentViewController.FindChildViewController<T>();
@@ -58,8 +59,6 @@ public class MacStudioTests : IDisposable
 		catalog.Read(new MemoryStream(CasTests.ObjectCatalog()));
 		return new IPackedResource[] { catalog, new ObjectDefinitionResource(new ResourceKey(ObjectDefinitionResource.Type, 0, instance)) { Name = name, Model = new() } };
 	}
-
-	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
 	static NSCollectionViewItem[] Items(NSCollectionView list) => Enumerable.Range(0, 1000).Select(i => list.GetItem(NSIndexPath.FromItemSection(i, 0))).TakeWhile(x => x != null).ToArray();
 
@@ -93,9 +92,7 @@ public class MacStudioTests : IDisposable
 		well.Color = NSColor.FromRgba(0x20, 0x40, 0x60, 0xFF);
 		well.PerformClick(null);
 		var price = Outlet<NSTextField>(studio.FindChildViewController<CatalogStringsEditorViewController>(), "PriceField");
-		price.SelectText(null);
-		((NSTextView)price.CurrentEditor).InsertText(new NSString("250"));
-		price.EndEditing(price.CurrentEditor);
+		Type(price, "250");
 
 		var saved = Saved(studio);
 		ObjectCatalogResource Catalog(ulong instance) => saved.FetchResource<ObjectCatalogResource>(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
@@ -156,7 +153,7 @@ public class MacStudioTests : IDisposable
 	[Fact]
 	public void TheSelectiveCloneSheetsOKSavesItsChoicesAndEndsTheSheet()
 	{
-		typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+		Start();
 		var home = (NSWindow)AppModel.Instance.HomeWindow;
 		if (home.AttachedSheet != null)
 			home.EndSheet(home.AttachedSheet);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using AppKit;
 using BRADATO;
 using Foundation;
@@ -5,6 +6,7 @@ using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
 using SolneNia.Shared;
 using Xunit;
+using static SolneNia.Tests.MacProgram;
 
 namespace SolneNia.Tests;
 
@@ -15,22 +17,6 @@ public class MacTests : IDisposable
 	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-").FullName;
 
 	public void Dispose() => Directory.Delete(folder, true);
-
-	static string Start(params string[] args)
-	{
-		var output = new StringWriter();
-		var console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { args });
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return output.ToString();
-	}
 
 	string Package(string name, params IPackedResource[] resources)
 	{
@@ -99,5 +85,37 @@ public class MacTests : IDisposable
 		var saved = new DBPFPackage(path);
 		Assert.Equal(2, saved.EntryCount);
 		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<BasicResource>(new ResourceKey(0x00B2D882, 0, 1)).Data);
+	}
+}
+
+/// <summary>The Mac program as the tests drive it: started through its entry point as a Mac starts it,
+/// its windows' outlets, a field typed into as a user does.</summary>
+static class MacProgram
+{
+	/// <summary>Runs the program's Main with the arguments and gives what it wrote.</summary>
+	public static string Start(params string[] args)
+	{
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { args });
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	/// <summary>A storyboard outlet of a controller or view (they are not public).</summary>
+	public static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+
+	public static void Type(NSTextField field, string text)
+	{
+		field.SelectText(null);
+		((NSTextView)field.CurrentEditor).InsertText(new NSString(text));
+		field.EndEditing(field.CurrentEditor);
 	}
 }

@@ -5,6 +5,7 @@ using Foundation;
 using SolneNia.Data.IO.Core;
 using SolneNia.Shared;
 using Xunit;
+using static SolneNia.Tests.MacProgram;
 
 namespace SolneNia.Tests;
 
@@ -16,36 +17,12 @@ public class MacToolsTests : IDisposable
 
 	public void Dispose() => Directory.Delete(folder, true);
 
-	static void Start()
-	{
-		var console = Console.Out;
-		Console.SetOut(TextWriter.Null);
-		try
-		{
-			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-	}
-
 	static T Shown<T>() where T : NSViewController => (T)NSApplication.SharedApplication.Windows.Last(x => x.ContentViewController is T).ContentViewController;
-
-	/// <summary>A storyboard outlet of a controller or view (they are not public).</summary>
-	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
 	static void Choose(string identifier)
 	{
 		var item = NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == identifier);
 		item.Menu.PerformActionForItem(item.Menu.IndexOf(item));
-	}
-
-	static void Type(NSTextField field, string text)
-	{
-		field.SelectText(null);
-		((NSTextView)field.CurrentEditor).InsertText(new NSString(text));
-		field.EndEditing(field.CurrentEditor);
 	}
 
 	[Fact]

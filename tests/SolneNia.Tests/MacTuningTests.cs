@@ -11,6 +11,7 @@ using SolneNia.Data.IO.Tuning;
 using SolneNia.Shared;
 using SolneNia.TuningEditor.Data;
 using Xunit;
+using static SolneNia.Tests.MacProgram;
 
 namespace SolneNia.Tests;
 
@@ -52,20 +53,6 @@ public class MacTuningTests : IDisposable
 		Directory.Delete(folder, true);
 	}
 
-	static void Start()
-	{
-		var console = Console.Out;
-		Console.SetOut(TextWriter.Null);
-		try
-		{
-			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { Array.Empty<string>() });
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-	}
-
 	/// <summary>The program started and a package of the resources open in its document window, the tab of
 	/// <typeparamref name="T"/> selected.</summary>
 	T Open<T>(params IPackedResource[] resources) where T : NSViewController
@@ -84,9 +71,6 @@ public class MacTuningTests : IDisposable
 
 	static BuffTuningResource Buff(string name, ulong instance) =>
 		new(new ResourceKey(BuffTuningResource.Type, 0, instance)) { XmlText = $"<I c=\"Buff\" i=\"buff\" m=\"buffs.buff\" n=\"{name}\" s=\"{instance}\"><T n=\"weight\">3</T></I>" };
-
-	/// <summary>A storyboard outlet of a controller or view (they are not public).</summary>
-	static T Outlet<T>(object owner, string name) => (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
 	static void Click(NSButton button)
 	{
