@@ -1,4 +1,3 @@
-using System.Reflection;
 using AppKit;
 using BRADATO;
 using Foundation;
