@@ -455,6 +455,7 @@ public class CasStudioTests : IDisposable
         var studio = Assert.IsType<CASStandalone>(document.StudioViewModel);
         var clone = studio.PartResource.Key;
         studio.AddSwatch();
+        studio.SelectedSwatch.ClearColorB.Execute(null);
         studio.SelectedSwatch.ColorA = Color.FromArgb(255, 1, 2, 3);
         document.Save();
 

@@ -134,7 +134,7 @@ namespace SolneNia.ViewModels.Generic
 
                 IsChanged = true;
                 
-                // Colour values and commands are read through swatch_thumbnail_colors, so every
+                // Colour values and commands are read through SwatchThumbnailColors, so every
                 // property derived from it is raised again when it is replaced.
                 OnPropertyChanged(nameof(SwatchThumbnails));
                 OnPropertyChanged(nameof(HasMultipleSwatchThumbnailTypes));
@@ -724,12 +724,12 @@ namespace SolneNia.ViewModels.Generic
             }
         }
 
-        public bool HasColorA => ((ISwatchEditor) swatch_thumbnail_colors).HasColorA;
-        public bool HasColorB => ((ISwatchEditor) swatch_thumbnail_colors).HasColorB;
-        public bool HasColorC => ((ISwatchEditor) swatch_thumbnail_colors).HasColorC;
-        public ICommand ClearColorA => ((ISwatchEditor) swatch_thumbnail_colors).ClearColorA;
-        public ICommand ClearColorB => ((ISwatchEditor) swatch_thumbnail_colors).ClearColorB;
-        public ICommand ClearColorC => ((ISwatchEditor) swatch_thumbnail_colors).ClearColorC;
+        public bool HasColorA => ((ISwatchEditor) SwatchThumbnailColors).HasColorA;
+        public bool HasColorB => ((ISwatchEditor) SwatchThumbnailColors).HasColorB;
+        public bool HasColorC => ((ISwatchEditor) SwatchThumbnailColors).HasColorC;
+        public ICommand ClearColorA => ((ISwatchEditor) SwatchThumbnailColors).ClearColorA;
+        public ICommand ClearColorB => ((ISwatchEditor) SwatchThumbnailColors).ClearColorB;
+        public ICommand ClearColorC => ((ISwatchEditor) SwatchThumbnailColors).ClearColorC;
         /// <summary>
         /// Like ColorA, ColorB and ColorC, this goes through the lazy property, so it also works
         /// before the colour view model exists.
