@@ -37,12 +37,7 @@ namespace SolneNia
 		{
 			base.ViewWillAppear ();
 
-			if (Swatch != null) {
-				NameField.StringValue = Swatch.CatalogRoot.Name ?? string.Empty;
-				DescField.Value = Swatch.CatalogRoot.Description ?? string.Empty;
-				// Price is shown as the plain integer from the model.
-				PriceField.StringValue = Swatch.CatalogRoot.Price.ToString ();
-			}
+			UpdatePreview ();
 
 			Localization.LanguageChanged += Localization_LanguageChanged;
 			NameField.Changed += NameField_Activated;
@@ -116,7 +111,12 @@ namespace SolneNia
 
 		void UpdatePreview ()
 		{
-
+			if (IsViewLoaded && Swatch != null) {
+				NameField.StringValue = Swatch.CatalogRoot.Name ?? string.Empty;
+				DescField.Value = Swatch.CatalogRoot.Description ?? string.Empty;
+				// Price is shown as the plain integer from the model.
+				PriceField.StringValue = Swatch.CatalogRoot.Price.ToString ();
+			}
 		}
 
 		void Swatch_OnPropertyChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -5,6 +5,7 @@ using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
+using SolneNia.Data.IO.Locale;
 using SolneNia.Data.IO.Package;
 using SolneNia.Images;
 using SolneNia.Shared;
@@ -97,6 +98,22 @@ public class MacStudioTests : IDisposable
 		ObjectCatalogResource Catalog(ulong instance) => saved.FetchResource<ObjectCatalogResource>(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
 		Assert.Equal((150, 250), (Catalog(0x20).Common.SimoleonPrice, Catalog(0x21).Common.SimoleonPrice));
 		Assert.Equal(0x204060, Catalog(0x21).SwatchColors[1].ToArgb() & 0xFFFFFF);
+	}
+
+	[Fact]
+	public void PickingAnObjectsSecondSwatchShowsItsCatalogNameDescriptionAndPrice()
+	{
+		var red = Object(0x21, "objectChair_Red");
+		var common = ((ObjectCatalogResource)red[0]).Common;
+		(common.NameHash, common.DescriptionHash, common.SimoleonPrice) = (0x12, 0x23, 300);
+		var names = new StringTable(new ResourceKey(StringTable.Type, 0x80000000, 0x55)) { [0x11] = "Blue chair", [0x22] = "A blue chair", [0x12] = "Red chair", [0x23] = "A red chair" };
+		var studio = Open<ObjectStudioViewController>(Object(0x20, "objectChair_Blue").Concat(red).Append(names).ToArray());
+		var list = studio.FindChildViewController<SwatchEditorViewController>().View.EnumerateSubviews().OfType<NSCollectionView>().Single();
+		list.ClickItem(NSIndexPath.FromItemSection(1, 0));
+		MainThread.RunPending();
+
+		var strings = studio.FindChildViewController<CatalogStringsEditorViewController>();
+		Assert.Equal(("Red chair", "A red chair", "300"), (Outlet<NSTextField>(strings, "NameField").StringValue, Outlet<NSTextView>(strings, "DescField").Value, Outlet<NSTextField>(strings, "PriceField").StringValue));
 	}
 
 	// A table cell or collection item made from its prototype is woken (AwakeFromNib: a tag
