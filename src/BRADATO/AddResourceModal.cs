@@ -108,7 +108,9 @@ namespace BRADATO
             ErrorLabel.StringValue = "";
             foreach(var t in types)
             {
-                TypeField.AddItem(t.LocalizedName);
+                // A popup keeps one item per title, so a name that stands twice gets its class's
+                // full name, keeping one item for each entry of types.
+                TypeField.AddItem(types.Count(x => x.LocalizedName == t.LocalizedName) > 1 ? t.LocalizedName + " (" + t.Type.FullName + ")" : t.LocalizedName);
             }
 
             // Preselects the view model's current type; with no match or a null view model the

@@ -86,6 +86,31 @@ public class MacTests : IDisposable
 		Assert.Equal(2, saved.EntryCount);
 		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<BasicResource>(new ResourceKey(0x00B2D882, 0, 1)).Data);
 	}
+
+	[Fact]
+	public void TheAddSheetAddsTheTypeChosenInItsPopUp()
+	{
+		var path = Package("types.package");
+		Start();
+		NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out _);
+		var window = Window<StudioDocumentViewController>();
+		var warehouse = window.ContentViewController.FindChildViewController<WarehouseViewController>();
+		var tabs = window.ContentView.EnumerateSubviews().OfType<NSTabView>().Single();
+		tabs.Select(tabs.Items.Single(x => x.ViewController == warehouse));
+
+		// A name that stands twice (Modular Piece Resource) gets a row for each class; the rows after it add their own type.
+		var chosen = new[] { "String Table", "Modular Piece Resource (SolneNia.Data.IO.BuyBuild.ModularPieceResource)", "MTX Catalog Resource" };
+		foreach (var title in chosen)
+		{
+			warehouse.ViewModel.AddResourcesCommand.Execute(null);
+			var add = (AddResourceModal)window.AttachedSheet.ContentViewController;
+			var popUp = Outlet<NSPopUpButton>(add, "TypeField");
+			popUp.SelectItem(Enumerable.Range(0, (int)popUp.ItemCount).Select(i => popUp.ItemAtIndex(i)).Single(x => x.Title == title));
+			add.OkButtonClicked(null, EventArgs.Empty);
+		}
+
+		Assert.Equal(new uint[] { 0x220557DA, 0xA0451CBD, 0x6DFF1A66 }, warehouse.ViewModel.Package.Entries.Select(x => x.Type));
+	}
 }
 
 /// <summary>The Mac program as the tests drive it: started through its entry point as a Mac starts it,
