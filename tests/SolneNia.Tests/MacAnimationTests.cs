@@ -14,15 +14,17 @@ using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
+using SolneNia.Shared.ViewModels.Core;
 using SolneNia.ViewModels.Animation;
+using SolneNia.ViewModels.BuildBuy;
 using SceneKit;
 using Xunit;
 using static SolneNia.Tests.MacProgram;
 
 namespace SolneNia.Tests;
 
-// The Mac front end's 3D previews and animation windows, on the Apple stand-in, with packages the
-// tests make, opened as the program opens them.
+// The Mac front end's 3D previews, animation windows and the home window's clone sheet, on the Apple
+// stand-in, with packages the tests make, opened as the program opens them.
 public class MacAnimationTests : IDisposable
 {
 	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-animation-").FullName;
@@ -30,11 +32,12 @@ public class MacAnimationTests : IDisposable
 	readonly string files = Sims4FileTable.ConnectionString;
 	readonly Sims4FileTable table = AppModel.Instance.GameFileTable;
 	readonly string creator = AppModel.Instance.Settings.CreatorName;
+	readonly string build_type = AppModel.Instance.Settings.UIState.LastSelectedBuildType;
 
 	public void Dispose()
 	{
 		(AppGlobals.StudioModsFolder, Sims4FileTable.ConnectionString, AppModel.Instance.GameFileTable) = (studio_mods, files, table);
-		AppModel.Instance.Settings.CreatorName = creator;
+		(AppModel.Instance.Settings.CreatorName, AppModel.Instance.Settings.UIState.LastSelectedBuildType) = (creator, build_type);
 		AppModel.Instance.LoadMods();
 		Directory.Delete(folder, true);
 	}
@@ -82,21 +85,27 @@ public class MacAnimationTests : IDisposable
 		return path;
 	}
 
-	// The game's side: one clip in the mods, listed in a game file table of the test's own.
-	ClipResource GameClip()
+	// The game's side: a resource in the mods, listed in a game file table of the test's own.
+	void Game(IPackedResource resource, ContentMetadata meta)
 	{
-		var clip = Clip("a_game_sit");
 		AppGlobals.StudioModsFolder = Directory.CreateDirectory(Path.Combine(folder, "mods")).FullName;
 		using (var mod = new DBPFPackage(Path.Combine(AppGlobals.StudioModsFolder, "game.package")))
 		{
-			mod.Add(clip);
+			mod.Add(resource);
 			mod.Save();
 		}
 		AppModel.Instance.LoadMods();
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable = new Sims4FileTable();
+		(meta.Instance, meta.MetadataVersion) = ((long)resource.Key.Instance, meta.CurrentMetadataVersion());
 		using (var db = AppModel.Instance.GameFileTable.CreateConnection())
-			db.Insert(new ClipContentMetadata { Instance = (long)clip.Key.Instance, Name = clip.ClipName, MetadataVersion = new ClipContentMetadata().CurrentMetadataVersion() });
+			db.Insert(meta);
+	}
+
+	ClipResource GameClip()
+	{
+		var clip = Clip("a_game_sit");
+		Game(clip, new ClipContentMetadata { Name = clip.ClipName });
 		return clip;
 	}
 
@@ -159,6 +168,51 @@ public class MacAnimationTests : IDisposable
 		var window = NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController);
 		var studio = window.ContentViewController.FindChildViewController<ClipOverrrideEditorViewController>();
 		Assert.Equal(new[] { clip.Key.Instance }, studio.ViewModel.Animations.Select(x => x.Clip.Key.Instance));
+	}
+
+	// Create for a build item shows the clone sheet with the picker's filters; Next ends it only with an
+	// item selected, then clones the item into a new package and opens its studio; Cancel clones nothing.
+	[Fact]
+	public void AGameFloorPickedInTheCloneSheetOnTheHomeWindowIsClonedAndOpensInItsStudio()
+	{
+		Game(new FloorResource(new ResourceKey(FloorResource.Type, 0, 0x1000)), new FloorContentMetadata { PrototypeId = "1000", CatalogFlags = 0x80 });
+		Start();
+		AppModel.Instance.Settings.CreatorName = "creator";
+		var home = (NSWindow)AppModel.Instance.HomeWindow;
+		home.AttachedSheet?.Close();
+		CloneThumbnailListViewController Create()
+		{
+			Outlet<NSButton>(home.ContentViewController, "button_create_build").PerformClick(null);
+			MainThread.RunPending();
+			return Assert.IsType<CloneThumbnailListViewController>(home.AttachedSheet.ContentViewController);
+		}
+		var sheet = Create();
+		var filters = Outlet<NSCollectionView>(sheet.AssetPickerFilterViewController, "filter_collection_view");
+		var types = Outlet<NSPopUpButton>(Assert.IsType<BuildAssetPickerTypeCollectionViewItem>(filters.GetItem(NSIndexPath.FromItemSection(0, 0))), "value");
+		types.SelectItem(((BuildAssetPickerViewModel)sheet.ViewModel).ItemTypes.Cast<CatalogItemClassFilter>().ToList().FindIndex(x => x.Value == typeof(FloorPrototype)));
+		types.PerformClick(null);
+		var items = Outlet<NSCollectionView>(sheet.AssetPickerItemViewController, "thumbnail_collection_view");
+		Assert.Equal(0x1000ul, ((SimsCatalogCollectionViewItem)items.GetItem(NSIndexPath.FromItemSection(0, 0))).Item.Instance);
+
+		Outlet<NSButton>(sheet, "button_next").PerformClick(null);
+		Assert.Same(sheet, home.AttachedSheet?.ContentViewController);
+		items.ClickItem(NSIndexPath.FromItemSection(0, 0));
+		NSSavePanel.Answers.Enqueue(Path.Combine(folder, "floor.package"));
+		Outlet<NSButton>(sheet, "button_next").PerformClick(null);
+		MainThread.RunPending();
+
+		var window = NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController);
+		Assert.NotNull(window.ContentViewController.FindChildViewController<FloorStudioViewController>());
+		using (var cloned = new DBPFPackage(Path.Combine(folder, "floor.package")))
+			Assert.NotEqual(0x1000ul, cloned.FindAllByType(FloorResource.Type).Single().Instance);
+
+		sheet = Create();
+		Outlet<NSCollectionView>(sheet.AssetPickerItemViewController, "thumbnail_collection_view").ClickItem(NSIndexPath.FromItemSection(0, 0));
+		NSSavePanel.Answers.Enqueue(Path.Combine(folder, "cancelled.package"));
+		Outlet<NSButton>(sheet, "button_cancel").PerformClick(null);
+		MainThread.RunPending();
+		Assert.Null(home.AttachedSheet);
+		Assert.Equal(Path.Combine(folder, "cancelled.package"), NSSavePanel.Answers.Dequeue());
 	}
 
 	// An object whose level of detail has one mesh: a quad of four vertices (positions as three

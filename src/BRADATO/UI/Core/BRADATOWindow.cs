@@ -458,9 +458,10 @@ namespace BRADATO.UI.Core
                 });
                 return;
             }
-            var dialog = Dialog<AssetPickerItemViewController>();
-            _ = dialog.View; // its collection view takes the view model's items
+            // The clone sheet hands its filters and items the view model as it appears.
+            var dialog = Dialog<CloneThumbnailListViewController>();
             dialog.ViewModel = avm;
+            dialog.Prototypes = avm.Items.ToList();
             ShowSheet(dialog, ok =>
             {
                 if (ok)
