@@ -82,21 +82,28 @@ public class MacAnimationTests : IDisposable
 		return path;
 	}
 
-	// The game's side: one clip in the mods, listed in a game file table of the test's own.
-	ClipResource GameClip()
+	// The game's side: the resources in the mods, the rows in a game file table of the test's own.
+	void Game(IPackedResource[] resources, params object[] rows)
 	{
-		var clip = Clip("a_game_sit");
 		AppGlobals.StudioModsFolder = Directory.CreateDirectory(Path.Combine(folder, "mods")).FullName;
 		using (var mod = new DBPFPackage(Path.Combine(AppGlobals.StudioModsFolder, "game.package")))
 		{
-			mod.Add(clip);
+			foreach (var resource in resources)
+				mod.Add(resource);
 			mod.Save();
 		}
 		AppModel.Instance.LoadMods();
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable = new Sims4FileTable();
 		using (var db = AppModel.Instance.GameFileTable.CreateConnection())
-			db.Insert(new ClipContentMetadata { Instance = (long)clip.Key.Instance, Name = clip.ClipName, MetadataVersion = new ClipContentMetadata().CurrentMetadataVersion() });
+			db.InsertAll(rows);
+	}
+
+	// One clip in the game.
+	ClipResource GameClip()
+	{
+		var clip = Clip("a_game_sit");
+		Game(new[] { clip }, new ClipContentMetadata { Instance = (long)clip.Key.Instance, Name = clip.ClipName, MetadataVersion = new ClipContentMetadata().CurrentMetadataVersion() });
 		return clip;
 	}
 
@@ -159,6 +166,37 @@ public class MacAnimationTests : IDisposable
 		var window = NSApplication.SharedApplication.Windows.Single(x => x.ContentViewController is StudioDocumentViewController);
 		var studio = window.ContentViewController.FindChildViewController<ClipOverrrideEditorViewController>();
 		Assert.Equal(new[] { clip.Key.Instance }, studio.ViewModel.Animations.Select(x => x.Clip.Key.Instance));
+	}
+
+	// Tools > Browse Game Content > Object, then CAS: the game's item picked in the browser is cloned into
+	// the package that its studio previews and the browser's Warehouse lists.
+	[Fact]
+	public void AGameItemPickedInTheGameContentBrowserShowsItsStudioPreviewAndTheClonesWarehouse()
+	{
+		var chair = MacStudioTests.Object(0x1000, "objectChair_Blue");
+		var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+		part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+		Game(chair.Append(part).ToArray(),
+			new ObjectContentMetadata { Instance = 0x1000, CatalogFlags = 128, Price = 1, PrototypeId = ((ObjectCatalogResource)chair[0]).PrototypeId.ToString("X16"), MetadataVersion = new ObjectContentMetadata().CurrentMetadataVersion() },
+			new CASContentMetadata { Instance = 0x7000, Species = Species.Human, PrototypeId = part.PrototypeId.ToString("X"), MetadataVersion = new CASContentMetadata().CurrentMetadataVersion() });
+		Start();
+
+		foreach (var (menu, type) in new[] { ("menu_browse_game_content_object", ObjectCatalogResource.Type), ("menu_browse_game_content_cas", CASPartResource.Type) })
+		{
+			var item = NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == menu);
+			item.Menu.PerformActionForItem(item.Menu.IndexOf(item));
+			MainThread.RunPending();
+			var browser = (GameContentBrowserViewController)NSApplication.SharedApplication.Windows.Last().ContentViewController;
+			Outlet<NSCollectionView>(browser.AssetPickerItemViewController, "thumbnail_collection_view").ClickItem(NSIndexPath.FromItemSection(0, 0));
+			// The picker takes a choice after a pause: its Warehouse comes last.
+			SpinWait.SpinUntil(() => { MainThread.RunPending(); return browser.ViewModel.Warehouse != null; }, 10000);
+
+			var studio = browser.StudioViewController;
+			Assert.Same(browser.ViewModel.Preview, studio.ViewModel);
+			Assert.Same(Outlet<NSView>(browser, "preview_container"), ((NSViewController)studio).View.Superview);
+			Assert.Same(browser.ViewModel.Warehouse, browser.WarehouseViewController.ViewModel);
+			Assert.Contains(browser.WarehouseViewController.ViewModel.Resources, x => x.Key.Type == type);
+		}
 	}
 
 	// An object whose level of detail has one mesh: a quad of four vertices (positions as three

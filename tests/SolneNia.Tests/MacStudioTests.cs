@@ -52,7 +52,7 @@ public class MacStudioTests : IDisposable
 	}
 
 	// An object's swatch: its catalog entry and its definition.
-	static IPackedResource[] Object(ulong instance, string name)
+	internal static IPackedResource[] Object(ulong instance, string name)
 	{
 		var catalog = new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, instance));
 		catalog.Read(new MemoryStream(CasTests.ObjectCatalog()));

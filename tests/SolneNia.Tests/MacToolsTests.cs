@@ -3,6 +3,7 @@ using BRADATO;
 using Foundation;
 using SolneNia.Data.IO.Core;
 using SolneNia.Shared;
+using SolneNia.ViewModels.MyCC;
 using Xunit;
 using static SolneNia.Tests.MacProgram;
 
@@ -126,6 +127,33 @@ public class MacToolsTests : IDisposable
 			var outline = Outlet<NSOutlineView>(mycc, "outliner");
 			var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
 			Assert.Equal(new[] { "a", "b" }, names.Order());
+		}
+		finally
+		{
+			settings.SimsDocumentsPath = documents;
+			settings.Save();
+		}
+	}
+
+	[Fact]
+	public void APackageSelectedInMyCCShowsItsStudioInTheRightPanel()
+	{
+		ToolsTests.SavePackage(Path.Combine(folder, "Mods", "chair.package"), MacStudioTests.Object(0x20, "objectChair_Blue"));
+		var settings = AppModel.Instance.Settings;
+		var documents = settings.SimsDocumentsPath;
+		try
+		{
+			settings.SimsDocumentsPath = folder;
+			Start();
+			var home = Shown<HomeScreenViewController>();
+			home.PerformSegue("MyCCSegue", home);
+			var mycc = Shown<MyCCViewController>();
+			Outlet<NSOutlineView>(mycc, "outliner").SelectRow(0, false);
+			MainThread.RunPending();
+
+			var studio = Assert.IsType<ObjectStudioViewController>(mycc.CurrentPreviewViewController);
+			Assert.Same(Outlet<NSView>(mycc, "panel_right"), studio.View.Superview);
+			Assert.Same(((ModPackageViewModel)mycc.ViewModel.SelectedItem).Content.Single().ModItemViewModel, studio.ViewModel);
 		}
 		finally
 		{
