@@ -85,27 +85,30 @@ public class MacAnimationTests : IDisposable
 		return path;
 	}
 
-	// The game's side: a resource in the mods, listed in a game file table of the test's own.
-	void Game(IPackedResource resource, ContentMetadata meta)
+	// The game's side: the resources in the mods, the rows in a game file table of the test's own.
+	void Game(IPackedResource[] resources, params ContentMetadata[] rows)
 	{
 		AppGlobals.StudioModsFolder = Directory.CreateDirectory(Path.Combine(folder, "mods")).FullName;
 		using (var mod = new DBPFPackage(Path.Combine(AppGlobals.StudioModsFolder, "game.package")))
 		{
-			mod.Add(resource);
+			foreach (var resource in resources)
+				mod.Add(resource);
 			mod.Save();
 		}
 		AppModel.Instance.LoadMods();
 		Sims4FileTable.ConnectionString = Path.Combine(folder, "files.sqlite");
 		AppModel.Instance.GameFileTable = new Sims4FileTable();
-		(meta.Instance, meta.MetadataVersion) = ((long)resource.Key.Instance, meta.CurrentMetadataVersion());
+		foreach (var row in rows)
+			row.MetadataVersion = row.CurrentMetadataVersion();
 		using (var db = AppModel.Instance.GameFileTable.CreateConnection())
-			db.Insert(meta);
+			db.InsertAll(rows);
 	}
 
+	// One clip in the game.
 	ClipResource GameClip()
 	{
 		var clip = Clip("a_game_sit");
-		Game(clip, new ClipContentMetadata { Name = clip.ClipName });
+		Game(new[] { clip }, new ClipContentMetadata { Instance = (long)clip.Key.Instance, Name = clip.ClipName });
 		return clip;
 	}
 
@@ -175,7 +178,7 @@ public class MacAnimationTests : IDisposable
 	[Fact]
 	public void AGameFloorPickedInTheCloneSheetOnTheHomeWindowIsClonedAndOpensInItsStudio()
 	{
-		Game(new FloorResource(new ResourceKey(FloorResource.Type, 0, 0x1000)), new FloorContentMetadata { PrototypeId = "1000", CatalogFlags = 0x80 });
+		Game(new[] { new FloorResource(new ResourceKey(FloorResource.Type, 0, 0x1000)) }, new FloorContentMetadata { Instance = 0x1000, PrototypeId = "1000", CatalogFlags = 0x80 });
 		Start();
 		AppModel.Instance.Settings.CreatorName = "creator";
 		var home = (NSWindow)AppModel.Instance.HomeWindow;
@@ -213,6 +216,37 @@ public class MacAnimationTests : IDisposable
 		MainThread.RunPending();
 		Assert.Null(home.AttachedSheet);
 		Assert.Equal(Path.Combine(folder, "cancelled.package"), NSSavePanel.Answers.Dequeue());
+	}
+
+	// Tools > Browse Game Content > Object, then CAS: the game's item picked in the browser is cloned into
+	// the package that its studio previews and the browser's Warehouse lists.
+	[Fact]
+	public void AGameItemPickedInTheGameContentBrowserShowsItsStudioPreviewAndTheClonesWarehouse()
+	{
+		var chair = MacStudioTests.Object(0x1000, "objectChair_Blue");
+		var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+		part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+		Game(chair.Append(part).ToArray(),
+			new ObjectContentMetadata { Instance = 0x1000, CatalogFlags = 128, Price = 1, PrototypeId = ((ObjectCatalogResource)chair[0]).PrototypeId.ToString("X16") },
+			new CASContentMetadata { Instance = 0x7000, Species = Species.Human, PrototypeId = part.PrototypeId.ToString("X") });
+		Start();
+
+		foreach (var (menu, type) in new[] { ("menu_browse_game_content_object", ObjectCatalogResource.Type), ("menu_browse_game_content_cas", CASPartResource.Type) })
+		{
+			var item = NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == menu);
+			item.Menu.PerformActionForItem(item.Menu.IndexOf(item));
+			MainThread.RunPending();
+			var browser = (GameContentBrowserViewController)NSApplication.SharedApplication.Windows.Last().ContentViewController;
+			Outlet<NSCollectionView>(browser.AssetPickerItemViewController, "thumbnail_collection_view").ClickItem(NSIndexPath.FromItemSection(0, 0));
+			// The picker takes a choice after a pause: its Warehouse comes last.
+			SpinWait.SpinUntil(() => { MainThread.RunPending(); return browser.ViewModel.Warehouse != null; }, 10000);
+
+			var studio = browser.StudioViewController;
+			Assert.Same(browser.ViewModel.Preview, studio.ViewModel);
+			Assert.Same(Outlet<NSView>(browser, "preview_container"), ((NSViewController)studio).View.Superview);
+			Assert.Same(browser.ViewModel.Warehouse, browser.WarehouseViewController.ViewModel);
+			Assert.Contains(browser.WarehouseViewController.ViewModel.Resources, x => x.Key.Type == type);
+		}
 	}
 
 	// An object whose level of detail has one mesh: a quad of four vertices (positions as three
