@@ -15,7 +15,14 @@ public class MacToolsTests : IDisposable
 {
 	readonly string folder = Directory.CreateTempSubdirectory("solnenia-mac-tools-").FullName;
 
-	public void Dispose() => Directory.Delete(folder, true);
+	readonly string documents = AppModel.Instance.Settings.SimsDocumentsPath;
+
+	public void Dispose()
+	{
+		AppModel.Instance.Settings.SimsDocumentsPath = documents;
+		AppModel.Instance.Settings.Save();
+		Directory.Delete(folder, true);
+	}
 
 	static T Shown<T>() where T : NSViewController => (T)NSApplication.SharedApplication.Windows.Last(x => x.ContentViewController is T).ContentViewController;
 
@@ -23,6 +30,21 @@ public class MacToolsTests : IDisposable
 	{
 		var item = NSApplication.SharedApplication.Menu.EnumerateSubMenus().Single(x => x.Identifier == identifier);
 		item.Menu.PerformActionForItem(item.Menu.IndexOf(item));
+	}
+
+	// The program started with the test's folder as the game's documents.
+	void StartInFolder()
+	{
+		AppModel.Instance.Settings.SimsDocumentsPath = folder;
+		Start();
+	}
+
+	MyCCViewController MyCC()
+	{
+		StartInFolder();
+		var home = Shown<HomeScreenViewController>();
+		home.PerformSegue("MyCCSegue", home);
+		return Shown<MyCCViewController>();
 	}
 
 	[Fact]
@@ -114,52 +136,24 @@ public class MacToolsTests : IDisposable
 	{
 		foreach (var name in new[] { "a.package", "b.package" })
 			ToolsTests.SavePackage(Path.Combine(folder, "Mods", name), new BasicResource(new ResourceKey(0x1234ABCD, 0, 1)) { Data = new byte[] { 1 } });
-		var settings = AppModel.Instance.Settings;
-		var documents = settings.SimsDocumentsPath;
-		try
-		{
-			settings.SimsDocumentsPath = folder;
-			Start();
-			var home = Shown<HomeScreenViewController>();
-			home.PerformSegue("MyCCSegue", home);
+		var mycc = MyCC();
 
-			var mycc = Shown<MyCCViewController>();
-			var outline = Outlet<NSOutlineView>(mycc, "outliner");
-			var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
-			Assert.Equal(new[] { "a", "b" }, names.Order());
-		}
-		finally
-		{
-			settings.SimsDocumentsPath = documents;
-			settings.Save();
-		}
+		var outline = Outlet<NSOutlineView>(mycc, "outliner");
+		var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
+		Assert.Equal(new[] { "a", "b" }, names.Order());
 	}
 
 	[Fact]
 	public void APackageSelectedInMyCCShowsItsStudioInTheRightPanel()
 	{
 		ToolsTests.SavePackage(Path.Combine(folder, "Mods", "chair.package"), MacStudioTests.Object(0x20, "objectChair_Blue"));
-		var settings = AppModel.Instance.Settings;
-		var documents = settings.SimsDocumentsPath;
-		try
-		{
-			settings.SimsDocumentsPath = folder;
-			Start();
-			var home = Shown<HomeScreenViewController>();
-			home.PerformSegue("MyCCSegue", home);
-			var mycc = Shown<MyCCViewController>();
-			Outlet<NSOutlineView>(mycc, "outliner").SelectRow(0, false);
-			MainThread.RunPending();
+		var mycc = MyCC();
+		Outlet<NSOutlineView>(mycc, "outliner").SelectRow(0, false);
+		MainThread.RunPending();
 
-			var studio = Assert.IsType<ObjectStudioViewController>(mycc.CurrentPreviewViewController);
-			Assert.Same(Outlet<NSView>(mycc, "panel_right"), studio.View.Superview);
-			Assert.Same(((ModPackageViewModel)mycc.ViewModel.SelectedItem).Content.Single().ModItemViewModel, studio.ViewModel);
-		}
-		finally
-		{
-			settings.SimsDocumentsPath = documents;
-			settings.Save();
-		}
+		var studio = Assert.IsType<ObjectStudioViewController>(mycc.CurrentPreviewViewController);
+		Assert.Same(Outlet<NSView>(mycc, "panel_right"), studio.View.Superview);
+		Assert.Same(((ModPackageViewModel)mycc.ViewModel.SelectedItem).Content.Single().ModItemViewModel, studio.ViewModel);
 	}
 
 	[Fact]
@@ -168,27 +162,16 @@ public class MacToolsTests : IDisposable
 		var tray = TrayTests.WriteHousehold(folder);
 		using (var thumbnail = new System.Drawing.Bitmap(4, 4))
 			thumbnail.Save(Path.Combine(tray, "0x00000000!0x0000000000000abc.hhi"), System.Drawing.Imaging.ImageFormat.Png);
-		var settings = AppModel.Instance.Settings;
-		var documents = settings.SimsDocumentsPath;
-		try
-		{
-			settings.SimsDocumentsPath = folder;
-			Start();
-			Choose("tools_tray");
-			MainThread.RunPending();
+		StartInFolder();
+		Choose("tools_tray");
+		MainThread.RunPending();
 
-			var browser = Shown<TrayBrowserViewController>();
-			var items = Outlet<NSCollectionView>(browser, "TrayItemCollectionView");
-			var shown = (TrayCollectionViewItem)items.GetItem(NSIndexPath.FromItemSection(0, 0));
-			Assert.Equal("Pleasant", Outlet<NSTextField>(shown, "name_label").StringValue);
-			items.ClickItem(NSIndexPath.FromItemSection(0, 0));
-			var sims = Outlet<NSTableView>(browser, "tray_item_sub_list");
-			Assert.Equal(2, sims.RowCount);
-		}
-		finally
-		{
-			settings.SimsDocumentsPath = documents;
-			settings.Save();
-		}
+		var browser = Shown<TrayBrowserViewController>();
+		var items = Outlet<NSCollectionView>(browser, "TrayItemCollectionView");
+		var shown = (TrayCollectionViewItem)items.GetItem(NSIndexPath.FromItemSection(0, 0));
+		Assert.Equal("Pleasant", Outlet<NSTextField>(shown, "name_label").StringValue);
+		items.ClickItem(NSIndexPath.FromItemSection(0, 0));
+		var sims = Outlet<NSTableView>(browser, "tray_item_sub_list");
+		Assert.Equal(2, sims.RowCount);
 	}
 }
