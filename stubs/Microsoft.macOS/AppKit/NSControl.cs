@@ -120,8 +120,17 @@ namespace AppKit
 			return true;
 		}
 
-		/// <summary>Acts as a click on the control (tests press buttons with it).</summary>
-		public virtual void PerformClick(NSObject sender) => SendAction(Action, Target);
+		/// <summary>The storyboard segue the control triggers, if any (its connection instead of an action).</summary>
+		internal Action<NSObject> Segue { get; set; }
+
+		/// <summary>Acts as a click on the control (tests press buttons with it): its segue, else its action.</summary>
+		public virtual void PerformClick(NSObject sender)
+		{
+			if (Segue != null && Enabled)
+				Segue(this);
+			else
+				SendAction(Action, Target);
+		}
 
 		public virtual void SizeToFit() { }
 	}
