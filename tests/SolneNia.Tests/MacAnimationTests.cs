@@ -344,8 +344,8 @@ public class MacAnimationTests : IDisposable
 		var editor = rig.BoneEditor;
 		Assert.Equal("b__Slot_01__", Outlet<NSTextField>(editor, "field_name").StringValue);
 
-		// The Transform button's segue: the sheet offsets the selected bone.
-		rig.PerformSegue("ShowTransformDialog", Outlet<NSButton>(rig, "button_transform"));
+		// The Transform button shows the transform sheet, which offsets the selected bone.
+		Outlet<NSButton>(rig, "button_transform").PerformClick(null);
 		var transform = Assert.IsType<TransformBoneViewController>(window.AttachedSheet.ContentViewController);
 		transform.Mode = "Offset";
 		transform.PosX = 0.25f;
