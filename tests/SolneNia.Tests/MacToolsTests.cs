@@ -2,6 +2,7 @@ using AppKit;
 using BRADATO;
 using Foundation;
 using SolneNia.Data.IO.Core;
+using SolneNia.Resources;
 using SolneNia.Shared;
 using SolneNia.ViewModels.MyCC;
 using Xunit;
@@ -42,8 +43,7 @@ public class MacToolsTests : IDisposable
 	MyCCViewController MyCC()
 	{
 		StartInFolder();
-		var home = Shown<HomeScreenViewController>();
-		home.PerformSegue("MyCCSegue", home);
+		Outlet<NSButton>(Shown<HomeScreenViewController>(), "button_mycc").PerformClick(null);
 		return Shown<MyCCViewController>();
 	}
 
@@ -141,6 +141,28 @@ public class MacToolsTests : IDisposable
 		var outline = Outlet<NSOutlineView>(mycc, "outliner");
 		var names = Enumerable.Range(0, (int)outline.RowCount).Select(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue);
 		Assert.Equal(new[] { "a", "b" }, names.Order());
+	}
+
+	[Fact]
+	public void MyCCWithNoModsFolderOpensNoneAndWarnsAndShowsSettings()
+	{
+		StartInFolder();
+		var home = (NSWindow)AppModel.Instance.HomeWindow;
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			Outlet<NSButton>(home.ContentViewController, "button_mycc").PerformClick(null);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+
+		Assert.DoesNotContain(NSApplication.SharedApplication.Windows, x => x.ContentViewController is MyCCViewController);
+		Assert.Contains(Strings.error_unable_to_find_the_sims_4_documents, output.ToString());
+		Assert.IsType<SettingsViewController>(home.AttachedSheet.ContentViewController);
 	}
 
 	[Fact]
