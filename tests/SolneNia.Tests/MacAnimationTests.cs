@@ -218,6 +218,37 @@ public class MacAnimationTests : IDisposable
 		Assert.Equal(Path.Combine(folder, "cancelled.package"), NSSavePanel.Answers.Dequeue());
 	}
 
+	// The home window's clone options, clicked: CAS Override clones a game CAS part through Create and the
+	// clone sheet keeping its instance; each other group's button sets the option its identifier names.
+	[Fact]
+	public void TheCloneOptionsClickedOnTheHomeWindowAreTheOptionsAGameCASPartIsClonedWith()
+	{
+		var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+		part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+		Game(new IPackedResource[] { part }, new CASContentMetadata { Instance = 0x7000, Species = Species.Human, PrototypeId = part.PrototypeId.ToString("X") });
+		Start();
+		AppModel.Instance.Settings.CreatorName = "creator";
+		var home = (NSWindow)AppModel.Instance.HomeWindow;
+		home.AttachedSheet?.Close();
+		foreach (var option in new[] { "checkbox_cas_override", "checkbox_build_add_swatches", "checkbox_object_override", "checkbox_animation_clip_pack" })
+			Outlet<NSButton>(home.ContentViewController, option).PerformClick(null);
+		var options = AppModel.Instance.HomeWindow.ViewModel;
+		Assert.Equal(CloneRenumberOption.Override, options.CAS.SelectedOption);
+		Assert.Equal(CloneRenumberOption.AddSwatch, options.Build.SelectedType);
+		Assert.True(options.Objects.OverrideSelected);
+		Assert.Equal(AnimationProjectOption.ClipPack, options.Animation.SelectedOption);
+
+		Outlet<NSButton>(home.ContentViewController, "button_create_cas").PerformClick(null);
+		MainThread.RunPending();
+		var sheet = Assert.IsType<CloneThumbnailListViewController>(home.AttachedSheet.ContentViewController);
+		Outlet<NSCollectionView>(sheet.AssetPickerItemViewController, "thumbnail_collection_view").ClickItem(NSIndexPath.FromItemSection(0, 0));
+		NSSavePanel.Answers.Enqueue(Path.Combine(folder, "cas.package"));
+		Outlet<NSButton>(sheet, "button_next").PerformClick(null);
+		MainThread.RunPending();
+		using var cloned = new DBPFPackage(Path.Combine(folder, "cas.package"));
+		Assert.Equal(0x7000ul, cloned.FindAllByType(CASPartResource.Type).Single().Instance);
+	}
+
 	// Tools > Browse Game Content > Object, then CAS: the game's item picked in the browser is cloned into
 	// the package that its studio previews and the browser's Warehouse lists.
 	[Fact]
