@@ -27,6 +27,15 @@ namespace SolneNia.Converters
         }
 
         /// <summary>
+        /// The length of the text after a "0x" prefix, the digits ConvertBack reads (a search term of
+        /// 16 is an instance, of 8 a type or group).
+        /// </summary>
+        public static int DigitCount(string text)
+        {
+            return text.Length - (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0);
+        }
+
+        /// <summary>
         /// Reads text written by Convert, with or without a "0x" prefix, into a value of the given
         /// type. Text that is not such a number gives zero.
         /// </summary>

@@ -268,9 +268,9 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
                 return Resources.Where(x => Filter.Split(' ').Select(term => new
                 {
                     term,
-                    long1 = term.Length - (term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 16 ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
+                    long1 = StudioNumberConverter.DigitCount(term) == 16 ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
                 })
-                        .Select(a => new { a, long2 = a.term.Length - (a.term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 8 ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0u })
+                        .Select(a => new { a, long2 = StudioNumberConverter.DigitCount(a.term) == 8 ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0u })
                         .Where(a => (a.a.long1 != 0 && x.Key.Instance == a.a.long1) ||
                                     (a.a.long1 == 0 && a.long2 != 0 && (x.Key.Type == a.long2 || x.Key.Group == a.long2)) ||
                                     (a.a.long1 == 0 && a.long2 == 0 && x.FilterString.ToLower().Contains(a.a.term.ToLower()))).Select(a => a.a.term)

@@ -137,11 +137,11 @@ namespace SolneNia.ViewModels.Warehouse
                     return Resources.Where(x => Filter.Split(' ').Select(term => new
                     {
                         term,
-                        instance = (term.Length - (term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 16) ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
+                        instance = (StudioNumberConverter.DigitCount(term) == 16) ? (ulong)StudioNumberConverter.ConvertBack(term, typeof(ulong)) : 0ul
                     }).Select(a => new
                     {
                         a,
-                        type = (uint)((a.term.Length - (a.term.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? 2 : 0) == 8) ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0)
+                        type = (uint)((StudioNumberConverter.DigitCount(a.term) == 8) ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0)
                     }).Where(a =>
                     {
                         // An instance term matches on instance only. A term that parses to zero
