@@ -218,13 +218,4 @@ public class ImageTests : IDisposable
 		Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, Stored(thumbnail).Take(4)); // JPEG
 		AssertClose(source, ExportPng(thumbnail), 8, 0);
 	}
-
-	// A resource list shows the picture at 128 pixels on its longer side.
-	[Fact]
-	public void ResourceListThumbnailIsThePictureAtListSize()
-	{
-		var thumbnail = Import<BuyBuildThumbnailResource>(Save("in.png", Picture(true))).ThumbnailImage;
-
-		Assert.Equal((128, 64), (thumbnail.Width, thumbnail.Height));
-	}
 }

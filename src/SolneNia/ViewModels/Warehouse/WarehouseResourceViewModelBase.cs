@@ -117,12 +117,6 @@ public abstract class WarehouseResourceViewModelBase : ViewModelBase
 
     public IBitmap Image => image ??= (Data as IImagePreview)?.PreviewImage;
 
-    /// <summary>
-    /// The picture scaled to 128 pixels on its longer side, as resource lists show it; a new
-    /// bitmap on each read.
-    /// </summary>
-    public IBitmap ThumbnailImage => Image?.Resize(128);
-
     public virtual void Refresh()
     {
         OnPropertyChanged(nameof(Data));
