@@ -118,14 +118,17 @@ public class MacTests : IDisposable
 static class MacProgram
 {
 	/// <summary>Runs the program's Main with the arguments and gives what it wrote.</summary>
-	public static string Start(params string[] args)
+	public static string Start(params string[] args) => Output(() => typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { args }));
+
+	/// <summary>What the program writes while the action runs (a window shown, an alert after start).</summary>
+	public static string Output(Action action)
 	{
 		var output = new StringWriter();
 		var console = Console.Out;
 		Console.SetOut(output);
 		try
 		{
-			typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { args });
+			action();
 		}
 		finally
 		{

@@ -148,20 +148,10 @@ public class MacToolsTests : IDisposable
 	{
 		StartInFolder();
 		var home = (NSWindow)AppModel.Instance.HomeWindow;
-		var output = new StringWriter();
-		var console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			Outlet<NSButton>(home.ContentViewController, "button_mycc").PerformClick(null);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
+		var output = Output(() => Outlet<NSButton>(home.ContentViewController, "button_mycc").PerformClick(null));
 
 		Assert.DoesNotContain(NSApplication.SharedApplication.Windows, x => x.ContentViewController is MyCCViewController);
-		Assert.Contains(Strings.error_unable_to_find_the_sims_4_documents, output.ToString());
+		Assert.Contains(Strings.error_unable_to_find_the_sims_4_documents, output);
 		Assert.IsType<SettingsViewController>(home.AttachedSheet.ContentViewController);
 	}
 

@@ -120,10 +120,8 @@ namespace AppKit
 		/// <summary>The table's first display (its window shows it): it asks its data source for the rows.</summary>
 		internal void Display()
 		{
-			if (displayed)
-				return;
-			displayed = true;
-			ReloadData();
+			if (!displayed)
+				ReloadData();
 		}
 
 		/// <summary>Makes the views of the given rows and columns anew.</summary>
