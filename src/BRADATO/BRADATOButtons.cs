@@ -76,7 +76,9 @@ namespace BRADATO
 
         public void InitButtonCell()
         {
-            // Relies on ControlView already being set when the cell is constructed.
+            // Does nothing when the cell is not yet attached to a view.
+            if (ControlView == null)
+                return;
             ControlView.WantsLayer = true;
 
             var shadowLayer = new CAShapeLayer();
