@@ -29,6 +29,7 @@ namespace BRADATO
             // The layer follows the view's size, since Bounds may still be empty when the
             // constructor runs.
             gradient_layer.AutoresizingMask = CAAutoresizingMask.WidthSizable | CAAutoresizingMask.HeightSizable;
+            gradient_layer.NeedsDisplayOnBoundsChange = true;
 
             this.Layer.AddSublayer(gradient_layer);
         }

@@ -20,6 +20,7 @@ namespace CoreAnimation
 		public virtual CGRect Frame { get; set; }
 		public virtual CGRect Bounds { get => new CGRect(new CGPoint(), Frame.Size); set => Frame = new CGRect(Frame.Location, value.Size); }
 		public virtual CAAutoresizingMask AutoresizingMask { get; set; }
+		public virtual bool NeedsDisplayOnBoundsChange { get; set; }
 		public virtual CGColor BackgroundColor { get; set; }
 		public virtual CGColor BorderColor { get; set; }
 		public virtual nfloat BorderWidth { get; set; }
