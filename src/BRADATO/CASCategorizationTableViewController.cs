@@ -105,10 +105,10 @@ namespace BRADATO
             // Dereferences the category directly, so the row index must still match the current
             // category list.
             var count = Swatch.Categorization.AvailableCategories.ElementAtOrDefault((int)row - 2).Tags.Count;
-            // Rows of tags rounded half away from zero: 5 tags in 2 columns gives 2.5, which
-            // rounds to 3 rows, height 85 + 120 = 205. 4 tags in 3 columns gives 1.33, which
-            // rounds to 1, so some tags can fall outside the row height.
-            var r = (int)Math.Round((float)count / (float)c, MidpointRounding.AwayFromZero);
+            // Rows of tags rounded up: 5 tags in 2 columns gives 2.5, which rounds to 3 rows,
+            // height 85 + 120 = 205. 4 tags in 3 columns gives 1.33, which rounds up to 2, so
+            // every tag fits within the row height.
+            var r = (int)Math.Ceiling((float)count / (float)c);
 
 
             return 85 + (40 * r);
