@@ -20,9 +20,9 @@ namespace BRADATO {
 		{
 			label_part_flags.StringValue = Resources.Strings.editor_part_flags;
 
-			all_for_random.StringValue = Resources.Strings.cas_allow_for_random;
-			restrict_opposite_frame.StringValue = Resources.Strings.cas_restrict_for_opposite_frame;
-			restrict_opposite_gender.StringValue = Resources.Strings.cas_restrict_for_opposite_gender;
+			all_for_random.Title = Resources.Strings.cas_allow_for_random;
+			restrict_opposite_frame.Title = Resources.Strings.cas_restrict_for_opposite_frame;
+			restrict_opposite_gender.Title = Resources.Strings.cas_restrict_for_opposite_gender;
 
 			apply_all.Title = Resources.Strings.editor_categorization_applyToSwatches;
 		}
