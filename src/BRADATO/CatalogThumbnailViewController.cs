@@ -111,6 +111,7 @@ namespace BRADATO
                 }
                 // Runs for null too, which clears the preview when the swatch is removed.
                 UpdatePreview();
+                UpdateButtons();
             }
         }
 
