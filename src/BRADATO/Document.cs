@@ -155,9 +155,11 @@ namespace BRADATO
                 Package = new DBPFPackage(path.Path, true, null, null, null);
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw;
+                BRADATOLog.Instance.Log(ex);
+                outError = NSError.FromDomain(NSError.CocoaErrorDomain, (nint)(long)NSCocoaError.FileReadUnknown);
+                return false;
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for Apple's Foundation, which no registry here serves: NSError.
+// Stand-in for Apple's Foundation, which no registry here serves: NSError, NSCocoaError.
 // Only the members the Mac front end calls.
 
 namespace Foundation
@@ -17,6 +17,10 @@ namespace Foundation
 			UserInfo = userInfo ?? new NSDictionary();
 		}
 
+		public static NSString CocoaErrorDomain => new NSString("NSCocoaErrorDomain");
+
+		public static NSError FromDomain(NSString domain, nint code, NSDictionary userInfo = null) => new NSError(domain, code, userInfo);
+
 		public string Domain { get; }
 
 		public nint Code { get; }
@@ -26,5 +30,10 @@ namespace Foundation
 		public string LocalizedDescription => (UserInfo?["NSLocalizedDescription"] as NSString)?.ToString() ?? $"{Domain} error {Code}";
 
 		public override string ToString() => LocalizedDescription;
+	}
+
+	public enum NSCocoaError
+	{
+		FileReadUnknown = 256,
 	}
 }
