@@ -57,9 +57,14 @@ namespace BRADATO {
         {
 			// Refreshes on any property change of the object, not only this field, and applies the
 			// text on the main thread.
-			var obj = property_field.Value;
+			var field = property_field;
+			if (field == null)
+				return;
+			var obj = field.Value;
 			BeginInvokeOnMainThread(()=>{
-				ValueField.StringValue = StudioNumberConverter.Convert(obj, property_field.Property.PropertyType);
+				if (property_field != field)
+					return;
+				ValueField.StringValue = StudioNumberConverter.Convert(obj, field.Property.PropertyType);
 			});
         }
 
