@@ -32,7 +32,7 @@ namespace BRADATO {
 					Type t = prop.Type;
 
 					if (prop.Index != null) {
-						string name = v.ToString();
+						string name = v?.ToString();
 						return;
 					}
 
