@@ -130,8 +130,8 @@ namespace BRADATO
         {
             if (item == null)
             {
-                // The root always has exactly one child, the whole selected object's field, even
-                // when that field is null.
+                // The root has exactly one child, the whole selected object's field, once that
+                // field exists.
                 return NSPropertyField.For(SelectedPropertyField);
             }
             PropertyField field = (item as NSPropertyField)?.Field;
@@ -143,7 +143,7 @@ namespace BRADATO
         {
             if (item == null)
             {
-                return 1;
+                return SelectedPropertyField == null ? 0 : 1;
             }
             PropertyField field = (item as NSPropertyField)?.Field;
             return Filter(field.Children).Length;
@@ -211,7 +211,11 @@ namespace BRADATO
             // The order of these checks matters: TagValue must be tested before the general enum
             // case, and the list test comes after the number test, because later checks are
             // broader.
-            if (ReferenceEquals(type, typeof(byte[])))
+            if (type == null)
+            {
+                v = outlineView.MakeView("ObjectItem", this);
+            }
+            else if (ReferenceEquals(type, typeof(byte[])))
             {
                 v = outlineView.MakeView("ByteArrayItem", this);
             }
