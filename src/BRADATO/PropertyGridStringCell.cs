@@ -57,7 +57,7 @@ namespace BRADATO
             this.BeginInvokeOnMainThread(()=> {
                 // Compares against the current PropertyField at run time, which is the field bound
                 // when the change arrives.
-                if (e.PropertyName == PropertyField.Name) {
+                if (property_field != null && e.PropertyName == property_field.Name) {
                     ValueField.StringValue = property_field.Value as string ?? string.Empty;
                 }
             });
