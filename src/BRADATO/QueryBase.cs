@@ -124,7 +124,7 @@ namespace BRADATO
         public static IEnumerable<Tuple<T1, T2>> Zip<T1, T2>(this IResourceProvider src)
             where T1 : class, IPackedResource, new()
             where T2 : class, IPackedResource, new() =>
-            src.All<T1>().Select(x => Tuple.Create(x, SolneNia.Shared.AppModel.Instance.GameFiles.Find(x.Key.OfType(GetResourceTypeID<T2>())).Data<T2>()));
+            src.All<T1>().Select(x => Tuple.Create(x, SolneNia.Shared.AppModel.Instance.GameFiles.Find(x.Key.OfType(GetResourceTypeID<T2>()))?.Data<T2>()));
 
         public static string Dump (this object o) => BRADATOJson.SerializeObject(o);
 
