@@ -86,21 +86,27 @@ namespace BRADATO
         public bool AcceptDrop(NSCollectionView collectionView, NSDraggingInfo draggingInfo, NSIndexPath indexPath, NSCollectionViewDropOperation dropOperation)
         {
             var data = draggingInfo.DraggingPasteboard.GetDataForType(kSwatchDragType);
+            if (data == null)
+                return false;
             var unarchived = NSKeyedUnarchiver.UnarchiveObject(data);
 
             // The double cast converts the object returned by the unarchiver into an NSSet.
             var swatchPaths = (NSSet)(NSObject)unarchived;
-            var swatchPath = swatchPaths.OfType<NSIndexPath>().FirstOrDefault();
+            var swatchPath = swatchPaths?.OfType<NSIndexPath>().FirstOrDefault();
+            if (swatchPath == null)
+                return false;
 
             // do the new move
             var dragSwatch = vm.Swatches.OfType<ISwatchEditor>().ElementAtOrDefault((int)swatchPath.Item);
             if (dragSwatch != null)
             {
-                // Removing first shifts later items down by one, so the target index is read
-                // against the shortened list. For example, moving item 1 of 5 to index 4 removes
-                // it (leaving 4 items) and inserts it at index 4, making it last.
+                // Removing first shifts later items down by one, so a target after the dragged
+                // item is moved down by one. For example, moving item 1 of 5 to index 4 removes
+                // it (leaving 4 items) and inserts it at index 3, before the item that was at 4.
                 vm.Swatches.Remove(dragSwatch);
                 int newIndex = (int)indexPath.Item;
+                if ((int)swatchPath.Item < newIndex)
+                    newIndex--;
                 // Clamps to the end of the shortened list, so a drop past the last cell appends
                 // instead of throwing.
                 if (newIndex >= vm.Swatches.Count)
@@ -109,8 +115,8 @@ namespace BRADATO
                     newIndex = 0;
                 vm.Swatches.Insert(newIndex, dragSwatch);
             }
-            // Returns true even when no swatch matched the index, so the drop is always reported
-            // as accepted.
+            // Returns true even when no swatch matched the index, so a drop of swatch data is
+            // always reported as accepted.
             return true;
         }
 
@@ -133,8 +139,7 @@ namespace BRADATO
 
         private void UpdateLabels()
         {
-            // add_swatch_button is null-checked everywhere in this class except in
-            // Vm_PropertyChanged.
+            // add_swatch_button is null-checked everywhere in this class.
             if (add_swatch_button != null)
                 add_swatch_button.Title = Strings.editor_add_swatch;
             remove_swatch_button.Title = Strings.editor_remove_swatch;
@@ -291,7 +296,7 @@ namespace BRADATO
             if (e.PropertyName == nameof(ViewModel.SelectedSwatch))
             {
                 SelectedSwatch = ViewModel.SelectedSwatch;
-                add_swatch_button.RefreshCommandBindings();
+                add_swatch_button?.RefreshCommandBindings();
                 remove_swatch_button.RefreshCommandBindings();
 
                 // ViewModel is checked again inside the queued block, because it may have been
@@ -302,6 +307,8 @@ namespace BRADATO
                     {
                         swatch_collection_view.ReloadData();
                         var index = ViewModel.Swatches.IndexOf(ViewModel.SelectedSwatch);
+                        if (index < 0)
+                            return;
                         NSIndexPath nsindex = NSIndexPath.FromItemSection(index, 0);
                         // Leaves the selection alone if the item is already selected, so a change
                         // that began in the view does not select and scroll again.
