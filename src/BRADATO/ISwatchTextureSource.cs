@@ -10,6 +10,6 @@ namespace BRADATO
     {
         ICollection<Sims4SwatchTextureBase> Textures { get; }
 
-        Sims4SwatchTextureBase SelectedTexture { set; }
+        Sims4SwatchTextureBase SelectedTexture { get; set; }
     }
 }

@@ -32,10 +32,11 @@ namespace BRADATO
         }
         public override void ItemsDeselected(NSCollectionView collectionView, NSSet indexPaths)
         {
-            // Deselecting also writes the first path's texture, not null.
+            // Deselecting the current texture clears the selection.
             var indexPath = indexPaths.OfType<NSIndexPath>().Select(x => parent.Textures.ElementAtOrDefault((int)x.Item)).FirstOrDefault();
 
-            parent.SelectedTexture = indexPath;
+            if (Equals(parent.SelectedTexture, indexPath))
+                parent.SelectedTexture = null;
         }
     }
 }
