@@ -107,6 +107,7 @@ namespace BRADATO
                 // Refreshes the preview even when Swatch is set to null, which empties the image
                 // view.
                 UpdatePreview();
+                UpdateButtons();
             }
         }
 
