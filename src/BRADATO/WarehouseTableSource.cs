@@ -178,7 +178,9 @@ namespace BRADATO {
                         Task.Factory.StartNew(() => {
                             var img = entry.Image.ToNSImage();
                             BeginInvokeOnMainThread(()=>{
-                                img_view.Image = img;
+                                if (tableView.RowForView(v) == row) {
+                                    img_view.Image = img;
+                                }
                             });
                         }).ContinueWith(t => {
                             if (t.Exception != null) {

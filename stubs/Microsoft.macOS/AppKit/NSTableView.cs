@@ -152,6 +152,14 @@ namespace AppKit
 			return cells != null && column >= 0 && column < cells.Length ? cells[(int)column] : null;
 		}
 
+		/// <summary>The row that holds a view (a cell or a view inside one), or -1.</summary>
+		public virtual nint RowForView(NSView view)
+		{
+			while (view != null && !(view is NSTableRowView))
+				view = view.Superview;
+			return view == null ? -1 : rows.FindIndex(r => r?.View == view);
+		}
+
 		/// <summary>The cell prototypes that the table's storyboard element lists (identifier, class name).</summary>
 		internal readonly Dictionary<string, string> Prototypes = new Dictionary<string, string>();
 
