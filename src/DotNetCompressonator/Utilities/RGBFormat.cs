@@ -58,8 +58,8 @@ public class RGBFormat : TextureFormat
     public override void InitTexture(ref CMP_Texture texture)
     {
         texture.format = CompressonatorFormat;
-        // Row pitch is four bytes per pixel, e.g. width 256 gives 1024.
-        texture.dwPitch = (uint)(texture.dwWidth * 4);
+        // Row pitch is BytesPerPixel bytes per pixel, e.g. width 256 at four bytes gives 1024.
+        texture.dwPitch = (uint)(texture.dwWidth * BytesPerPixel);
     }
 
 
