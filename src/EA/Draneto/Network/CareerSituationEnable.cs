@@ -54,9 +54,9 @@ namespace EA.Draneto.Network
         public bool enable {
             get => __pbn__enable.GetValueOrDefault();
             set {
-                // Setting false while unset is skipped, so false is written only after the flag
-                // was set to true first.
-                if (enable == value) return;
+                // Comparing with the stored flag lets false be recorded even while the flag
+                // is unset.
+                if (__pbn__enable == value) return;
                 __pbn__enable = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(enable));
