@@ -264,9 +264,9 @@ namespace SolneNia
             int h = bmp.Height;
             Bitmap currmip = bmp;
 
-            // The loop stops once the largest side reaches 1, so a 1x1 source yields no levels and
-            // an empty mip list.
-            while (mipwidth > 1)
+            // The loop stops once the largest side reaches 1, but always yields at least the top
+            // level, so a 1x1 source gets a single level.
+            while (mipwidth > 1 || mips.Count == 0)
             {
                 if (mips.Count > 0)
                 {
