@@ -96,7 +96,7 @@ namespace SolneNia
         private void Add_button_Activated(object sender, EventArgs e)
         {
             ViewModel.Name = new_tuning_name.StringValue;
-            View.Window.SheetParent.EndSheet(View.Window, NSModalResponse.Cancel);
+            View.Window.SheetParent.EndSheet(View.Window, NSModalResponse.OK);
         }
 
         private void Class_popup_button_Activated(object sender, EventArgs e)
