@@ -283,6 +283,8 @@ namespace SolneNia
 
         {
 
+            if (ViewModel == null) return;
+
             // An out-of-range selection, including -1 when nothing is selected, falls back to
             // NoneBone instead of null.
             ViewModel.Parent = ViewModel.ParentCandidates.ElementAtOrDefault((int)field_parent.SelectedIndex) ?? ViewModel.NoneBone;
@@ -294,6 +296,8 @@ namespace SolneNia
         private void Field_Name_Activated(object sender, EventArgs e)
 
         {
+
+            if (ViewModel == null) return;
 
             ViewModel.Name = field_name.StringValue;
 
