@@ -342,7 +342,7 @@ namespace SolneNia
                         });
                     }
                 }
-                else
+                else if (swatch != null)
                     UpdatePreview();
             }
         }
