@@ -60,11 +60,10 @@ namespace SolneNia
 			int num_columns = current_column_count;
 			var category = Categorization.Categories.ElementAtOrDefault((int)row);
 
-			// Rounds to the nearest whole number rather than up. For example, 5 tags in 2 columns
-			// gives 2.5, which rounds to 3. But 4 tags in 3 columns gives 1.33, which rounds to 1,
-			// so one row's worth of height is left off.
-			int num_rows = (int)Math.Round((float)category.Tags.Count / num_columns,
-					MidpointRounding.AwayFromZero);
+			// Rounds up to the next whole number. For example, 5 tags in 2 columns
+			// gives 2.5, which rounds to 3, and 4 tags in 3 columns gives 1.33, which rounds to 2,
+			// so a partial last line still gets its height.
+			int num_rows = (int)Math.Ceiling((float)category.Tags.Count / num_columns);
 
 			// Fixed header height of 85 plus 40 per tag line. For example, 3 lines give 205.
 			return (nfloat)(85 + (40 * num_rows));
@@ -159,6 +158,10 @@ namespace SolneNia
 				if (swatch != null)
 				{
 					this.TagTableView.ReloadData ();
+				}
+				else
+				{
+					this.TagTableView?.ReloadData ();
 				}
 			}
 		}
