@@ -82,11 +82,15 @@ namespace SolneNia
             var content = ViewModel.Animations.ElementAtOrDefault((int)sourceItem.Item);
             if (content != null)
             {
-                // Removing first shrinks the list by one, so the drop index is clamped to the new
-                // count below. Dropping the last of three items past the end gives index 3, count
-                // 2, and it is inserted at 2.
+                // Removing first shrinks the list by one, so a drop index past the source shifts
+                // down by one and is clamped to the new count below. Dropping the last of three
+                // items past the end gives index 3, shifted to 2, and it is inserted at 2.
                 ViewModel.Animations.Remove(content);
                 var index = (int)indexPath.Item;
+                if ((int)sourceItem.Item < index)
+                {
+                    index--;
+                }
                 if (index >= ViewModel.Animations.Count)
                 {
                     index = ViewModel.Animations.Count;
