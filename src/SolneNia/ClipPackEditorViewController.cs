@@ -267,6 +267,7 @@ namespace SolneNia
 
           // Clamp row index
           var index = (int)row;
+          if ((int)packet.FirstIndex < index) index--;
           if (index >= vm.Animations.Count) index = vm.Animations.Count;
           if (index < 0) index = 0;
 
