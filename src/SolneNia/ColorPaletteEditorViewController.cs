@@ -106,7 +106,10 @@ namespace SolneNia
         {
             // Each keystroke updates the palette, which raises PropertyChanged and causes the list
             // row and unsaved marker to refresh.
-            SelectedPalette.Description = PaletteDescriptionText.Value;
+            if (SelectedPalette != null)
+            {
+                SelectedPalette.Description = PaletteDescriptionText.Value;
+            }
         }
 
         /// <summary>
@@ -116,7 +119,10 @@ namespace SolneNia
         /// <param name="e">Event data.</param>
         void PaletteNameText_Activated(object sender, EventArgs e)
         {
-            SelectedPalette.Name = PaletteNameText.StringValue;
+            if (SelectedPalette != null)
+            {
+                SelectedPalette.Name = PaletteNameText.StringValue;
+            }
         }
 
         /// <summary>
@@ -126,7 +132,10 @@ namespace SolneNia
         /// <param name="e">Event data.</param>
         void CreatorNameText_Activated(object sender, EventArgs e)
         {
-            SelectedPalette.Creator = PaletteCreatorText.StringValue;
+            if (SelectedPalette != null)
+            {
+                SelectedPalette.Creator = PaletteCreatorText.StringValue;
+            }
         }
 
         void Localization_LanguageChanged(object sender, EventArgs e)
