@@ -145,7 +145,8 @@ namespace SolneNia
         /// <param name="e">Event data.</param>
         void TextSwatchName_Activated(object sender, EventArgs e)
         {
-            SelectedSwatch.Name = TextSwatchName.StringValue;
+            if (SelectedSwatch != null)
+                SelectedSwatch.Name = TextSwatchName.StringValue;
         }
 
         /// <summary>
