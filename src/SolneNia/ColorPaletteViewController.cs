@@ -119,6 +119,8 @@ namespace SolneNia
                 }
                 else
                 {
+                    PaletteEditor.SelectedPalette = null;
+                    SelectedSwatch = null;
                     SaveButton.Enabled = false;
                     DuplicatePaletteButton.Enabled = false;
                     DeletePaletteButton.Enabled = false;
@@ -233,7 +235,7 @@ namespace SolneNia
             // The child editors are given the current selection directly, because
             // SelectedPalette's setter may have returned early without reaching them.
             PaletteEditor.SelectedPalette = ViewModel.SelectedPalette;
-            SwatchEditor.SelectedSwatch = ViewModel.SelectedPalette.SelectedSwatch;
+            SwatchEditor.SelectedSwatch = ViewModel.SelectedPalette?.SelectedSwatch;
             // Makes this controller the window delegate, so windowShouldClose: below is consulted
             // before the window closes.
             View.Window.WeakDelegate = this;
