@@ -86,13 +86,12 @@ namespace SolneNia.Converters
                 IBitmap bitmap = Mask ? image.MaskBitmap : image.Bitmap;
                 if (bitmap == null) { return Fallback; }
 
-                // ClipToMask returns a new bitmap, so the unclipped one is disposed here. This
-                // runs even when the bitmap is the image's own Bitmap or MaskBitmap.
+                // ClipToMask returns a new bitmap, so the clipped copy is disposed once it has
+                // been converted. The image's own Bitmap or MaskBitmap is left as it is.
                 if (Clip)
                 {
                     IBitmap clip = bitmap;
                     bitmap = clip.ClipToMask();
-                    clip.Dispose();
                 }
 
                 var img1 = bitmap.ToBitmap();
@@ -133,6 +132,10 @@ namespace SolneNia.Converters
                     }
                 }
                 var img = WPFUtil.ToBitmapSource(img1);
+                if (Clip)
+                {
+                    bitmap.Dispose();
+                }
                 return img;
             }
             catch (Exception ex)
@@ -258,6 +261,7 @@ namespace SolneNia.Converters
                 byte[] buffer = new byte[ms.Length];
                 ms.Read(buffer, 0, buffer.Length);
                 memoryStream.Write(buffer, 0, buffer.Length);
+                memoryStream.Position = 0;
             }
             bmp.BeginInit();
             bmp.StreamSource = memoryStream;
