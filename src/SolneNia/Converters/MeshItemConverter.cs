@@ -21,7 +21,7 @@ namespace SolneNia.Converters
                 if (v.Position != null)
                     item.Positions.Add(new System.Windows.Media.Media3D.Point3D(v.Position[0], -v.Position[2], v.Position[1]));
                 if (v.Normal != null)
-                    item.Normals.Add(new System.Windows.Media.Media3D.Vector3D(v.Normal[0], v.Normal[1], v.Normal[2]));
+                    item.Normals.Add(new System.Windows.Media.Media3D.Vector3D(v.Normal[0], -v.Normal[2], v.Normal[1]));
                 // Only the first UV set is used.
                 if (v.UV != null && v.UV.Count > 0)
                     item.TextureCoordinates.Add(new WpfPoint(v.UV[0][0], v.UV[0][1]));
