@@ -32,9 +32,9 @@ namespace SolneNia.Converters
                 return null;
 
             double output = 0;
-            // Only digits and a decimal point are accepted; a sign, exponent or group separator
+            // Digits, a sign, a decimal point and an exponent are accepted; a group separator
             // fails and gives null.
-            if (Double.TryParse(val, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out output))
+            if (Double.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out output))
                 return output;
 
             return null;
