@@ -759,7 +759,7 @@ public static class CloneEngine
                         foreach (var entry in entries)
                         {
                             var mtrl = (MaterialDefinition)entry.Material.Resource;
-                            if (mtrl.Material.DiffuseMap != null)
+                            if (mtrl.Material.DiffuseMap is { Texture: not null })
                             {
                                 // Only the diffuse texture gets its own copy. The alpha map is
                                 // then pointed at that same copy so both stay matched.
@@ -770,7 +770,7 @@ public static class CloneEngine
                                     renumber: true,
                                     result));
 
-                                if (mtrl.Material.AlphaMap != null)
+                                if (mtrl.Material.AlphaMap is { Texture: not null })
                                 {
                                     mtrl.Material.AlphaMap.Texture.Key.Set(mtrl.Material.DiffuseMap.Texture.Key);
                                 }
@@ -1486,7 +1486,7 @@ public static class CloneEngine
 
                             
 
-                            if (mtrl.Material.DiffuseMap != null)
+                            if (mtrl.Material.DiffuseMap is { Texture: not null })
                             {
                                 if (!FindUsages(result, all_models, objd.MaterialVariant, mtrl.Material.DiffuseMap.Texture.Key))
                                 {
