@@ -8,6 +8,15 @@ namespace SolneNia.Data.FileDb
     /// </summary>
     public class FiletableStateEventArgs : EventArgs
     {
+        public FiletableStateEventArgs()
+        {
+        }
+
+        public FiletableStateEventArgs(FiletableState filetableState)
+        {
+            FiletableState = filetableState;
+        }
+
         public FiletableState FiletableState { get; private set; }
     }
 }
