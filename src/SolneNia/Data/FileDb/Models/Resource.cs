@@ -25,11 +25,22 @@ namespace SolneNia.Data.FileDb.Models
 
         /// <summary>
         /// Equality follows the type, group and instance key only, not Id or PackageId. GetHashCode
-        /// is not overridden.
+        /// follows the same key.
         /// </summary>
         public bool Equals(Resource other)
         {
             return TypeId == other.TypeId && GroupId == other.GroupId && InstanceId == other.InstanceId;
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = (int)TypeId;
+                hash = hash * 31 + (int)GroupId;
+                hash = hash * 31 + InstanceId.GetHashCode();
+                return hash;
+            }
         }
     }
 }
