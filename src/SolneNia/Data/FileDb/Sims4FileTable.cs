@@ -49,7 +49,7 @@ namespace SolneNia.Data.FileDb
             new AssetPathProduct() { Type = ProductType.DLC, Location = "GP09", Name = "The Sims 4 Star Wars: Journey to Batuu" },
             new AssetPathProduct() { Type = ProductType.DLC, Location = "GP10", Name = "The Sims 4 Dream Home Decorator" },
             new AssetPathProduct() { Type = ProductType.DLC, Location = "GP11", Name = "The Sims 4 My Wedding Stories" },
-            new AssetPathProduct() { Type = ProductType.DLC, Location = "GP11", Name = "The Sims 4 Werewolves" },
+            new AssetPathProduct() { Type = ProductType.DLC, Location = "GP12", Name = "The Sims 4 Werewolves" },
             new AssetPathProduct() { Type = ProductType.DLC, Location = "SP01", Name = "The Sims 4 Luxury Party Stuff" },
             new AssetPathProduct() { Type = ProductType.DLC, Location = "SP02", Name = "The Sims 4 Perfect Patio Stuff" },
             new AssetPathProduct() { Type = ProductType.DLC, Location = "SP03", Name = "The Sims 4 Cool Kitchen Stuff" },
