@@ -18,7 +18,7 @@ namespace SolneNia.Data.IO.Animation
             // The base name is every underscore-separated part but the last, with a leading "_".
             // Example: "a_ctnm_3" splits into a, ctnm, 3 and gives "_a_ctnm_"; setting Number to 5
             // makes it "_a_ctnm_5".
-            this.base_name = "_" + string.Join("_", slot_name.Take(slot_name.Length - 1));
+            this.base_name = "_" + string.Join("_", slot_name.Take(slot_name.Length - 1)) + "_";
         }
 
         private const string _ctnm_ = "_ctnm_";
