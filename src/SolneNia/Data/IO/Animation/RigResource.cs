@@ -4112,7 +4112,7 @@ namespace SolneNia.Data.IO.Animation
             // The template becomes a regular expression, with each "#" replaced by a capturing
             // group of digits. Other characters in the name are used as regex syntax as they
             // stand. The pattern is not anchored, so it can match inside a longer bone name.
-            string pattern = name.Replace("#", "([0-9]*)");
+            string pattern = name.Replace("#", "([0-9]+)");
 
             // Only the first match in each bone name counts, and only its first capture group is
             // parsed. A second "#" in the template adds groups that are ignored. DefaultIfEmpty(0)
