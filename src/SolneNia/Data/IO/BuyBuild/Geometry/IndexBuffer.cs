@@ -137,10 +137,11 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             while (stream.Position < end)
             {
                 var index = 0;
-                // 16-bit values are read as signed, so a raw value of 0x8000 or above becomes
-                // negative. This matches differencing, where gaps can be negative.
+                // 16-bit values are read as signed only with differencing, where gaps can be
+                // negative; plain 16-bit indices are read as unsigned.
                 if (Flags.Index32) index = reader.ReadInt32();
-                else index = reader.ReadInt16();
+                else if (Flags.DifferencedIndices) index = reader.ReadInt16();
+                else index = (ushort)reader.ReadInt16();
 
                 if (Flags.DifferencedIndices)
                 {
