@@ -226,7 +226,10 @@ public class ModelLOD : LinkedResource, IMesh, IVersionResource {
 	private uint _version;
 	private List<ModelMesh> _meshes;
 
-	public ModelLOD(IResourceKey key) : base(key) { }
+	public ModelLOD(IResourceKey key) : base(key) {
+		Meshes = new List<ModelMesh>();
+		Version = 0x206u;
+	}
 
 	public ModelLOD() : this(new ResourceKey(Type)) { }
 
