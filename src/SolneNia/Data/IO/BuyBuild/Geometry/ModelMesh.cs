@@ -606,11 +606,19 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
 
 			dest_mesh.VertexCount = src_mesh.VertexCount;
 			// Recorded before the copy, because each write advances the buffer position.
-			dest_mesh.StreamOffset = (uint) inVB.BufferStream.Position;
-			outVB.BufferStream.Position = src_mesh.StreamOffset;
+			var write_pos = inVB.BufferStream.Position;
+			dest_mesh.StreamOffset = (uint) write_pos;
+			var read_pos = (long) src_mesh.StreamOffset;
 
 			for (int i = 0; i < src_mesh.VertexCount; i++)
-				inVB.WriteRaw(outVB.ReadRaw(inFormat.Stride));
+			{
+				outVB.BufferStream.Position = read_pos;
+				var raw = outVB.ReadRaw(inFormat.Stride);
+				read_pos = outVB.BufferStream.Position;
+				inVB.BufferStream.Position = write_pos;
+				inVB.WriteRaw(raw);
+				write_pos = inVB.BufferStream.Position;
+			}
 		}
 
 		/// <summary>
@@ -625,7 +633,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
 			if (!(Material.Resource is MaterialDefinition def))
 			{
 				var set = Material.Resource as MaterialSet;
-				if (!set.Entries.Any())
+				if (set == null || !set.Entries.Any())
 					return;
 				def = set.Entries.First().Material.Resource as MaterialDefinition;
 			}
