@@ -159,6 +159,8 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
                     }
                 }
 
+                stream.Position = stride_start + stride;
+
                 return vert;
             }
 
@@ -218,14 +220,14 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             public override bool Equals(object obj)
             {
                 if (obj is Buffer buff)
-                    return buff.GetHashCode() == this.GetHashCode();
+                    return buff.stream.ToArray().AsSpan().SequenceEqual(this.stream.ToArray());
 
                 return false;
             }
 
             public bool Equals(Buffer other)
             {
-                return other.GetHashCode() == this.GetHashCode();
+                return other.stream.ToArray().AsSpan().SequenceEqual(this.stream.ToArray());
             }
 
             public override int GetHashCode()
@@ -368,7 +370,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
 
         public void Clear()
         {
-            this.BufferData.Stream = new System.IO.MemoryStream();
+            this.BufferData.Clear();
         }
 
         #region Buffer I/O Implementation
@@ -388,7 +390,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
         #region IEquatable Implementation
         public override int GetHashCode()
         {
-            return Key.GetHashCode() ^ Version.GetHashCode() ^ Unknown.GetHashCode() ^ (SwizzleInfo != null ? SwizzleInfo.GetHashCode() : 0) ^ BufferData.GetHashCode();
+            return Key.GetHashCode() ^ Version.GetHashCode() ^ Unknown.GetHashCode() ^ (SwizzleInfo != null ? SwizzleInfo.GetHashCode() : 0) ^ (BufferData != null ? BufferData.GetHashCode() : 0);
         }
 
         public override bool Equals(object obj)
