@@ -82,7 +82,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
         public bool Equals(VertexSwizzleInfo other)
         {
             if (other == null) { return false; }
-            return other.GetHashCode() == this.GetHashCode();
+            return Equals(Key, other.Key) && (Segments == null ? other.Segments == null : other.Segments != null && Segments.SequenceEqual(other.Segments));
         }
     }
 
@@ -92,7 +92,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
         {
             if (other == null) return false;
             if (ReferenceEquals(this, other)) return true;
-            return VertexSize == other.VertexSize && VertexCount == other.VertexCount && ByteOffset == other.ByteOffset && Equals(Commands, other.Commands);
+            return VertexSize == other.VertexSize && VertexCount == other.VertexCount && ByteOffset == other.ByteOffset && (Commands == null ? other.Commands == null : other.Commands != null && Commands.SequenceEqual(other.Commands));
         }
 
         public override bool Equals(object obj)
@@ -105,7 +105,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
 
         public override int GetHashCode()
         {
-            return (int)(((VertexSize * 397) ^ VertexCount) * 397 ^ ByteOffset) * 397 ^ (Commands != null ? Commands.GetHashCode() : 0);
+            return (int)(((VertexSize * 397) ^ VertexCount) * 397 ^ ByteOffset) * 397 ^ (Commands != null ? Commands.Aggregate(0, (h, c) => unchecked(h * 397 ^ (int)c)) : 0);
         }
 
         private uint hrvertexsize;
