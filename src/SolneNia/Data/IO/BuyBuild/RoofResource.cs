@@ -71,6 +71,10 @@ namespace SolneNia.Data.IO.BuyBuild
         {
             // New roofs start at the newest version so that U3 is written on save.
             Version = kMaxVersion;
+            patternKey = new ResourceKey();
+            trimKey1 = new ResourceKey();
+            trimKey2 = new ResourceKey();
+            roofToolKey = new ResourceKey();
         }
 
         public RoofResource() : this(new ResourceKey(Type)) { }
@@ -86,7 +90,7 @@ namespace SolneNia.Data.IO.BuyBuild
 
             U1 = s.ReadUInt32();
             // Each key is replaced with a new instance rather than filled in place, so the
-            // constructor leaves these keys null until Read runs.
+            // empty keys made by the constructor are not reused.
             PatternKey = new ResourceKey();
             PatternKey.Instance = s.ReadUInt64();
             PatternKey.Type = s.ReadUInt32();
@@ -119,7 +123,7 @@ namespace SolneNia.Data.IO.BuyBuild
 
             s.Write(U1);
             // This writes keys as instance, type, group, the same order as Read. A roof that was
-            // never read has null keys and cannot be written.
+            // never read writes empty keys.
             s.Write(PatternKey.Instance);
             s.Write(PatternKey.Type);
             s.Write(PatternKey.Group);
