@@ -15,9 +15,9 @@ namespace SolneNia.Data.IO.BuyBuild
 
         private byte b1;
         private byte b2;
-        private IResourceKey trimKey;
+        private IResourceKey trimKey = new ResourceKey();
         private uint materialVariant;
-        private IResourceKey modelKey;
+        private IResourceKey modelKey = new ResourceKey();
 
         public byte B1
         {
@@ -72,7 +72,7 @@ namespace SolneNia.Data.IO.BuyBuild
             {
                 B2 = s.ReadByte();
             }
-            // The keys are created only in Read, so a trim that was never read has null keys.
+            // The keys are created anew in Read; a trim that was never read has empty keys.
             TrimKey = new ResourceKey();
             TrimKey.Instance = s.ReadUInt64();
             TrimKey.Type = s.ReadUInt32();
