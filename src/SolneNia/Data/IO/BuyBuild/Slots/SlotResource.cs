@@ -383,16 +383,15 @@ namespace SolneNia.Data.IO.BuyBuild.Slots
                     s.Write(slot.LegacyHash);
             }
 
-            // Only slots with a non-default offset are written, without their index, so a reader
-            // assigns them to the first slots in list order. A non-default offset after a default
-            // one therefore lands on a different slot after reload.
+            // Offsets are written for every slot up to the last one with a non-default offset,
+            // without their index, so a reader assigns them to the first slots in list order.
             void WriteOffset(IEnumerable<Slot> slots)
             {
                 // Matches the reader: an empty list writes no offset count.
                 if (slots.Any())
                 {
-                    var offsetSlots = slots.Where(x => !x.Offset.IsDefault)
-                        .ToArray();
+                    var offsetSlots = slots.Reverse().SkipWhile(x => x.Offset.IsDefault)
+                        .Reverse().ToArray();
                     s.Write(offsetSlots.Length);
                     foreach (var slot in offsetSlots)
                     {
