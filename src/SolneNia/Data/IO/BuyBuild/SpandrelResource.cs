@@ -216,9 +216,9 @@ namespace SolneNia.Data.IO.BuyBuild
             WriteModelList(s, ModelList2);
             WriteModelList(s, ModelList3);
             WriteModelList(s, ModelList4);
-            // The season fields are left out when Seasons1 is zero. A version 8 record whose
-            // Seasons1 is 0 but whose stream held the fields is written shorter than it was read.
-            if (Version >= 8 && Seasons1 != 0)
+            // From version 8 the season fields are always written, in the place where Read expects
+            // them.
+            if (Version >= 8)
             {
                 s.Write(Seasons1);
                 s.Write(Seasons2);
