@@ -96,10 +96,10 @@ namespace SolneNia.Data.IO.CAS
                         vx.Normal = bs_vx.Normal; 
                     }
                 }
-                else
+                else if (includeIds || vx.Index is null)
                 {
-                    // Vertices with no basis match always get a one-element zero index, whatever
-                    // includeIds says, because the format now declares an Index element.
+                    // Vertices with no basis match get a one-element zero index when IDs are
+                    // included or when they have none, because the format now declares an Index element.
                     vx.Index = new float[1];
                 }
             }
