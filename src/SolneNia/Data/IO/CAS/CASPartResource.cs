@@ -1643,6 +1643,7 @@ namespace SolneNia.Data.IO.CAS
             SpecularMap = new ResourceKey();
             EmissionMap = new ResourceKey();
             BlendGeometryKey = new ResourceKey();
+            ColorShiftMask = new ResourceKey();
             HideForOccultFlags = new OccultBitField(0);
             U1 = new OccultBitField(0);
             U2 = new OccultBitField(0);
