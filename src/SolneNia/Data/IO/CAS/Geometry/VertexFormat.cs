@@ -189,6 +189,6 @@ public class VertexFormat : Serializable
             }
         }
 
-        return base.Equals(f);
+        return true;
     }
 }
