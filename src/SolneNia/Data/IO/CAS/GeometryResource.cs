@@ -544,10 +544,10 @@ namespace SolneNia.Data.IO.CAS
                     }
                     memoryStream.Position = 0L;
                     byte[] rewrittenBytes = memoryStream.ToArray();
-                    // Runs up to the stored size, so the rewritten array must be at least
-                    // materialSize long. The length check above only logs, it does not stop the
+                    // Runs up to the stored size or the end of the rewritten array, whichever
+                    // comes first. The length check above only logs, it does not stop the
                     // loop.
-                    for (long offset = 0L; offset < materialSize; offset++)
+                    for (long offset = 0L; offset < materialSize && offset < rewrittenBytes.Length; offset++)
                     {
                         if (materialBytes[offset] != rewrittenBytes[offset])
                         {
