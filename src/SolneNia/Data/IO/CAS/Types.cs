@@ -234,7 +234,7 @@ namespace SolneNia.Data.IO.CAS
                     }
 
                     // make sure there's a stop at the last index
-                    if ((blendVertex == null && j == 0) || j == indexRange[i] - 1)
+                    if ((blendVertex == null && j == 0) || (j == indexRange[i] - 1 && (blendVertex == null || (blendVertex.Position == Vector3.Zero && blendVertex.Normal == Vector3.Zero))))
                         blendVertex = new BlendVertex(index);
                     else if (blendVertex != null && blendVertex.Position == Vector3.Zero && blendVertex.Normal == Vector3.Zero)
                         blendVertex = null;
