@@ -176,7 +176,7 @@ public class CutoutInfoTableEntry : Serializable {
         br.Write(number_of_levels);
         br.Write(unused);
 
-        bounds.Write(stream);
+        (bounds ?? new BoundingBox()).Write(stream);
 
         br.Write(model_flags.Value);
 
