@@ -102,8 +102,8 @@ namespace SolneNia.Data.IO.Core.Geometry
             // These element indices belong to this matrix layout. Swapping rows and columns would
             // give different angles.
             y = (float)Math.Atan2(-m.M31, m.M11);
-            z = (float)Math.Atan2(-m.M23, m.M22);
-            x = (float)Math.Asin(m.M21);
+            x = (float)Math.Atan2(-m.M23, m.M22);
+            z = (float)Math.Asin(m.M21);
         }
     }
 }
