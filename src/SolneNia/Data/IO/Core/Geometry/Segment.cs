@@ -17,7 +17,8 @@ namespace SolneNia.Data.IO.Core.Geometry
 
     public int GetHashCode(Segment obj)
     {
-      return obj.GetHashCode();
+      // Epsilon matching is not transitive, so only a constant hash stays consistent with Equals.
+      return 0;
     }
   }
 
