@@ -69,7 +69,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       set => this.position = value;
     }
 
-    private string FormatFloats(float[] fa) => string.Join<string>(",", ((IEnumerable<float>) fa).Select<float, string>((Func<float, string>) (x => x.ToString("0.00"))));
+    private string FormatFloats(float[] fa) => fa == null ? "" : string.Join<string>(",", ((IEnumerable<float>) fa).Select<float, string>((Func<float, string>) (x => x.ToString("0.00"))));
 
     /// <summary>
     /// Shows the second UV set, and the third only when there are more than two. The first UV set
@@ -79,8 +79,8 @@ namespace SolneNia.Data.IO.Core.Geometry
     {
       (object) this.FormatFloats(this.position),
       (object) this.FormatFloats(this.normal),
-      (object) this.FormatFloats(this.uv[1]),
-      this.uv.Count > 2 ? (object) this.FormatFloats(this.uv[2]) : (object) ""
+      this.uv != null && this.uv.Count > 1 ? (object) this.FormatFloats(this.uv[1]) : (object) "",
+      this.uv != null && this.uv.Count > 2 ? (object) this.FormatFloats(this.uv[2]) : (object) ""
     });
   }
 }
