@@ -113,7 +113,7 @@ namespace SolneNia.Data.IO.Images
         }
 
         /// <inheritdoc/>
-        public string DisplayName => Gibbed.Draneto.TextureFormats.DDS.HeaderExt.GetDesc(GetHeader());
+        public string DisplayName => Data != null && Data.Length > 0 ? Gibbed.Draneto.TextureFormats.DDS.HeaderExt.GetDesc(GetHeader()) : null;
 
         /// <summary>
         /// Returns DDS header
