@@ -10,7 +10,7 @@ namespace SolneNia.Data.IO.Json
         {
             // A string or a null token yields null instead of an error, so null reads back as
             // null.
-            if (reader.TryGetUInt64(out var v))
+            if (reader.TokenType == JsonTokenType.Number && reader.TryGetUInt64(out var v))
                 return v;
             return null;
         }
