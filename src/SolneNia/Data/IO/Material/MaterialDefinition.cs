@@ -29,6 +29,7 @@ namespace SolneNia.Data.IO.Material
             // New definitions start at 0x103. This is the same value that ReadData passes to
             // CheckVersion.
             version = 0x103;
+            material = new MaterialBlock();
         }
 
         public MaterialDefinition() : this(new ResourceKey(MaterialDefinition.Type))
