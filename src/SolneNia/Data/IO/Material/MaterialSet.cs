@@ -17,7 +17,7 @@ namespace SolneNia.Data.IO.Material
         private uint version = 0x300;
         private uint name_hash;
         private uint default_material;
-        private List<MaterialSetEntry> entries;
+        private List<MaterialSetEntry> entries = new List<MaterialSetEntry>();
 
         public MaterialSet(IResourceKey key) : base(key)
         {
