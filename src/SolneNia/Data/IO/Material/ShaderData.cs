@@ -278,8 +278,8 @@ namespace SolneNia.Data.IO.Material
                 return string.Join(",", FloatValue.Select(x => x.ToString("F3")));
             }
 
-            // Any other value uses its own ToString, so value must be non-null here.
-            return value.ToString();
+            // Any other value uses its own ToString; a null value formats as an empty string.
+            return value?.ToString() ?? string.Empty;
         }
 
         public override string ToString()
