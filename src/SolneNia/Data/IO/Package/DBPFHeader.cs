@@ -30,7 +30,7 @@ namespace SolneNia.Data.IO.Package
         private uint unused4 = 3;
         private uint index_record_position;
         private uint[] unused3 = new uint[3];
-        private uint[] unused5 = new uint[6];
+        private uint[] unused5 = new uint[7];
         public DBPFHeader()
         {
 
@@ -40,7 +40,7 @@ namespace SolneNia.Data.IO.Package
             file_version_minor = 1;
             unused4 = 3;
             unused3 = new uint[3];
-            unused5 = new uint[6];
+            unused5 = new uint[7];
         }
 
         public const int Size = 96;
@@ -263,7 +263,7 @@ namespace SolneNia.Data.IO.Package
             writer.Write(this.index_record_entry_count);
             writer.Write(this.index_record_position_low);
             writer.Write(this.index_record_size);
-            // Writes as many words as each array holds, so an array length other than 3 or 6
+            // Writes as many words as each array holds, so an array length other than 3 or 7
             // changes the header's size on disk.
             foreach (var u in unused3)
                 writer.Write(u);
