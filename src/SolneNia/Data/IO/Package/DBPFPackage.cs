@@ -1218,7 +1218,7 @@ namespace SolneNia.Data.IO.Package
 
             foreach (var entry in this.Entries)
             {
-                if (entry.Type != NameMapResource.Type)
+                if (entry.Type != NameMapResource.Type || entry.CompressionType == DBPFCompressionType.DeletedRecord)
                 {
                     continue;
                 }
