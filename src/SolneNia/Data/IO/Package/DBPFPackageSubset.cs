@@ -30,7 +30,7 @@ public class DBPFPackageSubset : ViewModelBase, IDBPFPackage
 	public long DiskSize => basis.DiskSize;
 
 	public IPackedResource FetchResource(Type t, IResourceKey key, bool nocache = false) =>
-		FetchResource(t, FindKey(key), nocache);
+		FindKey(key) is IDBPFResourcePointer p ? FetchResource(t, p, nocache) : null;
 
 	public IPackedResource FetchResource(Type t, IDBPFResourcePointer key, bool nocache = false) {
 		// A cached object of another type does not count, so it is fetched again.
@@ -193,8 +193,7 @@ public class DBPFPackageSubset : ViewModelBase, IDBPFPackage
 		SubSettedEntries.Where(selector);
 
 	/// <summary>
-	/// Returns null when the key is not in the subset, and FetchResource then receives a null
-	/// pointer.
+	/// Returns null when the key is not in the subset, and FetchResource then returns null.
 	/// </summary>
 	public IDBPFResourcePointer FindKey(IResourceKey key) => SubSettedEntries.FirstOrDefault(x => x.Equals(key));
 
