@@ -162,7 +162,7 @@ public class MergedFolderItem : Serializable
 	public override string ToString() => $@"\{Name}\";
 
 	[Browsable(false)]
-	public bool IsEmpty => Packages.Any() || Folders.Any(x => !x.IsEmpty);
+	public bool IsEmpty => !Packages.Any() && Folders.All(x => x.IsEmpty);
 
 	[Browsable(false)]
 	public MergedFolderItem Parent {
