@@ -105,7 +105,9 @@ namespace SolneNia.Data.IO.Package {
             package.Remove();
             // Manifest removal happens first; commit=false lets a caller batch several deletions
             // before one manifest rewrite.
-            foreach(var r in package.Resources) merged_package.Remove(r);
+            foreach(var r in package.Resources)
+                if (!merged_package.Manifest.EnumeratePackages().Any(p => p.Resources.Contains(r)))
+                    merged_package.Remove(r);
             if (commit)
                 UpdateManifest();
         }
@@ -243,6 +245,10 @@ namespace SolneNia.Data.IO.Package {
                 sw.Seek((long)merged_package.Header.IndexRecordPosition, SeekOrigin.Begin);
 
                 WriteMergedDataStream(new_packages, sw);
+                if (manifest != null) {
+                    merged_package.ClearManifest();
+                    WriteMergedPackageManifest(sw, merged_package, manifest);
+                }
                 merged_package.WriteIndexTable(sw);
 
                 // Duplicates skipped during writing can leave the estimate too large, so the tail
