@@ -173,7 +173,7 @@ public class SQLitePackageEntryStorage : IPackageEntryStorage, IPackageEntryQuer
             // An interpolated enum would print its name, so CompressionType is cast to a number.
             // Instance is cast to match the signed column.
             sb.Append(
-                $"({e.Type},{e.Group},{(long)e.Instance},{e.Offset},{e.Size},{e.SizeDecompressed},{e.Committed},{(ushort)e.CompressionType}),"
+                FormattableString.Invariant($"({e.Type},{e.Group},{(long)e.Instance},{e.Offset},{e.Size},{e.SizeDecompressed},{e.Committed},{(ushort)e.CompressionType}),")
             );
         }
         // Drops the comma after the last tuple.
