@@ -13,7 +13,7 @@ namespace SolneNia.Data.IO
     public class RegionDescriptionResource : PackedResource, IDisplayName, IVersionResource
     {
         /// <summary>
-        /// Version given to newly built resources, and the value Write passes to CheckVersion.
+        /// Version given to newly built resources.
         /// </summary>
         private static readonly uint RESOURCE_VERSION = 11;
         public static uint Type = 3596464121;
@@ -447,7 +447,7 @@ namespace SolneNia.Data.IO
         {
             var s = new BinaryStreamWrapper(stream);
 
-            this.CheckVersion(RESOURCE_VERSION);
+            this.CheckVersion(12);
             s.Write(Version);
             s.Write(RegionNameKey);
             s.Write(RegionDescriptionKey);
