@@ -357,7 +357,7 @@ public abstract class TuningResourceBase : XmlResource, IDisplayName {
         get { return GetRootAttribute("i"); }
         set {
             if (string.Equals(Type, value)) return;
-            SetRootAttribute("i", value.ToString());
+            SetRootAttribute("i", value);
             OnPropertyChanged();
             IsChanged = true;
         }
@@ -367,7 +367,7 @@ public abstract class TuningResourceBase : XmlResource, IDisplayName {
         get { return GetRootAttribute("c"); }
         set {
             if (string.Equals(Class, value)) return;
-            SetRootAttribute("c", value.ToString());
+            SetRootAttribute("c", value);
             OnPropertyChanged();
             IsChanged = true;
         }
@@ -377,7 +377,7 @@ public abstract class TuningResourceBase : XmlResource, IDisplayName {
         get { return GetRootAttribute("m"); }
         set {
             if (string.Equals(Module, value)) return;
-            SetRootAttribute("m", value.ToString());
+            SetRootAttribute("m", value);
             OnPropertyChanged();
             IsChanged = true;
         }
@@ -394,7 +394,7 @@ public abstract class TuningResourceBase : XmlResource, IDisplayName {
             OnPropertyChanged("DisplayName");
             // A name that contains a colon sets the id to its 64-bit FNV hash with the top bit
             // forced on, so the id always has the high bit set.
-            if(value!.Contains(":")) {
+            if(value != null && value.Contains(":")) {
                 TuningId = (FNV.Hash64(value) | 0x8000_0000_0000_0000);
             }
             
