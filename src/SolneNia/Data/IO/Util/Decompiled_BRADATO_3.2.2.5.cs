@@ -182,7 +182,7 @@ namespace SolneNia.Data.IO.Util
 		{
 			string text = string.Empty;
 			// Reads in the reader's own encoding until a NUL character, which is not included.
-			for (char c = br.ReadChar(); Convert.ToByte(c) != 0; c = br.ReadChar())
+			for (char c = br.ReadChar(); c != '\0'; c = br.ReadChar())
 			{
 				text += c;
 			}
