@@ -318,10 +318,11 @@ namespace SolneNia.Data.IO
 
                 // A negative count reads no entries.
                 int l1_count = br.ReadInt32();
+                L1.Clear();
                 for (int i = 0; i < l1_count; i++)
                 {
-                    // L1 is not cleared first, so reading into an instance that already has
-                    // entries appends to them.
+                    // L1 is cleared first, so reading into an instance that already has
+                    // entries replaces them.
                     L1.Add(br.ReadUInt32());
                 }
 
