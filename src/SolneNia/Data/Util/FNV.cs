@@ -38,7 +38,7 @@ namespace SolneNia.Data.Util
                 hash_value = (hash_value >> size) ^ (hash_value & (ulong.MaxValue >> (64 - size)));
 
             if (setHighBit)
-                hash_value |= (1UL << (fnvSize - 1));
+                hash_value |= (1UL << (size - 1));
 
             return hash_value;
         }
