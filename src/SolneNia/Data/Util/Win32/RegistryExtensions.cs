@@ -25,7 +25,7 @@ namespace SolneNia.Data.Util.Win32
                 // String values are converted by a static Parse(string) on the property type.
                 // Values of other kinds are assigned as they are and must already match.
                 var parse = prop.PropertyType.GetMethod("Parse", new Type[] { typeof(string) });
-                if (parse != null)
+                if (parse != null && val is string)
                     val = parse.Invoke(null, new object[] { val });
                 prop.SetValue(obj, val, null);
             }
