@@ -186,9 +186,9 @@ namespace SolneNia
         public override void SelectionDidChange(NSNotification notification)
         {
             NSTableView tableView = (NSTableView)notification.Object;
-            // If no row is selected, SelectedRow is -1 and ElementAt throws; a row count of 0
+            // If no row is selected, SelectedRow is -1 and the selected clip is cleared; a row count of 0
             // always goes down this path.
-            var item = this.vc.Items.ElementAt((int)tableView.SelectedRow);
+            var item = this.vc.Items.ElementAtOrDefault((int)tableView.SelectedRow);
             this.vc.SelectedClip = item;
         }
     }
