@@ -19,10 +19,10 @@ public class JNGCompress : WindowsTextureCompress, ITextureCompress
     private static byte[] ExtractAlphaMaskBytes(Bitmap bitmap_original)
     {
         var rect = new Rectangle(0, 0, bitmap_original.Width, bitmap_original.Height);
-        using var b = bitmap_original.Clone(rect, PixelFormat.Format32bppRgb);
+        using var b = bitmap_original.Clone(rect, PixelFormat.Format32bppArgb);
         var bmpData = b.LockBits(rect, ImageLockMode.ReadOnly, b.PixelFormat);
         int pixelCount = bmpData.Width * bmpData.Height;
-        // Byte 3 of each 4-byte pixel is read; the clone is Format32bppRgb, so this is the fourth
+        // Byte 3 of each 4-byte pixel is read; the clone is Format32bppArgb, so this is the alpha
         // byte of that layout.
         int offset = 3;
         byte[] colorgray = new byte[pixelCount];
