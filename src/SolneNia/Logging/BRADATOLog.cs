@@ -55,8 +55,9 @@ namespace SolneNia.Logging {
 				// starts at 8 full days.
 				if (DateTime.Now.Subtract(date).Days <= 7) { continue; }
 				try { File.Delete(file); }
-				catch (Exception ex) {
-					throw new BRADATOLogException("Failed to delete old log files.", ex);
+				catch (Exception) {
+					// An old file that cannot be deleted now is left for a later run.
+					continue;
 				}
 			}
 		}
