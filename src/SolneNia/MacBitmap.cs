@@ -105,7 +105,7 @@ namespace SolneNia
 
             var dstImage = graph_img;
 
-            using (var context = new CGBitmapContext(null, width, height, graph_img.BitsPerComponent, width * 4, CGColorSpace.CreateDeviceRGB(), CGImageAlphaInfo.PremultipliedLast))
+            using (var context = new CGBitmapContext(null, width, height, 8, width * 4, CGColorSpace.CreateDeviceRGB(), CGImageAlphaInfo.PremultipliedLast))
             {
                 context.DrawImage(new CGRect(new CGPoint(), new CGSize(width, height)), graph_img);
                 dstImage = context.ToImage();
