@@ -43,7 +43,7 @@ namespace SolneNia
             // gives per-file rather than per-folder events.
             fs = new FSEventStream(new FSEventStreamCreateOptions
             {
-                PathsToWatch = new[] { path, ms.AbsoluteString },
+                PathsToWatch = new[] { path, ms.Path },
                 Flags = FSEventStreamCreateFlags.NoDefer | FSEventStreamCreateFlags.WatchRoot | FSEventStreamCreateFlags.FileEvents | FSEventStreamCreateFlags.UseExtendedData,
                 Latency = TimeSpan.FromMilliseconds(0)
             });
