@@ -201,6 +201,7 @@ namespace SolneNia
                 {
                     svc.ViewModel = null;
                 }
+                CurrentPreviewViewController.View.RemoveFromSuperview();
                 CurrentPreviewViewController.RemoveFromParentViewController();
                 CurrentPreviewViewController.Dispose();
                 CurrentPreviewViewController = null;
