@@ -130,8 +130,9 @@ namespace SolneNia
 
 		void UpdatePreview ()
 		{
-			// Unlike the setter, this does not check TexturesView for null.
-			TexturesView.ReloadData ();
+			// Like the setter, this checks TexturesView for null.
+			if (TexturesView != null)
+				TexturesView.ReloadData ();
 		}
 
 		void Swatch_OnPropertyChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)
