@@ -20,6 +20,8 @@ namespace SolneNia
         /// </summary>
         BuyBuildSwatchContent swatch;
 
+        bool tagsHooked;
+
         public ObjectTooltipEditorViewController(IntPtr handle) : base(handle)
         {
         }
@@ -44,6 +46,7 @@ namespace SolneNia
             // ObjectTooltipEditor must be non-null here; appearing with no tooltip-capable swatch
             // throws.
             ObjectTooltipEditor.AvailableTags.CollectionChanged += AvailableTags_CollectionChanged;
+            tagsHooked = true;
 
             Localization.LanguageChanged += Localization_LanguageChanged;
 
@@ -58,6 +61,7 @@ namespace SolneNia
             tagCombo.Activated -= TagCombo_Activated;
 
             ObjectTooltipEditor.AvailableTags.CollectionChanged -= AvailableTags_CollectionChanged;
+            tagsHooked = false;
 
             Localization.LanguageChanged -= Localization_LanguageChanged;
         }
@@ -125,6 +129,9 @@ namespace SolneNia
                         Translate();
 
                         desc.ObjectTooltipEditor.Items.CollectionChanged -= Items_CollectionChanged;
+
+                        if (tagsHooked)
+                            desc.ObjectTooltipEditor.AvailableTags.CollectionChanged -= AvailableTags_CollectionChanged;
                     }
                 }
 
@@ -135,6 +142,9 @@ namespace SolneNia
                     Translate();
 
                     desc2.ObjectTooltipEditor.Items.CollectionChanged += Items_CollectionChanged;
+
+                    if (tagsHooked)
+                        desc2.ObjectTooltipEditor.AvailableTags.CollectionChanged += AvailableTags_CollectionChanged;
                 }
             }
         }
