@@ -43,7 +43,7 @@ namespace SolneNia {
                 case nameof(ViewModel.IsBusy):
                 case nameof(ViewModel.MergedPackagePath):
                 case nameof(ViewModel.OutputPath):
-                    BeginInvokeOnMainThread(UpdateUI);
+                    BeginInvokeOnMainThread(() => { if (ViewModel != null) UpdateUI(); });
                     break;
             }
         }
