@@ -63,7 +63,7 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// The view disposes its view model, so it owns it; setting null also unsubscribes from the
+        /// The view disposes its view model, so it owns it; clearing it also unsubscribes from the
         /// data.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -72,8 +72,10 @@ namespace SolneNia
 
             if(ViewModel != null)
             {
+                if (this.selectedObject.Data is INotifyPropertyChanged oldInp)
+                    oldInp.PropertyChanged -= Inp_PropertyChanged;
                 ViewModel.Dispose();
-                ViewModel = null;
+                this.selectedObject = null;
             }
         }
 
