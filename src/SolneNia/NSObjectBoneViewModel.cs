@@ -10,8 +10,8 @@ namespace SolneNia
     public class NSObjectBoneViewModel : NSObject
     {
 		/// <summary>
-		/// Holds the bone for one outline row. A new wrapper is made on each call, so rows are
-		/// compared by Bone.
+		/// Holds the bone for one outline row. RigEditorViewController keeps one wrapper per bone;
+		/// rows are compared by Bone.
 		/// </summary>
 		public NSObjectBoneViewModel (ObjectBoneViewModel bone)
         {

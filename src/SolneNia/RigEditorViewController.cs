@@ -26,6 +26,19 @@ namespace SolneNia
         /// </summary>
         private bool updating_selection;
 		private BoneEditorViewController _boneEditor;
+        /// <summary>
+        /// Keeps the row wrappers alive for as long as the outline may show them, one per bone.
+        /// </summary>
+        private readonly Dictionary<ObjectBoneViewModel, NSObjectBoneViewModel> _wrappers = new Dictionary<ObjectBoneViewModel, NSObjectBoneViewModel>();
+
+        private NSObjectBoneViewModel Wrap(ObjectBoneViewModel bone)
+        {
+            if (!_wrappers.TryGetValue(bone, out var wrapper)) {
+                wrapper = new NSObjectBoneViewModel(bone);
+                _wrappers[bone] = wrapper;
+            }
+            return wrapper;
+        }
 
 		public RigEditorViewController (IntPtr handle) : base (handle)
         {
@@ -165,9 +178,9 @@ namespace SolneNia
         public NSObject GetChild (NSOutlineView outlineView, nint childIndex, NSObject item)
         {
             if (!(item is NSObjectBoneViewModel bone)) {
-                return new NSObjectBoneViewModel(ViewModel.Bones.Where(x => x.Parent == x.NoneBone).ElementAt((int)childIndex));
+                return Wrap(ViewModel.Bones.Where(x => x.Parent == x.NoneBone).ElementAt((int)childIndex));
             }
-            return new NSObjectBoneViewModel(ViewModel.Bones.Where(x => x.Parent == bone.Bone).ElementAt((int)childIndex));
+            return Wrap(ViewModel.Bones.Where(x => x.Parent == bone.Bone).ElementAt((int)childIndex));
         }
 
         [Export("outlineView:isItemExpandable:")]
