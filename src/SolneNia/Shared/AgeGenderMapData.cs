@@ -10,8 +10,8 @@ namespace SolneNia.Shared
         }
 
         /// <summary>
-        /// All adult sets in a resource are joined into one sequence before pairing, so their order
-        /// decides which toddler instance each adult key gets.
+        /// Each adult set in a resource is paired by position with a toddler set of its gender, or
+        /// else the first toddler set, so an adult key gets the toddler instance at the same index.
         /// </summary>
         private static Dictionary<ulong, ulong> GetToddlerMap(AgeGenderMapResource[] humanSliderMaps)
         {
@@ -23,7 +23,8 @@ namespace SolneNia.Shared
                 var adults = res.Sets.Where(x => x.AgeGenderFlags.Adult);
                 var toddler = res.Sets.FirstOrDefault(x => x.AgeGenderFlags.Toddler);
 
-                foreach (var pair in adults.SelectMany(x => x.Instances).Zip(toddler.Instances, (a, b) => Tuple.Create(a, b)))
+                foreach (var adult in adults)
+                foreach (var pair in adult.Instances.Zip((res.Sets.FirstOrDefault(x => x.AgeGenderFlags.Toddler && (x.AgeGenderFlags.Male && adult.AgeGenderFlags.Male || x.AgeGenderFlags.Female && adult.AgeGenderFlags.Female)) ?? toddler).Instances, (a, b) => Tuple.Create(a, b)))
                 {
                     // Adult entries holding ulong.MaxValue still take up a position but are never
                     // mapped, which keeps the next pairs aligned.
