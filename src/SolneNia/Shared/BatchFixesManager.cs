@@ -107,8 +107,7 @@ public class BatchFixHistoryResource : PackedResource
             History
                 .Records
                 .Where(x => x.BatchFixName == logName)
-                .OrderByDescending(x => DateTime.Parse(x.Timestamp))
-                .FirstOrDefault();
+                .LastOrDefault();
 
         // Null means the named fix was never logged.
         return record?.BatchFixVersion;
