@@ -13,8 +13,8 @@ namespace SolneNia.Shared.Common
                 foreach (var swatch in cc.Swatches.OfType<WallSwatchContent>())
                 {
                     // Uses the diffuse texture of the height-3 wall entry; a swatch with no such
-                    // entry makes FirstOrDefault return null and the next access throw.
-                    var texture = swatch.WallEntries.FirstOrDefault(x => x.Height == 3).Textures.FirstOrDefault(x => x.ShaderField == ShaderField.DiffuseMap);
+                    // entry yields no texture and is skipped.
+                    var texture = swatch.WallEntries.FirstOrDefault(x => x.Height == 3)?.Textures.FirstOrDefault(x => x.ShaderField == ShaderField.DiffuseMap);
                     if (texture != null)
                     {
                         swatch.CatalogThumbnailManager.CatalogThumbnail = swatch.GenerateThumbnail(texture);
