@@ -80,7 +80,7 @@ namespace SolneNia.Shared.Common
                             // DisableFormatting writes the document without added indentation or
                             // line breaks, keeping the stored tuning compact.
                             doc.Save(msWrite, System.Xml.Linq.SaveOptions.DisableFormatting);
-                            res.XmlData.XmlText = Encoding.UTF8.GetString(msWrite.ToArray());
+                            res.XmlData.XmlText = Encoding.UTF8.GetString(msWrite.ToArray()).TrimStart('\uFEFF');
                         }
                     }
                     catch (Exception e)
@@ -189,8 +189,9 @@ namespace SolneNia.Shared.Common
                 return;
             }
 
-            // The plain cast yields null for any other view model, and then reading Rigs throws.
-            var m = (doc.StudioViewModel as ObjectCustomContentViewModel);
+            // Any other view model has no rigs to count, so the command returns.
+            if (!(doc.StudioViewModel is ObjectCustomContentViewModel m))
+                return;
 
             var sb = new StringBuilder();
 
@@ -247,7 +248,8 @@ namespace SolneNia.Shared.Common
                 return;
             }
 
-            var m = (doc.StudioViewModel as ObjectCustomContentViewModel);
+            if (!(doc.StudioViewModel is ObjectCustomContentViewModel m))
+                return;
 
             int n = 0;
             foreach (var rig in m.Rigs)
@@ -284,7 +286,8 @@ namespace SolneNia.Shared.Common
                 return;
             }
 
-            var m = (doc.StudioViewModel as ObjectCustomContentViewModel);
+            if (!(doc.StudioViewModel is ObjectCustomContentViewModel m))
+                return;
 
             int cnt = 0;
             foreach (var rig in m.Rigs)
