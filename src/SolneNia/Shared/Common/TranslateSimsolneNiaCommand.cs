@@ -23,7 +23,7 @@ namespace SolneNia.Shared.Common
             // The saved culture wins; with none, the current UI culture is used.
             CultureInfo langInfo = new CultureInfo(Settings.Default.Culture ?? CultureInfo.CurrentCulture.Name);
             // The English set with blank values removed supplies the keys and the Comment column.
-            var resourceSet = resourceManager.GetResourceSet(engInfo, false, true).OfType<DictionaryEntry>().Where(s => !string.IsNullOrWhiteSpace(s.Value?.ToString())).ToArray();
+            var resourceSet = resourceManager.GetResourceSet(engInfo, true, true).OfType<DictionaryEntry>().Where(s => !string.IsNullOrWhiteSpace(s.Value?.ToString())).ToArray();
 
             // CSV escaping: every double quote doubles, as in a"b to a""b; fields are then wrapped
             // in quotes.
