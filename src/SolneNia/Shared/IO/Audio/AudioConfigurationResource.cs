@@ -412,7 +412,7 @@ namespace SolneNia.Shared.IO.Audio
                 get => (T) DataObject;
                 set
                 {
-                    if (Equals(Data, value)) return;
+                    if (Equals(DataObject, value)) return;
                     DataObject = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Data));
