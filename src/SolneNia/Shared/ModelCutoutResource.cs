@@ -177,21 +177,22 @@ namespace SolneNia.Shared
                 }
                 var newPoints = new List<Edge>();
                 var points = value
-                    .Split(new[] {Environment.NewLine}, StringSplitOptions.RemoveEmptyEntries)
-                    .Where(x => !string.IsNullOrWhiteSpace(x))
-                    .Select(ParseVector3)
+                    .Split(new[] {Environment.NewLine}, StringSplitOptions.None)
+                    .Select(x => string.IsNullOrWhiteSpace(x) ? (Vector3?)null : ParseVector3(x))
                     .ToArray();
 
-                // Each line after the first becomes an edge from the previous point to it, so N
-                // points give N-1 edges. Blank lines between loops are dropped before this step,
-                // which means separate loops are joined by one extra bridging edge.
+                // Each line after the first becomes an edge from the previous point to it. Blank
+                // lines separate loops, so no edge crosses them, and repeated points add no edge.
                 for (var i = 1; i < points.Length; i++) {
                     var before = points[i - 1];
                     var current = points[i];
+                    if (before == null || current == null || before == current) {
+                        continue;
+                    }
 
                     newPoints.Add(new Edge {
-                        PointA = current,
-                        PointB = before,
+                        PointA = current.Value,
+                        PointB = before.Value,
                     });
                 }
                 Edges.Clear();
@@ -398,6 +399,9 @@ namespace SolneNia.Shared
             AddBoundingBoxCutout(cameraBoundingBox, this);
 
             OnPropertyChanged(nameof(Bitmap));
+            IsChanged = true;
+            OnPropertyChanged(nameof(PointListText));
+            OnPropertyChanged("SolneNia.Data.IO.Images.IImagePreview.PreviewImage");
 
             return true;
         }
