@@ -308,8 +308,8 @@ namespace SolneNia.Shared
             for (int i = 0; i < count; i++)
             {
                 // Moves to the next group when its StartIndex is reached. Groups with no records
-                // in between are passed over one per record.
-                if (currentGroupId + 1 < groups.Length && (long)groups[currentGroupId + 1].StartIndex == i)
+                // in between are all passed over before the record is read.
+                while (currentGroupId + 1 < groups.Length && (long)groups[currentGroupId + 1].StartIndex == i)
                 {
                     currentGroup = groups[++currentGroupId];
                 }
