@@ -39,9 +39,9 @@ namespace SolneNia.Shared
             {
                 foreach (var res in targets.OfType<PackedResource>().ToArray())
                 {
-                    // Keeps the low 28 bits, not 32; for example 0x1234567890ABCDEF becomes
-                    // 0x090ABCDEF & 0xFFFFFFF = 0x90ABCDEF.
-                    var shortInstance = (uint)(res.Key.Instance & 0xFFFFFFF);
+                    // Keeps the low 32 bits; for example 0x1234567890ABCDEF becomes
+                    // 0x1234567890ABCDEF & 0xFFFFFFFF = 0x90ABCDEF.
+                    var shortInstance = (uint)(res.Key.Instance & 0xFFFFFFFF);
                     var longInstance = res.Key.Instance;
 
                     foreach (var otherres in ctx.Package.FindAllByInstance(longInstance).Select(x => ctx.Package.FetchResource<BasicResource>(x)).ToArray())
