@@ -68,7 +68,7 @@ namespace SolneNia.Shared
 
         /// <summary>
         /// Only input starting with "y" or "Y" counts as yes; an empty line means no. ReadLine
-        /// returns null at end of input, and ToLower then throws.
+        /// returns null at end of input, which also means no.
         /// </summary>
         public bool Confirm(string message, string caption = null)
         {
@@ -77,7 +77,7 @@ namespace SolneNia.Shared
             Console.WriteLine($"{message}");
             Console.Write($"(Y/N):");
             var key = Console.ReadLine();
-            return key.ToLower().StartsWith("y");
+            return key != null && key.ToLower().StartsWith("y");
         }
 
         /// <summary>
