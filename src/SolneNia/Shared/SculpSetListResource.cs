@@ -118,8 +118,9 @@ public class SculpSetListResource : PackedResource, IVersionResource
 		data.Write(Sets.Count);
 
 		// Each set is written with SetLength instances, the smallest count among the sets. With
-		// counts 5 and 3, only the first 3 of each are kept. Min throws on an empty Sets list.
-		SetLength = Sets.Min(x => x.SculptInstances.Count());
+		// counts 5 and 3, only the first 3 of each are kept. An empty Sets list keeps SetLength.
+		if (Sets.Count > 0)
+			SetLength = Sets.Min(x => x.SculptInstances.Count());
 		data.Write(SetLength);
 
 		foreach (var i in Sets)
