@@ -110,7 +110,7 @@ namespace SolneNia.Shared
                     // blend geometry key is skipped whole and keeps its adult instance.
                     if (Clone<SimModifierResource>(package,
                         modifier.Instance, x => x.BlendGeometry?.Resource?.Key != null &&
-                    Clone<BlendGeometryResource>(package, x.Key.Instance, y => true, out newModBlend, out oldModBlend), out SimModifierResource mod, out SimModifierResource original2))
+                    Clone<BlendGeometryResource>(package, x.BlendGeometry.Resource.Key.Instance, y => true, out newModBlend, out oldModBlend), out SimModifierResource mod, out SimModifierResource original2))
                     {
                         modifier.Instance = mod.Key.Instance;
                         mod.BlendGeometry.Resource.Key.Set(newModBlend.Key);
@@ -135,7 +135,7 @@ namespace SolneNia.Shared
                     BlendGeometryResource newSculptBlend = null;
                     if (Clone<SculptResource>(package,
                         sculpt.Instance, x => x.BlendGeometry?.Resource?.Key != null &&
-                    Clone<BlendGeometryResource>(package, x.Key.Instance, y => true, out newSculptBlend, out oldSculptBlend), out SculptResource res, out SculptResource original2))
+                    Clone<BlendGeometryResource>(package, x.BlendGeometry.Resource.Key.Instance, y => true, out newSculptBlend, out oldSculptBlend), out SculptResource res, out SculptResource original2))
                     {
                         sculpt.Instance = res.Key.Instance;
                         res.BlendGeometry.Resource.Key.Set(newSculptBlend.Key);
