@@ -87,9 +87,10 @@ namespace SolneNia.Shared
                         BasicResource res = ctx.Package.FetchResource<BasicResource>(ptr);
                         if (res != null)
                         {
-                            // replaceRes must be non-null here; the global lookups above can
-                            // return null.
-                            res.Data = replaceRes.Data;
+                            // The global lookups above can return null; the local data is then
+                            // left as it is.
+                            if (replaceRes != null)
+                                res.Data = replaceRes.Data;
                             break;
                         }
                     }
