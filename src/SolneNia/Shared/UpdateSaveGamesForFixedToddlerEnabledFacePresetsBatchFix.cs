@@ -295,6 +295,8 @@ public class UpdateSaveGamesForFixedToddlerEnabledFacePresetsBatchFix : BatchRes
                 // Adult instances are paired with toddler instances by position; Zip stops at the
                 // shorter list.
                 var toddlers = res.Sets.FirstOrDefault(x=> x.AgeGenderFlags.Toddler && x.Species == Species.Human);
+                if (toddlers == null)
+                    continue;
 
                 foreach (var adult in adults)
                 {
