@@ -105,12 +105,12 @@ namespace SolneNia.Shared.ViewModels.App.Features
 
         /// <summary>
         /// async void: exceptions here are not observed by any caller. tuning_items is null if
-        /// loading failed, and then Any() throws.
+        /// loading failed, and then nothing is shown.
         /// </summary>
         public async void ExecuteCreateCommand()
         {
             var tuning_items = await GetTuningItems();
-            if (tuning_items.Any())
+            if (tuning_items != null && tuning_items.Any())
                 Parent.Window.ShowExtractTuningDialog(AppModel.Instance.GameFileTable.TuningItems);
         }
 
