@@ -42,7 +42,7 @@ class FencePrototype : BuyBuildPrototypeBase
         var og_variant = resource.MaterialVariant;
         var new_variant = og_variant;
         if (options.Mode != CloneRenumberOption.Override)
-            FNV.Hash32(hash_salt + "_VARIANT");
+            new_variant = FNV.Hash32(hash_salt + "_VARIANT");
         IResourceHandle original_model_handle = null;
         // Every model clone adds its cutout entries to this one new table.
         var game_mtbl = CloneEngine.GetAllCutoutInfo(this.game_files);
