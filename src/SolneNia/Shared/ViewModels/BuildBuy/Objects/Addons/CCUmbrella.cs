@@ -37,7 +37,7 @@ namespace SolneNia.Shared.ViewModels.BuildBuy.Objects.Addons
         public override XElement Serialize()
         {
             return TE.I(Name, "Trait", "trait", "traits.traits",
-                TE.L(Ages.Select(TE.T).ToArray()),
+                TE.L("ages", Ages.Select(TE.T).ToArray()),
                 TE.T("icon", "2f7d0004:00000000:30f0846c783606f9"),
                 TE.E("trait_type", "HIDDEN"));
         }
