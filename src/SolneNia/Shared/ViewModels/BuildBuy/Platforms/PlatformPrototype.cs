@@ -60,7 +60,7 @@ namespace SolneNia.Shared.ViewModels.BuildBuy.Platforms
             var original_variant = plat.MaterialVariant;
             var new_variant = original_variant;
             if (options.Mode != CloneRenumberOption.Override)
-                FNV.Hash32(hash_salt + "_VARIANT");
+                new_variant = FNV.Hash32(hash_salt + "_VARIANT");
 
             var game_mtbl = CloneEngine.GetAllCutoutInfo(game_files);
             var package_mtbl = new CutoutInfoTableResource();
