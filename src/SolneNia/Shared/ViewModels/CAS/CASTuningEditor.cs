@@ -316,15 +316,15 @@ namespace SolneNia.Shared.ViewModels.CAS
         /// <summary>
         /// Whether or not the command should be active
         /// </summary>
-        public bool CanClearTuning => !string.IsNullOrWhiteSpace(Tuning.Instance) && Tuning.Instance != "0";
+        public bool CanClearTuning => !string.IsNullOrWhiteSpace(Tuning?.Instance) && Tuning.Instance != "0";
 
         /// <summary>
         /// Whether or not the command should be active
         /// </summary>
-        public bool CanCustomizeTuning => !string.IsNullOrWhiteSpace(Tuning.Instance) && Tuning.Instance != "0" && !LocalSource.FindAllByInstance(ulong.Parse(Tuning.Instance)).Any();
+        public bool CanCustomizeTuning => !string.IsNullOrWhiteSpace(Tuning?.Instance) && Tuning.Instance != "0" && !LocalSource.FindAllByInstance(ulong.Parse(Tuning.Instance)).Any();
         /// <summary>
         /// Whether or not the command should be active
         /// </summary>
-        public bool CanApplyTuningToAllSwatches => CAS.Swatches.Count() > 1 && !CAS.Swatches.OfType<CASSwatch>().All(x => x.CASPart.Buff.Instance.ToString() == Tuning.Instance);
+        public bool CanApplyTuningToAllSwatches => Tuning != null && CAS.Swatches.Count() > 1 && !CAS.Swatches.OfType<CASSwatch>().All(x => x.CASPart.Buff.Instance.ToString() == Tuning.Instance);
     }
 }
