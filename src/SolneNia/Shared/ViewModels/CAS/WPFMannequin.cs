@@ -145,6 +145,7 @@ namespace SolneNia.Shared.ViewModels.CAS
                 var bitmap = BitmapMerge(tex);
 
                 BaseMaterial.Brush = Sims4MeshConverter.CreateImageBrush(bitmap.ToBitmap().ToBitmapSource());
+                bitmap.Dispose();
             }
             else
             {
