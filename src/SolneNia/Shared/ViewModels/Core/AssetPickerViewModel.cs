@@ -286,8 +286,10 @@ public abstract class AssetPickerViewModel : SolneNia.ViewModels.ViewModelBase, 
                            SelectionMode == AssetPickerSelectionMode.Single || SelectionMode == AssetPickerSelectionMode.Grouped;
         var adding = Items.Where(item => multi_select && InGroup(item, obj) && !SelectedItems.Contains(item))
             .ToArray();
-        // Everything outside the new item's group is deselected, even when multi_select is false.
-        var removing = SelectedItems.Where(item => item != obj && !InGroup(item, obj))
+        // Outside Multiple mode, everything outside the new item's group is deselected, even when
+        // multi_select is false.
+        var removing = SelectedItems.Where(item => SelectionMode != AssetPickerSelectionMode.Multiple &&
+                                                   item != obj && !InGroup(item, obj))
             .ToArray();
         // Edits are deferred because an ObservableCollection cannot be modified inside its own
         // CollectionChanged handler.
