@@ -49,6 +49,7 @@ namespace SolneNia.Shared.ViewModels.MyCC.Batch {
                            hair.Key)) {
                     if (winAddToStore.Lods.Any(x => { return x.Parts.Any(y => { return y.Geometry?.Shader == ShaderType.Simglass; }); })) {
                         var swatch = winAddToStore.SelectedCASSwatch.Textures.FirstOrDefault(x => { return x.ShaderField == ShaderField.NormalMap; });
+                        if (swatch == null) continue;
                         // Makes the texture local to this package before editing, so the shared
                         // original is not changed.
                         swatch.MakeLocal(!winAddToStore.IsOverride);
