@@ -240,9 +240,9 @@ namespace SolneNia.Shared.ViewModels.Tools.ColorPalette
                     }
 
                     cvm.SetSwatches(applied_swatches);
-                    // First() throws if the package ends with no swatches, for example an empty
-                    // palette with the leftover swatches removed.
-                    cvm.SelectedSwatch = cvm.Swatches.First();
+                    // The selection is cleared if the package ends with no swatches, for example
+                    // an empty palette with the leftover swatches removed.
+                    cvm.SelectedSwatch = cvm.Swatches.FirstOrDefault();
                 }
                 finally
                 {
@@ -411,9 +411,8 @@ namespace SolneNia.Shared.ViewModels.Tools.ColorPalette
                 }
                 catch (Exception)
                 {
-                    // Rethrows, so one unreadable palette file stops the whole load and the
-                    // constructor with it.
-                    throw;
+                    // An unreadable palette file is skipped, so the other palettes still load.
+                    continue;
                 }
             }
             return ps.ToArray();
