@@ -105,11 +105,13 @@ namespace SolneNia.Shared.ViewModels.Tools
 			{
 				// Assigns the chosen game resource, then jumps to the first mod resource that
 				// still needs a target, or null when none remain.
+				if (SelectedModResource == null) { return; }
 				SelectedModResource.Target = SelectedGameResource;
 				SelectedModResource = ModResources.Where(x => x.NeedsTarget).FirstOrDefault();
 			});
 			ClearCommand = new GenericUserCommand(() =>
 			{
+				if (SelectedModResource == null) { return; }
 				SelectedModResource.Target = null;
 			});
 			ProcessCommand = new GenericUserCommand(() =>
@@ -254,13 +256,13 @@ namespace SolneNia.Shared.ViewModels.Tools
 		public void Init()
 		{
 			ModResources.Clear();
-			GameResources.Clear();
 
 			// Game tuning is loaded only once per view model, so calling Init again rebuilds the
 			// mod list against the cached game list.
 			if (combined == null)
 			{
 				combined = CombinedTuning.GetCombinedXDocuments();
+				GameResources.Clear();
 
 				foreach (var t in CombinedTuning.ExtractTuningInstanceNames(AppModel.Instance.GameFileTable.TuningItems))
 				{
