@@ -98,14 +98,15 @@ public class ScreenshotManagerViewModel : ViewModelBase, IDisposable
 			item.Dispose();
 
 		Screenshots.Clear();
+		SelectedScreenshot = null;
 
 		// Subfolders are included; a large tree creates one view model per PNG in a single pass.
 		foreach (string file in Directory.EnumerateFiles(ScreenshotPath, "*.png", SearchOption.AllDirectories))
 		{
 			var sv = new ScreenshotViewModel(this, file);
 			Screenshots.Add(sv);
-			// The first file found becomes the selection only when nothing is selected yet, so a
-			// reload keeps an existing selection object.
+			// The first file found becomes the selection only when nothing is selected yet; a
+			// reload clears the previous selection first.
 			if (SelectedScreenshot == null)
 				SelectedScreenshot = sv;
 		}
