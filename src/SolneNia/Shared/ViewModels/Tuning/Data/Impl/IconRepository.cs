@@ -51,15 +51,15 @@ namespace SolneNia.Shared.ViewModels.Tuning.Data.Impl
         {
             get
             {
-                // Returns null when no document or warehouse is open, which makes All throw on
-                // Union.
+                // Returns an empty sequence when no document or warehouse is open, so All yields
+                // only the global icons.
                 return AppModel.Instance.CurrentDocument?.Warehouse?.Resources?.Where(x => x.Key.Type == DSTImageResource.Type).Select(x => new ImageReference()
                 {
                     Type = DSTImageResource.TuningType,
                     Group = x.Key.Group,
                     Instance = x.Key.Instance.ToString(),
                     Name = x.Key.Instance.ToString("X16")
-                });
+                }) ?? Enumerable.Empty<ImageReference>();
             }
         }
         public IEnumerable<ImageReference> All
