@@ -118,6 +118,13 @@ namespace SolneNia
             UpdateLabels ();
         }
 
+        public override void ViewWillDisappear ()
+        {
+            base.ViewWillDisappear ();
+
+            Localization.LanguageChanged -= Localization_LanguageChanged;
+        }
+
         public override void ViewDidAppear ()
         {
             base.ViewDidAppear ();
