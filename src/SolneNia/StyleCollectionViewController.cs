@@ -55,7 +55,7 @@ namespace SolneNia
 			apply_to_all_button.Activated += ApplyAllButton_Activated;
 			styles_button.Activated += TagCombo_Activated;
 
-			StyleCollectionEditor.AvailableTags.CollectionChanged += AvailableTags_CollectionChanged;
+			if (StyleCollectionEditor != null) StyleCollectionEditor.AvailableTags.CollectionChanged += AvailableTags_CollectionChanged;
 			Localization.LanguageChanged += Localization_LanguageChanged;
 
 			Translate();
@@ -68,7 +68,7 @@ namespace SolneNia
 			apply_to_all_button.Activated -= ApplyAllButton_Activated;
 			styles_button.Activated -= TagCombo_Activated;
 
-			StyleCollectionEditor.AvailableTags.CollectionChanged -= AvailableTags_CollectionChanged;
+			if (StyleCollectionEditor != null) StyleCollectionEditor.AvailableTags.CollectionChanged -= AvailableTags_CollectionChanged;
 			Localization.LanguageChanged -= Localization_LanguageChanged;
 		}
 
