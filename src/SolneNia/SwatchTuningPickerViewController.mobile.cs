@@ -114,8 +114,8 @@ namespace SolneNia
 
         void Translate()
         {
-            customizeTuningButton.StringValue = Strings.editor_customize_tuning;
-            deleteButton.StringValue = Strings.editor_delete;
+            customizeTuningButton.Title = Strings.editor_customize_tuning;
+            deleteButton.Title = Strings.editor_delete;
         }
     }
 }
