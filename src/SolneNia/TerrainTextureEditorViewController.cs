@@ -125,8 +125,8 @@ namespace SolneNia
                     if (TexturesView != null) {
                         TexturesView.ReloadData ();
                     }
-                    // UpdatePreview calls TexturesView.ReloadData without a null check. So this
-                    // line needs the view to be loaded, unlike the guarded reload just above it.
+                    // UpdatePreview skips the reload when TexturesView is not loaded yet, so this
+                    // line is safe before the view is loaded, like the guarded reload just above it.
                     UpdatePreview ();
                 }
             }
@@ -148,7 +148,7 @@ namespace SolneNia
 
         void UpdatePreview ()
         {
-            TexturesView.ReloadData ();
+            TexturesView?.ReloadData ();
         }
 
         private void Swatch_OnPropertyChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)
