@@ -195,9 +195,9 @@ namespace SolneNia
 		[Export("tableViewSelectionDidChange:")]
 		public void SelectionDidChange(NSNotification notification)
 		{
-			// This only writes when a character is already selected, so it updates an existing
-			// choice and never makes the first one.
-			if (ViewModel?.SelectedTrayItem?.SelectedSim != null)
+			// This writes the chosen character whenever a tray item is selected, including the
+			// first choice.
+			if (ViewModel?.SelectedTrayItem != null)
 				ViewModel.SelectedTrayItem.SelectedSim = ViewModel.SelectedTrayItem.Sims.ElementAtOrDefault((int)tray_item_sub_list.SelectedRow);
 		}
 
