@@ -40,6 +40,8 @@ namespace SolneNia
         {
             base.OnAdd();
 
+            Value.SetColor((NSColor)(Color)ViewModel.Color);
+
             // Subscribed here and removed in OnRemove, so a reused cell never keeps a handler from
             // a previous row.
             Value.Activated += Value_Activated;
