@@ -55,11 +55,11 @@ public partial class TunableImagePickerViewController : NSViewController, INSCol
 
     private void TranslateView()
     {
-        local_import_button.StringValue = Strings.editor_import;
-        local_export_button.StringValue = editor_export;
-        local_delete_button.StringValue = editor_delete;
-        local_add_button.StringValue = editor_add;
-        global_export_button.StringValue = editor_export;
+        local_import_button.Title = Strings.editor_import;
+        local_export_button.Title = editor_export;
+        local_delete_button.Title = editor_delete;
+        local_add_button.Title = editor_add;
+        global_export_button.Title = editor_export;
     }
 
 
@@ -140,15 +140,17 @@ public partial class TunableImagePickerViewController : NSViewController, INSCol
         {
             tabs.SelectAt(0);
             // IndexOf returns -1 when the selected item has been filtered out of FilteredItems,
-            // and that value goes into the index path unchanged.
-            var index = NSIndexPath.FromItemSection(ViewModel.Local.FilteredItems.IndexOf(ViewModel.Local.SelectedItem), 0);
-            local_collection.SelectItems(new NSSet<NSIndexPath>(index), NSCollectionViewScrollPosition.Top);
+            // and then no item is selected in the collection.
+            var position = ViewModel.Local.FilteredItems.IndexOf(ViewModel.Local.SelectedItem);
+            if (position >= 0)
+                local_collection.SelectItems(new NSSet<NSIndexPath>(NSIndexPath.FromItemSection(position, 0)), NSCollectionViewScrollPosition.Top);
         }
         else if (ViewModel.Global.SelectedItem != null)
         {
             tabs.SelectAt(1);
-            var index = NSIndexPath.FromItemSection(ViewModel.Global.FilteredItems.IndexOf(ViewModel.Global.SelectedItem), 0);
-            global_collection.SelectItems(new NSSet<NSIndexPath>(index), NSCollectionViewScrollPosition.Top);
+            var position = ViewModel.Global.FilteredItems.IndexOf(ViewModel.Global.SelectedItem);
+            if (position >= 0)
+                global_collection.SelectItems(new NSSet<NSIndexPath>(NSIndexPath.FromItemSection(position, 0)), NSCollectionViewScrollPosition.Top);
         }
     }
 
@@ -312,6 +314,17 @@ public partial class TunableImagePickerViewController : NSViewController, INSCol
     public NSSet ShouldDeselectItems(NSCollectionView collectionView, NSSet indexPaths)
     {
         return indexPaths;
+    }
+
+    [Export("collectionView:didDeselectItemsAtIndexPaths:")]
+    public void ItemsDeselected(NSCollectionView collectionView, NSSet indexPaths)
+    {
+        if (collectionView.SelectionIndexPaths.Count != 0)
+            return;
+        if (collectionView == global_collection)
+            ViewModel.Global.SelectedItem = null;
+        else if (collectionView == local_collection)
+            ViewModel.Local.SelectedItem = null;
     }
 
     [Export("collectionView:didSelectItemsAtIndexPaths:")]

@@ -23,6 +23,8 @@ namespace Foundation
 			}
 		}
 
+		public nuint Count => (nuint)objects.Count;
+
 		public IEnumerator<NSObject> GetEnumerator() => objects.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
