@@ -119,12 +119,22 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// Handlers added in ViewWillAppear are not removed here, so each reopening adds another
-        /// set.
+        /// Handlers added in ViewWillAppear are removed here, so each reopening adds them once.
         /// </summary>
         public override void ViewDidDisappear()
         {
             base.ViewDidDisappear();
+
+            Localization.LanguageChanged -= Localization_LanguageChanged;
+            cancel_button.Activated -= Cancel_button_Activated;
+            ok_button.Activated -= Ok_button_Activated;
+            local_add_button.Activated -= Local_add_button_Activated;
+            local_delete_button.Activated -= Local_delete_button_Activated;
+
+            vm.Local.FilteredItems.CollectionChanged -= Local_FilteredItems_CollectionChanged;
+            vm.Global.FilteredItems.CollectionChanged -= Global_FilteredItems_CollectionChanged;
+
+            vm.Local.PropertyChanged -= Local_PropertyChanged;
         }
 
         public override void ViewWillAppear()
@@ -254,10 +264,10 @@ namespace SolneNia
 
         private void TranslateView()
         {
-            cancel_button.StringValue = SolneNia.Resources.Strings.main_cancel;
-            local_add_button.StringValue = SolneNia.Resources.Strings.editor_add;
-            local_delete_button.StringValue = SolneNia.Resources.Strings.editor_delete;
-            ok_button.StringValue = SolneNia.Resources.Strings.main_ok;
+            cancel_button.Title = SolneNia.Resources.Strings.main_cancel;
+            local_add_button.Title = SolneNia.Resources.Strings.editor_add;
+            local_delete_button.Title = SolneNia.Resources.Strings.editor_delete;
+            ok_button.Title = SolneNia.Resources.Strings.main_ok;
         }
 
         private void Cancel_button_Activated(object sender, EventArgs e)
