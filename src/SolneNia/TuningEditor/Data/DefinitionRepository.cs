@@ -32,15 +32,15 @@ public class DefinitionRepository : IDefinitionRepository
 
             foreach (var buildbuy in buildbuys)
             {
-                // The catalog lookup is dereferenced below without a null check, so a group
-                // holding a definition but no catalog resource throws here.
+                // A group holding a definition but no catalog resource falls back to the group's
+                // instance and the definition's name.
                 var catalog = buildbuy.FirstOrDefault(x => x.Key.Type == ObjectCatalogResource.Type)
                     ?.Data as ObjectCatalogResource;
                 var definition = buildbuy.FirstOrDefault(x => x.Key.Type == ObjectDefinitionResource.Type)?.Data as ObjectDefinitionResource;
                 yield return new DefinitionReference
                 {
-                    Instance = catalog.Key.Instance.ToString(),
-                    Name = catalog.DisplayName ?? definition.DisplayName
+                    Instance = catalog?.Key.Instance.ToString() ?? buildbuy.Key.ToString(),
+                    Name = catalog?.DisplayName ?? definition.DisplayName
                 };
             }
         }
