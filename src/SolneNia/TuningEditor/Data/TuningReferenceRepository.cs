@@ -212,8 +212,8 @@ namespace SolneNia.TuningEditor.Data
         }
         public IEnumerable<TuningReference> Extract(IEnumerable<XDocument> combined, TuningMetadata metadata = null)
         {
-            // Get all I elements from within all combined XDocs and read their s, i, c and n attributes
-            return from I in combined.Descendants(XName.Get("I"))
+            // Get all I and M elements from within all combined XDocs and read their s, i, c and n attributes
+            return from I in combined.Descendants().Where(x => x.Name == XName.Get("I") || x.Name == XName.Get("M"))
                                       .Select(e => new { e, s = e.Attribute("s")?.Value })
                                       .Select(a => new { a, i = a.e.Attribute("i")?.Value })
                                       .Select(a => new { a, c = a.a.e.Attribute("c")?.Value })
