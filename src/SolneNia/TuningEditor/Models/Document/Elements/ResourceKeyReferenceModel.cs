@@ -290,7 +290,7 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
             else
             {
                 Comment = x == null ? null : x.Name;
-                Value = x?.Instance;
+                SelectedItem = x;
             }
         }
 
