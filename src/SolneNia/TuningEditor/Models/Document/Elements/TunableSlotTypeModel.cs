@@ -40,9 +40,9 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
 
         public override string FormatValue()
         {
-            // The export writes the instance even though Value holds the name. This throws if
-            // nothing is selected.
-            return SelectedItem.Instance;
+            // The export writes the instance even though Value holds the name. If nothing is
+            // selected, the [None] instance is written.
+            return SelectedItem?.Instance ?? "0";
         }
     }
 }
