@@ -288,12 +288,12 @@ namespace SolneNia.TuningEditor.Models.Document
         }
         /// <summary>
         /// Each command acts on its argument when that is an ElementModel, and otherwise on
-        /// SelectedElement. Only Clear and Paste get a can-execute check here.
+        /// SelectedElement. Only Delete, Duplicate, Clear and Paste get a can-execute check here.
         /// </summary>
         public void SetupCommands()
         {
-            this.DeleteCommand = new GenericUserCommand(this.ExecuteDeleteCommand);
-            this.DuplicateCommand = new GenericUserCommand(this.ExecuteDuplicateCommand);
+            this.DeleteCommand = new GenericUserCommand(this.CanExecuteDeleteCommand, this.ExecuteDeleteCommand);
+            this.DuplicateCommand = new GenericUserCommand(this.CanExecuteDuplicateCommand, this.ExecuteDuplicateCommand);
             this.ClearCommand = new GenericUserCommand(this.CanExecuteClearCommand, this.ExecuteClearCommand);
             this.CopyCommand = new GenericUserCommand(this.ExecuteCopyCommand);
             this.PasteCommand = new GenericUserCommand(this.CanExecutePasteCommand, this.ExecutePasteCommand);
