@@ -191,7 +191,7 @@ namespace SolneNia.TuningEditor.Models
             RenameTuning = new GenericUserCommand(y => (y ?? SelectedItem) != null, async y =>
             {
                 TuningEditorItem selected_item = y as TuningEditorItem ?? SelectedItem;
-                string response = await Document.Window.Prompt("Rename tuning...", selected_item.DisplayName);
+                string response = await StudioDocument.Window.Prompt("Rename tuning...", selected_item.DisplayName);
                 // A null response means the prompt was cancelled. Keeping the same name does
                 // nothing.
                 if (response == selected_item.DisplayName || response == null)
@@ -199,7 +199,7 @@ namespace SolneNia.TuningEditor.Models
 
                 if (Items.Any(x => x.DisplayName == response))
                 {
-                    Document.Window.Alert($"{response} is already used by another tuning. Please choose a different name.");
+                    StudioDocument.Window.Alert($"{response} is already used by another tuning. Please choose a different name.");
                     return;
                 }
 
@@ -279,13 +279,13 @@ namespace SolneNia.TuningEditor.Models
             DuplicateTuning = new GenericUserCommand(x => (x ?? SelectedItem) != null, async y =>
             {
                 TuningEditorItem selected_item = y as TuningEditorItem ?? SelectedItem;
-                string response = await Document.Window.Prompt("Duplicate tuning...", selected_item.DisplayName);
+                string response = await StudioDocument.Window.Prompt("Duplicate tuning...", selected_item.DisplayName);
                 if (response == selected_item.DisplayName || response == null)
                     return;
 
                 if (Items.Any(x => x.DisplayName == response))
                 {
-                    Document.Window.Alert($"{response} is already used by another tuning. Please choose a different name.");
+                    StudioDocument.Window.Alert($"{response} is already used by another tuning. Please choose a different name.");
                     return;
                 }
 
@@ -327,7 +327,7 @@ namespace SolneNia.TuningEditor.Models
 
                 if (Items.Any(x => x.DisplayName == tuningName))
                 {
-                    Document.Window.Alert($"{tuningName} is already used by another tuning. Please choose a different name.");
+                    StudioDocument.Window.Alert($"{tuningName} is already used by another tuning. Please choose a different name.");
                     return;
                 }
 
