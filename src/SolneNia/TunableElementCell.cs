@@ -45,9 +45,9 @@ namespace SolneNia
             base.OnRemove();
 
             Value.Activated -= Value_Activated;
-            // Runs after unhooking; the view model may already be null here, which UpdateValue
-            // turns into an empty field.
-            UpdateValue();
+            // Runs after unhooking, with the element being removed; the field is emptied, and OnAdd
+            // fills it from the next element.
+            Value.StringValue = string.Empty;
         }
 
         private void Value_Activated(object sender, EventArgs e)

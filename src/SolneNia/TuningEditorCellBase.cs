@@ -54,19 +54,27 @@ namespace SolneNia
                 }
                 if (vm != null)
                 {
-                    // OnRemove and OnAdd run later on the main thread. They read vm at that time,
-                    // not when they were queued.
+                    // OnRemove and OnAdd run later on the main thread. OnRemove sees the element
+                    // being replaced; OnAdd sees the element being assigned.
+                    var old = vm;
                     BeginInvokeOnMainThread(() =>
                     {
+                        var current = vm;
+                        vm = old;
                         OnRemove();
+                        vm = current;
                     });
                 }
                 vm = value;
                 if (vm != null)
                 {
+                    var added = vm;
                     BeginInvokeOnMainThread(() =>
                     {
+                        var current = vm;
+                        vm = added;
                         OnAdd();
+                        vm = current;
                     });
                 }
             }
