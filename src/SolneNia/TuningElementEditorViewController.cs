@@ -307,6 +307,10 @@ namespace SolneNia
             {
                 Console.WriteLine(e);
             }
+            if (cellView == null)
+            {
+                return null;
+            }
             cellView.ViewModel = t.Element;
             return (NSView)cellView;
         }
