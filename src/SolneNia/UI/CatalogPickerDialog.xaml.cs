@@ -30,6 +30,7 @@ namespace SolneNia.UI
 		{
 			if (!DialogResult.HasValue)
 				DialogResult = false;
+			base.OnClosed(e);
 		}
 
 		/// <summary>
