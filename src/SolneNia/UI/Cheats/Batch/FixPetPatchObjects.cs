@@ -115,9 +115,8 @@ namespace SolneNia.UI.Cheats.Batch
             };
 
             /// <summary>
-            /// The same Bone instances from this static table are added to every processed rig, so
-            /// rigs share these objects and the later parent assignment reflects whichever rig was
-            /// processed last.
+            /// This static table is a template; each processed rig receives its own copies of these
+            /// bones, with parents resolved inside that rig.
             /// </summary>
             static Bone[] bones = (@"[
     {
@@ -217,7 +216,7 @@ namespace SolneNia.UI.Cheats.Batch
                 {
                     for (int i = 0; i < bones.Length; i++)
                     {
-                        var bone = bones[i];
+                        var bone = CopyFor(rig, bones[i]);
 
                         // Example: "_universalTransition_slot_3" at index 3 gets parent
                         // "b__subroot__3" from index 2.
@@ -393,7 +392,7 @@ namespace SolneNia.UI.Cheats.Batch
                 {
                     for (int i = 0; i < bones.Length; i++)
                     {
-                        var bone = bones[i];
+                        var bone = CopyFor(rig, bones[i]);
 
                         string parent = transformBone;
                         if (!bone.Name.Contains("subroot"))
@@ -481,6 +480,21 @@ namespace SolneNia.UI.Cheats.Batch
 
                 needs_modification = true;
             }
+        }
+
+        /// <summary>
+        /// A rig's own copy of a bone of a static table, so that rigs never share bones.
+        /// </summary>
+        static Bone CopyFor(RigResource rig, Bone b)
+        {
+            return new Bone(rig)
+            {
+                Position = b.Position,
+                Orientation = b.Orientation,
+                Scale = b.Scale,
+                Flags = b.Flags,
+                Name = b.Name
+            };
         }
 
         public static void FixToilets(IDBPFPackage p, ref bool needs_modification)
