@@ -27,13 +27,15 @@ namespace SolneNia.UI.Controls {
 
         public AvalonXmlEditor() {
             Background = new SolidColorBrush(Colors.Transparent);
-            // Folding is recomputed every 1.5 s rather than on each keystroke. The timer runs for
-            // the whole life of the control.
+            // Folding is recomputed every 1.5 s rather than on each keystroke. The timer runs while
+            // the control is loaded.
             DispatcherTimer foldingUpdateTimer = new DispatcherTimer {
                 Interval = TimeSpan.FromSeconds(1.5)
             };
             foldingUpdateTimer.Tick += foldingUpdateTimer_Tick;
             foldingUpdateTimer.Start();
+            Loaded += (s, e) => foldingUpdateTimer.Start();
+            Unloaded += (s, e) => foldingUpdateTimer.Stop();
             MouseRightButtonDown += TextAreaMouseRightButtonDown;
             foldingStrategy = new XmlFoldingStrategy();
             foldingStrategy.ShowAttributesWhenFolded = true;
