@@ -14,8 +14,21 @@ namespace SolneNia.UI.Controls {
         private bool picking_color = false;
         public StudioColorPicker() : base() {
             MouseRightButtonUp += StudioColorPicker_MouseRightButtonUp;
-            App.MouseDownGlobal += MainWindowOnMouseDown;
-            App.MouseMoveGlobal += MainWindow_MouseMove;
+            Loaded += (s, e) => {
+                App.MouseDownGlobal -= MainWindowOnMouseDown;
+                App.MouseMoveGlobal -= MainWindow_MouseMove;
+                App.MouseDownGlobal += MainWindowOnMouseDown;
+                App.MouseMoveGlobal += MainWindow_MouseMove;
+            };
+            Unloaded += (s, e) => {
+                App.MouseDownGlobal -= MainWindowOnMouseDown;
+                App.MouseMoveGlobal -= MainWindow_MouseMove;
+                // No mouse down reaches an unloaded picker, so picking ends here.
+                if (picking_color) {
+                    picking_color = false;
+                    Mouse.OverrideCursor = null;
+                }
+            };
         }
         /// <summary>
         /// Captures the whole desktop on every move and reads the pixel under the cursor. Any
@@ -26,14 +39,16 @@ namespace SolneNia.UI.Controls {
                 return;
             }
             try {
-                var bmp = ScreenshotUtil.GetDesktop();
-                var pos = System.Windows.Forms.Control.MousePosition;
-                var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
-                var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
-                this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
+                using (var bmp = ScreenshotUtil.GetDesktop()) {
+                    var pos = System.Windows.Forms.Control.MousePosition;
+                    var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
+                    var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
+                    this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
+                }
             }
             catch (Exception ex) {
                 picking_color = false;
+                Mouse.OverrideCursor = null;
                 App.BRADATO.Logger.Log(ex);
             }
         }
@@ -49,11 +64,12 @@ namespace SolneNia.UI.Controls {
         private void MainWindowOnMouseDown(object sender, MouseButtonEventArgs mouseButtonEventArgs) {
             if (picking_color) {
                 try {
-                    var bmp = ScreenshotUtil.GetDesktop();
-                    var pos = System.Windows.Forms.Control.MousePosition;
-                    var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
-                    var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
-                    this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
+                    using (var bmp = ScreenshotUtil.GetDesktop()) {
+                        var pos = System.Windows.Forms.Control.MousePosition;
+                        var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
+                        var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
+                        this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
+                    }
                 }
                 catch (Exception) {
                     throw;
