@@ -67,8 +67,8 @@ public abstract class BRADATOWindowBase : MetroWindow, IWindow
         };
 
         // Content is usually not set yet when this constructor runs, so Base is often null here
-        // and the spans are not applied. In that case the overlay covers only the first row and
-        // column of the grid.
+        // and the spans are not applied. In that case BeginLoading applies them when it adds the
+        // overlay to the grid.
         var grid = Base;
         if (grid is not null)
         {
@@ -472,7 +472,11 @@ public abstract class BRADATOWindowBase : MetroWindow, IWindow
         // element twice, which WPF would reject because an element can have only one parent. The
         // first continuation to finish removes the overlay for all of them.
         if (Base is not null && !Base.Children.Contains(Blocker))
+        {
+            System.Windows.Controls.Grid.SetRowSpan(Blocker, Math.Max(1, Base.RowDefinitions.Count));
+            System.Windows.Controls.Grid.SetColumnSpan(Blocker, Math.Max(1, Base.ColumnDefinitions.Count));
             Base.Children.Add(Blocker);
+        }
 
         // The action runs on a thread-pool task, so it must not touch UI elements directly. The
         // continuation also runs off the UI thread, which is why removing the overlay and showing
