@@ -18,11 +18,12 @@ namespace SolneNia.UI.Tools
         }
 
         /// <summary>
-        /// This override does not call the base OnClosed, so any closing work in BRADATOWindow is
-        /// skipped for this window.
+        /// This override calls the base OnClosed, so any closing work in BRADATOWindow
+        /// runs for this window.
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
+            base.OnClosed(e);
         }
     }
 }
