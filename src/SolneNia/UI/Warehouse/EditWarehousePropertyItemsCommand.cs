@@ -82,7 +82,7 @@ namespace SolneNia.UI.Warehouse
 
 			var vm = CreateDataContext(items, type, types.ToArray(), f.Parent?.Value, f.Type);
 			var win = new SolneNia.ViewModels.Warehouse.BRADATOListEditor(vm) { Title = Resources.Strings.warehouse_editing_items + " " + f.Name + "..." };
-			win.Show();
+			win.ShowDialog();
 
 			// The field is assigned only when the editor's final list is a different reference.
 			if (vm.Final != v)

@@ -21,7 +21,7 @@ namespace SolneNia.ViewModels.Warehouse
             IsModal = true;
         }
 
-        public void Show()
+        public void ShowDialog()
         {
             NSApplication.SharedApplication.RunModalForWindow(this);
         }
