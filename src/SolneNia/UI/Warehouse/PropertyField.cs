@@ -57,12 +57,14 @@ namespace SolneNia.UI.Warehouse
         private void Inp_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
             // Only a change to this node's own property re-reads Value, but any change on the
-            // object rebuilds the children.
+            // object rebuilds the children of a property node. A root's children are the object's
+            // own properties, which the grid shows for as long as the root lives, so they stay.
             if (e.PropertyName == Name)
             {
                 OnPropertyChanged(nameof(Value));
             }
-            RefreshChildren();
+            if (Property != null)
+                RefreshChildren();
 
         }
 
@@ -321,7 +323,15 @@ namespace SolneNia.UI.Warehouse
         void RefreshChildren()
         {
             // Null marks the cache stale, and the next read of Children rebuilds it.
+            var oldChildren = this.children;
             this.children = null;
+            if (oldChildren != null)
+            {
+                foreach (var child in oldChildren)
+                {
+                    child.Dispose();
+                }
+            }
             this.OnPropertyChanged(nameof(Children));
         }
 
