@@ -25,8 +25,14 @@ namespace SolneNia.UI.Warehouse
 
 		public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
+			// An unnamed uint-backed value comes back as the eight hex digits produced by Convert.
+			var s = (string)value;
+			uint hex;
+			if (Enum.GetUnderlyingType(EnumType) == typeof(uint) && s != null && s.Length == 8 && !Enum.IsDefined(EnumType, s)
+				&& uint.TryParse(s, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out hex))
+				return Enum.ToObject(EnumType, hex);
 			// Enum.Parse accepts names, comma-separated flag names, or decimal numbers.
-			return Enum.Parse(EnumType, (string)value);
+			return Enum.Parse(EnumType, s);
 		}
 	}
 
