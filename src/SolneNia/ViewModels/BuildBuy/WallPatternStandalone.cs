@@ -166,12 +166,12 @@ namespace SolneNia.ViewModels.BuildBuy
             if (value is WallSwatchContent wscValue)
             {
                 wscValue.SelectedWallEntry =
-                    wscValue.WallEntries.FirstOrDefault(x => x.Height == SelectedWallSwatch.SelectedWallEntry.Height);
+                    wscValue.WallEntries.FirstOrDefault(x => x.Height == SelectedWallSwatch?.SelectedWallEntry?.Height);
                 wscValue.SelectedWallTexture = wscValue.WallTextures.FirstOrDefault(x =>
                     x.WallEntry == wscValue.SelectedWallEntry &&
-                    x.ShaderField == SelectedWallSwatch.SelectedWallTexture?.ShaderField);
+                    x.ShaderField == SelectedWallSwatch?.SelectedWallTexture?.ShaderField);
                 wscValue.SelectedCornerTexture = wscValue.CornerTextures.FirstOrDefault(x =>
-                    x.NameKey == SelectedWallSwatch.SelectedCornerTexture?.NameKey);
+                    x.NameKey == SelectedWallSwatch?.SelectedCornerTexture?.NameKey);
             }
         }
 
