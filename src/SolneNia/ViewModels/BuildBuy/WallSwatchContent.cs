@@ -100,9 +100,9 @@ namespace SolneNia.ViewModels.BuildBuy
         public override void OnTextureImported()
         {
             base.OnTextureImported();
-            // Only a diffuse import re-renders the wall preview. The check uses the selected wall
-            // texture even in corner mode.
-            if (SelectedWallTexture.ShaderField == ShaderField.DiffuseMap)
+            // Only a diffuse import re-renders the wall preview. The check uses the texture
+            // selected for the current mode.
+            if (SelectedTexture?.ShaderField == ShaderField.DiffuseMap)
                 WallRoot.Preview.RenderWall(this);
         }
 
