@@ -473,11 +473,16 @@ namespace SolneNia.ViewModels
                         // rebuilds them from the imported data. This runs on the UI thread
                         // together with the property notifications that trigger that read.
                         meshes = null;
+                        states = null;
+                        _selectedState = null;
                         foreach (var s in BuyBuildRoot.Swatches)
                         {
                             s.ReloadTextures();
                         }
                         OnPropertyChanged(nameof(Meshes));
+                        OnPropertyChanged(nameof(States));
+                        OnPropertyChanged(nameof(HasGeometryStates));
+                        OnPropertyChanged(nameof(SelectedState));
 
                         OnPropertyChanged(nameof(PolygonCount));
                         OnPropertyChanged(nameof(VertexCount));
