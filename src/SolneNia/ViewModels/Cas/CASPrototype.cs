@@ -63,7 +63,7 @@ namespace SolneNia.ViewModels.CAS
             this.game_files = game_files;
             Name = casp.Name;
             HasMesh = casp.HasLods;
-            SortIndex = (SortIndex * 10) + casp.SecondaryDisplayIndex;
+            SortIndex = ((int)casp.DisplayIndex * 10) + casp.SecondaryDisplayIndex;
             Instance = (ulong)casp.Instance;
             // PrototypeId is stored as a hex string. Parsing throws on null-free text that is not
             // valid hex.
