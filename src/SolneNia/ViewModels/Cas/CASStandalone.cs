@@ -478,7 +478,7 @@ namespace SolneNia.ViewModels.CAS
             // come back null are dropped.
             foreach (GeometryResource geometry_resource in Lods.SelectMany(x => x.Parts.Where(y => !y.IsLocal))
                          .GroupBy(x => x.GeometryKey)
-                         .Select(x => x.First().Geometry.Copy())
+                         .Select(x => x.First().Geometry?.Copy())
                          .Where(x => x != null)
                          .ToArray())
             {
@@ -562,11 +562,14 @@ namespace SolneNia.ViewModels.CAS
                 Sims4Image? diffuse_map = GlobalSource.Find(spart.DiffuseMap.OfType(LRLEImageResource.Type))
                     ?.Data<LRLEImageResource>();
                 diffuse_map ??= GlobalSource.Find(spart.DiffuseMap)?.Data<RLE2ImageResource>();
-                Sims4Image image = diffuse_map.Copy();
-                image.Key.Instance = FNV.Hash64(spart.Name) | 0x8000000000000000UL;
-                image.Key.Group |= 0x80000000;
-                spart.DiffuseMap = image.Key;
-                LocalPackage.Add(image, DBPFCompressionType.Zlib);
+                if (diffuse_map != null)
+                {
+                    Sims4Image image = diffuse_map.Copy();
+                    image.Key.Instance = FNV.Hash64(spart.Name) | 0x8000000000000000UL;
+                    image.Key.Group |= 0x80000000;
+                    spart.DiffuseMap = image.Key;
+                    LocalPackage.Add(image, DBPFCompressionType.Zlib);
+                }
             }
             if (spart.VariantThumb.Instance != 0)
             {
