@@ -532,9 +532,9 @@ namespace SolneNia.ViewModels.CAS
 				}
 				// Rewrites every swatch whose key for this texture type still points at the old
 				// instance, so variants sharing a texture stay linked after a renumber or
-				// dereference. An old instance of 0 means no prior link, so every swatch takes the
-				// new key.
-				if (prop.Instance.Equals(oldKey.Instance) || oldKey.Instance == 0)
+				// dereference. An old instance of 0 means no prior link, so this swatch takes the
+				// new key along with any swatch whose slot is also empty.
+				if (prop.Instance.Equals(oldKey.Instance) || (oldKey.Instance == 0 && casswatch == CASSwatch))
 				{
 					// The new key is cast to the slot's own resource type, so a diffuse slot
 					// keeping an LRLE type keeps that type while the group and instance change.
