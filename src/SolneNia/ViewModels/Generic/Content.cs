@@ -164,11 +164,10 @@ namespace SolneNia.ViewModels.Generic {
                             // map.
                             submesh.DiffuseTexture = new[] { decompressed_dds };
 
-                            // Offsets are applied only when offset_x or offset_y is non-zero; a
-                            // call with only offset_z or absolute offsets set leaves the vertices
-                            // unchanged. The shift is added to the vertices in place, so yielding
-                            // the same submesh again moves it twice.
-                            if (offset_x != 0 || offset_y != 0) foreach (var vx in submesh.Verts) {
+                            // Offsets are applied only when at least one relative or absolute
+                            // offset is non-zero. The shift is added to the vertices in place, so
+                            // yielding the same submesh again moves it twice.
+                            if (offset_x != 0 || offset_y != 0 || offset_z != 0 || abs_offset_x != 0 || abs_offset_y != 0 || abs_offset_z != 0) foreach (var vx in submesh.Verts) {
                                     // Relative offsets scale with the mesh bounds, absolute ones
                                     // are added as is. For a mesh 2.0 wide with offset_x 0.5 and
                                     // abs_offset_x 1, each vertex moves 2.0 * 0.5 + 1 = 2.0 along
