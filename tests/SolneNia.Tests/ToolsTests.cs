@@ -592,6 +592,26 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public async Task CustomContentManagerAddsAPackageCreatedThreeFoldersDown()
+	{
+		string deep = Directory.CreateDirectory(Path.Combine(mods, "Hair", "Long", "Curly")).FullName;
+		var (window, fake) = FakeWindow.Create();
+		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
+		var curly = manager.Children.Single().Children.Single().Children.Single();
+
+		SavePackage(Path.Combine(folder, "braid.package"), new BasicResource(new ResourceKey(1, 0, 0x54)) { Data = new byte[] { 8 } });
+		File.Move(Path.Combine(folder, "braid.package"), Path.Combine(deep, "braid.package"));
+		bool Shown()
+		{
+			lock (fake.Ui)
+				return curly.Children.Any();
+		}
+		for (int i = 0; i < 50 && !Shown(); i++)
+			await Task.Delay(100);
+		Assert.Equal("braid", Assert.Single(curly.Children).Name);
+	}
+
+	[Fact]
 	public async Task CustomContentManagerSelectsThePreviousPackageWhenTheSelectedLastOneIsDeleted()
 	{
 		SavePackage(Path.Combine(mods, "chair.package"), new BasicResource(new ResourceKey(1, 0, 0x71)) { Data = new byte[] { 1 } });

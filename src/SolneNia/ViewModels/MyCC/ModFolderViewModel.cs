@@ -64,17 +64,16 @@ namespace SolneNia.ViewModels.MyCC
         }
 
         /// <summary>
-        /// Yields children and grandchildren only, not deeper levels, and goes through the filtered
-        /// Children, so a match three levels down is not found here.
+        /// Yields all nodes below this folder at any depth, ignoring the current filter.
         /// </summary>
         public IEnumerable<ICCTreeNode> Descendants
         {
             get
             {
-                foreach(var n in Children)
+                foreach(var n in child_nodes)
                 {
                     yield return n;
-                    foreach(var c in n.Children)
+                    foreach(var c in n.Descendants)
                     {
                         yield return c;
                     }
@@ -141,7 +140,7 @@ namespace SolneNia.ViewModels.MyCC
                 var result = child_nodes.AsQueryable();
 
                 // Case-insensitive substring match; a node stays visible if its own name or any
-                // name within two levels below matches.
+                // name below it matches.
                 if (!string.IsNullOrEmpty(manager.Filter))
                 {
                     result = result.Where(x => x.Name.ToLower().Contains(manager.Filter.ToLower()) || x.Descendants.Any(y => y.Name.ToLower().Contains(manager.Filter.ToLower())));

@@ -123,8 +123,8 @@ namespace SolneNia.ViewModels.MyCC
                             // Read before the parent lookup; if the created item is already gone
                             // again this throws and the error is shown.
                             var attr = File.GetAttributes(f.FullPath);
-                            // Folder lookup is limited to the two levels Descendants reaches plus
-                            // the root, so a file created deeper is not added.
+                            // The parent folder is looked up among the root and every folder
+                            // below it.
                             var parent = (ModFolderViewModel)RootFolder.Descendants.Union(new ModFolderViewModel[] { RootFolder }).FirstOrDefault(x => x.Path == dir);
                             if (parent != null)
                             {
