@@ -28,7 +28,11 @@ internal class ModMergedFolderInternalViewModel : ViewModelBase, ICCTreeNode
 
 	public void Add(ICCTreeNode child) => children.Add(child);
 
-	public void Remove(ICCTreeNode child) => children.Remove(child);
+	public void Remove(ICCTreeNode child)
+	{
+		children.Remove(child);
+		Refresh();
+	}
 
 	/// <summary>
 	/// Yields children and grandchildren only, not deeper levels.
