@@ -31,7 +31,7 @@ namespace BRADATO
 		{
 			base.ViewDidAppear();
 			description_label.StringValue = Strings.error_report_text;
-			copy_button.StringValue = Strings.error_report_copy_button;
+			copy_button.Title = Strings.error_report_copy_button;
 			error_text_view.Value = ErrorText;
 		}
 
