@@ -143,8 +143,8 @@ namespace SolneNia
 
         private void TranslateView()
         {
-            ok_button.StringValue = Strings.main_ok;
-            cancel_button.StringValue = Strings.main_cancel;
+            ok_button.Title = Strings.main_ok;
+            cancel_button.Title = Strings.main_cancel;
         }
 
         private void Incc_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
