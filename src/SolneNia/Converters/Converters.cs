@@ -279,13 +279,12 @@ namespace SolneNia.Converters
                 if (v.Position != null)
                 {
                     // Swaps the source Y and Z axes and negates the new Y, so a source point (1,
-                    // 2, 3) lands at (1, -3, 2). Normals are added unswapped, so they stay in
-                    // source axes.
+                    // 2, 3) lands at (1, -3, 2). Normals are turned the same way.
                     meshBuilder.Positions.Add(new Point3D(v.Position[0], -v.Position[2], v.Position[1]));
                 }
                 if (v.Normal != null)
                 {
-                    meshBuilder.Normals.Add(new Vector3D(v.Normal[0], v.Normal[1], v.Normal[2]));
+                    meshBuilder.Normals.Add(new Vector3D(v.Normal[0], -v.Normal[2], v.Normal[1]));
                 }
                 if (v.UV != null && v.UV.Count > 0)
                 {
@@ -320,13 +319,12 @@ namespace SolneNia.Converters
                 if (v.Position != null)
                 {
                     // Swaps the source Y and Z axes and negates the new Y, so a source point (1,
-                    // 2, 3) lands at (1, -3, 2). Normals are added unswapped, so they stay in
-                    // source axes.
+                    // 2, 3) lands at (1, -3, 2). Normals are turned the same way.
                     meshBuilder.Positions.Add(new Point3D(v.Position[0], -v.Position[2], v.Position[1]));
                 }
                 if (v.Normal != null)
                 {
-                    meshBuilder.Normals.Add(new Vector3D(v.Normal[0], v.Normal[1], v.Normal[2]));
+                    meshBuilder.Normals.Add(new Vector3D(v.Normal[0], -v.Normal[2], v.Normal[1]));
                 }
                 if (v.UV != null && v.UV.Count > 0)
                 {
