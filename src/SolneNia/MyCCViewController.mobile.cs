@@ -377,16 +377,31 @@ namespace SolneNia
             return ViewModel.RootFolder.Children.Count();
         }
 
+        /// <summary>
+        /// Keeps the row wrappers alive for as long as the outline may show them, one per node.
+        /// </summary>
+        readonly Dictionary<ICCTreeNode, NSCCTreeNode> wrappers = new Dictionary<ICCTreeNode, NSCCTreeNode>();
+
+        NSCCTreeNode Wrap(ICCTreeNode tree)
+        {
+            if (!wrappers.TryGetValue(tree, out var wrapper))
+            {
+                wrapper = new NSCCTreeNode(tree);
+                wrappers[tree] = wrapper;
+            }
+            return wrapper;
+        }
+
         [Export("outlineView:child:ofItem:")]
         public NSObject GetChild(NSOutlineView outlineView, nint childIndex, NSObject item)
         {
             if (item is NSCCTreeNode ct)
             {
-                // A new wrapper is made on every call, which is why the code matches rows by path
-                // instead of by object identity.
-                return new NSCCTreeNode(ct.Tree.Children.ElementAt((int)childIndex));
+                // The same wrapper is returned for a node on every call, as the outline does not
+                // keep the items of its rows alive.
+                return Wrap(ct.Tree.Children.ElementAt((int)childIndex));
             }
-            return new NSCCTreeNode(ViewModel.RootFolder.Children.ElementAt((int)childIndex));
+            return Wrap(ViewModel.RootFolder.Children.ElementAt((int)childIndex));
         }
 
         [Export("outlineView:objectValueForTableColumn:byItem:")]
