@@ -110,8 +110,7 @@ namespace SolneNia
 
         /// <summary>
         /// Linear scan of visible rows only. The result is -1 when the element is filtered out or
-        /// under a collapsed parent. Rows match by Element reference because a new node is built on
-        /// each GetChild.
+        /// under a collapsed parent. Rows match by Element reference.
         /// </summary>
         private int FindItemIndex(IElementModel model)
         {
@@ -193,8 +192,8 @@ namespace SolneNia
         }
 
         /// <summary>
-        /// Outline item wrapper. A new one is created for every GetChild call. GetHashCode follows
-        /// Element, so nodes wrapping the same element hash alike.
+        /// Outline item wrapper, one per element (see Wrap). GetHashCode follows Element, so nodes
+        /// wrapping the same element hash alike.
         /// </summary>
         public class NSTuningElementTreeNode : NSObject, IEquatable<NSTuningElementTreeNode>
         {
@@ -244,6 +243,21 @@ namespace SolneNia
             return ViewModel.RootList.Count();
         }
 
+        /// <summary>
+        /// Keeps the row wrappers alive for as long as the outline may show them, one per element.
+        /// </summary>
+        private readonly Dictionary<ElementModel, NSTuningElementTreeNode> wrappers = new Dictionary<ElementModel, NSTuningElementTreeNode>();
+
+        private NSTuningElementTreeNode Wrap(ElementModel element)
+        {
+            if (!wrappers.TryGetValue(element, out var wrapper))
+            {
+                wrapper = new NSTuningElementTreeNode(element);
+                wrappers[element] = wrapper;
+            }
+            return wrapper;
+        }
+
         [Export("outlineView:child:ofItem:")]
         public NSObject GetChild(NSOutlineView outlineView, nint childIndex, NSObject item)
         {
@@ -253,11 +267,11 @@ namespace SolneNia
             {
                 // Indexes FilteredChildren, so the child count and the child lookup must see the
                 // same filter state.
-                return new NSTuningElementTreeNode(t.Element.FilteredChildren.ElementAt((int)childIndex));
+                return Wrap(t.Element.FilteredChildren.ElementAt((int)childIndex));
             }
 
             // A null item means top level, served from RootList.
-            return new NSTuningElementTreeNode(ViewModel.RootList.ElementAt((int)childIndex));
+            return Wrap(ViewModel.RootList.ElementAt((int)childIndex));
         }
 
         [Export("outlineView:objectValueForTableColumn:byItem:")]
