@@ -1517,7 +1517,7 @@ namespace SolneNia.Data.FileDb
 
                 // The values are numbers formatted straight into the SQL. The instance is cast to
                 // long so that values above 2^63 fit SQLite's signed 64-bit integer.
-                _ = insertCommand.AppendFormat("({0},{1},{2},{3}),", package.Id, resptr.Type, resptr.Group, (long)resptr.Instance);
+                _ = insertCommand.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "({0},{1},{2},{3}),", package.Id, resptr.Type, resptr.Group, (long)resptr.Instance);
                 any = true;
                 this.ResourceIndex = ++idx;
             }
