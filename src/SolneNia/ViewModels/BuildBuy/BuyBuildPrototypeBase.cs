@@ -217,9 +217,7 @@ namespace SolneNia.ViewModels.BuildBuy
 
             if (options.Mode != CloneRenumberOption.Override)
             {
-                // The hash result is discarded, so new_variant stays equal to variant in every
-                // mode and clones reuse the source material variant id.
-                FNV.Hash32(hash_salt + "_VARIANT");
+                new_variant = FNV.Hash32(hash_salt + "_VARIANT");
             }
 
             CutoutInfoTableResource[] game_mtbl = CloneEngine.GetAllCutoutInfo(game_files);
