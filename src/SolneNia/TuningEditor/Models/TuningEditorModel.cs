@@ -169,7 +169,8 @@ namespace SolneNia.TuningEditor.Models
             ExtractTuning = new GenericUserCommand(async () =>
             {
                 TuningMetadata[] tuningItems = await GetTuningItems();
-                StudioDocument.Window.ShowExtractTuningDialog(tuningItems);
+                if (tuningItems != null)
+                    StudioDocument.Window.ShowExtractTuningDialog(tuningItems);
             });
 
             // The command parameter takes precedence over the current selection. If both are null,
