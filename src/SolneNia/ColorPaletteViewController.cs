@@ -341,10 +341,10 @@ namespace SolneNia
         /// </summary>
         void LocalizeText()
         {
-            AddPaletteButton.StringValue = Strings.editor_add;
-            DeletePaletteButton.StringValue = Strings.editor_delete;
-            DuplicatePaletteButton.StringValue = Strings.editor_duplicate;
-            SaveButton.StringValue = Strings.menu_file_save;
+            AddPaletteButton.Title = Strings.editor_add;
+            DeletePaletteButton.Title = Strings.editor_delete;
+            DuplicatePaletteButton.Title = Strings.editor_duplicate;
+            SaveButton.Title = Strings.menu_file_save;
 
             // The window title is set here too, so it follows language changes along with the
             // button text.
