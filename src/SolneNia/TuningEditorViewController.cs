@@ -88,11 +88,11 @@ namespace SolneNia
 
         private void Translate()
         {
-            add_button.StringValue = Strings.editor_add;
-            delete_button.StringValue = Strings.editor_delete;
-            duplicate_button.StringValue = Strings.editor_duplicate;
-            extract_button.StringValue = Strings.tools_tuning_extractor_title;
-            rename_button.StringValue = Strings.editor_rename;
+            add_button.Title = Strings.editor_add;
+            delete_button.Title = Strings.editor_delete;
+            duplicate_button.Title = Strings.editor_duplicate;
+            extract_button.Title = Strings.tools_tuning_extractor_title;
+            rename_button.Title = Strings.editor_rename;
         }
 
         public override void ViewWillAppear()
