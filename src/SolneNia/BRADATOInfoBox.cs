@@ -28,7 +28,7 @@ namespace SolneNia
 
             text_view.Value = Message ?? string.Empty;
             header_label.StringValue = Header ?? string.Empty;
-            copy_button.StringValue = Strings.error_report_copy_button;
+            copy_button.Title = Strings.error_report_copy_button;
         }
 
         public override void ViewWillDisappear()
