@@ -197,6 +197,18 @@ public class MacTuningTests : IDisposable
 	}
 
 	[Fact]
+	public void ThePropertyGridStoresAnUnnamedEnumValueTypedAsTheHexDigitsItShows()
+	{
+		var data = new SolneNia.Data.IO.Material.ShaderData { Field = (SolneNia.Data.IO.Material.ShaderField)0x1234 };
+		var field = new SolneNia.UI.Warehouse.PropertyField(data, typeof(SolneNia.Data.IO.Material.ShaderData).GetProperty("Field"), null);
+
+		field.Value = "00002345";
+		Assert.Equal(0x2345u, (uint)data.Field);
+		field.Value = "0000ABCD";
+		Assert.Equal(0xABCDu, (uint)data.Field);
+	}
+
+	[Fact]
 	public void TheGameContentBrowserShowsThePickersFiltersAndAFilterChoiceReachesThePicker()
 	{
 		Start();

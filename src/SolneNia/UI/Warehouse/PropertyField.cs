@@ -274,11 +274,17 @@ namespace SolneNia.UI.Warehouse
 
                 if (!Readonly)
                 {
-                    // Enum text is tried as a member name first, then as a uint. Each parsed value
-                    // re-enters this setter. Text matching neither leaves the value unchanged.
+                    // Enum text is tried as the eight hex digits shown for an unnamed uint-backed
+                    // value, then as a member name, then as a uint. Each parsed value re-enters
+                    // this setter. Text matching none leaves the value unchanged.
                     if (Type.IsEnum && value is string s)
                     {
-                        if (Enum.TryParse(Type, s, out var val))
+                        if (Enum.GetUnderlyingType(Type) == typeof(uint) && s.Length == 8 && !Enum.IsDefined(Type, s)
+                            && uint.TryParse(s, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out var hex))
+                        {
+                            this.Value = Enum.ToObject(Type, hex);
+                        }
+                        else if (Enum.TryParse(Type, s, out var val))
                         {
                             this.Value = val;
                         }
