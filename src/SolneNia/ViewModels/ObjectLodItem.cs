@@ -47,8 +47,9 @@ namespace SolneNia.ViewModels
 		{
 			get
 			{
-				// States are built once; AddEmptyGeostate runs first so every mesh in every LOD
-				// carries the same state ids before they are collected.
+				// States are built once and cached until a mesh import clears them; AddEmptyGeostate
+				// runs first so every mesh in every LOD carries the same state ids before they are
+				// collected.
 				if (this.states == null)
 				{
 					this.AddEmptyGeostate();
@@ -458,6 +459,8 @@ namespace SolneNia.ViewModels
 					Window.BeginInvoke(() =>
 					{
 						this.meshes = null;
+						this.states = null;
+						this._selectedState = null;
 
 						foreach (Sims4SwatchContent swatch in this.ObjectRoot.Swatches)
 						{
@@ -465,6 +468,9 @@ namespace SolneNia.ViewModels
 						}
 
 						OnPropertyChanged("Meshes");
+						OnPropertyChanged("States");
+						OnPropertyChanged("HasGeometryStates");
+						OnPropertyChanged("SelectedState");
 						OnPropertyChanged("PolygonCount");
 						OnPropertyChanged("VertexCount");
 						this.ObjectRoot.OnPropertyChanged("SelectedLodLevel");
