@@ -119,6 +119,15 @@ public class ImageTests : IDisposable
 	}
 
 	[Fact]
+	public void AOnePixelPictureBecomesATextureWithItsPixel()
+	{
+		var source = new Bitmap(1, 1, PixelFormat.Format32bppArgb);
+		source.SetPixel(0, 0, Color.FromArgb(255, 200, 100, 40));
+		var dds = TC.ConvertData("png", "dds", Png(source), false);
+		AssertClose(source, Load(TC.ConvertData("dds", "png", dds)), 12, 4);
+	}
+
+	[Fact]
 	public void ConvertDataPassesSameFormatThroughAndDdsRefusesOtherData()
 	{
 		var data = new byte[] { 1, 2, 3 };
