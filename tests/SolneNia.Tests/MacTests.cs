@@ -88,6 +88,17 @@ public class MacTests : IDisposable
 	}
 
 	[Fact]
+	public void ADamagedPackageIsNotOpenedAndItsErrorIsGiven()
+	{
+		var path = Path.Combine(folder, "damaged.package");
+		File.WriteAllBytes(path, "not a package at all"u8.ToArray());
+		Start();
+
+		Assert.Null(NSDocumentController.SharedDocumentController.OpenDocument(NSUrl.FromFilename(path), true, out var error));
+		Assert.NotNull(error);
+	}
+
+	[Fact]
 	public void TheAddSheetAddsTheTypeChosenInItsPopUp()
 	{
 		var path = Package("types.package");
