@@ -100,6 +100,22 @@ public class MacStudioTests : IDisposable
 		Assert.Equal(0x204060, Catalog(0x21).SwatchColors[1].ToArgb() & 0xFFFFFF);
 	}
 
+	// A swatch dragged in the list is dropped before the item under the pointer.
+	[Fact]
+	public void ASwatchDraggedBeforeALaterSwatchLandsJustBeforeIt()
+	{
+		var studio = Open<ObjectStudioViewController>(Object(0x20, "objectChair_A").Concat(Object(0x21, "objectChair_B")).Concat(Object(0x22, "objectChair_C")).ToArray());
+		var editor = studio.FindChildViewController<SwatchEditorViewController>();
+		var list = editor.View.EnumerateSubviews().OfType<NSCollectionView>().Single();
+		var swatches = editor.ViewModel.Swatches.Cast<object>().ToArray();
+
+		var pasteboard = new NSPasteboard();
+		editor.WriteItems(list, new NSSet(NSIndexPath.FromItemSection(0, 0)), pasteboard);
+		editor.AcceptDrop(list, new NSDraggingInfo { DraggingPasteboard = pasteboard }, NSIndexPath.FromItemSection(2, 0), NSCollectionViewDropOperation.Before);
+
+		Assert.Equal(new[] { swatches[1], swatches[0], swatches[2] }, editor.ViewModel.Swatches.Cast<object>());
+	}
+
 	[Fact]
 	public void PickingAnObjectsSecondSwatchShowsItsCatalogNameDescriptionAndPrice()
 	{
