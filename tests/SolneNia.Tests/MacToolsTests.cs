@@ -169,6 +169,37 @@ public class MacToolsTests : IDisposable
 	}
 
 	[Fact]
+	public void AfterTheOnlyPaletteIsDeletedItsFieldsEditNoPalette()
+	{
+		var palettes = AppGlobals.StudioPalettesPath;
+		AppGlobals.StudioPalettesPath = Directory.CreateDirectory(Path.Combine(folder, "Palettes")).FullName;
+		try
+		{
+			Start();
+			((IWindow)AppModel.Instance.HomeWindow).ShowColorPalette();
+			var tool = Shown<ColorPaletteViewController>();
+			var removed = Assert.Single(tool.ViewModel.Palettes);
+			var name = removed.Name;
+			Outlet<NSButton>(tool, "DeletePaletteButton").PerformClick(null);
+			Assert.Empty(tool.ViewModel.Palettes);
+
+			var editor = tool.PaletteEditor;
+			var description = Outlet<NSTextView>(editor, "PaletteDescriptionText");
+			description.InsertText(new NSString("typed"));
+			var field = Outlet<NSTextField>(editor, "PaletteNameText");
+			Type(field, "Renamed");
+			field.PerformClick(null);
+
+			Assert.Equal(name, removed.Name);
+			Assert.NotEqual("typed", removed.Description);
+		}
+		finally
+		{
+			AppGlobals.StudioPalettesPath = palettes;
+		}
+	}
+
+	[Fact]
 	public void TheTrayWindowShowsTheTrayFoldersHouseholdAndItsSims()
 	{
 		var tray = TrayTests.WriteHousehold(folder);
