@@ -126,6 +126,31 @@ public class MacAnimationTests : IDisposable
 	}
 
 	[Fact]
+	public void AClipDraggedDownInTheClipPackListLandsWhereItIsDropped()
+	{
+		var path = Path.Combine(folder, "three.package");
+		using (var package = new DBPFPackage(path))
+		{
+			foreach (var name in new[] { "a_wave", "a_bow", "a_nod" })
+				package.Add(Clip(name));
+			var pack = new AnimationPackCustomContent(S4SCLIWindow.Instance, new CompositeResourceProvider(), package);
+			pack.AddPosePack.Execute(null);
+			package.Save();
+		}
+		var window = Open(path);
+		var editor = window.ContentViewController.FindChildViewController<ClipPackViewController>().FindChildViewController<ClipPackEditorViewController>();
+		var list = Outlet<NSTableView>(editor, "ClipTableView");
+
+		// The first row dragged to the gap between the second and the third.
+		var source = (NSTableViewDataSource)list.WeakDataSource;
+		var pasteboard = new NSPasteboard();
+		source.WriteRows(list, NSIndexSet.FromIndex(0), pasteboard);
+		source.AcceptDrop(list, new NSDraggingInfo { DraggingPasteboard = pasteboard }, 2, NSTableViewDropOperation.Above);
+
+		Assert.Equal(new[] { "a_bow", "a_wave", "a_nod" }, editor.ViewModel.Animations.Select(x => x.Name));
+	}
+
+	[Fact]
 	public void AGameClipPickedInTheClipOverrideStudiosExtractorIsExported()
 	{
 		var clip = GameClip();
