@@ -291,6 +291,19 @@ public class CasTests : IDisposable
     }
 
     [Fact]
+    public void IndexBufferOf16BitIndicesReadsIndicesAbove32767Back()
+    {
+        var indices = new IndexBuffer { Buffer = new() { 0, 40000, 65535 }, Flags = new(0) };
+        var stream = new MemoryStream();
+        indices.Write(stream);
+        stream.Position = 0;
+        var read = new IndexBuffer();
+        read.Read(stream);
+
+        Assert.Equal(new[] { 0, 40000, 65535 }, read.Buffer);
+    }
+
+    [Fact]
     public void BuildTagTickedOnTheSelectedObjectSwatchIsSavedWithItsCatalogFlag()
     {
         // An object project opened as the program opens it; the studio's tag view ticks a tag of
