@@ -304,6 +304,20 @@ public class CasTests : IDisposable
     }
 
     [Fact]
+    public void VertexBufferWithAPaddedStrideReadsEachVertexFromItsOwnStart()
+    {
+        // Positions of three floats in a stride of 16 bytes: 4 bytes of padding after each.
+        var format = new ModelVertexFormat();
+        format.AddDeclaration(ModelVertexElementUsage.Position, ModelVertexElementFormat.Float3);
+        format.Stride = 16;
+        var vertices = new VertexBuffer { BufferData = new() };
+        vertices.BufferData.RawData = new[] { 1f, 2, 3, 0, 4, 5, 6, 0 }.SelectMany(BitConverter.GetBytes).ToArray();
+        var mesh = new ModelMesh(0x206) { VertexFormat = new ResourceLink { AccessLevel = LinkAccessLevel.Public, Resource = format }, VertexCount = 2 };
+
+        Assert.Equal(new[] { new[] { 1f, 2, 3 }, new[] { 4f, 5, 6 } }, vertices.ReadVertices(mesh).Select(v => v.Position));
+    }
+
+    [Fact]
     public void BuildTagTickedOnTheSelectedObjectSwatchIsSavedWithItsCatalogFlag()
     {
         // An object project opened as the program opens it; the studio's tag view ticks a tag of
