@@ -126,6 +126,24 @@ public class AppTests : IDisposable
 		Assert.Equal(new byte[] { 1, 2, 3 }, saved.FetchResource<TrueTypeFontResource>(entry).Data);
 	}
 
+	// A resource the Warehouse adds is made by its type's parameterless constructor and saved
+	// without ever being read.
+	[Theory]
+	[InlineData(typeof(SolneNia.Data.IO.BuyBuild.RoofTrimResource))]
+	public void WarehouseAddedResourceIsSavedAndReadBack(Type type)
+	{
+		var path = Path.Combine(folder, "added.package");
+		var warehouse = new WarehousePackageViewModel(S4SCLIWindow.Instance, new DBPFPackage(path));
+		var add = warehouse.AddResourceViewModel;
+		add.SelectedType = add.Types.First(x => x.Type == type);
+		add.Instance = 0xAA;
+		warehouse.AddResourceAction();
+		warehouse.Package.Save();
+
+		var saved = new DBPFPackage(path);
+		Assert.IsType(type, saved.FetchResource(type, Assert.Single(saved.Entries)));
+	}
+
 	[Fact]
 	public void SettingsOfAFirstStartAreSavedInANewStudioFolder()
 	{
