@@ -130,6 +130,7 @@ public class AppTests : IDisposable
 	// without ever being read.
 	[Theory]
 	[InlineData(typeof(SolneNia.Data.IO.BuyBuild.RoofTrimResource))]
+	[InlineData(typeof(SolneNia.Data.IO.Material.MaterialSet))]
 	public void WarehouseAddedResourceIsSavedAndReadBack(Type type)
 	{
 		var path = Path.Combine(folder, "added.package");
