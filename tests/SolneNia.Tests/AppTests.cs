@@ -131,6 +131,7 @@ public class AppTests : IDisposable
 	[Theory]
 	[InlineData(typeof(SolneNia.Data.IO.BuyBuild.RoofTrimResource))]
 	[InlineData(typeof(SolneNia.Data.IO.Material.MaterialSet))]
+	[InlineData(typeof(SolneNia.Data.IO.Material.MaterialDefinition))]
 	public void WarehouseAddedResourceIsSavedAndReadBack(Type type)
 	{
 		var path = Path.Combine(folder, "added.package");
