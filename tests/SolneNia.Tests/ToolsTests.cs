@@ -670,6 +670,30 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public void MergedPackageRecordsItsPackagesAndKeepsAResourceSharedWithADeletedOne()
+	{
+		var lamp = SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } });
+		var sofa = SavePackage(Path.Combine(folder, "sofa.package"), new BasicResource(new ResourceKey(1, 0, 0x61)) { Data = new byte[] { 1 } }, new BasicResource(new ResourceKey(1, 0, 0x62)) { Data = new byte[] { 2 } });
+		var path = Path.Combine(folder, "merged.package");
+		var merge = new PackageMergeUtility(path);
+		foreach (var source in new[] { lamp, sofa })
+			using (var package = new DBPFPackage(source))
+				merge.AddPackage(merge.Manifest.Root, package);
+		merge.Package.Dispose();
+		using (var saved = new DBPFPackage(path))
+			Assert.Equal(new[] { "lamp", "sofa" }, saved.Manifest.EnumeratePackages().Select(x => x.Name));
+
+		merge = new PackageMergeUtility(path);
+		merge.DeletePackage(merge.Manifest.EnumeratePackages().First(x => x.Name == "lamp"));
+		merge.Package.Dispose();
+		using (var saved = new DBPFPackage(path))
+		{
+			Assert.Equal(2, Assert.Single(saved.Manifest.EnumeratePackages()).Resources.Count);
+			Assert.Contains(saved.Entries, x => x.Instance == 0x61);
+		}
+	}
+
+	[Fact]
 	public void StringTableMergeKeepsTheTextOfEachLanguage()
 	{
 		var source = Directory.CreateDirectory(Path.Combine(folder, "Strings")).FullName;
