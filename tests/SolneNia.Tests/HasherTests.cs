@@ -27,6 +27,8 @@ public class HasherTests
 		var hasher = new HasherViewModel { Text = "Buff", HighBit = true };
 		Assert.Equal("E017E896", hasher.FNV32);
 		Assert.Equal("A7351C7EF77A28F6", hasher.FNV64);
+		Assert.Equal("0097E8F6", hasher.FNV24);
+		Assert.Equal("00B51C7EF77A28D1", hasher.FNV56);
 
 		hasher.Dec = true;
 		hasher.Hex = false;
