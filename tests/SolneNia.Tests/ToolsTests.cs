@@ -502,6 +502,8 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 			palette.Name = "Sea";
 			manager.SavePaletteCommand.Execute(null);
 			Assert.True(File.Exists(Path.Combine(AppGlobals.StudioPalettesPath, "Sea.s4spalette")));
+			// An unreadable palette file beside it does not stop the others from loading.
+			File.WriteAllText(Path.Combine(AppGlobals.StudioPalettesPath, "Broken.s4spalette"), "not a palette");
 
 			var reloaded = Assert.Single(new ColorPaletteManagerViewModel(window).Palettes);
 			Assert.Equal("Sea", reloaded.Name);
