@@ -117,6 +117,28 @@ public class PackageTests : IDisposable
 		resource.Write(written);
 		Assert.Equal(bytes, written.ToArray());
 	}
+
+	[Fact]
+	public void CutoutPointListEditedKeepsItsLoopsApart()
+	{
+		// Two closed triangles; the generated text repeats each shared point and puts a blank line
+		// between the loops. One point is moved in the text and the text is set back.
+		var cutout = new SolneNia.Shared.ModelCutoutResource();
+		foreach (var loop in new[] { new[] { (0f, 0f), (1f, 0f), (0f, 1f) }, new[] { (2f, 2f), (3f, 2f), (2f, 3f) } })
+			for (int i = 0; i < 3; i++)
+				cutout.Edges.Add(new SolneNia.Shared.ModelCutoutResource.Edge
+				{
+					PointB = new System.Numerics.Vector3(loop[i].Item1, loop[i].Item2, 0),
+					PointA = new System.Numerics.Vector3(loop[(i + 1) % 3].Item1, loop[(i + 1) % 3].Item2, 0),
+				});
+		var text = cutout.PointListText.Replace("3 2", "4 2");
+
+		cutout.PointListText = text;
+
+		Assert.Equal(6, cutout.Edges.Count);
+		Assert.DoesNotContain(cutout.Edges, x => x.PointA == x.PointB || (x.PointA.X < 2) != (x.PointB.X < 2));
+		Assert.Equal(text, cutout.PointListText);
+	}
 }
 
 public class LinkedResourceTests
