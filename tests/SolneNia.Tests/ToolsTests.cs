@@ -395,6 +395,20 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		Assert.Single(fake.Texts("ShowInfo"));
 	}
 
+	[Fact]
+	public void SlotCheatCodesOnAPackageWithoutAnObjectLeaveItAsItIs()
+	{
+		// The slot codes need only an open package; this one holds no object.
+		var path = SavePackage(Path.Combine(folder, "plain.package"), new BasicResource(new ResourceKey(0x0333406C, 0, 0x1234ABCD)) { Data = new byte[] { 1 } });
+		var (window, fake) = FakeWindow.Create();
+		using var document = new StudioDocumentModel(window) { Package = new DBPFPackage(path) };
+
+		foreach (var code in new[] { "slots.count", "slots.identity", "slots.optimize" })
+			StudioCheatCodes.Process(document, code);
+
+		Assert.Equal(1, document.Package.EntryCount);
+	}
+
 	class MergeDialog(IWindow window) : IPackageMergeDialog
 	{
 		public IWindow Window => window;
