@@ -342,6 +342,30 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 	}
 
 	[Fact]
+	public void PetPatchFixGivesEachSofaRigOfAPackageItsOwnPetSeats()
+	{
+		RigResource SofaRig(ulong instance)
+		{
+			var rig = Rig(("transformBone", null, default), ("_IKtarget_butt_0", "transformBone", default), ("_IKtarget_butt_1", "transformBone", default), ("_IKtarget_butt_2", "transformBone", default));
+			rig.Key.Instance = instance;
+			return rig;
+		}
+		var sofas = SavePackage(Path.Combine(mods, "sofas.package"),
+			Furniture(0x78, "object_sofa_One", SofaRig(0x51), new SlotResource(new ResourceKey(SlotResource.Type, 0, 0x51)))
+			.Concat(Furniture(0x79, "object_sofa_Two", SofaRig(0x52), new SlotResource(new ResourceKey(SlotResource.Type, 0, 0x52)))).ToArray());
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixPetPatchObjects()));
+
+		using var package = new DBPFPackage(sofas);
+		foreach (var handle in package.FindAllByType(RigResource.Type))
+		{
+			var bones = package.FetchResource<RigResource>(handle).Bones;
+			Assert.Equal("transformBone", bones.Single(x => x.Name == "b__subroot__3").Parent?.Name);
+			Assert.Equal("b__subroot__3", bones.Single(x => x.Name == "_universalTransition_slot_3").Parent?.Name);
+		}
+	}
+
+	[Fact]
 	public void MonsterUnderBedFixTagsASingleBedWhoseTuningNameStartsWithBedAfterTheCreator()
 	{
 		var bed = SavePackage(Path.Combine(mods, "bed.package"), Furniture(0x79, "creator:bedSingle_01", null, null, TagValue.Func_SingleBed));
