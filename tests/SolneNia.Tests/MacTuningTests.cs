@@ -109,6 +109,24 @@ public class MacTuningTests : IDisposable
 	}
 
 	[Fact]
+	public void AnElementCellLetsGoOfItsElementWhenItIsCleared()
+	{
+		var editor = Open<TuningEditorViewController>(Buff("buff_Test", 4660));
+		var weight = OpenTuning(editor, 1).OfType<TunableElementCell>().Single();
+		var element = weight.ViewModel;
+
+		weight.ViewModel = null;
+		MainThread.RunPending();
+		weight.ViewModel = element;
+		weight.ViewModel = null;
+		MainThread.RunPending();
+		element.Value = "8";
+		MainThread.RunPending();
+
+		Assert.Null(weight.ViewModel);
+	}
+
+	[Fact]
 	public void TheTuningPickersListThePackagesItemsAndTheirChoiceReachesTheTuning()
 	{
 		using var bitmap = new System.Drawing.Bitmap(4, 4);
