@@ -146,6 +146,7 @@ public class MacTuningTests : IDisposable
 
 		Click(cells.OfType<TunableLocalizedStringCell>().Single().Value);
 		var strings = Sheet<TunableStringPickerViewController>(editor.View);
+		Assert.Equal(SolneNia.Resources.Strings.main_ok, Outlet<NSButton>(strings, "ok_button").Title);
 		Click(Outlet<NSButton>(strings, "local_add_button"));
 		var text = Outlet<NSTextField>(strings, "local_value");
 		text.SelectText(null);
