@@ -276,6 +276,16 @@ public class TuningTests
 		new(new ResourceKey(BuffTuningResource.Type, 0, instance)) { XmlText = $"<I c=\"Buff\" i=\"buff\" m=\"buffs.buff\" n=\"{name}\" s=\"{instance}\">{values}</I>" };
 
 	[Fact]
+	public void AnObjectDefinitionWithoutACatalogIsListedAmongThePackagesDefinitions()
+	{
+		var definition = new SolneNia.Data.IO.BuyBuild.ObjectDefinitionResource(new ResourceKey(SolneNia.Data.IO.BuyBuild.ObjectDefinitionResource.Type, 0, 0x4321)) { Name = "object_lamp_Test" };
+		using var session = new EditorSession(Buff("buff_Test", 4660), definition);
+
+		var local = Assert.Single(new DefinitionRepository().Local);
+		Assert.Equal(("17185", "object_lamp_Test"), (local.Instance, local.Name));
+	}
+
+	[Fact]
 	public void ListItemsAddedAndRemovedInTheEditorAreWrittenToTheTuning()
 	{
 		using var session = new EditorSession(Buff("buff_Test", 4660, "<L n=\"ids\"><T>5</T><T>6</T></L>"));
