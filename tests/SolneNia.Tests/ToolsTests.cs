@@ -578,6 +578,10 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		Assert.True(commented.IsMemory);
 		Assert.Equal(MemoryUID.Happy, commented.Properties.type_id);
 		Assert.Equal(new[] { 1, 2 }, again.Screenshots.Select(x => x.Properties.memory_id).OrderBy(x => x));
+
+		// Reloading the folder selects one of the reloaded screenshots.
+		again.InitializeScreenshots();
+		Assert.Contains(again.SelectedScreenshot, again.Screenshots);
 	}
 
 	static void SaveTrayFile(string tray, string name, ExchangeItemTypes type, ulong instance, ulong timestamp)
