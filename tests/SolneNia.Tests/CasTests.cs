@@ -494,6 +494,28 @@ public class CasStudioTests : IDisposable
         Assert.Contains(parts, x => x.Key.Instance != clone.Instance && x.SwatchColors.Single().R == 1);
     }
 
+    [Fact]
+    public async Task SwatchAddedToAPartWhoseDiffuseMapIsMissingKeepsItsKeyAndIsSaved()
+    {
+        var part = new CASPartResource(new ResourceKey(CASPartResource.Type, 0, 0x7000));
+        part.Read(new MemoryStream(CasTests.CasPart("yfTop_Test")));
+        part.DiffuseMap = new ResourceKey(DSTImageResource.Type, 0, 0x3939);
+        Game(part);
+        var (window, fake) = FakeWindow.Create();
+        var proto = new CASPrototype(AppModel.Instance.GlobalFiles, new CASContentMetadata { Instance = 0x7000, PrototypeId = part.PrototypeId.ToString("X") });
+        using var document = await CloneAndOpen(new CASFeatureViewModel(window, null) { CreateStandalone = true }, fake, new ICatalogItem[] { proto });
+
+        var studio = Assert.IsType<CASStandalone>(document.StudioViewModel);
+        var diffuse = new ResourceKey(studio.PartResource.DiffuseMap);
+        studio.AddSwatch();
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var parts = saved.FindAllByType(CASPartResource.Type).Select(x => saved.FetchResource<CASPartResource>(x)).ToArray();
+        Assert.Equal(2, parts.Length);
+        Assert.All(parts, x => Assert.Equal(diffuse.Instance, x.DiffuseMap.Instance));
+    }
+
     // Two stairs of the game, named in a game string table, cloned together into a new project
     // and opened in the studio.
     async Task<(StudioDocumentModel, StairsStandalone)> ClonedStairs()
