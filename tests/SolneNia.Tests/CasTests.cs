@@ -644,6 +644,27 @@ public class CasStudioTests : IDisposable
     }
 
     [Fact]
+    public async Task ShadowImportedOnASwatchWithoutOneLeavesAnotherSwatchsOwnShadow()
+    {
+        var (document, studio, fake) = await ClonedPartWithMesh();
+        using var _ = document;
+        var first = studio.SelectedCASSwatch;
+        studio.AddSwatch();
+        var other = studio.SelectedCASSwatch;
+        other.CASPart.ShadowMap = new ResourceKey(RLE2ImageResource.Type, 0x80000000, 0x8888);
+        studio.SelectedSwatch = first;
+        first.SelectedTexture = first.Textures.OfType<CASSwatchTexture>().Single(x => x.TextureType == CASTextureType.Shadow);
+        fake.Pick("GetOpenFilepath", Png("shadow"));
+        first.ImportTextureCommand.Execute(null);
+        document.Save();
+
+        using var saved = new DBPFPackage(document.Package.Filename);
+        var parts = saved.FindAllByType(CASPartResource.Type).Select(x => saved.FetchResource<CASPartResource>(x)).ToArray();
+        Assert.Equal(0x8888ul, parts.Single(x => x.Key.Instance == other.CASPart.Key.Instance).ShadowMap.Instance);
+        Assert.NotEqual(0ul, parts.Single(x => x.Key.Instance == first.CASPart.Key.Instance).ShadowMap.Instance);
+    }
+
+    [Fact]
     public async Task SwatchThumbnailImportedInTheStudioIsSavedAndNamedByThePart()
     {
         var (document, studio, fake) = await ClonedPartWithMesh();
