@@ -279,10 +279,9 @@ namespace SolneNia.UI.Warehouse
                     // this setter. Text matching none leaves the value unchanged.
                     if (Type.IsEnum && value is string s)
                     {
-                        if (Enum.GetUnderlyingType(Type) == typeof(uint) && s.Length == 8 && !Enum.IsDefined(Type, s)
-                            && uint.TryParse(s, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out var hex))
+                        if (TryParseEnumHex(Type, s, out var hex))
                         {
-                            this.Value = Enum.ToObject(Type, hex);
+                            this.Value = hex;
                         }
                         else if (Enum.TryParse(Type, s, out var val))
                         {
@@ -326,6 +325,20 @@ namespace SolneNia.UI.Warehouse
         /// <summary>
         /// Refreshes children property fields using the current object.
         /// </summary>
+        /// <summary>
+        /// Reads the eight hex digits that the grid shows for an unnamed value of a uint-backed
+        /// enum; false for any other text.
+        /// </summary>
+        public static bool TryParseEnumHex(Type enumType, string s, out object value)
+        {
+            value = null;
+            if (Enum.GetUnderlyingType(enumType) != typeof(uint) || s?.Length != 8 || Enum.IsDefined(enumType, s)
+                || !uint.TryParse(s, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out var hex))
+                return false;
+            value = Enum.ToObject(enumType, hex);
+            return true;
+        }
+
         void RefreshChildren()
         {
             // Null marks the cache stale, and the next read of Children rebuilds it.

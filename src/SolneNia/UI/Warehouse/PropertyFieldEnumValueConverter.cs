@@ -27,10 +27,8 @@ namespace SolneNia.UI.Warehouse
 		{
 			// An unnamed uint-backed value comes back as the eight hex digits produced by Convert.
 			var s = (string)value;
-			uint hex;
-			if (Enum.GetUnderlyingType(EnumType) == typeof(uint) && s != null && s.Length == 8 && !Enum.IsDefined(EnumType, s)
-				&& uint.TryParse(s, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out hex))
-				return Enum.ToObject(EnumType, hex);
+			if (PropertyField.TryParseEnumHex(EnumType, s, out var hex))
+				return hex;
 			// Enum.Parse accepts names, comma-separated flag names, or decimal numbers.
 			return Enum.Parse(EnumType, s);
 		}
