@@ -39,17 +39,23 @@ namespace SolneNia.UI.Controls {
                 return;
             }
             try {
-                using (var bmp = ScreenshotUtil.GetDesktop()) {
-                    var pos = System.Windows.Forms.Control.MousePosition;
-                    var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
-                    var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
-                    this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
-                }
+                SelectColorUnderCursor();
             }
             catch (Exception ex) {
                 picking_color = false;
                 Mouse.OverrideCursor = null;
                 App.BRADATO.Logger.Log(ex);
+            }
+        }
+        /// <summary>
+        /// Captures the whole desktop and selects the colour of the pixel under the cursor.
+        /// </summary>
+        private void SelectColorUnderCursor() {
+            using (var bmp = ScreenshotUtil.GetDesktop()) {
+                var pos = System.Windows.Forms.Control.MousePosition;
+                var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
+                var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
+                this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
             }
         }
         public System.Windows.Point GetMousePosition() {
@@ -64,12 +70,7 @@ namespace SolneNia.UI.Controls {
         private void MainWindowOnMouseDown(object sender, MouseButtonEventArgs mouseButtonEventArgs) {
             if (picking_color) {
                 try {
-                    using (var bmp = ScreenshotUtil.GetDesktop()) {
-                        var pos = System.Windows.Forms.Control.MousePosition;
-                        var pixelAlt = bmp.GetPixel(pos.X, pos.Y);
-                        var pixel = System.Drawing.Color.FromArgb(pixelAlt.ToArgb());
-                        this.SelectedColor = Color.FromArgb(pixel.A, pixel.R, pixel.G, pixel.B);
-                    }
+                    SelectColorUnderCursor();
                 }
                 catch (Exception) {
                     throw;
