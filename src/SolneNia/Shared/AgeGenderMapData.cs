@@ -24,12 +24,15 @@ namespace SolneNia.Shared
                 var toddler = res.Sets.FirstOrDefault(x => x.AgeGenderFlags.Toddler);
 
                 foreach (var adult in adults)
-                foreach (var pair in adult.Instances.Zip((res.Sets.FirstOrDefault(x => x.AgeGenderFlags.Toddler && (x.AgeGenderFlags.Male && adult.AgeGenderFlags.Male || x.AgeGenderFlags.Female && adult.AgeGenderFlags.Female)) ?? toddler).Instances, (a, b) => Tuple.Create(a, b)))
                 {
-                    // Adult entries holding ulong.MaxValue still take up a position but are never
-                    // mapped, which keeps the next pairs aligned.
-                    if (pair.Item1.Instance != ulong.MaxValue)
-                        map[pair.Item1.Instance] = pair.Item2.Instance;
+                    var sameGender = res.Sets.FirstOrDefault(x => x.AgeGenderFlags.Toddler && (x.AgeGenderFlags.Male && adult.AgeGenderFlags.Male || x.AgeGenderFlags.Female && adult.AgeGenderFlags.Female));
+                    foreach (var pair in adult.Instances.Zip((sameGender ?? toddler).Instances, (a, b) => Tuple.Create(a, b)))
+                    {
+                        // Adult entries holding ulong.MaxValue still take up a position but are
+                        // never mapped, which keeps the next pairs aligned.
+                        if (pair.Item1.Instance != ulong.MaxValue)
+                            map[pair.Item1.Instance] = pair.Item2.Instance;
+                    }
                 }
             }
 
