@@ -191,7 +191,7 @@ public class ModPackageViewModel : ViewModelBase, ICCTreeNode
     {
         get
         {
-            // Built once and cached until Refresh clears it; every resource found is loaded and
+            // Built once and cached until Flush clears it; every resource found is loaded and
             // must be an ISwatchResource, or the cast throws while the sequence is enumerated.
             swatch_resources ??= Package
                 .FindByTypes(WarehouseResourceViewModelBase.SwatchResourceTypes)
@@ -309,7 +309,7 @@ public class ModPackageViewModel : ViewModelBase, ICCTreeNode
                 return;
             }
             // The replaced package is disposed, so nothing else may still use it after the swap.
-            _package?.Dispose();
+            Flush();
             _package = value;
             IsChanged = true;
             OnPropertyChanged(nameof(SwatchPrototypes));
@@ -419,11 +419,11 @@ public class ModPackageViewModel : ViewModelBase, ICCTreeNode
             local_source.Dispose();
             local_source = null;
         }
+        swatch_resources = null;
     }
 
     /// <summary>
-    /// Also drops the cached swatch groups, which Flush alone keeps and which would otherwise still
-    /// point at the disposed package.
+    /// Drops the cached swatch groups together with everything else that Flush releases.
     /// </summary>
     public virtual void Refresh()
     {
