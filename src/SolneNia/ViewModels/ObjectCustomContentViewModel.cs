@@ -169,7 +169,6 @@ namespace SolneNia.ViewModels
             {
                 if (auto_footprint_command is null)
                 {
-                    var lod = SelectedLodLevel;
                     auto_footprint_command = new GenericUserCommand(
                                 () => CurrentFootprint is not null,
                                 () =>
@@ -179,9 +178,10 @@ namespace SolneNia.ViewModels
                                     var bbox = new Data.IO.Core.Geometry.BoundingBox();
                                     bbox.Init();
 
-                                    // The meshes come from the LOD level that was selected when
-                                    // this command was first built, not the one selected when it
-                                    // runs.
+                                    // The meshes come from the LOD level that is selected when
+                                    // this command runs.
+                                    var lod = SelectedLodLevel;
+                                    if (lod is null) return;
                                     foreach (ObjectMeshItem model in lod.Meshes.Cast<ObjectMeshItem>())
                                     {
                                         // Meshes whose shader name contains "shadow", in any
