@@ -45,6 +45,7 @@ public class ObjectMeshItem : MeshItem
                   if (shader_data.Texture.Key.Type == ColorBlendedTerrainResource.Type)
                   {
                      var cbt = GlobalSource.Find(shader_data.Texture.Key)?.Data<ColorBlendedTerrainResource>();
+                     if (cbt == null) continue;
                      foreach (var tx in cbt.Textures)
                      {
                         textures.Add(new CBTSims4SwatchTexture(this, shader_data, null, cbt, tx));
@@ -129,6 +130,7 @@ public class ObjectMeshItem : MeshItem
       get
       {
          if (MaterialDefinition != null) return MaterialDefinition;
+         if (MaterialSet == null) return null;
          var variant = LODItem.BuyBuildRoot.SelectedBuyBuildSwatch.MaterialVariantId;
          // Entries for the selected variant sort ahead of variant 0, and the lowest StateId breaks
          // ties. Example: with variant 5 and entries (0,0), (5,2), (5,1), the entry (5,1) is
