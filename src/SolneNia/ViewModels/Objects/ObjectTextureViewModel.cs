@@ -65,5 +65,5 @@ public class ObjectTextureViewModel : Sims4SwatchTexture
     /// <summary>
     /// The mesh's own material wins; the entry's material is used only as a fallback.
     /// </summary>
-    public MaterialDefinition MaterialDefinition => Mesh.MaterialDefinition ?? (Entry.Material.Resource as MaterialDefinition);
+    public MaterialDefinition MaterialDefinition => Mesh.MaterialDefinition ?? (Entry?.Material.Resource as MaterialDefinition);
 }
