@@ -181,6 +181,9 @@ namespace SolneNia {
 				case nameof(ViewModel.Merging):
 					BeginInvokeOnMainThread(() => { progress_bar.Hidden = !ViewModel.Merging; });
 					break;
+				case nameof(ViewModel.CanMerge):
+					BeginInvokeOnMainThread(() => { merge_button.RefreshCommandBindings(); });
+					break;
 			}
 		}
 

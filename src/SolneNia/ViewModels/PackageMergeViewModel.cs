@@ -33,7 +33,7 @@ namespace SolneNia.ViewModels
             this.merge_dialog = window;
             this.packages = new ObservableCollection<PackageMergeChoiceViewModel>();
 
-            this.MergeCommand = new GenericUserCommand(MergePackages);
+            this.MergeCommand = new GenericUserCommand(() => CanMerge, MergePackages);
 
             this.AddCommand = new GenericUserCommand(() =>
             {
@@ -130,6 +130,7 @@ namespace SolneNia.ViewModels
                 OnPropertyChanged(nameof(Title));
                 OnPropertyChanged(nameof(Merging));
                 OnPropertyChanged(nameof(Ready));
+                OnPropertyChanged(nameof(CanMerge));
             }
         }
 
