@@ -38,10 +38,9 @@ namespace SolneNia.ViewModels
             // Swaps from Y-up bone space to the viewport's axes (x, -z, y). The same swap is
             // applied to the direction from M21/M23/M22.
             var start = new Point3D(pos.X, -pos.Z, pos.Y);
-            var end = new Point3D(start.X + (0.2 * tx.M21), start.Y + (0.2 * tx.M23), start.Z + (0.2 * tx.M22));
-            // Despite its type, this is a point one unit along the bone direction from start, not
-            // a pure direction.
-            Vector3D axis = new Vector3D(start.X + (1 * tx.M21), start.Y + (1 * tx.M23), start.Z + (1 * tx.M22));
+            var end = new Point3D(start.X + (0.2 * tx.M21), start.Y - (0.2 * tx.M23), start.Z + (0.2 * tx.M22));
+            // The bone direction in viewport axes, used as the pyramid's up vector.
+            Vector3D axis = new Vector3D(tx.M21, -tx.M23, tx.M22);
             Color color = Colors.White;
 
             if (bone.Slot != null && bone.Slot.Slot is ContainerSlot)
