@@ -24,6 +24,7 @@ namespace SolneNia.ViewModels.Tools
         private bool _includeAllLanguages;
         private List<StringTableLanguageOption> _languageOptions;
         private StringTableLanguageOption _selectedLanguageOption;
+        private List<StringTableLanguageOption> _builtLanguageOptions;
         private IWindow _window;
         private IEnumerable<StringTableSearchViewModelItem> _selectedItemsItems;
 
@@ -304,21 +305,30 @@ namespace SolneNia.ViewModels.Tools
         {
             IsBusy = true;
             BusyText = Strings.generic_loading;
-            var newItemList = await System.Threading.Tasks.Task.Factory.StartNew(BuildItemList);
-            IsBusy = false;
-            Items = newItemList;
+            try
+            {
+                var newItemList = await System.Threading.Tasks.Task.Factory.StartNew(BuildItemList);
+                LanguageOptions = _builtLanguageOptions;
+                // Resets the selection to the first option, the disabled one, so that a fresh list
+                // is shown unfiltered.
+                SelectedLanguageOption = LanguageOptions.FirstOrDefault();
+                Items = newItemList;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         /// <summary>
-        /// Runs on a worker thread while also clearing and filling LanguageOptions and setting
-        /// SelectedLanguageOption, so the language list and the selection change outside the UI
-        /// thread.
+        /// Runs on a worker thread and builds a separate language list, which Init assigns to
+        /// LanguageOptions together with the selection once back on the UI thread.
         /// </summary>
         private List<StringTableSearchViewModelItem> BuildItemList()
         {
             var newSearchList = new List<StringTableSearchViewModelItem>();
-            LanguageOptions.Clear();
-            LanguageOptions.Add(new StringTableLanguageOption(StringTableLocale.Disabled));
+            var newLanguageOptions = new List<StringTableLanguageOption>();
+            newLanguageOptions.Add(new StringTableLanguageOption(StringTableLocale.Disabled));
             foreach (var resource in AppModel.Instance.GlobalFiles.FindAllByType(StringTable.Type))
             {
                 try
@@ -326,9 +336,9 @@ namespace SolneNia.ViewModels.Tools
                     var stbl = resource.Data<StringTable>();
                     // Adds one option per distinct locale, so several tables in the same language
                     // yield a single option.
-                    if (LanguageOptions.All(x => x.Locale != stbl.Locale))
+                    if (newLanguageOptions.All(x => x.Locale != stbl.Locale))
                     {
-                        LanguageOptions.Add(new StringTableLanguageOption(stbl.Locale));
+                        newLanguageOptions.Add(new StringTableLanguageOption(stbl.Locale));
                     }
                     foreach (var entry in stbl.Entries)
                     {
@@ -343,9 +353,8 @@ namespace SolneNia.ViewModels.Tools
                     throw;
                 }
             }
-            // Resets the selection to the first option, the disabled one, so that a fresh list is
-            // shown unfiltered.
-            SelectedLanguageOption = LanguageOptions.FirstOrDefault();
+            // The language list is handed to Init, which applies it on the UI thread.
+            _builtLanguageOptions = newLanguageOptions;
 
             return newSearchList;
         }
