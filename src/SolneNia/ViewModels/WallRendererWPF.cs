@@ -124,9 +124,9 @@ namespace SolneNia.ViewModels
                     throw;
                 }
             }
+            ms.Position = 0;
             bi.BeginInit();
-            // The stream is still at its end after Write; the decoder is given it here without
-            // rewinding.
+            // The stream is rewound after Write so the decoder reads it from the start.
             bi.StreamSource = ms;
             bi.EndInit();
             // Viewport units are absolute, so tiling depends on the mesh texture coordinates
