@@ -250,7 +250,7 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
         }
     }
     /// <summary>
-    /// Only image previews are listed, smallest file first. Each enumeration re-reads Filtered and
+    /// Only image previews are listed, smallest file first. Each read re-reads Filtered and
     /// so runs the query again.
     /// </summary>
     public IEnumerable<WarehouseResourceViewModelBase> ThumbnailResources => Filtered.Where(x => x.IsImagePreview).OrderBy(x => x.Filesize);
@@ -370,13 +370,13 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
             }
             // The index rows are combined with matching resources from loaded worlds, limited to
             // the chosen pack's path or delta path when one was found. Union removes duplicates by
-            // the view model's equality. The result is lazy, so the query runs again each time it
-            // is enumerated.
+            // the view model's equality. The result is read into a list here, so later
+            // enumerations reuse the same items.
             resources = conn.Query<FiletableResourceProvider.ResourceQueryResult>(sql, values.ToArray())
                 .Select(x => new FiletableResourceProvider.FiletableResourceHandle((FiletableResourceProvider)AppModel.Instance.GameFiles, x))
                 .Select(x => new WarehouseFiletableResourceViewModel(this, x))
                 .Union(BRADATO.WorldQuery.Worlds.Where(x => g == null || x.Package.Filename.Contains(g.Path) || x.Package.Filename.Contains(g.DeltaPath)).SelectMany(x => x.FindAll(instance: instance, group: group).Where(c => selected_types.Contains(c.Type))).Select(x => new WarehouseFiletableResourceViewModel(this, x)))
-                ;
+                .ToList();
 
 
             return resources;
