@@ -27,8 +27,8 @@ namespace SolneNia
             ThumbnailCollectionView.Selectable = true;
             ThumbnailCollectionView.AllowsMultipleSelection = false;
 
-            // The ViewModel setter can run before the view loads, which makes this a second
-            // assignment. Both paths build the source and delegate from the same ViewModel.
+            // The ViewModel setter can run before the view loads; the source and delegate of
+            // that ViewModel are then built here.
             ThumbnailCollectionView.DataSource = new WarehouseThumbnailListViewSource(ViewModel);
             ThumbnailCollectionView.Delegate = new WarehouseThumbnailListViewDelegate(ViewModel);
         }
@@ -42,7 +42,7 @@ namespace SolneNia
 
                 // With a null value, the previous source and delegate stay attached, and they
                 // still hold the old list source.
-                if (ViewModel != null)
+                if (ViewModel != null && ThumbnailCollectionView != null)
                 {
                     ThumbnailCollectionView.DataSource = new WarehouseThumbnailListViewSource(ViewModel);
                     ThumbnailCollectionView.Delegate = new WarehouseThumbnailListViewDelegate(ViewModel);
