@@ -158,14 +158,29 @@ public class MacToolsTests : IDisposable
 	[Fact]
 	public void APackageSelectedInMyCCShowsItsStudioInTheRightPanel()
 	{
-		ToolsTests.SavePackage(Path.Combine(folder, "Mods", "chair.package"), MacStudioTests.Object(0x20, "objectChair_Blue"));
+		var chair = ToolsTests.SavePackage(Path.Combine(folder, "Mods", "chair.package"), MacStudioTests.Object(0x20, "objectChair_Blue"));
+		ToolsTests.SavePackage(Path.Combine(folder, "Mods", "table.package"), MacStudioTests.Object(0x30, "objectTable"));
 		var mycc = MyCC();
-		Outlet<NSOutlineView>(mycc, "outliner").SelectRow(0, false);
-		MainThread.RunPending();
+		var outline = Outlet<NSOutlineView>(mycc, "outliner");
+		void Select(string name)
+		{
+			outline.SelectRow(Enumerable.Range(0, (int)outline.RowCount).Single(row => Outlet<NSTextField>(outline.GetView(0, row, false), "Label").StringValue == name), false);
+			MainThread.RunPending();
+		}
+		Select("chair");
 
 		var studio = Assert.IsType<ObjectStudioViewController>(mycc.CurrentPreviewViewController);
 		Assert.Same(Outlet<NSView>(mycc, "panel_right"), studio.View.Superview);
 		Assert.Same(((ModPackageViewModel)mycc.ViewModel.SelectedItem).Content.Single().ModItemViewModel, studio.ViewModel);
+
+		// A second object saved into the package while another one is selected is listed when the
+		// package is selected again.
+		Select("table");
+		var red = MacStudioTests.Object(0x21, "objectChair_Red");
+		((Data.IO.BuyBuild.ObjectCatalogResource)red[0]).PrototypeId = 0x21;
+		ToolsTests.SavePackage(chair, red);
+		Select("chair");
+		Assert.Equal(2, ((ModPackageViewModel)mycc.ViewModel.SelectedItem).Content.Count);
 	}
 
 	[Fact]
