@@ -773,6 +773,16 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		cruiser.Filter = "0x123456789ABCDEF8";
 		var found = Assert.Single(cruiser.Filtered);
 		Assert.Equal("object_mirror_wall", Assert.IsType<ObjectDefinitionResource>(found.Data).Tuning);
+
+		// When the types change, the pictures of the items shown before are let go of.
+		cruiser.Filter = null;
+		cruiser.Types.Single(x => x.Type?.TypeId == DSTImageResource.Type).Selected = true;
+		var icon = Assert.Single(cruiser.ThumbnailResources);
+		var image = icon.Image;
+		Assert.NotNull(image);
+		cruiser.Types.Single(x => x.Type?.TypeId == ObjectDefinitionResource.Type).Selected = false;
+		Assert.Single(cruiser.ThumbnailResources);
+		Assert.NotSame(image, icon.Image);
 	}
 
 	[Fact]
