@@ -2,10 +2,12 @@ using AppKit;
 using BRADATO;
 using Foundation;
 using SolneNia.Data.IO.BuyBuild;
+using SolneNia.Data.IO.BuyBuild.Geometry;
 using SolneNia.Data.IO.CAS;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Images;
 using SolneNia.Data.IO.Locale;
+using SolneNia.Data.IO.Material;
 using SolneNia.Data.IO.Package;
 using SolneNia.Images;
 using SolneNia.Shared;
@@ -130,6 +132,47 @@ public class MacStudioTests : IDisposable
 
 		var strings = studio.FindChildViewController<CatalogStringsEditorViewController>();
 		Assert.Equal(("Red chair", "A red chair", "300"), (Outlet<NSTextField>(strings, "NameField").StringValue, Outlet<NSTextView>(strings, "DescField").Value, Outlet<NSTextField>(strings, "PriceField").StringValue));
+	}
+
+	// The footprint is fitted to the meshes of the level of detail picked when the button is
+	// pressed: an object whose high detail is a 1x1 quad and whose medium detail is a 2x2 quad.
+	[Fact]
+	public void TheFootprintIsFittedToTheLevelOfDetailPickedBeforeEachPress()
+	{
+		var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
+		var resources = Object(0x20, "objectTable").ToList();
+		foreach (var (id, size) in new[] { (ObjectLODID.HighDetail, 1f), (ObjectLODID.MediumDetail, 2f) })
+		{
+			var lod = new ModelLOD(new ResourceKey(ModelLOD.Type, 0, 0x3000 + (ulong)id)) { Version = 0x206, Meshes = new() };
+			var format = new ModelVertexFormat();
+			format.AddDeclaration(ModelVertexElementUsage.Position, ModelVertexElementFormat.Float3);
+			var vertices = new VertexBuffer { BufferData = new() };
+			vertices.BufferData.RawData = new[] { 0f, 0, 0, size, 0, 0, 0, 0, size, size, 0, size }.SelectMany(BitConverter.GetBytes).ToArray();
+			ResourceLink Block(IPackedResource resource) => new() { AccessLevel = LinkAccessLevel.Public, Resource = resource };
+			var mesh = new ModelMesh(lod.Version) { Material = Block(new MaterialDefinition { Material = new() }), VertexFormat = Block(format), VertexBuffer = Block(vertices), IndexBuffer = Block(new IndexBuffer { Buffer = new() { 0, 1, 2, 1, 3, 2 }, Flags = new(0) }), VertexCount = 4, PrimitiveCount = 2 };
+			(mesh.Bounds.Min, mesh.Bounds.Max) = (new(0, 0, 0), new(size, 0, size));
+			lod.Meshes.Add(mesh);
+			model.Lods.Add(new ModelLODEntry { Id = id, Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
+			resources.Add(lod);
+		}
+		var footprint = new FootprintResource(new ResourceKey(FootprintResource.Type, 0, 0x4000)) { Version = 12 };
+		footprint.ObjectPolygons.Add(new FootprintPolygon { Flags = new FootprintPolygonFlags(1) });
+		var definition = (ObjectDefinitionResource)resources[1];
+		definition.Model.Add(new ResourceKey(model.Key));
+		definition.Footprint = new() { new ResourceKey(footprint.Key) };
+		var studio = Open<ObjectStudioViewController>(resources.Append(model).Append(footprint).ToArray());
+		SelectTab(studio, "Mesh");
+		var editor = studio.MeshEditorViewController;
+		var adjust = Outlet<NSButton>(editor, "button_adjust_footprint");
+		var lods = Outlet<NSPopUpButton>(editor, "lod_combo_box");
+
+		adjust.PerformClick(null);
+		lods.SelectItem(1);
+		lods.PerformClick(null);
+		adjust.PerformClick(null);
+
+		var saved = Saved(studio).FetchResource<FootprintResource>(footprint.Key);
+		Assert.Equal(new[] { (0f, 0f), (0f, 2f), (2f, 2f), (2f, 0f) }, saved.ObjectPolygons.Single().PointList.Select(x => (x.X, x.Y)));
 	}
 
 	// A table cell or collection item made from its prototype is woken (AwakeFromNib: a tag
