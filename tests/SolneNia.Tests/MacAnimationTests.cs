@@ -307,8 +307,10 @@ public class MacAnimationTests : IDisposable
 
 	// An object whose level of detail has one mesh: a quad of four vertices (positions as three
 	// floats) and two triangles, its buffers and material stored in the level of detail; and its
-	// rig of a root bone and a slot bone, with the rig's (empty) slots.
-	string ObjectWithAQuad()
+	// rig of a root bone and a slot bone, with the rig's (empty) slots. The mesh's material is a
+	// definition ("definition"), none ("none"), or a definition whose texture is a terrain
+	// texture that no package holds ("terrain").
+	string ObjectWithAQuad(string material = "definition")
 	{
 		var path = Path.Combine(folder, "object.package");
 		using var package = new DBPFPackage(path);
@@ -319,7 +321,10 @@ public class MacAnimationTests : IDisposable
 		vertices.BufferData.RawData = new[] { 0f, 0, 0, 1, 0, 0, 0, 1, 0, 1, 1, 0 }.SelectMany(BitConverter.GetBytes).ToArray();
 		var indices = new IndexBuffer { Buffer = new() { 0, 1, 2, 1, 3, 2 }, Flags = new(0) };
 		ResourceLink Block(IPackedResource resource) => new() { AccessLevel = LinkAccessLevel.Public, Resource = resource };
-		lod.Meshes.Add(new ModelMesh(lod.Version) { Material = Block(new MaterialDefinition { Material = new() }), VertexFormat = Block(format), VertexBuffer = Block(vertices), IndexBuffer = Block(indices), VertexCount = 4, PrimitiveCount = 2 });
+		var definition = new MaterialDefinition { Material = new() };
+		if (material == "terrain")
+			definition.Material.Items.Add(new ShaderData(ShaderField.DiffuseMap, ShaderFieldDataType.Texture, new ExternalResource(new ResourceKey(SolneNia.Data.IO.ColorBlendedTerrainResource.Type, 0, 0x7000))));
+		lod.Meshes.Add(new ModelMesh(lod.Version) { Material = material == "none" ? new ResourceLink() : Block(definition), VertexFormat = Block(format), VertexBuffer = Block(vertices), IndexBuffer = Block(indices), VertexCount = 4, PrimitiveCount = 2 });
 		var model = new Model(new ResourceKey(Model.Type, 0, 0x2000));
 		model.Lods.Add(new ModelLODEntry { Model = new ResourceLink { AccessLevel = LinkAccessLevel.Delayed, Resource = new ExternalResource(lod.Key) } });
 		package.Add(new ObjectCatalogResource(new ResourceKey(ObjectCatalogResource.Type, 0, 0x1000)));
@@ -338,10 +343,13 @@ public class MacAnimationTests : IDisposable
 
 	static IEnumerable<SCNNode> Nodes(SCNNode node) => node.ChildNodes.SelectMany(Nodes).Prepend(node);
 
-	[Fact]
-	public void TheObjectStudiosMeshPreviewBuildsSceneKitNodesWithTheMeshsVertices()
+	[Theory]
+	[InlineData("definition")]
+	[InlineData("none")]
+	[InlineData("terrain")]
+	public void TheObjectStudiosMeshPreviewBuildsSceneKitNodesWithTheMeshsVertices(string material)
 	{
-		var window = Open(ObjectWithAQuad());
+		var window = Open(ObjectWithAQuad(material));
 
 		var studio = window.ContentViewController.FindChildViewController<ObjectStudioViewController>();
 		Tab(studio, "Mesh");
