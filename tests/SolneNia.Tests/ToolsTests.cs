@@ -496,8 +496,11 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 			AppModel.Instance.LoadMods();
 
 			var lookup = new StringTableSearchViewModel(FakeWindow.Create().Window);
+			var changed = new ConcurrentQueue<string>();
+			lookup.PropertyChanged += (_, e) => changed.Enqueue(e.PropertyName);
 			await lookup.Init();
 			Assert.Equal(3, lookup.LanguageOptions.Count);
+			Assert.Contains(nameof(lookup.LanguageOptions), changed);
 			lookup.SearchInput = "  SUNNY   hello ";
 			Assert.Equal(3, lookup.Filtered.Count());
 			lookup.SearchCommand.Execute(null);
@@ -510,6 +513,13 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 			Assert.Equal(2, lookup.Filtered.Count());
 			lookup.SelectedLanguageOption = lookup.LanguageOptions.Single(x => x.Locale == german.Locale);
 			Assert.Equal("Hallo sonnige Welt", Assert.Single(lookup.Filtered).Text);
+
+			// One table that cannot be read fails the load, and the view is not left loading.
+			SavePackage(Path.Combine(AppGlobals.StudioModsFolder, "broken.package"), new BasicResource(new ResourceKey(StringTable.Type, 0x80000000, 0x0000_0000_0000_0001ul)) { Data = new byte[] { 1, 2, 3 } });
+			AppModel.Instance.LoadMods();
+			lookup = new StringTableSearchViewModel(FakeWindow.Create().Window);
+			await Assert.ThrowsAnyAsync<Exception>(lookup.Init);
+			Assert.False(lookup.IsBusy);
 		}
 		finally
 		{
