@@ -61,6 +61,21 @@ public class MacToolsTests : IDisposable
 		Assert.Equal("27351C7EF77A28F6", Outlet<NSTextField>(hasher, "textbox_fnv64").StringValue);
 	}
 
+	// The merge button is off until two packages are listed.
+	[Fact]
+	public void TheMergeButtonTurnsOnOnceTwoPackagesAreListed()
+	{
+		Start();
+		Choose("menu_merge_packages");
+		var tool = Shown<PackageMergeViewController>();
+		var merge = Outlet<NSButton>(tool, "merge_button");
+		Assert.False(merge.Enabled);
+
+		tool.ViewModel.AddPackages(new[] { "a.package", "b.package" });
+		MainThread.RunPending();
+		Assert.True(merge.Enabled);
+	}
+
 	/// <summary>The Warehouse of a package's document window, its tab selected, as a package opens.</summary>
 	WarehouseViewController Warehouse(params IPackedResource[] resources)
 	{

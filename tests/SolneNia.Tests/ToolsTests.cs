@@ -452,7 +452,11 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		merge.AddPackages(new[] { a, b, a, Path.Combine(mods, "notes.txt") });
 		Assert.Equal(2, merge.Packages.Count);
 		Assert.True(merge.CanMerge);
+		var can_merge = new ConcurrentQueue<(bool Merging, bool CanMerge)>();
+		merge.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(merge.CanMerge)) can_merge.Enqueue((merge.Merging, merge.MergeCommand.CanExecute(null))); };
 		merge.MergeCommand.Execute(null);
+		// Merging turns the merge command off, and the view is told so.
+		Assert.Contains((true, false), can_merge);
 		Assert.True(await fake.Shown.WaitAsync(TimeSpan.FromSeconds(30)));
 		Assert.Equal(string.Format(Strings.tools_merge_finished + "\r\n", 2, 2), fake.Texts("Alert").Single());
 
