@@ -428,7 +428,6 @@ public class ModPackageViewModel : ViewModelBase, ICCTreeNode
     public virtual void Refresh()
     {
         Flush();
-        swatch_resources = null;
     }
 
     /// <summary>
