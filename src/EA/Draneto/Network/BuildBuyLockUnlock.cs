@@ -21,7 +21,7 @@ namespace EA.Draneto.Network
         {
             // Unset reads as false, matching DefaultValue; setting false on an unset field leaves
             // it unwritten.
-            get => (bool)(this.__pbn__build_buy_locked ?? false);
+            get => this.__pbn__build_buy_locked ?? false;
             set
             {
                 if (this.build_buy_locked == value)

@@ -239,7 +239,7 @@ namespace EA.Draneto.Network
         /// an unset field.
         /// </summary>
         public bool ShouldSerializeaudio_event_name() => this.audio_event_name__field != null;
-        public void Resetaudio_event_name() => this.audio_event_name__field = (string)null;
+        public void Resetaudio_event_name() => this.audio_event_name__field = null;
         private string audio_event_name__field;
 
         [ProtoMember(10)]
@@ -398,7 +398,7 @@ namespace EA.Draneto.Network
         }
 
         public bool ShouldSerializecreator_name() => this.creator_name__field != null;
-        public void Resetcreator_name() => this.creator_name__field = (string)null;
+        public void Resetcreator_name() => this.creator_name__field = null;
         private string creator_name__field;
 
         [ProtoMember(6)]
@@ -570,7 +570,7 @@ namespace EA.Draneto.Network
         }
 
         public bool ShouldSerializecommand_name() => this.command_name__field != null;
-        public void Resetcommand_name() => this.command_name__field = (string)null;
+        public void Resetcommand_name() => this.command_name__field = null;
 
         private string command_name__field;
 
@@ -647,7 +647,7 @@ namespace EA.Draneto.Network
         }
 
         public bool ShouldSerializename() => this.name__field != null;
-        public void Resetname() => this.name__field = (string)null;
+        public void Resetname() => this.name__field = null;
         private string name__field;
 
         /// <summary>

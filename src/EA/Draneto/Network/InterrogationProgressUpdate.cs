@@ -55,7 +55,7 @@ namespace EA.Draneto.Network
         [ProtoMember(3)]
         public float value
         {
-            get => (float)(this.__pbn__value ?? 0.0f);
+            get => this.__pbn__value ?? 0.0f;
             set
             {
                 // Compared as doubles; NaN never equals itself, so assigning NaN always stores it
@@ -74,7 +74,7 @@ namespace EA.Draneto.Network
         [ProtoMember(4)]
         public float decay_rate
         {
-            get => (float)(this.__pbn__decay_rate ?? 0.0f);
+            get => this.__pbn__decay_rate ?? 0.0f;
             set
             {
                 if ((double)this.decay_rate == (double)value)

@@ -86,6 +86,6 @@ namespace EA.Draneto.Network
         /// Written whenever non-null, including an explicitly stored empty string.
         /// </summary>
         public bool ShouldSerializeenum_name() => this.__pbn__enum_name != null;
-        public void Resetenum_name() => this.__pbn__enum_name = (string)null;
+        public void Resetenum_name() => this.__pbn__enum_name = null;
     }
 }

@@ -108,7 +108,7 @@ namespace EA.Draneto.Network
         [ProtoMember(5)]
         public uint max_num_entries
         {
-            get => (uint)(this.__pbn__max_num_entries ?? 0U);
+            get => this.__pbn__max_num_entries ?? 0U;
             set
             {
                 // Setting 0 on an unset field is ignored, so it stays unset and is not serialized.
@@ -130,7 +130,7 @@ namespace EA.Draneto.Network
         [ProtoMember(7)]
         public uint subcategory_id
         {
-            get => (uint)(this.__pbn__subcategory_id ?? 0U);
+            get => this.__pbn__subcategory_id ?? 0U;
             set
             {
                 if (this.subcategory_id == value)
@@ -147,7 +147,7 @@ namespace EA.Draneto.Network
         [ProtoMember(8)]
         public bool is_sortable
         {
-            get => (bool)(this.__pbn__is_sortable ?? false);
+            get => this.__pbn__is_sortable ?? false;
             set
             {
                 if (this.is_sortable == value)
@@ -164,7 +164,7 @@ namespace EA.Draneto.Network
         [ProtoMember(9)]
         public bool is_new_entry_sortable
         {
-            get => (bool)(this.__pbn__is_new_entry_sortable ?? false);
+            get => this.__pbn__is_new_entry_sortable ?? false;
             set
             {
                 if (this.is_new_entry_sortable == value)

@@ -21,7 +21,7 @@ namespace EA.Draneto.Network
         {
             // Unset reads as 0, the same as selecting the first entry; ShouldSerialize tells them
             // apart.
-            get => (uint)(this.__pbn__selected_category_index ?? 0U);
+            get => this.__pbn__selected_category_index ?? 0U;
             set
             {
                 // Nothing here checks the index against the size of categories.
@@ -39,7 +39,7 @@ namespace EA.Draneto.Network
         [ProtoMember(3)]
         public uint selected_subcategory_index
         {
-            get => (uint)(this.__pbn__selected_subcategory_index ?? 0U);
+            get => this.__pbn__selected_subcategory_index ?? 0U;
             set
             {
                 if (this.selected_subcategory_index == value)

@@ -46,7 +46,7 @@ namespace EA.Draneto.Network
         public ulong target_id
         {
             // Unset reads as 0; ShouldSerializetarget_id tells that apart from an explicit 0.
-            get => (ulong)(this.__pbn__target_id ?? 0UL);
+            get => this.__pbn__target_id ?? 0UL;
             set
             {
                 if (this.target_id == value)
@@ -63,7 +63,7 @@ namespace EA.Draneto.Network
         [ProtoMember(3)]
         public float value
         {
-            get => (float)(this.__pbn__value ?? 0.0f);
+            get => this.__pbn__value ?? 0.0f;
             set
             {
                 // NaN compares unequal to itself, so setting NaN always marks a change.

@@ -67,7 +67,7 @@ namespace EA.Draneto.Network
         public bool show_continuously
         {
             // Unset reads as false and is not written until a value is stored.
-            get => (bool)(this.__pbn__show_continuously ?? false);
+            get => this.__pbn__show_continuously ?? false;
             set
             {
                 // Setting false on an unset field is ignored, so it stays unwritten.

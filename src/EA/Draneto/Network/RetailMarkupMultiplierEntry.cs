@@ -37,7 +37,7 @@ namespace EA.Draneto.Network
         public float multiplier
         {
             // An unset multiplier reads as 0, not 1.
-            get => (float)(this.__pbn__multiplier ?? 0.0f);
+            get => this.__pbn__multiplier ?? 0.0f;
             set
             {
                 if ((double)this.multiplier == (double)value)
@@ -54,7 +54,7 @@ namespace EA.Draneto.Network
         [ProtoMember(3)]
         public bool is_selected
         {
-            get => (bool)(this.__pbn__is_selected ?? false);
+            get => this.__pbn__is_selected ?? false;
             set
             {
                 // Nothing here keeps only one entry in a list selected.

@@ -104,7 +104,7 @@ namespace EA.Draneto.Network
 
     public void ResetcommentKey()
     {
-      this.__pbn__commentKey = (string) null;
+      this.__pbn__commentKey = null;
     }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

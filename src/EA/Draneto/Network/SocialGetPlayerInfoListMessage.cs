@@ -136,7 +136,7 @@ namespace EA.Draneto.Network
 
       public void Resetorigin_persona()
       {
-        this.__pbn__origin_persona = (string) null;
+        this.__pbn__origin_persona = null;
       }
 
       private string __pbn__first_party_persona;
@@ -166,7 +166,7 @@ namespace EA.Draneto.Network
 
       public void Resetfirst_party_persona()
       {
-        this.__pbn__first_party_persona = (string) null;
+        this.__pbn__first_party_persona = null;
       }
 
       IExtension IExtensible.GetExtensionObject(bool createIfMissing)

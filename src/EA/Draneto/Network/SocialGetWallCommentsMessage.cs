@@ -257,7 +257,7 @@ namespace EA.Draneto.Network
 
     public void ResetnextToken()
     {
-      this.__pbn__nextToken = (string) null;
+      this.__pbn__nextToken = null;
     }
 
     /// <summary>

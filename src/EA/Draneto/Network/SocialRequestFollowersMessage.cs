@@ -76,7 +76,7 @@ namespace EA.Draneto.Network
 
     public void Resetid()
     {
-      this.__pbn__id = (string) null;
+      this.__pbn__id = null;
     }
 
     private string __pbn__prev_last_persona;
@@ -108,7 +108,7 @@ namespace EA.Draneto.Network
 
     public void Resetprev_last_persona()
     {
-      this.__pbn__prev_last_persona = (string) null;
+      this.__pbn__prev_last_persona = null;
     }
 
     private uint? __pbn__num_request;

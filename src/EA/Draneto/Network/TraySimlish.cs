@@ -170,7 +170,7 @@ namespace EA.Draneto.Network
             {
                 // Absent reads as 0, so a missing id and an explicit 0 look the same here; only
                 // ShouldSerializeid tells them apart.
-                return (ulong)(this.__pbn__id ?? 0uL);
+                return this.__pbn__id ?? 0uL;
             }
             set
             {
@@ -202,7 +202,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__gender ?? 0);
+                return this.__pbn__gender ?? 0;
             }
             set
             {
@@ -229,7 +229,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (ulong)(this.__pbn__aspirationId ?? 0uL);
+                return this.__pbn__aspirationId ?? 0uL;
             }
             set
             {
@@ -262,7 +262,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__age ?? 0);
+                return this.__pbn__age ?? 0;
             }
             set
             {
@@ -312,7 +312,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__species ?? 0);
+                return this.__pbn__species ?? 0;
             }
             set
             {
@@ -339,7 +339,7 @@ namespace EA.Draneto.Network
             {
                 // Absent reads as false; assigning false while unset is a no-op, so the field is
                 // only written after true has been set or read.
-                return (bool)(this.__pbn__is_custom_gender ?? false);
+                return this.__pbn__is_custom_gender ?? false;
             }
             set
             {
@@ -364,7 +364,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__occult_types ?? 0);
+                return this.__pbn__occult_types ?? 0;
             }
             set
             {
@@ -419,7 +419,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__breed_name_key ?? 0);
+                return this.__pbn__breed_name_key ?? 0;
             }
             set
             {
@@ -570,7 +570,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (float)(this.__pbn__value ?? 0f);
+                return this.__pbn__value ?? 0f;
             }
             set
             {
@@ -623,7 +623,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__family_size ?? 0);
+                return this.__pbn__family_size ?? 0;
             }
             set
             {
@@ -652,7 +652,7 @@ namespace EA.Draneto.Network
         {
             get
             {
-                return (uint)(this.__pbn__pending_babies ?? 0);
+                return this.__pbn__pending_babies ?? 0;
             }
             set
             {

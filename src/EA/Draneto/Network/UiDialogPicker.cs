@@ -264,7 +264,7 @@ namespace EA.Draneto.Network
         {
             // Reads false when unset; this getter and the GetValueOrDefault form used on other
             // booleans give the same result.
-            get { return (bool)(__pbn__is_sortable ?? false); }
+            get { return __pbn__is_sortable ?? false; }
             set
             {
                 if (is_sortable != value)
@@ -285,7 +285,7 @@ namespace EA.Draneto.Network
         [global::System.ComponentModel.DefaultValue(false)]
         public bool hide_row_description
         {
-            get { return (bool)(__pbn__hide_row_description ?? false); }
+            get { return __pbn__hide_row_description ?? false; }
             set
             {
                 if (hide_row_description != value)

@@ -81,7 +81,7 @@ namespace EA.Draneto.Persistence
     public void Resetorg_name()
     {
       // Resetting to null makes the getter return an empty string again, with no notice raised.
-      this.__pbn__org_name = (string) null;
+      this.__pbn__org_name = null;
     }
   }
 }

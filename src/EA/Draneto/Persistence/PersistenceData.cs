@@ -86,7 +86,7 @@ namespace EA.Draneto.Persistence
         /// and leaves IsChanged alone, so a screen bound to household_name keeps showing the old
         /// text until it reads the property again.
         /// </summary>
-        public void Resethousehold_name() => this.householdName = (string)null;
+        public void Resethousehold_name() => this.householdName = null;
 
         [ProtoMember(5, IsRequired = false, Name = @"is_npc")]
         public bool is_npc
@@ -379,7 +379,7 @@ namespace EA.Draneto.Persistence
             }
         }
         public bool ShouldSerializelot_description() => lotDescription != null;
-        public void Resetlot_description() => this.lotDescription = (string)null;
+        public void Resetlot_description() => this.lotDescription = null;
 
         [ProtoMember(10, IsRequired = false, Name = @"venue_tier")]
         [DefaultValue(-1)]
