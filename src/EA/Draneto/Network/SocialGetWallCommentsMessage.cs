@@ -170,8 +170,7 @@ namespace EA.Draneto.Network
         bool? nullable = this.__pbn__hidden;
         // Unlike the numeric fields, this falls back through GetValueOrDefault with an explicit
         // false; the behaviour is the same.
-        bool flag = false;
-        return nullable.GetValueOrDefault(flag);
+        return nullable.GetValueOrDefault(false);
       }
       set
       {
@@ -202,8 +201,7 @@ namespace EA.Draneto.Network
       get
       {
         bool? nullable = this.__pbn__exclude_reported;
-        bool flag = false;
-        return nullable.GetValueOrDefault(flag);
+        return nullable.GetValueOrDefault(false);
       }
       set
       {
