@@ -6,11 +6,11 @@ namespace Gibbed.Draneto.TextureCompress
         /// DXT5 and L8 hold the same values as the constants of those names in the DDS FourCC
         /// class.
         /// </summary>
-        public const uint DXT5 = 894720068u;
+        public const uint DXT5 = TextureFormats.DDS.FourCC.DXT5;
         public const uint RLE = 541412434u;
         public const uint RLE2 = 843402322u;
         public const uint RLES = 1397050450u;
-        public const uint L8 = 538982476u;
+        public const uint L8 = TextureFormats.DDS.FourCC.L8;
     }
 
     public enum RLEErrorCode
