@@ -8,7 +8,7 @@ namespace ResampleTest
 	/// </summary>
 	internal class CatmullRomFilter : ResamplingFilter
 	{
-		private double temp;
+		private double xSquared;
 
 		public CatmullRomFilter()
 		{
@@ -21,14 +21,14 @@ namespace ResampleTest
 			{
 				x = -x;
 			}
-			this.temp = x * x;
+			this.xSquared = x * x;
 			if (x <= 1.0)
 			{
-				return 1.5 * this.temp * x - 2.5 * this.temp + 1.0;
+				return 1.5 * this.xSquared * x - 2.5 * this.xSquared + 1.0;
 			}
 			if (x <= 2.0)
 			{
-				return -0.5 * this.temp * x + 2.5 * this.temp - 4.0 * x + 2.0;
+				return -0.5 * this.xSquared * x + 2.5 * this.xSquared - 4.0 * x + 2.0;
 			}
 			return 0.0;
 		}
@@ -92,7 +92,7 @@ namespace ResampleTest
 
 	internal class CubicConvolutionFilter : ResamplingFilter
 	{
-		private double temp;
+		private double xSquared;
 
 		public CubicConvolutionFilter()
 		{
@@ -105,19 +105,19 @@ namespace ResampleTest
 			{
 				x = -x;
 			}
-			this.temp = x * x;
+			this.xSquared = x * x;
 			if (x <= 1.0)
 			{
 				// The constants are 4/3 and 7/3 at float precision, so at x=1 the value is 0.
-				return 1.3333333730697632 * this.temp * x - 2.3333332538604736 * this.temp + 1.0;
+				return 1.3333333730697632 * this.xSquared * x - 2.3333332538604736 * this.xSquared + 1.0;
 			}
 			if (x <= 2.0)
 			{
-				return -0.5833333134651184 * this.temp * x + 3.0 * this.temp - 4.916666507720947 * x + 2.5;
+				return -0.5833333134651184 * this.xSquared * x + 3.0 * this.xSquared - 4.916666507720947 * x + 2.5;
 			}
 			if (x <= 3.0)
 			{
-				return 0.0833333358168602 * this.temp * x - 0.6666666865348816 * this.temp + 1.75 * x - 1.5;
+				return 0.0833333358168602 * this.xSquared * x - 0.6666666865348816 * this.xSquared + 1.75 * x - 1.5;
 			}
 			return 0.0;
 		}

@@ -147,11 +147,11 @@ namespace Sims4ASM
 		public static IEnumerable<AsmEntity> EnumerateChildren(this AsmEntity a)
 		{
 			yield return a;
-			if (a is IAsmChildren cc)
+			if (a is IAsmChildren parent)
 			{
-				foreach (var c in cc.Children)
-				foreach (var cintern in c.EnumerateChildren())
-					yield return cintern;
+				foreach (var child in parent.Children)
+				foreach (var descendant in child.EnumerateChildren())
+					yield return descendant;
 			}
 		}
 

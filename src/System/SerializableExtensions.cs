@@ -23,9 +23,9 @@ namespace System
                 copy.Read(ms);
             }
 
-            if (item is IPackedResource o1 && copy is IPackedResource o2)
+            if (item is IPackedResource source && copy is IPackedResource target)
             {
-                o2.Key.Set(o1.Key);
+                target.Key.Set(source.Key);
             }
             return copy;
         }

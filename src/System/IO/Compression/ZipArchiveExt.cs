@@ -41,10 +41,10 @@ namespace System.IO.Compression
                 archStream.Read(propSizeData);
 
                 // The properties size is read in machine byte order.
-                var propSize = new byte[BitConverter.ToInt16(propSizeData)];
-                archStream.Read(propSize);
+                var properties = new byte[BitConverter.ToInt16(propSizeData)];
+                archStream.Read(properties);
 
-                d.SetDecoderProperties(propSize);
+                d.SetDecoderProperties(properties);
 
                 var outStream = new MemoryStream();
 
