@@ -166,14 +166,14 @@ namespace SolneNia.Core
         private IResourceProvider game_files;
         private Sims4Image _thumbnail;
         ObjectContentMetadata meta;
-        private UInt64 mvo;
-        private UInt32 mvp;
-        private UInt32 mvq;
-        private bool mvr;
-        private int mvs;
-        private UInt64 mvt;
+        private UInt64 _instance;
+        private UInt32 _group;
+        private UInt32 _type;
+        private bool _isDebug;
+        private int _sortIndex;
+        private UInt64 _prototypeId;
         private IBitmap bmp;
-        private bool mvu;
+        private bool _isSelected;
 
         public OBJItem(IResourceProvider game_files, ObjectContentMetadata obj)
         {
@@ -225,42 +225,42 @@ namespace SolneNia.Core
 
         public UInt64 Instance
         {
-            get { return mvo; }
+            get { return _instance; }
             // SearchText and both thumbnail properties are notified, but the cached _thumbnail and
             // bmp are not cleared. They keep the image from the earlier Instance.
-            set { if (mvo != value) { mvo = value; IsChanged = true; OnPropertyChanged("SearchText"); OnPropertyChanged("Thumbnail"); OnPropertyChanged("ThumbnailImage"); OnPropertyChanged("Instance"); } }
+            set { if (_instance != value) { _instance = value; IsChanged = true; OnPropertyChanged("SearchText"); OnPropertyChanged("Thumbnail"); OnPropertyChanged("ThumbnailImage"); OnPropertyChanged("Instance"); } }
         }
 
         public UInt32 Group
         {
-            get { return mvp; }
-            set { if (mvp != value) { mvp = value; IsChanged = true; OnPropertyChanged("Group"); } }
+            get { return _group; }
+            set { if (_group != value) { _group = value; IsChanged = true; OnPropertyChanged("Group"); } }
         }
 
         public UInt32 Type
         {
-            set { if (mvq != value) { mvq = value; IsChanged = true; OnPropertyChanged("Type"); } }
-            get { return mvq; }
+            set { if (_type != value) { _type = value; IsChanged = true; OnPropertyChanged("Type"); } }
+            get { return _type; }
         }
 
         public bool HasMesh { get { return true; } }
 
         public bool IsDebug
         {
-            get { return mvr; }
-            private set { if (mvr != value) { mvr = value; IsChanged = true; OnPropertyChanged("IsDebug"); } }
+            get { return _isDebug; }
+            private set { if (_isDebug != value) { _isDebug = value; IsChanged = true; OnPropertyChanged("IsDebug"); } }
         }
 
         public int SortIndex
         {
-            get { return mvs; }
-            private set { if (mvs != value) { mvs = value; IsChanged = true; OnPropertyChanged("SortIndex"); } }
+            get { return _sortIndex; }
+            private set { if (_sortIndex != value) { _sortIndex = value; IsChanged = true; OnPropertyChanged("SortIndex"); } }
         }
 
         public UInt64 PrototypeId
         {
-            get { return mvt; }
-            private set { if (mvt != value) { mvt = value; IsChanged = true; OnPropertyChanged("PrototypeId"); } }
+            get { return _prototypeId; }
+            private set { if (_prototypeId != value) { _prototypeId = value; IsChanged = true; OnPropertyChanged("PrototypeId"); } }
         }
 
         public string DisplayName
@@ -360,8 +360,8 @@ namespace SolneNia.Core
 
         public bool IsSelected
         {
-            get { return mvu; }
-            set { if (mvu != value) { mvu = value; IsChanged = true; OnPropertyChanged("IsSelected"); } }
+            get { return _isSelected; }
+            set { if (_isSelected != value) { _isSelected = value; IsChanged = true; OnPropertyChanged("IsSelected"); } }
         }
 
         public bool IsCC

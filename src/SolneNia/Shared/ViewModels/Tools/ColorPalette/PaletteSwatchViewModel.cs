@@ -16,23 +16,23 @@ namespace SolneNia.Shared.ViewModels.Tools.ColorPalette;
 /// </summary>
 public class PaletteSwatchViewModel : ViewModelBase, IDisposable, ISwatchEditor, ISwatchColors
 {
-    private PaletteSwatch lus;
+    private PaletteSwatch model;
     private WeakReference parent;
-    private ObservableCollection<PaletteTagViewModel> lut;
-    private PaletteTagViewModel luu;
+    private ObservableCollection<PaletteTagViewModel> tags;
+    private PaletteTagViewModel selectedTag;
     public PaletteSwatch Model
     {
         get
         {
-            return lus;
+            return model;
         }
         set
         {
-            if (object.Equals((object)lus, (object)value))
+            if (object.Equals(model, value))
             {
                 return;
             }
-            lus = value;
+            model = value;
             IsChanged = true;
             OnPropertyChanged("ColorA");
             OnPropertyChanged("SwatchColors");
@@ -92,15 +92,15 @@ public class PaletteSwatchViewModel : ViewModelBase, IDisposable, ISwatchEditor,
     {
         get
         {
-            return lut;
+            return tags;
         }
         set
         {
-            if (object.Equals((object)lut, (object)value))
+            if (object.Equals(tags, value))
             {
                 return;
             }
-            lut = value;
+            tags = value;
             IsChanged = true;
             OnPropertyChanged("HasTags");
 
@@ -113,15 +113,15 @@ public class PaletteSwatchViewModel : ViewModelBase, IDisposable, ISwatchEditor,
     {
         get
         {
-            return luu;
+            return selectedTag;
         }
         set
         {
-            if (object.Equals((object)luu, (object)value))
+            if (object.Equals(selectedTag, value))
             {
                 return;
             }
-            luu = value;
+            selectedTag = value;
             IsChanged = true;
             OnPropertyChanged("SelectedTag");
 

@@ -11,20 +11,20 @@ namespace SolneNia.Shared.ViewModels.Tools.ColorPalette;
 public class PaletteTagViewModel : ViewModelBase
 {
     private WeakReference wr;
-    private PaletteTag lur;
+    private PaletteTag model;
     public PaletteTag Model
     {
         get
         {
-            return lur;
+            return model;
         }
         set
         {
-            if (object.Equals((object)lur, (object)value))
+            if (object.Equals(model, value))
             {
                 return;
             }
-            lur = value;
+            model = value;
             IsChanged = true;
             OnPropertyChanged("Category");
 

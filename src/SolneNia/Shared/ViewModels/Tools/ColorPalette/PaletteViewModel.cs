@@ -15,26 +15,26 @@ namespace SolneNia.Shared.ViewModels.Tools.ColorPalette;
 /// </summary>
 public class PaletteViewModel : ViewModelBase, IDisposable, ISwatchCollection
 {
-    private Palette lvc;
-    private ObservableCollection<PaletteSwatchViewModel> lvd;
-    private PaletteSwatchViewModel lve;
+    private Palette model;
+    private ObservableCollection<PaletteSwatchViewModel> swatches;
+    private PaletteSwatchViewModel selectedSwatch;
     private WeakReference parent;
-    private bool lvf;
+    private bool hasChanges;
     public static char[] InvalidFilenameCharacters = new char[] { '\\', '/', ':', '*', '?', '\"', '<', '>', '|' };
-    private string lvg;
+    private string currentFilename;
     public Palette Model
     {
         get
         {
-            return lvc;
+            return model;
         }
         set
         {
-            if (object.Equals((object)lvc, (object)value))
+            if (object.Equals(model, value))
             {
                 return;
             }
-            lvc = value;
+            model = value;
             IsChanged = true;
             OnPropertyChanged("Creator");
             OnPropertyChanged("Description");
@@ -51,15 +51,15 @@ public class PaletteViewModel : ViewModelBase, IDisposable, ISwatchCollection
     {
         get
         {
-            return lvd;
+            return swatches;
         }
         set
         {
-            if (object.Equals((object)lvd, (object)value))
+            if (object.Equals(swatches, value))
             {
                 return;
             }
-            lvd = value;
+            swatches = value;
             IsChanged = true;
             OnPropertyChanged("CanRemoveSwatch");
             OnPropertyChanged("SolneNia.ViewModels.Generic.ISwatchCollection.SwatchesChanged");
@@ -73,15 +73,15 @@ public class PaletteViewModel : ViewModelBase, IDisposable, ISwatchCollection
     {
         get
         {
-            return lve;
+            return selectedSwatch;
         }
         set
         {
-            if (object.Equals((object)lve, (object)value))
+            if (object.Equals(selectedSwatch, value))
             {
                 return;
             }
-            lve = value;
+            selectedSwatch = value;
             IsChanged = true;
             OnPropertyChanged("SolneNia.ViewModels.Generic.ISwatchCollection.SelectedSwatch");
             OnPropertyChanged("SelectedSwatch");
@@ -238,17 +238,17 @@ public class PaletteViewModel : ViewModelBase, IDisposable, ISwatchCollection
         get
         {
 
-            return lvf;
+            return hasChanges;
 
         }
         set
         {
-            if (lvf == value)
+            if (hasChanges == value)
             {
                 return;
             }
 
-            lvf = value;
+            hasChanges = value;
 
             IsChanged = true;
             OnPropertyChanged("HasChanges");
@@ -292,17 +292,17 @@ public class PaletteViewModel : ViewModelBase, IDisposable, ISwatchCollection
     {
         get
         {
-            return lvg;
+            return currentFilename;
 
         }
         set
         {
-            if (string.Equals(lvg, value, StringComparison.Ordinal))
+            if (string.Equals(currentFilename, value, StringComparison.Ordinal))
             {
                 return;
             }
 
-            lvg = value;
+            currentFilename = value;
 
             IsChanged = true;
             OnPropertyChanged("CurrentFilename");
