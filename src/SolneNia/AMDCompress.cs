@@ -34,16 +34,16 @@ namespace SolneNia
             switch (format)
             {
                 case AMD_TC_FORMAT.DXT1:
-                    return 827611204;
+                    return FourCC.DXT1;
                 case AMD_TC_FORMAT.DXT3:
-                    return 861165636;
+                    return FourCC.DXT3;
                 case AMD_TC_FORMAT.DXT5:
-                    return 894720068;
+                    return FourCC.DXT5;
                 case AMD_TC_FORMAT.ATI2N:
                 case AMD_TC_FORMAT.BC5:
-                    return 843666497;
+                    return FourCC.ATI2;
                 case AMD_TC_FORMAT.R_8:
-                    return 538982476;
+                    return FourCC.L8;
                 default:
                     throw new NotSupportedException();
             }
@@ -51,13 +51,13 @@ namespace SolneNia
 
         private AMD_TC_FORMAT AMDRickFormat(Header header)
         {
-            var FourCC = header.PixelFormat.FourCC;
-            switch (FourCC)
+            var fourCC = header.PixelFormat.FourCC;
+            switch (fourCC)
             {
-                case 827611204: return AMD_TC_FORMAT.DXT1;
-                case 861165636: return AMD_TC_FORMAT.DXT3;
-                case 894720068: return AMD_TC_FORMAT.DXT5;
-                case 843666497: return AMD_TC_FORMAT.ATI2N;
+                case FourCC.DXT1: return AMD_TC_FORMAT.DXT1;
+                case FourCC.DXT3: return AMD_TC_FORMAT.DXT3;
+                case FourCC.DXT5: return AMD_TC_FORMAT.DXT5;
+                case FourCC.ATI2: return AMD_TC_FORMAT.ATI2N;
                 // A zero FourCC marks an uncompressed format, distinguished by bits per pixel.
                 case 0:
                     switch (header.PixelFormat.RGBBitCount)
@@ -534,7 +534,7 @@ namespace SolneNia
             // Alpha selects DXT5, otherwise DXT1; uncompressed output uses FourCC 0 and explicit
             // masks below.
             uint fourcc = option == CompressOption.Uncompressed ? 0u
-                        : (IsAlphaBitmap(img) | requiresAlpha) ? 894720068u : 827611204u;
+                        : (IsAlphaBitmap(img) | requiresAlpha) ? FourCC.DXT5 : FourCC.DXT1;
 
             Header header = new Header
             {
@@ -553,8 +553,7 @@ namespace SolneNia
             header.PixelFormat.FourCC = fourcc;
             if (option == CompressOption.Uncompressed)
             {
-                var flag = HeaderFlags.Pitch;
-                header.Flags |= flag;
+                header.Flags |= HeaderFlags.Pitch;
                 header.PixelFormat.Flags = PixelFormatFlags.RGBA;
                 // Uncompressed pitch is 4 bytes per pixel, e.g. width 512 gives 2048.
                 header.PitchOrLinearSize = (uint)(bm.Width * 4);
