@@ -14,7 +14,7 @@ public class ChangeCASDisplayIndexAlphabetical : SolneNia.UI.Cheats.Batch.BatchR
     public ChangeCASDisplayIndexAlphabetical() {}
 
     public override string TitleText => Strings.BatchEdit_ChangeCASDisplayIndexAlphabetical;
-    public override IEnumerable<uint> ResourceTypes => new uint[] { 0x034AEECB };
+    public override IEnumerable<uint> ResourceTypes => new uint[] { CASPartResource.Type };
     public decimal Index { get; private set; }
     public override void ProcessResources(BatchFixContext ctx) {
         var first = false;

@@ -11,7 +11,7 @@ public class NoCCForOccultsBatchFix : BatchResourceEditor
 {
     public override string TitleText => "BatchFix_DisallowCC_Occults";
 
-    public override IEnumerable<uint> ResourceTypes => new uint[] { 0x034AEECB };
+    public override IEnumerable<uint> ResourceTypes => new uint[] { CASPartResource.Type };
 
     /// <summary>
     /// Only parts that are not game-owned instances and that either lack the full 0x3E hide mask or

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
@@ -53,7 +54,7 @@ namespace SolneNia.Shared
                         otherres.Key.Instance = shortInstance;
                         // Group 0x80000000 is cleared to 0; the reverse batch sets 0 back to
                         // 0x80000000.
-                        if (otherres.Key.Group == 0x80000000)
+                        if (otherres.Key.Group == CloneEngine.GroupHighBit)
                         {
                             otherres.Key.Group = 0;
                         }

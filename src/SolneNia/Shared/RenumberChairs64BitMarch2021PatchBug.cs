@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
@@ -55,7 +56,7 @@ namespace SolneNia.Shared
                         otherres.Key.Instance = x.LongInstance;
                         if (otherres.Key.Group == 0)
                         {
-                            otherres.Key.Group = 0x80000000;
+                            otherres.Key.Group = CloneEngine.GroupHighBit;
                         }
                         ctx.Package.Add(otherres, DBPFCompressionType.Zlib);
                     }

@@ -100,7 +100,7 @@ namespace SolneNia.Shared.Common
         {
             // Only the first CAS part in the package is used as the reference for every geometry
             // resource.
-            var cpf = d?.PackageSource?.FindAllByType(0x034AEECB)?.Select(x => x.Data<CASPartResource>())?.FirstOrDefault();
+            var cpf = d?.PackageSource?.FindAllByType(CASPartResource.Type)?.Select(x => x.Data<CASPartResource>())?.FirstOrDefault();
             if (cpf == null) return;
 
             foreach (var res in d.PackageSource.FindAllByType(GeometryResource.Type).Select(x => x.Data<GeometryResource>()))
@@ -117,7 +117,7 @@ namespace SolneNia.Shared.Common
     {
         public override void Run(StudioDocumentModel d, params string[] args)
         {
-            var cpf = d.PackageSource.FindAllByType(0x034AEECB).Select(x => x.Data<CASPartResource>()).FirstOrDefault();
+            var cpf = d.PackageSource.FindAllByType(CASPartResource.Type).Select(x => x.Data<CASPartResource>()).FirstOrDefault();
             if (cpf == null) return;
 
             int n = 0;

@@ -1,4 +1,5 @@
 using SolneNia.Data;
+using SolneNia.Core;
 using SolneNia.Data.IO.BuyBuild;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.IO.Package;
@@ -267,7 +268,7 @@ namespace SolneNia.Shared.ViewModels.BuildBuy.Objects.Addons
             var a = c.SwatchResource as ObjectCatalogResource;
             // Only objects in group 0x80000000 that carry the umbrella tag are handled; any other
             // group is rejected without reading the tags.
-            return a.Key.Group == 0x80000000 ? a.Common?.HasTag(TagValue.Func_Umbrella) ?? false : false;
+            return a.Key.Group == CloneEngine.GroupHighBit ? a.Common?.HasTag(TagValue.Func_Umbrella) ?? false : false;
         }
 
         public void Init(CatalogSims4CustomContent cc)

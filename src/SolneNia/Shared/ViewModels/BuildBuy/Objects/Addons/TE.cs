@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Xml.Linq;
+using SolneNia.Core;
 using SolneNia.Data;
 using SolneNia.Data.Util;
 
@@ -118,7 +119,7 @@ public static class TE
     {
         // The s id is the name's 64-bit FNV hash with the top bit set, the same rule
         // UmbrellaTuningBase.Instance uses.
-        return I(FNV.Hash64(n) | 0x8000000000000000, n, c, i, m, elements);
+        return I(FNV.Hash64(n) | CloneEngine.InstanceHighBit, n, c, i, m, elements);
     }
 
     public static XElement I(ulong s, string n, string c, string i, string m, params XElement[] elements)

@@ -1,4 +1,5 @@
 using System.Xml.Linq;
+using SolneNia.Core;
 using SolneNia.Data.Util;
 
 namespace SolneNia.Shared.ViewModels.BuildBuy.Objects.Addons;
@@ -16,7 +17,7 @@ public abstract class UmbrellaTuningBase
     /// <summary>
     /// Computed on each read, so renaming changes the instance; the top bit is always set.
     /// </summary>
-    public ulong Instance => FNV.Hash64(Name) | 0x8000000000000000;
+    public ulong Instance => FNV.Hash64(Name) | CloneEngine.InstanceHighBit;
 
     public abstract XElement Serialize();
 
