@@ -309,7 +309,7 @@ namespace SolneNia.Shared
             {
                 // Moves to the next group when its StartIndex is reached. Groups with no records
                 // in between are all passed over before the record is read.
-                while (currentGroupId + 1 < groups.Length && (long)groups[currentGroupId + 1].StartIndex == i)
+                while (currentGroupId + 1 < groups.Length && groups[currentGroupId + 1].StartIndex == i)
                 {
                     currentGroup = groups[++currentGroupId];
                 }

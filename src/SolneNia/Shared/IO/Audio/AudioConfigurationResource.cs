@@ -1052,7 +1052,7 @@ namespace SolneNia.Shared.IO.Audio
 
             Samples.Clear();
             var sampleCount = s.ReadUInt32();
-            for (int index = 0; index < (long) sampleCount; ++index)
+            for (int index = 0; index < sampleCount; ++index)
             {
                 ulong sample = s.ReadUInt64();
                 Samples.Add(sample);
@@ -1060,7 +1060,7 @@ namespace SolneNia.Shared.IO.Audio
 
             GlobalConditions.Clear();
             var conditionCount = s.ReadUInt32();
-            for (int index = 0; index < (long) conditionCount; ++index)
+            for (int index = 0; index < conditionCount; ++index)
             {
                 PropertySet property = new PropertySet();
                 property.Read(stream);
