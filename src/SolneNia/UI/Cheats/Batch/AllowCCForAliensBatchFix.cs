@@ -10,10 +10,10 @@ public class AllowCCForAliensBatchFix : BatchResourceEditorOld
 	public override string TitleText => "BatchFix_AllowCCForAliensBatchFix";
 
 	/// <summary>
-	/// 55242443 is the only resource type this fix receives; every handle is read as a
+	/// CASPartResource.Type is the only resource type this fix receives; every handle is read as a
 	/// CASPartResource.
 	/// </summary>
-	public override IEnumerable<uint> ResourceTypes => new uint[1] { 55242443u };
+	public override IEnumerable<uint> ResourceTypes => new uint[1] { CASPartResource.Type };
 
 	public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
 	{

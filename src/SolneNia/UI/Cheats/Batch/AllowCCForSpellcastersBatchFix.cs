@@ -10,9 +10,9 @@ public class AllowCCForSpellcastersBatchFix : BatchResourceEditorOld
 	public override string TitleText => "BatchFix_AllowCCForSpellcastersBatchFix";
 
 	/// <summary>
-	/// 55242443 is the only resource type this fix receives.
+	/// CASPartResource.Type is the only resource type this fix receives.
 	/// </summary>
-	public override IEnumerable<uint> ResourceTypes => new uint[1] { 55242443u };
+	public override IEnumerable<uint> ResourceTypes => new uint[1] { CASPartResource.Type };
 
 	public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
 	{

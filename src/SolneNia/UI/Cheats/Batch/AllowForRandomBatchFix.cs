@@ -14,7 +14,7 @@ namespace SolneNia.UI.Cheats.Batch
     {
         public override string TitleText => "BatchFix_AllowForRandomCheatCode";
 
-        public override IEnumerable<uint> ResourceTypes => new[] { 0x034AEECBu };
+        public override IEnumerable<uint> ResourceTypes => new[] { CASPartResource.Type };
 
         public override void ProcessResources(Data.IO.Package.IDBPFResourcePointer[] resource_handles, Data.IO.Package.IDBPFPackage p, out bool needs_modification)
         {

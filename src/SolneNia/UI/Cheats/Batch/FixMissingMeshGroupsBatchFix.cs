@@ -18,7 +18,7 @@ namespace SolneNia.UI.Cheats.Batch
     {
         public override string TitleText => "BatchFix_FixMissingMeshGroupsBatchFix";
 
-        public override IEnumerable<uint> ResourceTypes => new uint[] { 0x034AEECBu };
+        public override IEnumerable<uint> ResourceTypes => new uint[] { CASPartResource.Type };
 
         public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
         {
@@ -50,7 +50,7 @@ namespace SolneNia.UI.Cheats.Batch
                     {
                         foreach (ulong base_id in lst)
                         {
-                            CASPartResource base_res = AppModel.Instance.GameFiles.Find(0x034AEECBu, base_id)?.Data<CASPartResource>();
+                            CASPartResource base_res = AppModel.Instance.GameFiles.Find(CASPartResource.Type, base_id)?.Data<CASPartResource>();
                             if (base_res != null)
                             {
                                 IResourceKey[] base_mesh_keys = base_res.Lods.SelectMany((CASPartLod x) => x.LodModels).Distinct().ToArray<IResourceKey>();
@@ -93,7 +93,7 @@ namespace SolneNia.UI.Cheats.Batch
                 if (_geometryInstanceCASPartMap == null)
                 {
                     _geometryInstanceCASPartMap = new Dictionary<ulong, List<ulong>>();
-                    using (IEnumerator<CASPartResource> enumerator = (from x in AppModel.Instance.GameFiles.FindAllByType(0x034AEECBu)
+                    using (IEnumerator<CASPartResource> enumerator = (from x in AppModel.Instance.GameFiles.FindAllByType(CASPartResource.Type)
                                                                       select x.Data<CASPartResource>()).GetEnumerator())
                     {
                         while (enumerator.MoveNext())

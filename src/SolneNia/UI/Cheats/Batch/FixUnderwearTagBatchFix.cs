@@ -14,7 +14,7 @@ namespace SolneNia.UI.Cheats.Batch
     {
         public override string TitleText => "BatchFix_FixUnderwearTagBatchFix";
 
-        public override IEnumerable<uint> ResourceTypes => new uint[] { 0x034AEECBu };
+        public override IEnumerable<uint> ResourceTypes => new uint[] { CASPartResource.Type };
 
         public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
         {

@@ -10,7 +10,7 @@ public class NoCCForMermaidsBatchFix : BatchResourceEditorOld
 {
 	public override string TitleText => "BatchFix_NoCCForMermaidsBatchFix";
 
-	public override IEnumerable<uint> ResourceTypes => new uint[1] { 55242443u };
+	public override IEnumerable<uint> ResourceTypes => new uint[1] { CASPartResource.Type };
 
 	public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
 	{

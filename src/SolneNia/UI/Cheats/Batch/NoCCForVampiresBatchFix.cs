@@ -15,7 +15,7 @@ namespace SolneNia.UI.Cheats.Batch
         /// <summary>
         /// Only resources of this one type id are passed to ProcessResources.
         /// </summary>
-        public override IEnumerable<uint> ResourceTypes => new uint[] { 0x34AEECB };
+        public override IEnumerable<uint> ResourceTypes => new uint[] { CASPartResource.Type };
 
         public override void ProcessResources(IDBPFResourcePointer[] resource_handles, IDBPFPackage p, out bool needs_modification)
         {

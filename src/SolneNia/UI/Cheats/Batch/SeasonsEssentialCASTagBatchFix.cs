@@ -16,7 +16,7 @@ namespace SolneNia.UI.Cheats.Batch
         /// <summary>
         /// Resource type of CAS part resources. Only these handles are passed to ProcessResources.
         /// </summary>
-        public override IEnumerable<uint> ResourceTypes => new[] { 0x034AEECBu };
+        public override IEnumerable<uint> ResourceTypes => new[] { Data.IO.CAS.CASPartResource.Type };
 
         public SeasonsCASTagUtility TagUtility { get; set; }
 
