@@ -180,9 +180,9 @@ namespace SolneNia.UI.Warehouse
                         {
                             var fn = i.ToString();
 
-                            if (i is int i2)
+                            if (i is int intIndex)
                             {
-                                fn = (i2 + 1).ToString();
+                                fn = (intIndex + 1).ToString();
                             }
 
                             name += "[" + fn + "]";
@@ -283,13 +283,13 @@ namespace SolneNia.UI.Warehouse
                         {
                             this.Value = hex;
                         }
-                        else if (Enum.TryParse(Type, s, out var val))
+                        else if (Enum.TryParse(Type, s, out var enumValue))
                         {
-                            this.Value = val;
+                            this.Value = enumValue;
                         }
-                        else if (uint.TryParse(s, out var val2))
+                        else if (uint.TryParse(s, out var number))
                         {
-                            this.Value = val2;
+                            this.Value = number;
                         }
                     }
                     else if (Property == null)
@@ -373,7 +373,7 @@ namespace SolneNia.UI.Warehouse
                 if (this.children == null)
                 {
                     var p = this;
-                    object obj3 = null;
+                    object nodeValue = null;
                     PropertyInfo property = null;
 
                     // An array expands into one child per element only at the top level (no index
@@ -401,18 +401,18 @@ namespace SolneNia.UI.Warehouse
 
                     if (p.Index != null)
                     {
-                        obj3 = p.Value;
+                        nodeValue = p.Value;
                     }
                     else
                     {
-                        obj3 = p.Value;
+                        nodeValue = p.Value;
                     }
           
 
                     // Null values, strings, lists, colours, quaternions and matrices are leaves.
                     // They have no child nodes and are edited as a single value.
                     if ((p.Type.IsGenericParameter && p.Type.GetGenericTypeDefinition() == typeof(Nullable<>) )||
-                        obj3 == null || obj3 is string || typeof(System.Collections.IList).IsAssignableFrom(p.Type) ||
+                        nodeValue == null || nodeValue is string || typeof(System.Collections.IList).IsAssignableFrom(p.Type) ||
                         typeof(Color).IsAssignableFrom(p.Type) ||
                         typeof(Quaternion).IsAssignableFrom(p.Type) ||
                         typeof(Matrix4x4).IsAssignableFrom(p.Type))
@@ -423,12 +423,12 @@ namespace SolneNia.UI.Warehouse
                     {
                         // Children are sorted by property name, so their order stays the same
                         // across rebuilds.
-                        var ppro = GetProperties(obj3.GetType()).OrderBy(x => x.Name).ToArray();
-                        this.children = new PropertyField[ppro.Length];
+                        var properties = GetProperties(nodeValue.GetType()).OrderBy(x => x.Name).ToArray();
+                        this.children = new PropertyField[properties.Length];
                         for (int i = 0; i < this.children.Length; i++)
                         {
-                             property = ppro[i];
-                            this.children[i] = new PropertyField(obj3, property, this);
+                             property = properties[i];
+                            this.children[i] = new PropertyField(nodeValue, property, this);
                         }
                     }
                 }
