@@ -90,16 +90,15 @@ namespace SolneNia.Converters
                 // been converted. The image's own Bitmap or MaskBitmap is left as it is.
                 if (Clip)
                 {
-                    IBitmap clip = bitmap;
-                    bitmap = clip.ClipToMask();
+                    bitmap = bitmap.ClipToMask();
                 }
 
-                var img1 = bitmap.ToBitmap();
+                var gdiBitmap = bitmap.ToBitmap();
 
                 if (MaxSize > 0)
                 {
-                    int width = img1.Width;
-                    int height = img1.Height;
+                    int width = gdiBitmap.Width;
+                    int height = gdiBitmap.Height;
                     try
                     {
                         // Scales the longer side down to MaxSize and keeps the aspect ratio. For
@@ -110,19 +109,19 @@ namespace SolneNia.Converters
                             width = MaxSize;
                             // Integer truncation can round a very thin image's short side down to
                             // 0.
-                            height = (int)(img1.Height / (double)img1.Width * (double)MaxSize);
+                            height = (int)(gdiBitmap.Height / (double)gdiBitmap.Width * MaxSize);
                         }
                         else if (height > MaxSize)
                         {
                             height = MaxSize;
-                            width = (int)(img1.Width / (double)img1.Height * (double)MaxSize);
+                            width = (int)(gdiBitmap.Width / (double)gdiBitmap.Height * MaxSize);
                         }
                         // A new bitmap is made only when a side changed. The unscaled original is
                         // disposed once its copy exists.
-                        if (width != img1.Width || height != img1.Height)
+                        if (width != gdiBitmap.Width || height != gdiBitmap.Height)
                         {
-                            Bitmap old = img1;
-                            img1 = new Bitmap(img1, width, height);
+                            Bitmap old = gdiBitmap;
+                            gdiBitmap = new Bitmap(gdiBitmap, width, height);
                             old.Dispose();
                         }
                     }
@@ -131,7 +130,7 @@ namespace SolneNia.Converters
                         throw;
                     }
                 }
-                var img = WPFUtil.ToBitmapSource(img1);
+                var img = WPFUtil.ToBitmapSource(gdiBitmap);
                 if (Clip)
                 {
                     bitmap.Dispose();
@@ -368,21 +367,21 @@ namespace SolneNia.Converters
             throw new NotSupportedException();
         }
 
-        private object swatchThumbnailRectangle(IEnumerable<Color> paramArrayOfColor)
+        private object swatchThumbnailRectangle(IEnumerable<Color> swatchColors)
         {
-            var list1 = new List<Color>();
-            var list2 = paramArrayOfColor.ToList();
+            var ordered = new List<Color>();
+            var colors = swatchColors.ToList();
             // With three or more colours the stripe order is first, third, second. Colours after
             // the third are dropped.
-            if (list2.Count > 2)
+            if (colors.Count > 2)
             {
-                list1.AddRange(new[] { list2[0], list2[2], list2[1] });
+                ordered.AddRange(new[] { colors[0], colors[2], colors[1] });
             }
             else
             {
-                list1.AddRange(list2);
+                ordered.AddRange(colors);
             }
-            var list = list1.Select(x => new SolidColorBrush((System.Windows.Media.Color)x)).ToList();
+            var list = ordered.Select(x => new SolidColorBrush(x)).ToList();
 
             var shape = CreateSwatchShape();
 
