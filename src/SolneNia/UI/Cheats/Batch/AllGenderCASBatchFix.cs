@@ -57,10 +57,10 @@ public class AllGenderCASBatchFix : BatchResourceEditorOld
             // every part in the group is rewritten, even ones that are already newer.
             if (!prototype.All(x => x.Version > 38))
             {
-                var c1 = prototype.FirstOrDefault();
-                CASPartResource? c2 = null;
+                var first_part = prototype.FirstOrDefault();
+                CASPartResource? opposite_part = null;
                 CASPartResource? sold_casp = null;
-                var first_high_lod = c1.Lods.OrderBy(x => x.Level).FirstOrDefault();
+                var first_high_lod = first_part.Lods.OrderBy(x => x.Level).FirstOrDefault();
 
                 if (first_high_lod != null && first_high_lod.LodModels.Any())
                 {
@@ -101,7 +101,7 @@ public class AllGenderCASBatchFix : BatchResourceEditorOld
 
                         if (sold_casp != null && sold_casp.OppositeGenderPart > 0)
                         {
-                            c2 = AppModel.Instance.GlobalFiles.Find(CASPartResource.Type, sold_casp.OppositeGenderPart)?.Data<CASPartResource>()!;
+                            opposite_part = AppModel.Instance.GlobalFiles.Find(CASPartResource.Type, sold_casp.OppositeGenderPart)?.Data<CASPartResource>()!;
                         }
                     }
                 }
@@ -157,46 +157,46 @@ public class AllGenderCASBatchFix : BatchResourceEditorOld
                         c.Species = Species.Human;
                     }
 
-                    if (c2 != null)                 //its a sold one, so we add the opposite part item too to try and avoid a conflict
+                    if (opposite_part != null)                 //its a sold one, so we add the opposite part item too to try and avoid a conflict
                     {
-                        var c2_copy = c2.Copy<CASPartResource>();
+                        var opposite_copy = opposite_part.Copy<CASPartResource>();
 
-                        c2_copy.Key.Group = c.Key.Group;
+                        opposite_copy.Key.Group = c.Key.Group;
                         // The opposite copy's instance comes from hashing this part's instance.
                         // Setting the top bit keeps it apart from the game's own instances. The
                         // same source instance always gives the same key, so a rerun would add the
                         // same key again.
-                        c2_copy.Key.Instance = FNV.Hash64(c.Key.Instance, "_opposite") | (1ul << 63);
-                        c2_copy.DiffuseMap = c.DiffuseMap.Copy<IResourceKey>();
-                        c2_copy.ShadowMap = c.ShadowMap.Copy<IResourceKey>();
+                        opposite_copy.Key.Instance = FNV.Hash64(c.Key.Instance, "_opposite") | (1ul << 63);
+                        opposite_copy.DiffuseMap = c.DiffuseMap.Copy<IResourceKey>();
+                        opposite_copy.ShadowMap = c.ShadowMap.Copy<IResourceKey>();
                         // The prototype ID is derived the same way, so all copies made from one
                         // group share a new prototype.
-                        c2_copy.PrototypeId = FNV.Hash32(c.PrototypeId, "_opposite");
-                        c2_copy.VariantThumb.Set(c.VariantThumb);
-                        c2_copy.DisplayIndex = c.DisplayIndex;
-                        c2_copy.SecondaryDisplayIndex = c.SecondaryDisplayIndex;
-                        c2_copy.OppositeGenderPart = c.Key.Instance;
+                        opposite_copy.PrototypeId = FNV.Hash32(c.PrototypeId, "_opposite");
+                        opposite_copy.VariantThumb.Set(c.VariantThumb);
+                        opposite_copy.DisplayIndex = c.DisplayIndex;
+                        opposite_copy.SecondaryDisplayIndex = c.SecondaryDisplayIndex;
+                        opposite_copy.OppositeGenderPart = c.Key.Instance;
 
                         // Color tags and swatches follow this part, so the copy shows up as the
                         // same color variant. Other tags stay as in the game's opposite part.
                         var tags = c.Tags.Where(x => ColorCategories.Contains(x.Category)).Select(x => new Tag(x.Category, x.TagValue)).ToArray();
 
-                        c2_copy.Tags.RemoveAll(x => ColorCategories.Contains(x.Category));
-                        c2_copy.Tags.AddRange(tags);
-                        c2_copy.SwatchColors.Clear();
-                        c2_copy.SwatchColors.AddRange(c.SwatchColors);
-                        c2_copy.Name = c.Name + "_opposite";
-                        p.Add(c2_copy, DBPFCompressionType.Zlib);
+                        opposite_copy.Tags.RemoveAll(x => ColorCategories.Contains(x.Category));
+                        opposite_copy.Tags.AddRange(tags);
+                        opposite_copy.SwatchColors.Clear();
+                        opposite_copy.SwatchColors.AddRange(c.SwatchColors);
+                        opposite_copy.Name = c.Name + "_opposite";
+                        p.Add(opposite_copy, DBPFCompressionType.Zlib);
 
                         // The two parts are linked both ways: the copy points back to this part,
                         // and this part now points to the copy.
                         c.PartFlags2.RestrictOppositeFrame = true;
-                        c.OppositeGenderPart = c2_copy.Key.Instance;
+                        c.OppositeGenderPart = opposite_copy.Key.Instance;
                     }
                 }
 
                 // Vertex stitching runs once per group, on the first part only.
-                CASVertexStitchUtility.StitchVertices(c1, new PackageResourceProvider(p));
+                CASVertexStitchUtility.StitchVertices(first_part, new PackageResourceProvider(p));
             }
         }
     }
