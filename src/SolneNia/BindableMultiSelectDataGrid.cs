@@ -68,9 +68,9 @@ namespace SolneNia
                 model.SelectedResources = SelectedItems.Cast<WarehouseResourceViewModelBase>();
 
             // Both checks run, so a view model matching both types receives both updates.
-            var model2 = DataContext as StringTableSearchViewModel;
-            if (model2 != null && SelectedItems != null)
-                model2.SelectedItems = SelectedItems.Cast<StringTableSearchViewModelItem>();
+            var searchModel = DataContext as StringTableSearchViewModel;
+            if (searchModel != null && SelectedItems != null)
+                searchModel.SelectedItems = SelectedItems.Cast<StringTableSearchViewModelItem>();
         }
     }
 }

@@ -109,14 +109,14 @@ namespace SolneNia.ViewModels
             var ms = new MemoryStream();
             var bi = new BitmapImage();
 
-            using (var ms2 = new MemoryStream())
+            using (var pngStream = new MemoryStream())
             {
                 try
                 {
-                    texture.Save(ms2, ImageFormat.Png);
-                    ms2.Position = 0;
-                    var ds = new byte[ms2.Length];
-                    ms2.Read(ds, 0, ds.Length);
+                    texture.Save(pngStream, ImageFormat.Png);
+                    pngStream.Position = 0;
+                    var ds = new byte[pngStream.Length];
+                    pngStream.Read(ds, 0, ds.Length);
                     ms.Write(ds, 0, ds.Length);
                 }
                 catch (Exception)
