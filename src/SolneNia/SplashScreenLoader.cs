@@ -37,7 +37,7 @@ namespace SolneNia
 
             // With zero total packages the division yields NaN, or infinity when the index is
             // above zero. Only NaN is filtered out. Example: index 50 of 200 gives 25.
-            var pct = (float)game_file_table.PackageIndex / (float)game_file_table.TotalPackages * 100f;
+            var pct = (float)game_file_table.PackageIndex / game_file_table.TotalPackages * 100f;
             // Send priority and a synchronous Invoke push progress to the UI at once from the
             // indexing thread, which waits until the update is done.
             Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Send, (Action)(() =>

@@ -18,7 +18,7 @@ namespace SolneNia.Converters
                 // red gives #FF0000 and 50% red gives #80FF0000.
                 return $"#{(obj.A != byte.MaxValue && obj.R + obj.G + obj.B != 0 ? obj.A.ToString("X2") : string.Empty)}{obj.R:X2}{obj.G:X2}{obj.B:X2}";
             }
-            return (object)string.Empty;
+            return string.Empty;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

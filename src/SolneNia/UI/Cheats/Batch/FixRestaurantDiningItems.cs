@@ -179,11 +179,11 @@ namespace SolneNia.UI.Cheats.Batch
                                 // seats 1.2 and 1.1 from their subroot origin; the second subroot
                                 // is turned 180 degrees about Y to face the other side.
                                 AddLongDiningBoothSubroot(orvm, (Bone)rns.Slot, ++sub_num, new Quaternion(0, 1, 0, 0),
-                                    new Vector3(0, 0, (float)Math.Abs(contrbone_aabb.Max.Z) + (float)0.3),
+                                    new Vector3(0, 0, Math.Abs(contrbone_aabb.Max.Z) + 0.3f),
                                     0x4D5731FA, Quaternion.Identity);
 
                                 AddLongDiningBoothSubroot(orvm, (Bone)rns.Slot, ++sub_num, new Quaternion(0, 1, 0, 0),
-                                    new Vector3(0, 0, (float)Math.Abs(contrbone_aabb.Min.Z) + (float)0.3),
+                                    new Vector3(0, 0, Math.Abs(contrbone_aabb.Min.Z) + 0.3f),
                                     0x4D5731FB, new Quaternion(0, 1, 0, 0));
 
                                 orvm.RigSync(true, true);
