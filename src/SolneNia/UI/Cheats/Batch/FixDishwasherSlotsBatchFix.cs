@@ -159,8 +159,8 @@ namespace SolneNia.UI.Cheats.Batch
                             SlotTypeSetName = SlotTypeSets.slotSet_ApplianceEmbedded,
                             SlotDirectionLocked = 1,
                             LegacyHash = 0x8B435A87,
-                            NameHash = 0xDB0CABA7,
-                            BoneNameHash = 0xDB0CABA7,
+                            NameHash = APPLIANCE_EMBEDDED_HASH,
+                            BoneNameHash = APPLIANCE_EMBEDDED_HASH,
                             Transform = Matrix4x4.Identity,
                             Offset = new SlotOffset
                             {
