@@ -56,9 +56,9 @@ namespace SolneNia.Shared.ViewModels.CAS
             // The material is chosen once per rebuild; switching IsAccessory needs UpdateMeshes to
             // run again.
             var mat = IsAccessory ? AccessoryTexture : BodyWPF.BaseMaterial;
-            var us = mesh.Select(x => Sims4MeshConverter.DrawModel(x.Verts, x.Indices, mat)).ToList();
+            var models = mesh.Select(x => Sims4MeshConverter.DrawModel(x.Verts, x.Indices, mat)).ToList();
 
-            foreach (var item in us)
+            foreach (var item in models)
                 Model.Children.Add(item);
         }
 
@@ -153,10 +153,10 @@ namespace SolneNia.Shared.ViewModels.CAS
             }
         }
 
-        static IBitmap BitmapMerge(List<IBitmap> ot)
+        static IBitmap BitmapMerge(List<IBitmap> layers)
         {
             var img = TC.CreateImage();
-            img.LoadComposite(ot);
+            img.LoadComposite(layers);
 
             return img;
         }

@@ -563,7 +563,7 @@ namespace SolneNia.UI.Cheats.Batch
                         needs_modification = true;
                     }
 
-                    var tunning = a.Tuning.ToLower();
+                    var lower_tuning = a.Tuning.ToLower();
 
                     // This comparison is exact and case-sensitive, unlike the lowercased filter
                     // above; a tuning differing only in case passes the filter but falls through
@@ -592,11 +592,11 @@ namespace SolneNia.UI.Cheats.Batch
 
                         // The double-bed check comes first, so a tuning containing both
                         // "beddouble" and "bench" is treated as a bed.
-                        if (tunning.Contains(beddouble))
+                        if (lower_tuning.Contains(beddouble))
                         {
                             BedPetSlots.ProcessBed(ref needs_modification, rigs, slots);
                         }
-                        else if (other.Any(x => tunning.Contains(x)))
+                        else if (other.Any(x => lower_tuning.Contains(x)))
                         {
                             // Only the first rig decides loveseat versus sofa, but the chosen
                             // Process then runs on every rig of the definition.
