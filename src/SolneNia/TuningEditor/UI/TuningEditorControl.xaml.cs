@@ -80,9 +80,9 @@ namespace SolneNia.TuningEditor.UI
         /// </summary>
         private void ValueText_GotFocus(object sender, RoutedEventArgs e)
         {
-            var Test = sender as ComboBox;
-            if (Test != null)
-                Test.IsDropDownOpen = true;
+            var comboBox = sender as ComboBox;
+            if (comboBox != null)
+                comboBox.IsDropDownOpen = true;
         }
     }
 }

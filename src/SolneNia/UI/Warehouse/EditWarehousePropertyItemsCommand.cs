@@ -47,13 +47,13 @@ namespace SolneNia.UI.Warehouse
 			{
 				// Walks up base types to the first one with exactly one generic argument, taken as
 				// the item type; for example, a non-generic subclass of List<Bone> yields Bone.
-				var interfaces = type.GetGenericArguments();
-				while (interfaces.Length != 1 && type.BaseType != null)
+				var generic_args = type.GetGenericArguments();
+				while (generic_args.Length != 1 && type.BaseType != null)
 				{
 					type = type.BaseType;
-					interfaces = type.GetGenericArguments();
+					generic_args = type.GetGenericArguments();
 				}
-				item_type = interfaces.First();
+				item_type = generic_args.First();
 			}
 
 			var types = new List<Type>();
