@@ -39,9 +39,8 @@ namespace SolneNia.ViewModels.CAS.Categorization
 		{
 			get
 			{
-				bool flag = this.cas_part == null;
 				AgeGenderFlags result;
-				if (flag)
+				if (this.cas_part == null)
 				{
 					result = null;
 				}
@@ -55,8 +54,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			{
 				// Compared with object.Equals, so assigning an equal value raises nothing and
 				// leaves IsChanged alone.
-				bool flag = object.Equals(this.AgeGender, value);
-				if (!flag)
+				if (!object.Equals(this.AgeGender, value))
 				{
 					this.cas_part.AgeGender = value;
 					base.IsChanged = true;
@@ -83,9 +81,8 @@ namespace SolneNia.ViewModels.CAS.Categorization
 		{
 			get
 			{
-				bool flag = this.cas_part == null;
 				CASPartFlags result;
-				if (flag)
+				if (this.cas_part == null)
 				{
 					result = null;
 				}
@@ -97,8 +94,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = object.Equals(this.PartFlags, value);
-				if (!flag)
+				if (!object.Equals(this.PartFlags, value))
 				{
 					this.cas_part.PartFlags = value;
 					base.IsChanged = true;
@@ -118,9 +114,8 @@ namespace SolneNia.ViewModels.CAS.Categorization
 		{
 			get
 			{
-				bool flag = this.cas_part == null;
 				CASPartFlags2 result;
-				if (flag)
+				if (this.cas_part == null)
 				{
 					result = null;
 				}
@@ -132,8 +127,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = object.Equals(this.PartFlags2, value);
-				if (!flag)
+				if (!object.Equals(this.PartFlags2, value))
 				{
 					this.cas_part.PartFlags2 = value;
 					base.IsChanged = true;
@@ -156,8 +150,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			private set
 			{
-				bool flag = object.Equals(this.apply_all_part_flags, value);
-				if (!flag)
+				if (!object.Equals(this.apply_all_part_flags, value))
 				{
 					this.apply_all_part_flags = value;
 					base.IsChanged = true;
@@ -175,8 +168,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			private set
 			{
-				bool flag = object.Equals(this.apply_all_age_gender, value);
-				if (!flag)
+				if (!object.Equals(this.apply_all_age_gender, value))
 				{
 					this.apply_all_age_gender = value;
 					base.IsChanged = true;
@@ -194,8 +186,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			private set
 			{
-				bool flag = object.Equals(this.apply_all_body_type, value);
-				if (!flag)
+				if (!object.Equals(this.apply_all_body_type, value))
 				{
 					this.apply_all_body_type = value;
 					base.IsChanged = true;
@@ -229,16 +220,15 @@ namespace SolneNia.ViewModels.CAS.Categorization
 					// with nothing changed and no alert. After an accepted upgrade, later
 					// iterations find no part below the required version and pass without a second
 					// prompt.
-					bool flag = this.cas_part.PartFlags.RestrictOppositeGender || this.cas_part.PartFlags2.RestrictOppositeFrame;
-					if (flag && !this.EnsureGenderPatchCASPart())
+					bool restrictsOpposite = this.cas_part.PartFlags.RestrictOppositeGender || this.cas_part.PartFlags2.RestrictOppositeFrame;
+					if (restrictsOpposite && !this.EnsureGenderPatchCASPart())
 					{
 						return;
 					}
 					CASPartResource casPartResource = this._localPackage.FetchResource<CASPartResource>(dbpfresourcePointer);
 					// Only resources that share this part's PrototypeId get the flags. Other items
 					// in the same package are left untouched.
-					bool flag2 = casPartResource.PrototypeId == this.cas_part.PrototypeId;
-					if (flag2)
+					if (casPartResource.PrototypeId == this.cas_part.PrototypeId)
 					{
 						// Each target receives the result of Copy rather than this part's own flag
 						// objects. Both flag sets are copied together, so the two always match the
@@ -260,8 +250,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 					return;
 				}
 				// Nothing is written unless the user confirms. On refusal, no alert is shown.
-				bool flag = this.window.Confirm(Strings.editor_cas_apply_all_confirm, Strings.main_confirm);
-				if (flag)
+				if (this.window.Confirm(Strings.editor_cas_apply_all_confirm, Strings.main_confirm))
 				{
 					// As with part flags, the current part is excluded by instance and only
 					// resources with the same PrototypeId are changed.
@@ -270,8 +259,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 					select x)
 					{
 						CASPartResource casPartResource = this._localPackage.FetchResource<CASPartResource>(dbpfresourcePointer);
-						bool flag2 = casPartResource.PrototypeId == this.cas_part.PrototypeId;
-						if (flag2)
+						if (casPartResource.PrototypeId == this.cas_part.PrototypeId)
 						{
 							// The whole age and gender set is replaced on each target, so gender
 							// bits are copied along with ages.
@@ -284,8 +272,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			this.ApplyAllBodyType = new GenericUserCommand(delegate(object z)
 			{
 				// There is no version check here; body type is copied without any upgrade prompt.
-				bool flag = this.window.Confirm(Strings.editor_cas_apply_all_confirm, Strings.main_confirm);
-				if (flag)
+				if (this.window.Confirm(Strings.editor_cas_apply_all_confirm, Strings.main_confirm))
 				{
 					// Unlike the other two commands, this query does not exclude the current part.
 					// Its own resource matches its PrototypeId and is assigned the same values it
@@ -293,8 +280,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 					foreach (CASPartResource casPartResource in from x in this._localPackage.FindAllByType(55242443U)
 					select this._localPackage.FetchResource<CASPartResource>(x))
 					{
-						bool flag2 = casPartResource.PrototypeId == this.cas_part.PrototypeId;
-						if (flag2)
+						if (casPartResource.PrototypeId == this.cas_part.PrototypeId)
 						{
 							casPartResource.BodyType = this.cas_part.BodyType;
 							// AdditionalTextureSpace is kept equal to BodyType, the same pairing
@@ -890,13 +876,11 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				// Comparison is against the derived selection. Setting the entry that already
 				// matches the part's body type does nothing, and that includes not clearing any
 				// tags.
-				bool flag = object.Equals(this.SelectedBodyType, value);
-				if (!flag)
+				if (!object.Equals(this.SelectedBodyType, value))
 				{
 					// A null value leaves the body type as it was, but the tag clearing below
 					// still runs against the current body type.
-					bool flag2 = value != null;
-					if (flag2)
+					if (value != null)
 					{
 						this.BodyType = value.BodyType;
 					}
@@ -952,8 +936,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Male == value;
-				if (!flag)
+				if (this.Male != value)
 				{
 					// Changes the existing AgeGender object in place, so the AgeGender setter's
 					// notifications for ages do not run; only Male is raised.
@@ -973,8 +956,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Female == value;
-				if (!flag)
+				if (this.Female != value)
 				{
 					this.cas_part.AgeGender.Female = value;
 					base.OnPropertyChanged("Female");
@@ -996,8 +978,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.BodyType == value;
-				if (!flag)
+				if (this.BodyType != value)
 				{
 					// BodyType and AdditionalTextureSpace are always set together. The apply-all
 					// body type command copies them the same way.
@@ -1032,8 +1013,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 		{
 			get
 			{
-				bool flag = this.SelectedSwatch != null;
-				if (flag)
+				if (this.SelectedSwatch != null)
 				{
 					// Fixed categories come first, followed by the body categories for the part's
 					// body type. Union drops any entry that appears twice.
@@ -1058,11 +1038,9 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = object.Equals(this.cas_part, value);
-				if (!flag)
+				if (!object.Equals(this.cas_part, value))
 				{
-					bool flag2 = object.Equals(value, this.cas_part);
-					if (!flag2)
+					if (!object.Equals(value, this.cas_part))
 					{
 						this.cas_part = value;
 						base.IsChanged = true;
@@ -1081,8 +1059,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 						base.OnPropertyChanged("BodyType");
 						base.OnPropertyChanged("SelectedBodyType");
 						base.OnPropertyChanged("BodyCategory");
-						bool flag3 = value != null;
-						if (flag3)
+						if (value != null)
 						{
 							// Syncs the selected entry with the new part. Because the getter
 							// already derives the same entry from the new part, this call is a
@@ -1111,8 +1088,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = object.Equals(value, this._localPackage);
-				if (!flag)
+				if (!object.Equals(value, this._localPackage))
 				{
 					this._localPackage = value;
 					base.IsChanged = true;
@@ -1150,8 +1126,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = object.Equals(this.window, value);
-				if (!flag)
+				if (!object.Equals(this.window, value))
 				{
 					this.window = value;
 					base.IsChanged = true;
@@ -1169,8 +1144,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.AllowForRandom == value;
-				if (!flag)
+				if (this.AllowForRandom != value)
 				{
 					this.PartFlags.AllowForRandom = value;
 					base.OnPropertyChanged("AllowForRandom");
@@ -1188,13 +1162,11 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.RestrictOppositeGender == value;
-				if (!flag)
+				if (this.RestrictOppositeGender != value)
 				{
 					// The flag is changed only if the upgrade check passes. If the user declines
 					// the upgrade, the flag keeps its old value, yet IsChanged is still set.
-					bool flag2 = this.EnsureGenderPatchCASPart();
-					if (flag2)
+					if (this.EnsureGenderPatchCASPart())
 					{
 						this.PartFlags.RestrictOppositeGender = value;
 						base.OnPropertyChanged("RestrictOppositeGender");
@@ -1219,12 +1191,10 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			select x.Data<CASPartResource>() into x
 			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < 40U
 			select x).ToArray<CASPartResource>();
-			bool flag = array.Any<CASPartResource>();
 			bool result;
-			if (flag)
+			if (array.Any<CASPartResource>())
 			{
-				bool flag2 = this.Window.Confirm(Strings.update_cas_part_prompt, null);
-				if (flag2)
+				if (this.Window.Confirm(Strings.update_cas_part_prompt, null))
 				{
 					foreach (CASPartResource casPartResource in array)
 					{
@@ -1262,12 +1232,10 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			select x.Data<CASPartResource>() into x
 			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < 42U
 			select x).ToArray<CASPartResource>();
-			bool flag = array.Any<CASPartResource>();
 			bool result;
-			if (flag)
+			if (array.Any<CASPartResource>())
 			{
-				bool flag2 = this.Window.Confirm(Strings.update_cas_part_prompt, null);
-				if (flag2)
+				if (this.Window.Confirm(Strings.update_cas_part_prompt, null))
 				{
 					foreach (CASPartResource casPartResource in array)
 					{
@@ -1296,13 +1264,11 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.RestrictOppositeFrame == value;
-				if (!flag)
+				if (this.RestrictOppositeFrame != value)
 				{
 					// Uses the same version-40 check as RestrictOppositeGender. A refusal leaves
 					// PartFlags2 unchanged, but IsChanged is still set.
-					bool flag2 = this.EnsureGenderPatchCASPart();
-					if (flag2)
+					if (this.EnsureGenderPatchCASPart())
 					{
 						this.PartFlags2.RestrictOppositeFrame = value;
 						base.OnPropertyChanged("RestrictOppositeFrame");
@@ -1321,13 +1287,11 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Toddler == value;
-				if (!flag)
+				if (this.Toddler != value)
 				{
 					// If the upgrade is declined, Toddler keeps its value. The property change is
 					// still raised so bound controls read back the unchanged value.
-					bool flag2 = this.EnsureToddlerPatchCASPart();
-					if (flag2)
+					if (this.EnsureToddlerPatchCASPart())
 					{
 						this.AgeGender.Toddler = value;
 					}
@@ -1346,8 +1310,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Child == value;
-				if (!flag)
+				if (this.Child != value)
 				{
 					// The other ages need no version upgrade; only Toddler is guarded.
 					this.AgeGender.Child = value;
@@ -1366,8 +1329,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Infant == value;
-				if (!flag)
+				if (this.Infant != value)
 				{
 					this.AgeGender.Infant = value;
 					base.IsChanged = true;
@@ -1385,8 +1347,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Teen == value;
-				if (!flag)
+				if (this.Teen != value)
 				{
 					this.AgeGender.Teen = value;
 					base.IsChanged = true;
@@ -1404,8 +1365,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.YoungAdult == value;
-				if (!flag)
+				if (this.YoungAdult != value)
 				{
 					this.AgeGender.YoungAdult = value;
 					base.IsChanged = true;
@@ -1423,8 +1383,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Adult == value;
-				if (!flag)
+				if (this.Adult != value)
 				{
 					this.AgeGender.Adult = value;
 					base.IsChanged = true;
@@ -1442,8 +1401,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}
 			set
 			{
-				bool flag = this.Elder == value;
-				if (!flag)
+				if (this.Elder != value)
 				{
 					this.AgeGender.Elder = value;
 					base.IsChanged = true;
@@ -1463,8 +1421,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			this.cas_part = null;
 			this.window = null;
 			this._localPackage = null;
-			bool flag = this.categories != null;
-			if (flag)
+			if (this.categories != null)
 			{
 				foreach (CASCategory casCategory in this.categories)
 				{
@@ -1472,8 +1429,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				}
 				this.categories = null;
 			}
-			bool flag2 = this.body_categories != null;
-			if (flag2)
+			if (this.body_categories != null)
 			{
 				foreach (CASBodyCategory casbodyCategory in this.body_categories)
 				{
@@ -1481,8 +1437,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				}
 				this.body_categories = null;
 			}
-			bool flag3 = this.body_types != null;
-			if (flag3)
+			if (this.body_types != null)
 			{
 				foreach (CASBodyTypeViewModel casbodyTypeViewModel in this.body_types)
 				{
