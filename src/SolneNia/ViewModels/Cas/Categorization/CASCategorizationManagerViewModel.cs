@@ -301,106 +301,106 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			// The generic colour category spans all body types except the excluded ones. It is
 			// listed first in body_categories, so BodyCategory returns it for any such body type,
 			// even one that also has a more specific category.
-			CASBodyCategory casbodyCategory = new CASBodyCategory(this, (from x in Enum.GetValues(typeof(BodyType)).OfType<BodyType>()
+			CASBodyCategory colorCategory = new CASBodyCategory(this, (from x in Enum.GetValues(typeof(BodyType)).OfType<BodyType>()
 			where !excludeColorBody.Contains(x)
 			select x).ToArray<BodyType>(), TagCategory.Color, "tag_bb_colors");
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Red, "tag_red"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Blue, "tag_blue"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Green, "tag_green"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Orange, "tag_orange"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Yellow, "tag_yellow"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Purple, "tag_purple"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_White, "tag_white"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Pink, "tag_pink"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Gray, "tag_gray"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Black, "tag_black"));
-			casbodyCategory.Tags.Add(new CASBodyTypeTag(casbodyCategory, TagValue.Color_Brown, "tag_brown"));
-			CASCategory casCategory = new CASCategory(this, TagCategory.AgeAppropriate, "cas_tag_age_appropriate");
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_Adult, "cas_tag_adult"));
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_Child, "cas_tag_child"));
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_Elder, "cas_tag_elder"));
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_Teen, "cas_tag_teen"));
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_YoungAdult, "cas_tag_young_adult"));
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_Toddler, "cas_tag_toddler"));
-			casCategory.Tags.Add(new CASCategoryTag(casCategory, TagValue.AgeAppropriate_Infant, "cas_tag_infant"));
-			this.categories.Add(casCategory);
-			CASCategory casCategory2 = new CASCategory(this, TagCategory.GenderAppropriate, "cas_tag_fashion_choice");
-			casCategory2.Tags.Add(new CASCategoryTag(casCategory2, TagValue.GenderAppropriate_Female, "cas_tag_fashion_choice_feminine"));
-			casCategory2.Tags.Add(new CASCategoryTag(casCategory2, TagValue.GenderAppropriate_Male, "cas_tag_fashion_choice_masculine"));
-			this.categories.Add(casCategory2);
-			CASCategory casCategory3 = new CASCategory(this, TagCategory.Occult, "editor_cas_occult");
-			casCategory3.Tags.Add(new CASCategoryTag(casCategory3, TagValue.Occult_Human, "cas_tag_human"));
-			casCategory3.Tags.Add(new CASCategoryTag(casCategory3, TagValue.Occult_Alien, "cas_tag_alien"));
-			casCategory3.Tags.Add(new CASCategoryTag(casCategory3, TagValue.Occult_Mermaid, "cas_tag_mermaid"));
-			casCategory3.Tags.Add(new CASCategoryTag(casCategory3, TagValue.Occult_Vampire, "cas_tag_vampire"));
-			casCategory3.Tags.Add(new CASCategoryTag(casCategory3, TagValue.Occult_Witch, "cas_tag_spellcaster"));
-			casCategory3.Tags.Add(new CASCategoryTag(casCategory3, TagValue.Occult_Werewolf, "cas_tag_werewolf"));
-			this.categories.Add(casCategory3);
-			CASCategory casCategory4 = new CASCategory(this, TagCategory.OutfitCategory, "editor_cas_outfit");
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Athletic, "cas_tag_athletic"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Bathing, "cas_tag_bathing"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Career, "cas_tag_career"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Everyday, "cas_tag_everyday"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Formal, "cas_tag_formal"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Party, "cas_tag_party"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_RetailUniforms, "cas_tag_retail"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Situation, "cas_tag_situation"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Sleep, "cas_tag_sleep"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Swimwear, "cas_tag_swimwear"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Witch, "cas_tag_witch"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_Batuu, "cas_tag_batuu"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_HotWeather, "cas_tag_hot_weather"));
-			casCategory4.Tags.Add(new CASCategoryTag(casCategory4, TagValue.OutfitCategory_ColdWeather, "cas_tag_cold_weather"));
-			this.categories.Add(casCategory4);
-			CASCategory casCategory5 = new CASCategory(this, TagCategory.ColorPalette, "editor_cas_color_palette");
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_EarthTones, "cas_tag_palette_earthtones"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_GothRockPunk, "cas_tag_palette_goth_rock_punk"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_GrayscaleDark, "cas_tag_palette_grayscale_dark"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_GrayscaleLight, "cas_tag_palette_grayscale_light"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_Jewel, "cas_tag_palette_jewel"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_Spring, "cas_tag_palette_spring"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_Summer, "cas_tag_palette_summer"));
-			casCategory5.Tags.Add(new CASCategoryTag(casCategory5, TagValue.ColorPalette_Winter, "cas_tag_palette_winter"));
-			this.categories.Add(casCategory5);
-			CASCategory casCategory6 = new CASCategory(this, TagCategory.Fabric, "editor_cas_fabric");
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Cotton, "cas_tag_cotton"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Denim, "cas_tag_denim"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Leather, "cas_tag_leather"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Metal, "cas_tag_metal"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Silk, "cas_tag_silk"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Silver, "cas_tag_silver"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Synthetic, "cas_tag_synthetic"));
-			casCategory6.Tags.Add(new CASCategoryTag(casCategory6, TagValue.Fabric_Wool, "cas_tag_wool"));
-			this.categories.Add(casCategory6);
-			CASCategory casCategory7 = new CASCategory(this, TagCategory.Archetype, "cas_tag_archetype");
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_African, "cas_tag_archetype_african"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_Asian, "cas_tag_archetype_asian"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_Caucasian, "cas_tag_archetype_caucasian"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_Island, "cas_tag_archetype_island"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_Latin, "cas_tag_archetype_latin"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_MiddleEastern, "cas_tag_archetype_middle_eastern"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_NorthAmerican, "cas_tag_archetype_north_american"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_NativeAmerican, "cas_tag_archetype_native_american"));
-			casCategory7.Tags.Add(new CASCategoryTag(casCategory7, TagValue.Archetype_SouthAsian, "cas_tag_archetype_south_asian"));
-			this.categories.Add(casCategory7);
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Red, "tag_red"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Blue, "tag_blue"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Green, "tag_green"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Orange, "tag_orange"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Yellow, "tag_yellow"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Purple, "tag_purple"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_White, "tag_white"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Pink, "tag_pink"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Gray, "tag_gray"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Black, "tag_black"));
+			colorCategory.Tags.Add(new CASBodyTypeTag(colorCategory, TagValue.Color_Brown, "tag_brown"));
+			CASCategory ageAppropriateCategory = new CASCategory(this, TagCategory.AgeAppropriate, "cas_tag_age_appropriate");
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_Adult, "cas_tag_adult"));
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_Child, "cas_tag_child"));
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_Elder, "cas_tag_elder"));
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_Teen, "cas_tag_teen"));
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_YoungAdult, "cas_tag_young_adult"));
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_Toddler, "cas_tag_toddler"));
+			ageAppropriateCategory.Tags.Add(new CASCategoryTag(ageAppropriateCategory, TagValue.AgeAppropriate_Infant, "cas_tag_infant"));
+			this.categories.Add(ageAppropriateCategory);
+			CASCategory genderAppropriateCategory = new CASCategory(this, TagCategory.GenderAppropriate, "cas_tag_fashion_choice");
+			genderAppropriateCategory.Tags.Add(new CASCategoryTag(genderAppropriateCategory, TagValue.GenderAppropriate_Female, "cas_tag_fashion_choice_feminine"));
+			genderAppropriateCategory.Tags.Add(new CASCategoryTag(genderAppropriateCategory, TagValue.GenderAppropriate_Male, "cas_tag_fashion_choice_masculine"));
+			this.categories.Add(genderAppropriateCategory);
+			CASCategory occultCategory = new CASCategory(this, TagCategory.Occult, "editor_cas_occult");
+			occultCategory.Tags.Add(new CASCategoryTag(occultCategory, TagValue.Occult_Human, "cas_tag_human"));
+			occultCategory.Tags.Add(new CASCategoryTag(occultCategory, TagValue.Occult_Alien, "cas_tag_alien"));
+			occultCategory.Tags.Add(new CASCategoryTag(occultCategory, TagValue.Occult_Mermaid, "cas_tag_mermaid"));
+			occultCategory.Tags.Add(new CASCategoryTag(occultCategory, TagValue.Occult_Vampire, "cas_tag_vampire"));
+			occultCategory.Tags.Add(new CASCategoryTag(occultCategory, TagValue.Occult_Witch, "cas_tag_spellcaster"));
+			occultCategory.Tags.Add(new CASCategoryTag(occultCategory, TagValue.Occult_Werewolf, "cas_tag_werewolf"));
+			this.categories.Add(occultCategory);
+			CASCategory outfitCategory = new CASCategory(this, TagCategory.OutfitCategory, "editor_cas_outfit");
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Athletic, "cas_tag_athletic"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Bathing, "cas_tag_bathing"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Career, "cas_tag_career"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Everyday, "cas_tag_everyday"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Formal, "cas_tag_formal"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Party, "cas_tag_party"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_RetailUniforms, "cas_tag_retail"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Situation, "cas_tag_situation"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Sleep, "cas_tag_sleep"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Swimwear, "cas_tag_swimwear"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Witch, "cas_tag_witch"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_Batuu, "cas_tag_batuu"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_HotWeather, "cas_tag_hot_weather"));
+			outfitCategory.Tags.Add(new CASCategoryTag(outfitCategory, TagValue.OutfitCategory_ColdWeather, "cas_tag_cold_weather"));
+			this.categories.Add(outfitCategory);
+			CASCategory colorPaletteCategory = new CASCategory(this, TagCategory.ColorPalette, "editor_cas_color_palette");
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_EarthTones, "cas_tag_palette_earthtones"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_GothRockPunk, "cas_tag_palette_goth_rock_punk"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_GrayscaleDark, "cas_tag_palette_grayscale_dark"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_GrayscaleLight, "cas_tag_palette_grayscale_light"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_Jewel, "cas_tag_palette_jewel"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_Spring, "cas_tag_palette_spring"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_Summer, "cas_tag_palette_summer"));
+			colorPaletteCategory.Tags.Add(new CASCategoryTag(colorPaletteCategory, TagValue.ColorPalette_Winter, "cas_tag_palette_winter"));
+			this.categories.Add(colorPaletteCategory);
+			CASCategory fabricCategory = new CASCategory(this, TagCategory.Fabric, "editor_cas_fabric");
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Cotton, "cas_tag_cotton"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Denim, "cas_tag_denim"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Leather, "cas_tag_leather"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Metal, "cas_tag_metal"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Silk, "cas_tag_silk"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Silver, "cas_tag_silver"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Synthetic, "cas_tag_synthetic"));
+			fabricCategory.Tags.Add(new CASCategoryTag(fabricCategory, TagValue.Fabric_Wool, "cas_tag_wool"));
+			this.categories.Add(fabricCategory);
+			CASCategory archetypeCategory = new CASCategory(this, TagCategory.Archetype, "cas_tag_archetype");
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_African, "cas_tag_archetype_african"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_Asian, "cas_tag_archetype_asian"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_Caucasian, "cas_tag_archetype_caucasian"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_Island, "cas_tag_archetype_island"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_Latin, "cas_tag_archetype_latin"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_MiddleEastern, "cas_tag_archetype_middle_eastern"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_NorthAmerican, "cas_tag_archetype_north_american"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_NativeAmerican, "cas_tag_archetype_native_american"));
+			archetypeCategory.Tags.Add(new CASCategoryTag(archetypeCategory, TagValue.Archetype_SouthAsian, "cas_tag_archetype_south_asian"));
+			this.categories.Add(archetypeCategory);
 			// These categories share the same resource key for their caption. They differ only in
 			// the body type they apply to and the tag category they write.
-			CASBodyCategory casbodyCategory2 = new CASBodyCategory(this, BodyType.FullBody, TagCategory.FullBody, "editor_cas_sub_part_type");
-			CASBodyCategory casbodyCategory3 = new CASBodyCategory(this, BodyType.UpperBody, TagCategory.Top, "editor_cas_sub_part_type");
-			CASBodyCategory casbodyCategory4 = new CASBodyCategory(this, BodyType.LowerBody, TagCategory.Bottom, "editor_cas_sub_part_type");
-			CASBodyCategory casbodyCategory5 = new CASBodyCategory(this, BodyType.Hat, TagCategory.Hat, "cas_tag_hat_type");
-			CASBodyCategory casbodyCategory6 = new CASBodyCategory(this, BodyType.Eyecolor, TagCategory.EyeColor, "cas_tag_eye_color");
-			CASBodyCategory casbodyCategory7 = new CASBodyCategory(this, BodyType.Hair, TagCategory.Hair, "cas_tag_hair_type");
+			CASBodyCategory fullBodyCategory = new CASBodyCategory(this, BodyType.FullBody, TagCategory.FullBody, "editor_cas_sub_part_type");
+			CASBodyCategory topCategory = new CASBodyCategory(this, BodyType.UpperBody, TagCategory.Top, "editor_cas_sub_part_type");
+			CASBodyCategory bottomCategory = new CASBodyCategory(this, BodyType.LowerBody, TagCategory.Bottom, "editor_cas_sub_part_type");
+			CASBodyCategory hatCategory = new CASBodyCategory(this, BodyType.Hat, TagCategory.Hat, "cas_tag_hat_type");
+			CASBodyCategory eyeColorCategory = new CASBodyCategory(this, BodyType.Eyecolor, TagCategory.EyeColor, "cas_tag_eye_color");
+			CASBodyCategory hairTypeCategory = new CASBodyCategory(this, BodyType.Hair, TagCategory.Hair, "cas_tag_hair_type");
 			// Hair colour is defined twice, once for hair-like parts and once for mane, feathers,
 			// tail and forelock. Both use the same tag category, so the tag values each offers
 			// decide what the user can pick for each body type.
-			CASBodyCategory casbodyCategory8 = new CASBodyCategory(this, new BodyType[]
+			CASBodyCategory hairColorCategory = new CASBodyCategory(this, new BodyType[]
 			{
 				BodyType.Hair,
 				BodyType.Eyebrows,
 				BodyType.FacialHair
 			}, TagCategory.HairColor, "cas_tag_hair_color");
-			CASBodyCategory casbodyCategory9 = new CASBodyCategory(this, new BodyType[]
+			CASBodyCategory maneColorCategory = new CASBodyCategory(this, new BodyType[]
 			{
 				BodyType.HairMane,
 				BodyType.HairFeathers,
@@ -409,32 +409,32 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			}, TagCategory.HairColor, "cas_tag_hair_color");
 			// Breed uses the same body types as the second hair colour category, so both show up
 			// together for those parts.
-			CASBodyCategory casbodyCategory10 = new CASBodyCategory(this, new BodyType[]
+			CASBodyCategory breedCategory = new CASBodyCategory(this, new BodyType[]
 			{
 				BodyType.HairMane,
 				BodyType.HairFeathers,
 				BodyType.HairTail,
 				BodyType.HairForelock
 			}, TagCategory.Breed, "cas_tag_breed");
-			CASBodyCategory casbodyCategory11 = new CASBodyCategory(this, BodyType.Hair, TagCategory.HairTexture, "cas_tag_hair_texture");
-			CASBodyCategory casbodyCategory12 = new CASBodyCategory(this, new BodyType[]
+			CASBodyCategory hairTextureCategory = new CASBodyCategory(this, BodyType.Hair, TagCategory.HairTexture, "cas_tag_hair_texture");
+			CASBodyCategory hairLengthCategory = new CASBodyCategory(this, new BodyType[]
 			{
 				BodyType.Hair,
 				BodyType.FacialHair
 			}, TagCategory.HairLength, "cas_tag_hair_length");
-			CASBodyCategory casbodyCategory13 = new CASBodyCategory(this, BodyType.Shoes, TagCategory.Shoes, "cas_tag_shoe_type");
-			CASBodyCategory casbodyCategory14 = new CASBodyCategory(this, new BodyType[]
+			CASBodyCategory shoesCategory = new CASBodyCategory(this, BodyType.Shoes, TagCategory.Shoes, "cas_tag_shoe_type");
+			CASBodyCategory growthTypeCategory = new CASBodyCategory(this, new BodyType[]
 			{
 				BodyType.FacialHair
 			}, TagCategory.GrowthType, "cas_tag_hair_growth_type");
 			// Three facial hair growth tags take captions from Strings, while the rest use
 			// resource keys. The two kinds of argument are both accepted by this constructor.
-			casbodyCategory14.Tags.Add(new CASCategoryTag(casbodyCategory14, TagValue.GrowthType_FacialHair_Beard, Strings.cas_tag_beard));
-			casbodyCategory14.Tags.Add(new CASCategoryTag(casbodyCategory14, TagValue.GrowthType_FacialHair_Goatee, Strings.cas_tag_goatee));
-			casbodyCategory14.Tags.Add(new CASCategoryTag(casbodyCategory14, TagValue.GrowthType_FacialHair_Mustache, Strings.cas_tag_mustache));
-			casbodyCategory14.Tags.Add(new CASCategoryTag(casbodyCategory14, TagValue.GrowthType_FacialHair_SoulPatch, "cas_tag_facial_hair_soulpatch"));
-			casbodyCategory14.Tags.Add(new CASCategoryTag(casbodyCategory14, TagValue.GrowthType_FacialHair_ChinStrap, "cas_tag_facial_hair_chinstrap"));
-			CASBodyCategory casbodyCategory15 = new CASBodyCategory(this, new BodyType[]
+			growthTypeCategory.Tags.Add(new CASCategoryTag(growthTypeCategory, TagValue.GrowthType_FacialHair_Beard, Strings.cas_tag_beard));
+			growthTypeCategory.Tags.Add(new CASCategoryTag(growthTypeCategory, TagValue.GrowthType_FacialHair_Goatee, Strings.cas_tag_goatee));
+			growthTypeCategory.Tags.Add(new CASCategoryTag(growthTypeCategory, TagValue.GrowthType_FacialHair_Mustache, Strings.cas_tag_mustache));
+			growthTypeCategory.Tags.Add(new CASCategoryTag(growthTypeCategory, TagValue.GrowthType_FacialHair_SoulPatch, "cas_tag_facial_hair_soulpatch"));
+			growthTypeCategory.Tags.Add(new CASCategoryTag(growthTypeCategory, TagValue.GrowthType_FacialHair_ChinStrap, "cas_tag_facial_hair_chinstrap"));
+			CASBodyCategory growthLevelCategory = new CASBodyCategory(this, new BodyType[]
 			{
 				BodyType.FacialHair,
 				BodyType.BodyHairArm,
@@ -442,299 +442,299 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				BodyType.BodyHairTorsoBack,
 				BodyType.BodyHairTorsoFront
 			}, TagCategory.GrowthLevel, "cas_tag_hair_growth_level");
-			casbodyCategory15.Tags.Add(new CASCategoryTag(casbodyCategory15, TagValue.GrowthLevel_Hair_0, "cas_tag_hair_growth_level_0"));
-			casbodyCategory15.Tags.Add(new CASCategoryTag(casbodyCategory15, TagValue.GrowthLevel_Hair_1, "cas_tag_hair_growth_level_1"));
-			casbodyCategory15.Tags.Add(new CASCategoryTag(casbodyCategory15, TagValue.GrowthLevel_Hair_2, "cas_tag_hair_growth_level_2"));
-			casbodyCategory15.Tags.Add(new CASCategoryTag(casbodyCategory15, TagValue.GrowthLevel_Hair_3, "cas_tag_hair_growth_level_3"));
+			growthLevelCategory.Tags.Add(new CASCategoryTag(growthLevelCategory, TagValue.GrowthLevel_Hair_0, "cas_tag_hair_growth_level_0"));
+			growthLevelCategory.Tags.Add(new CASCategoryTag(growthLevelCategory, TagValue.GrowthLevel_Hair_1, "cas_tag_hair_growth_level_1"));
+			growthLevelCategory.Tags.Add(new CASCategoryTag(growthLevelCategory, TagValue.GrowthLevel_Hair_2, "cas_tag_hair_growth_level_2"));
+			growthLevelCategory.Tags.Add(new CASCategoryTag(growthLevelCategory, TagValue.GrowthLevel_Hair_3, "cas_tag_hair_growth_level_3"));
 			// The style categories take captions from Strings, not key strings.
-			CASCategory casCategory8 = new CASCategory(this, TagCategory.Style, Strings.cas_tag_style);
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_ArtsQuarter, Strings.tag_style_arts_quarter));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Bohemian, Strings.tag_style_bohemian));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Business, Strings.tag_style_business));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_CAS_BHM, Strings.tag_style_bhm));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_CAS_Branded_Anniversary21, Strings.tag_style_anniversary21));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_CAS_Branded_MAC, Strings.tag_style_mac));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_CAS_Depop, Strings.tag_style_depop));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_CAS_DesignedBy, Strings.tag_style_designedby));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Classics, Strings.tag_style_classics));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Country, Strings.tag_style_country));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_FashionDistrict, Strings.tag_style_fashion_district));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Festival_Dark, Strings.tag_style_festival_dark));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Festival_Food, Strings.tag_style_festival_food));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Festival_Light, Strings.tag_style_festival_light));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Festival_Nerd, Strings.tag_style_festival_nerd));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Festival_Romance, Strings.tag_style_festival_romance));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_FormalModern, Strings.tag_style_formal_modern));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_FormalTrendy, Strings.tag_style_formal_trendy));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenCitySleek, Strings.tag_style_gen_city_sleek));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenContemporaryBasic, Strings.tag_style_gen_contemporary_basic));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenContemporaryDesigner, Strings.tag_style_gen_contemporary_designer));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenOutdoorExplorer, Strings.tag_style_gen_outdoor_explorer));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenPartyTrendy, Strings.tag_style_gen_party_trendy));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenPolished, Strings.tag_style_gen_polished));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenPreppy, Strings.tag_style_gen_preppy));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenRomantic, Strings.tag_style_gen_romantic));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GenSummer, Strings.tag_style_gen_summer));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Glamping, Strings.tag_style_glamping));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_GothRockPunk, Strings.tag_style_goth_rock_punk));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Hipster, Strings.tag_style_hipster));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Islander, Strings.tag_style_islander));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_JapaneseContemporary, Strings.tag_style_japanese_contemporary));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Jungle, Strings.tag_style_jungle));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Uniform_ProfessorNPC_Good, Strings.tag_style_professor_good));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Uniform_ProfessorNPC_Grumpy, Strings.tag_style_professor_grumpy));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Uniform_ProfessorNPC_Hip, Strings.tag_style_professor_hip));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Uniform_ProfessorNPC_Smart, Strings.tag_style_professor_smart));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Seasonal_Fall, Strings.tag_style_seasonal_fall));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Seasonal_Spring, Strings.tag_style_seasonal_spring));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Seasonal_Summer, Strings.tag_style_seasonal_summer));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Seasonal_Winter, Strings.tag_style_seasonal_winter));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_SpiceMarket, Strings.tag_style_spice_market));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_Street, Strings.tag_style_street));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_NativeAmerican, Strings.tag_style_native_american));
-			casCategory8.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_SEA, Strings.tag_style_sea));
+			CASCategory styleCategory = new CASCategory(this, TagCategory.Style, Strings.cas_tag_style);
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_ArtsQuarter, Strings.tag_style_arts_quarter));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Bohemian, Strings.tag_style_bohemian));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Business, Strings.tag_style_business));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_CAS_BHM, Strings.tag_style_bhm));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_CAS_Branded_Anniversary21, Strings.tag_style_anniversary21));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_CAS_Branded_MAC, Strings.tag_style_mac));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_CAS_Depop, Strings.tag_style_depop));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_CAS_DesignedBy, Strings.tag_style_designedby));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Classics, Strings.tag_style_classics));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Country, Strings.tag_style_country));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_FashionDistrict, Strings.tag_style_fashion_district));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Festival_Dark, Strings.tag_style_festival_dark));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Festival_Food, Strings.tag_style_festival_food));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Festival_Light, Strings.tag_style_festival_light));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Festival_Nerd, Strings.tag_style_festival_nerd));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Festival_Romance, Strings.tag_style_festival_romance));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_FormalModern, Strings.tag_style_formal_modern));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_FormalTrendy, Strings.tag_style_formal_trendy));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenCitySleek, Strings.tag_style_gen_city_sleek));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenContemporaryBasic, Strings.tag_style_gen_contemporary_basic));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenContemporaryDesigner, Strings.tag_style_gen_contemporary_designer));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenOutdoorExplorer, Strings.tag_style_gen_outdoor_explorer));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenPartyTrendy, Strings.tag_style_gen_party_trendy));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenPolished, Strings.tag_style_gen_polished));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenPreppy, Strings.tag_style_gen_preppy));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenRomantic, Strings.tag_style_gen_romantic));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GenSummer, Strings.tag_style_gen_summer));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Glamping, Strings.tag_style_glamping));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_GothRockPunk, Strings.tag_style_goth_rock_punk));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Hipster, Strings.tag_style_hipster));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Islander, Strings.tag_style_islander));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_JapaneseContemporary, Strings.tag_style_japanese_contemporary));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Jungle, Strings.tag_style_jungle));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Uniform_ProfessorNPC_Good, Strings.tag_style_professor_good));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Uniform_ProfessorNPC_Grumpy, Strings.tag_style_professor_grumpy));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Uniform_ProfessorNPC_Hip, Strings.tag_style_professor_hip));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Uniform_ProfessorNPC_Smart, Strings.tag_style_professor_smart));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Seasonal_Fall, Strings.tag_style_seasonal_fall));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Seasonal_Spring, Strings.tag_style_seasonal_spring));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Seasonal_Summer, Strings.tag_style_seasonal_summer));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Seasonal_Winter, Strings.tag_style_seasonal_winter));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_SpiceMarket, Strings.tag_style_spice_market));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_Street, Strings.tag_style_street));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_NativeAmerican, Strings.tag_style_native_american));
+			styleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_SEA, Strings.tag_style_sea));
 			// A second category with the same TagCategory.Style holds the vampire style tags. It
 			// is added to categories after the body type list is built, as is the main style
 			// category.
-			CASCategory casCategory9 = new CASCategory(this, TagCategory.Style, Strings.tag_style_vampire);
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireArchetype_Dracula, Strings.tag_style_vampire_archetype_dracula));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireArchetype_Modern, Strings.tag_style_vampire_archetype_modern));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireArchetype_Nosferatu, Strings.tag_style_vampire_archetype_nosferatu));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireArchetype_Punk, Strings.tag_style_vampire_archetype_punk));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireArchetype_Victorian, Strings.tag_style_vampire_archetype_victorian));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireWalkby_Modern, Strings.tag_style_vampire_walkby_modern));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireWalkby_Nosferatu, Strings.tag_style_vampire_walkby_nosferatu));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireWalkby_Punk, Strings.tag_style_vampire_walkby_punk));
-			casCategory9.Tags.Add(new CASCategoryTag(casCategory8, TagValue.Style_VampireWalkby_Victorian, Strings.tag_style_vampire_walkby_victorian));
-			CASBodyCategory casbodyCategory16 = new CASBodyCategory(this, BodyType.SkinDetailHoofColor, TagCategory.HoofColor, "cas_tag_hoof_color");
-			casbodyCategory16.Tags.Add(new CASBodyTypeTag(casbodyCategory16, TagValue.HoofColor_Dark, "cas_tag_hoof_color_dark"));
-			casbodyCategory16.Tags.Add(new CASBodyTypeTag(casbodyCategory16, TagValue.HoofColor_DarkMix, "cas_tag_hoof_color_dark_mix"));
-			casbodyCategory16.Tags.Add(new CASBodyTypeTag(casbodyCategory16, TagValue.HoofColor_Light, "cas_tag_hoof_color_light"));
-			casbodyCategory16.Tags.Add(new CASBodyTypeTag(casbodyCategory16, TagValue.HoofColor_LightMix, "cas_tag_hoof_color_light_mix"));
-			casbodyCategory16.Tags.Add(new CASBodyTypeTag(casbodyCategory16, TagValue.HoofColor_Mix, "cas_tag_hoof_color_mix"));
-			CASBodyCategory casbodyCategory17 = new CASBodyCategory(this, BodyType.Horn, TagCategory.HornColor, "cas_tag_horn_color");
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_Black, "cas_tag_horn_color_black"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_BlackGold, "cas_tag_horn_color_black_gold"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_BlackSilver, "cas_tag_horn_color_black_silver"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_Gold, "cas_tag_horn_color_gold"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_HotPink, "cas_tag_horn_color_hot_pink"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_Pastel, "cas_tag_horn_color_pastel"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_Pink, "cas_tag_horn_color_pink"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_Rainbow, "cas_tag_horn_color_rainbow"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_Silver, "cas_tag_horn_color_silver"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_White, "cas_tag_horn_color_white"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_WhiteGold, "cas_tag_horn_color_white_gold"));
-			casbodyCategory17.Tags.Add(new CASBodyTypeTag(casbodyCategory17, TagValue.HornColor_WhiteSilver, "cas_tag_horn_color_white_silver"));
+			CASCategory vampireStyleCategory = new CASCategory(this, TagCategory.Style, Strings.tag_style_vampire);
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireArchetype_Dracula, Strings.tag_style_vampire_archetype_dracula));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireArchetype_Modern, Strings.tag_style_vampire_archetype_modern));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireArchetype_Nosferatu, Strings.tag_style_vampire_archetype_nosferatu));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireArchetype_Punk, Strings.tag_style_vampire_archetype_punk));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireArchetype_Victorian, Strings.tag_style_vampire_archetype_victorian));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireWalkby_Modern, Strings.tag_style_vampire_walkby_modern));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireWalkby_Nosferatu, Strings.tag_style_vampire_walkby_nosferatu));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireWalkby_Punk, Strings.tag_style_vampire_walkby_punk));
+			vampireStyleCategory.Tags.Add(new CASCategoryTag(styleCategory, TagValue.Style_VampireWalkby_Victorian, Strings.tag_style_vampire_walkby_victorian));
+			CASBodyCategory hoofColorCategory = new CASBodyCategory(this, BodyType.SkinDetailHoofColor, TagCategory.HoofColor, "cas_tag_hoof_color");
+			hoofColorCategory.Tags.Add(new CASBodyTypeTag(hoofColorCategory, TagValue.HoofColor_Dark, "cas_tag_hoof_color_dark"));
+			hoofColorCategory.Tags.Add(new CASBodyTypeTag(hoofColorCategory, TagValue.HoofColor_DarkMix, "cas_tag_hoof_color_dark_mix"));
+			hoofColorCategory.Tags.Add(new CASBodyTypeTag(hoofColorCategory, TagValue.HoofColor_Light, "cas_tag_hoof_color_light"));
+			hoofColorCategory.Tags.Add(new CASBodyTypeTag(hoofColorCategory, TagValue.HoofColor_LightMix, "cas_tag_hoof_color_light_mix"));
+			hoofColorCategory.Tags.Add(new CASBodyTypeTag(hoofColorCategory, TagValue.HoofColor_Mix, "cas_tag_hoof_color_mix"));
+			CASBodyCategory hornColorCategory = new CASBodyCategory(this, BodyType.Horn, TagCategory.HornColor, "cas_tag_horn_color");
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_Black, "cas_tag_horn_color_black"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_BlackGold, "cas_tag_horn_color_black_gold"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_BlackSilver, "cas_tag_horn_color_black_silver"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_Gold, "cas_tag_horn_color_gold"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_HotPink, "cas_tag_horn_color_hot_pink"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_Pastel, "cas_tag_horn_color_pastel"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_Pink, "cas_tag_horn_color_pink"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_Rainbow, "cas_tag_horn_color_rainbow"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_Silver, "cas_tag_horn_color_silver"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_White, "cas_tag_horn_color_white"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_WhiteGold, "cas_tag_horn_color_white_gold"));
+			hornColorCategory.Tags.Add(new CASBodyTypeTag(hornColorCategory, TagValue.HornColor_WhiteSilver, "cas_tag_horn_color_white_silver"));
 			// Order here is display order, and it is also search order for BodyCategory, which
 			// takes the first entry whose body types contain the current one. For example, for
 			// Hair the hair length category is found before the hair type category, because it
 			// sits earlier in this list and both include Hair.
 			this.body_categories = new ObservableCollection<CASBodyCategory>
 			{
-				casbodyCategory,
-				casbodyCategory2,
-				casbodyCategory3,
-				casbodyCategory4,
-				casbodyCategory12,
-				casbodyCategory7,
-				casbodyCategory8,
-				casbodyCategory9,
-				casbodyCategory16,
-				casbodyCategory17,
-				casbodyCategory11,
-				casbodyCategory14,
-				casbodyCategory15,
-				casbodyCategory5,
-				casbodyCategory6,
-				casbodyCategory13,
-				casbodyCategory10
+				colorCategory,
+				fullBodyCategory,
+				topCategory,
+				bottomCategory,
+				hairLengthCategory,
+				hairTypeCategory,
+				hairColorCategory,
+				maneColorCategory,
+				hoofColorCategory,
+				hornColorCategory,
+				hairTextureCategory,
+				growthTypeCategory,
+				growthLevelCategory,
+				hatCategory,
+				eyeColorCategory,
+				shoesCategory,
+				breedCategory
 			};
 			// Tags are added after the categories go into body_categories. This works because the
 			// collection holds the same category objects, so later additions show through.
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Apron, "cas_tag_apron"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Costume, "cas_tag_costume"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Jumpsuits, "cas_tag_jumpsuits"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Lingerie, "cas_tag_lingerie"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Longdress, "cas_tag_long_dress"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Outerwear, "cas_tag_outerwear"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Overall, "cas_tag_overall"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Robe, "cas_tag_robe"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Shortdress, "cas_tag_short_dress"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Suits, "cas_tag_suits"));
-			casbodyCategory2.Tags.Add(new CASBodyTypeTag(casbodyCategory2, TagValue.FullBody_Swimsuit, "cas_tag_swimsuit"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Bikini, "cas_tag_bikini"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Blouse, "cas_tag_blouse"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Brassiere, "cas_tag_brassiere"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_ButtonUps, "cas_tag_button_ups"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Jacket, "cas_tag_jacket"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Polo, "cas_tag_polo"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_ShirtTee, "cas_tag_teeshirt"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_SuitJacket, "cas_tag_suit_jacket"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Sweater, "cas_tag_sweater"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Sweatshirt, "cas_tag_sweatshirt"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Tanktop, "cas_tag_tank_top"));
-			casbodyCategory3.Tags.Add(new CASBodyTypeTag(casbodyCategory3, TagValue.Top_Vest, "cas_tag_vest"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Cropped, "cas_tag_cropped"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Jeans, "cas_tag_jeans"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Leggings, "cas_tag_leggings"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Pants, "cas_tag_pant"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Shorts, "cas_tag_shorts"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Skirt, "cas_tag_skirt"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Swimwear, "cas_tag_bottom_swimwear"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Swimshort, "cas_tag_bottom_swimshorts"));
-			casbodyCategory4.Tags.Add(new CASBodyTypeTag(casbodyCategory4, TagValue.Bottom_Underwear, "cas_tag_underwear"));
-			casbodyCategory7.Tags.Add(new CASBodyTypeTag(casbodyCategory7, TagValue.Hair_Long, "cas_tag_long"));
-			casbodyCategory7.Tags.Add(new CASBodyTypeTag(casbodyCategory7, TagValue.Hair_Medium, "cas_tag_medium"));
-			casbodyCategory7.Tags.Add(new CASBodyTypeTag(casbodyCategory7, TagValue.Hair_Short, "cas_tag_short"));
-			casbodyCategory7.Tags.Add(new CASBodyTypeTag(casbodyCategory7, TagValue.Hair_Straight, "cas_tag_straight"));
-			casbodyCategory7.Tags.Add(new CASBodyTypeTag(casbodyCategory7, TagValue.Hair_Wavy, "cas_tag_wavy"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Auburn, "cas_tag_haircolor_auburn"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Black, "cas_tag_haircolor_black"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_NeutralBlack, "cas_tag_haircolor_neutral_black"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_BlackSaltAndPepper, "cas_tag_haircolor_black_salt_and_pepper"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Blonde, "cas_tag_haircolor_blonde"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_LightBlonde, "cas_tag_haircolor_light_blonde"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_NeutralBlonde, "cas_tag_haircolor_neutral_blonde"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_WhiteBlonde, "cas_tag_haircolor_white_blonde"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Brown, "cas_tag_haircolor_brown"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_LightBrown, "cas_tag_haircolor_light_brown"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_WarmBrown, "cas_tag_haircolor_warm_brown"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_BrownSaltAndPepper, "cas_tag_haircolor_brown_salt_and_pepper"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_DarkBlue, "cas_tag_haircolor_darkblue"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_DarkBrown, "cas_tag_haircolor_darkbrown"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_DirtyBlond, "cas_tag_haircolor_dirty_blonde"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Gray, "cas_tag_haircolor_gray"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Green, "cas_tag_haircolor_green"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_HotPink, "cas_tag_haircolor_hot_pink"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Orange, "cas_tag_haircolor_orange"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Platinum, "cas_tag_haircolor_platinum"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_PurplePastel, "cas_tag_haircolor_purple_pastel"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Red, "cas_tag_haircolor_red"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_Turquoise, "cas_tag_haircolor_turquoise"));
-			casbodyCategory8.Tags.Add(new CASBodyTypeTag(casbodyCategory8, TagValue.HairColor_White, "cas_tag_haircolor_white"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_LightBay, "cas_tag_haircolor_light_bay"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_DarkBay, "cas_tag_haircolor_dark_bay"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_BayRoan, "cas_tag_haircolor_bay_roan"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_RedRoan, "cas_tag_haircolor_red_roan"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Black, "cas_tag_haircolor_black"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Brown, "cas_tag_haircolor_brown"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Gold, "cas_tag_haircolor_gold"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_White, "cas_tag_haircolor_white"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Gray, "cas_tag_haircolor_gray"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_DarkGray, "cas_tag_haircolor_dark_gray"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_DarkGrayCool, "cas_tag_haircolor_dark_gray_cool"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_DarkGrayWarm, "cas_tag_haircolor_dark_gray_warm"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_GrayWarm, "cas_tag_haircolor_gray_warm"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_LightGrayCool, "cas_tag_haircolor_light_gray_cool"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_LightGrayWarm, "cas_tag_haircolor_light_gray_warm"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_RoseGray, "cas_tag_haircolor_rose_gray"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Chestnut, "cas_tag_haircolor_chestnut"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_LightChestnut, "cas_tag_haircolor_light_chestnut"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_LiverChestnut, "cas_tag_haircolor_liver_chestnut"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_BrownDun, "cas_tag_haircolor_brown_dun"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_RedDun, "cas_tag_haircolor_red_dun"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_YellowDun, "cas_tag_haircolor_yellow_dun"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_MouseDun, "cas_tag_haircolor_mouse_dun"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Cremello, "cas_tag_haircolor_cremello"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_Palomino, "cas_tag_haircolor_palomino"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_SealBrown, "cas_tag_haircolor_seal_brown"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_BuckSkin, "cas_tag_haircolor_buckskin"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelBlue, "cas_tag_haircolor_pastel_blue"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelGreen, "cas_tag_haircolor_pastel_green"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelHotPink, "cas_tag_haircolor_pastel_hot_pink"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelOrange, "cas_tag_haircolor_pastel_orange"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelPink, "cas_tag_haircolor_pastel_pink"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelPurple, "cas_tag_haircolor_pastel_purple"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelRed, "cas_tag_haircolor_pastel_red"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelTurquoise, "cas_tag_haircolor_pastel_turquoise"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PastelYellow, "cas_tag_haircolor_pastel_yellow"));
-			casbodyCategory9.Tags.Add(new CASBodyTypeTag(casbodyCategory9, TagValue.HairColor_PurplePastel, "cas_tag_haircolor_purple_pastel"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_AkhalTeke, "cas_tag_breed_horse_akhal_teke"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_AmericanQuarterHorse, "cas_tag_breed_horse_american_quarter_horse"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_AmericanSaddlebred, "cas_tag_breed_horse_american_saddlebred"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_AmericanStandardbred, "cas_tag_breed_horse_american_standardbred"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Andalusian, "cas_tag_breed_horse_andalusian"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_AngloArab, "cas_tag_breed_horse_anglo_arab"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Appaloosa, "cas_tag_breed_horse_appaloosa"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Arabian, "cas_tag_breed_horse_arabian"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_AustralianStockHorse, "cas_tag_breed_horse_australian_stock_horse"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Barb, "cas_tag_breed_horse_barb"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Clydesdale, "cas_tag_breed_horse_clydesdale"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_ColoradoRanger, "cas_tag_breed_horse_colorado_ranger"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_DutchWarmblood, "cas_tag_breed_horse_dutch_warmblood"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Friesan, "cas_tag_breed_horse_friesan"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Gelderlander, "cas_tag_breed_horse_gelderlander"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_GypsyVanner, "cas_tag_breed_horse_gypsy_vanner"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Hanoverian, "cas_tag_breed_horse_hanoverian"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Holsteiner, "cas_tag_breed_horse_holsteiner"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_IrishDraght, "cas_tag_breed_horse_irish_draght"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Lipizzaner, "cas_tag_breed_horse_lipizzaner"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Lusitano, "cas_tag_breed_horse_lusitano"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_MissouriFoxTrotter, "cas_tag_breed_horse_missouri_fox_trotter"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Mixed, "cas_tag_breed_horse_mixed"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Morgan, "cas_tag_breed_horse_morgan"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Mustang, "cas_tag_breed_horse_mustang"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_NezPerce, "cas_tag_breed_horse_nez_perce"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Nokota, "cas_tag_breed_horse_nokota"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Paint, "cas_tag_breed_horse_paint"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Palomino, "cas_tag_breed_horse_palomino"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Percheron, "cas_tag_breed_horse_percheron"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Sellefrancais, "cas_tag_breed_horse_sellefrancais"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Shire, "cas_tag_breed_horse_shire"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_TennesseeWalker, "cas_tag_breed_horse_tennessee_walker"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Thoroughbred, "cas_tag_breed_horse_thoroughbred"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_Trakehner, "cas_tag_breed_horse_trakehner"));
-			casbodyCategory10.Tags.Add(new CASBodyTypeTag(casbodyCategory10, TagValue.Breed_Horse_WelshCob, "cas_tag_breed_horse_welsh_cob"));
-			casbodyCategory11.Tags.Add(new CASBodyTypeTag(casbodyCategory11, TagValue.HairTexture_Curly, "cas_tag_hairtexture_curly"));
-			casbodyCategory11.Tags.Add(new CASBodyTypeTag(casbodyCategory11, TagValue.HairTexture_Straight, "cas_tag_hairtexture_straight"));
-			casbodyCategory11.Tags.Add(new CASBodyTypeTag(casbodyCategory11, TagValue.HairTexture_Wavy, "cas_tag_hairtexture_wavy"));
-			casbodyCategory12.Tags.Add(new CASBodyTypeTag(casbodyCategory12, TagValue.HairLength_Long, "cas_tag_hair_long"));
-			casbodyCategory12.Tags.Add(new CASBodyTypeTag(casbodyCategory12, TagValue.HairLength_Medium, "cas_tag_hair_medium"));
-			casbodyCategory12.Tags.Add(new CASBodyTypeTag(casbodyCategory12, TagValue.HairLength_Short, "cas_tag_hair_short"));
-			casbodyCategory12.Tags.Add(new CASBodyTypeTag(casbodyCategory12, TagValue.HairLength_Updo, "cas_tag_updo"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Amber, "cas_tag_eyecolor_amber"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Aqua, "cas_tag_eyecolor_aqua"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Black, "cas_tag_eyecolor_black"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Blue, "cas_tag_eyecolor_blue"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Brown, "cas_tag_eyecolor_brown"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_DarkBrown, "cas_tag_eyecolor_dark_brown"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Golden, "cas_tag_eyecolor_golden"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Gray, "cas_tag_eyecolor_gray"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Green, "cas_tag_eyecolor_green"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Hazel, "cas_tag_eyecolor_hazel"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_HazelBlue, "cas_tag_eyecolor_hazel_blue"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_HazelGreen, "cas_tag_eyecolor_hazel_green"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_Honey, "cas_tag_eyecolor_honey"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_LightBlue, "cas_tag_eyecolor_light_blue"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_LightBrown, "cas_tag_eyecolor_light_brown"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_LightGreen, "cas_tag_eyecolor_light_green"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireBlack, "cas_tag_eyecolor_vampire_black"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireBlueBlack, "cas_tag_eyecolor_vampire_blue_black"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireGreen, "cas_tag_eyecolor_vampire_green"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireIceBlue, "cas_tag_eyecolor_vampire_ice_blue"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampirePurple, "cas_tag_eyecolor_vampire_purple"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireRed, "cas_tag_eyecolor_vampire_red"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireRedBlack, "cas_tag_eyecolor_vampire_red_black"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireWhite, "cas_tag_eyecolor_vampire_white"));
-			casbodyCategory6.Tags.Add(new CASBodyTypeTag(casbodyCategory6, TagValue.EyeColor_VampireYellow, "cas_tag_eyecolor_vampire_yellow"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Boots, "cas_tag_shoes_boots"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Flats, "cas_tag_shoes_flats"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Heels, "cas_tag_shoes_heels"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_LaceUpAdult, "cas_tag_shoes_lace_up_adult"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_LaceUpChildren, "cas_tag_shoes_laceup_child"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Loafers, "cas_tag_shoes_loafers"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Sandals, "cas_tag_shoes_sandals"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Slippers, "cas_tag_shoes_slippers"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Sneakers, "cas_tag_shoes_sneakers"));
-			casbodyCategory13.Tags.Add(new CASBodyTypeTag(casbodyCategory13, TagValue.Shoes_Wedges, "cas_tag_shoes_wedges"));
-			casbodyCategory5.Tags.Add(new CASBodyTypeTag(casbodyCategory5, TagValue.Hat_Brim, "cas_tag_brim"));
-			casbodyCategory5.Tags.Add(new CASBodyTypeTag(casbodyCategory5, TagValue.Hat_Brimless, "cas_tag_brimless"));
-			casbodyCategory5.Tags.Add(new CASBodyTypeTag(casbodyCategory5, TagValue.Hat_Cap, "cas_tag_cap"));
-			casbodyCategory5.Tags.Add(new CASBodyTypeTag(casbodyCategory5, TagValue.Hat_PaperBag, "cas_tag_paperbag"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Apron, "cas_tag_apron"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Costume, "cas_tag_costume"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Jumpsuits, "cas_tag_jumpsuits"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Lingerie, "cas_tag_lingerie"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Longdress, "cas_tag_long_dress"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Outerwear, "cas_tag_outerwear"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Overall, "cas_tag_overall"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Robe, "cas_tag_robe"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Shortdress, "cas_tag_short_dress"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Suits, "cas_tag_suits"));
+			fullBodyCategory.Tags.Add(new CASBodyTypeTag(fullBodyCategory, TagValue.FullBody_Swimsuit, "cas_tag_swimsuit"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Bikini, "cas_tag_bikini"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Blouse, "cas_tag_blouse"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Brassiere, "cas_tag_brassiere"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_ButtonUps, "cas_tag_button_ups"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Jacket, "cas_tag_jacket"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Polo, "cas_tag_polo"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_ShirtTee, "cas_tag_teeshirt"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_SuitJacket, "cas_tag_suit_jacket"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Sweater, "cas_tag_sweater"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Sweatshirt, "cas_tag_sweatshirt"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Tanktop, "cas_tag_tank_top"));
+			topCategory.Tags.Add(new CASBodyTypeTag(topCategory, TagValue.Top_Vest, "cas_tag_vest"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Cropped, "cas_tag_cropped"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Jeans, "cas_tag_jeans"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Leggings, "cas_tag_leggings"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Pants, "cas_tag_pant"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Shorts, "cas_tag_shorts"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Skirt, "cas_tag_skirt"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Swimwear, "cas_tag_bottom_swimwear"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Swimshort, "cas_tag_bottom_swimshorts"));
+			bottomCategory.Tags.Add(new CASBodyTypeTag(bottomCategory, TagValue.Bottom_Underwear, "cas_tag_underwear"));
+			hairTypeCategory.Tags.Add(new CASBodyTypeTag(hairTypeCategory, TagValue.Hair_Long, "cas_tag_long"));
+			hairTypeCategory.Tags.Add(new CASBodyTypeTag(hairTypeCategory, TagValue.Hair_Medium, "cas_tag_medium"));
+			hairTypeCategory.Tags.Add(new CASBodyTypeTag(hairTypeCategory, TagValue.Hair_Short, "cas_tag_short"));
+			hairTypeCategory.Tags.Add(new CASBodyTypeTag(hairTypeCategory, TagValue.Hair_Straight, "cas_tag_straight"));
+			hairTypeCategory.Tags.Add(new CASBodyTypeTag(hairTypeCategory, TagValue.Hair_Wavy, "cas_tag_wavy"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Auburn, "cas_tag_haircolor_auburn"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Black, "cas_tag_haircolor_black"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_NeutralBlack, "cas_tag_haircolor_neutral_black"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_BlackSaltAndPepper, "cas_tag_haircolor_black_salt_and_pepper"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Blonde, "cas_tag_haircolor_blonde"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_LightBlonde, "cas_tag_haircolor_light_blonde"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_NeutralBlonde, "cas_tag_haircolor_neutral_blonde"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_WhiteBlonde, "cas_tag_haircolor_white_blonde"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Brown, "cas_tag_haircolor_brown"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_LightBrown, "cas_tag_haircolor_light_brown"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_WarmBrown, "cas_tag_haircolor_warm_brown"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_BrownSaltAndPepper, "cas_tag_haircolor_brown_salt_and_pepper"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_DarkBlue, "cas_tag_haircolor_darkblue"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_DarkBrown, "cas_tag_haircolor_darkbrown"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_DirtyBlond, "cas_tag_haircolor_dirty_blonde"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Gray, "cas_tag_haircolor_gray"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Green, "cas_tag_haircolor_green"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_HotPink, "cas_tag_haircolor_hot_pink"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Orange, "cas_tag_haircolor_orange"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Platinum, "cas_tag_haircolor_platinum"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_PurplePastel, "cas_tag_haircolor_purple_pastel"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Red, "cas_tag_haircolor_red"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_Turquoise, "cas_tag_haircolor_turquoise"));
+			hairColorCategory.Tags.Add(new CASBodyTypeTag(hairColorCategory, TagValue.HairColor_White, "cas_tag_haircolor_white"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_LightBay, "cas_tag_haircolor_light_bay"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_DarkBay, "cas_tag_haircolor_dark_bay"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_BayRoan, "cas_tag_haircolor_bay_roan"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_RedRoan, "cas_tag_haircolor_red_roan"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Black, "cas_tag_haircolor_black"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Brown, "cas_tag_haircolor_brown"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Gold, "cas_tag_haircolor_gold"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_White, "cas_tag_haircolor_white"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Gray, "cas_tag_haircolor_gray"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_DarkGray, "cas_tag_haircolor_dark_gray"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_DarkGrayCool, "cas_tag_haircolor_dark_gray_cool"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_DarkGrayWarm, "cas_tag_haircolor_dark_gray_warm"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_GrayWarm, "cas_tag_haircolor_gray_warm"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_LightGrayCool, "cas_tag_haircolor_light_gray_cool"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_LightGrayWarm, "cas_tag_haircolor_light_gray_warm"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_RoseGray, "cas_tag_haircolor_rose_gray"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Chestnut, "cas_tag_haircolor_chestnut"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_LightChestnut, "cas_tag_haircolor_light_chestnut"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_LiverChestnut, "cas_tag_haircolor_liver_chestnut"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_BrownDun, "cas_tag_haircolor_brown_dun"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_RedDun, "cas_tag_haircolor_red_dun"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_YellowDun, "cas_tag_haircolor_yellow_dun"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_MouseDun, "cas_tag_haircolor_mouse_dun"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Cremello, "cas_tag_haircolor_cremello"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_Palomino, "cas_tag_haircolor_palomino"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_SealBrown, "cas_tag_haircolor_seal_brown"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_BuckSkin, "cas_tag_haircolor_buckskin"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelBlue, "cas_tag_haircolor_pastel_blue"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelGreen, "cas_tag_haircolor_pastel_green"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelHotPink, "cas_tag_haircolor_pastel_hot_pink"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelOrange, "cas_tag_haircolor_pastel_orange"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelPink, "cas_tag_haircolor_pastel_pink"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelPurple, "cas_tag_haircolor_pastel_purple"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelRed, "cas_tag_haircolor_pastel_red"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelTurquoise, "cas_tag_haircolor_pastel_turquoise"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PastelYellow, "cas_tag_haircolor_pastel_yellow"));
+			maneColorCategory.Tags.Add(new CASBodyTypeTag(maneColorCategory, TagValue.HairColor_PurplePastel, "cas_tag_haircolor_purple_pastel"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_AkhalTeke, "cas_tag_breed_horse_akhal_teke"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_AmericanQuarterHorse, "cas_tag_breed_horse_american_quarter_horse"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_AmericanSaddlebred, "cas_tag_breed_horse_american_saddlebred"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_AmericanStandardbred, "cas_tag_breed_horse_american_standardbred"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Andalusian, "cas_tag_breed_horse_andalusian"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_AngloArab, "cas_tag_breed_horse_anglo_arab"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Appaloosa, "cas_tag_breed_horse_appaloosa"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Arabian, "cas_tag_breed_horse_arabian"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_AustralianStockHorse, "cas_tag_breed_horse_australian_stock_horse"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Barb, "cas_tag_breed_horse_barb"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Clydesdale, "cas_tag_breed_horse_clydesdale"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_ColoradoRanger, "cas_tag_breed_horse_colorado_ranger"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_DutchWarmblood, "cas_tag_breed_horse_dutch_warmblood"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Friesan, "cas_tag_breed_horse_friesan"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Gelderlander, "cas_tag_breed_horse_gelderlander"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_GypsyVanner, "cas_tag_breed_horse_gypsy_vanner"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Hanoverian, "cas_tag_breed_horse_hanoverian"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Holsteiner, "cas_tag_breed_horse_holsteiner"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_IrishDraght, "cas_tag_breed_horse_irish_draght"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Lipizzaner, "cas_tag_breed_horse_lipizzaner"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Lusitano, "cas_tag_breed_horse_lusitano"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_MissouriFoxTrotter, "cas_tag_breed_horse_missouri_fox_trotter"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Mixed, "cas_tag_breed_horse_mixed"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Morgan, "cas_tag_breed_horse_morgan"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Mustang, "cas_tag_breed_horse_mustang"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_NezPerce, "cas_tag_breed_horse_nez_perce"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Nokota, "cas_tag_breed_horse_nokota"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Paint, "cas_tag_breed_horse_paint"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Palomino, "cas_tag_breed_horse_palomino"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Percheron, "cas_tag_breed_horse_percheron"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Sellefrancais, "cas_tag_breed_horse_sellefrancais"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Shire, "cas_tag_breed_horse_shire"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_TennesseeWalker, "cas_tag_breed_horse_tennessee_walker"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Thoroughbred, "cas_tag_breed_horse_thoroughbred"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_Trakehner, "cas_tag_breed_horse_trakehner"));
+			breedCategory.Tags.Add(new CASBodyTypeTag(breedCategory, TagValue.Breed_Horse_WelshCob, "cas_tag_breed_horse_welsh_cob"));
+			hairTextureCategory.Tags.Add(new CASBodyTypeTag(hairTextureCategory, TagValue.HairTexture_Curly, "cas_tag_hairtexture_curly"));
+			hairTextureCategory.Tags.Add(new CASBodyTypeTag(hairTextureCategory, TagValue.HairTexture_Straight, "cas_tag_hairtexture_straight"));
+			hairTextureCategory.Tags.Add(new CASBodyTypeTag(hairTextureCategory, TagValue.HairTexture_Wavy, "cas_tag_hairtexture_wavy"));
+			hairLengthCategory.Tags.Add(new CASBodyTypeTag(hairLengthCategory, TagValue.HairLength_Long, "cas_tag_hair_long"));
+			hairLengthCategory.Tags.Add(new CASBodyTypeTag(hairLengthCategory, TagValue.HairLength_Medium, "cas_tag_hair_medium"));
+			hairLengthCategory.Tags.Add(new CASBodyTypeTag(hairLengthCategory, TagValue.HairLength_Short, "cas_tag_hair_short"));
+			hairLengthCategory.Tags.Add(new CASBodyTypeTag(hairLengthCategory, TagValue.HairLength_Updo, "cas_tag_updo"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Amber, "cas_tag_eyecolor_amber"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Aqua, "cas_tag_eyecolor_aqua"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Black, "cas_tag_eyecolor_black"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Blue, "cas_tag_eyecolor_blue"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Brown, "cas_tag_eyecolor_brown"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_DarkBrown, "cas_tag_eyecolor_dark_brown"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Golden, "cas_tag_eyecolor_golden"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Gray, "cas_tag_eyecolor_gray"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Green, "cas_tag_eyecolor_green"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Hazel, "cas_tag_eyecolor_hazel"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_HazelBlue, "cas_tag_eyecolor_hazel_blue"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_HazelGreen, "cas_tag_eyecolor_hazel_green"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_Honey, "cas_tag_eyecolor_honey"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_LightBlue, "cas_tag_eyecolor_light_blue"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_LightBrown, "cas_tag_eyecolor_light_brown"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_LightGreen, "cas_tag_eyecolor_light_green"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireBlack, "cas_tag_eyecolor_vampire_black"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireBlueBlack, "cas_tag_eyecolor_vampire_blue_black"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireGreen, "cas_tag_eyecolor_vampire_green"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireIceBlue, "cas_tag_eyecolor_vampire_ice_blue"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampirePurple, "cas_tag_eyecolor_vampire_purple"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireRed, "cas_tag_eyecolor_vampire_red"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireRedBlack, "cas_tag_eyecolor_vampire_red_black"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireWhite, "cas_tag_eyecolor_vampire_white"));
+			eyeColorCategory.Tags.Add(new CASBodyTypeTag(eyeColorCategory, TagValue.EyeColor_VampireYellow, "cas_tag_eyecolor_vampire_yellow"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Boots, "cas_tag_shoes_boots"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Flats, "cas_tag_shoes_flats"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Heels, "cas_tag_shoes_heels"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_LaceUpAdult, "cas_tag_shoes_lace_up_adult"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_LaceUpChildren, "cas_tag_shoes_laceup_child"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Loafers, "cas_tag_shoes_loafers"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Sandals, "cas_tag_shoes_sandals"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Slippers, "cas_tag_shoes_slippers"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Sneakers, "cas_tag_shoes_sneakers"));
+			shoesCategory.Tags.Add(new CASBodyTypeTag(shoesCategory, TagValue.Shoes_Wedges, "cas_tag_shoes_wedges"));
+			hatCategory.Tags.Add(new CASBodyTypeTag(hatCategory, TagValue.Hat_Brim, "cas_tag_brim"));
+			hatCategory.Tags.Add(new CASBodyTypeTag(hatCategory, TagValue.Hat_Brimless, "cas_tag_brimless"));
+			hatCategory.Tags.Add(new CASBodyTypeTag(hatCategory, TagValue.Hat_Cap, "cas_tag_cap"));
+			hatCategory.Tags.Add(new CASBodyTypeTag(hatCategory, TagValue.Hat_PaperBag, "cas_tag_paperbag"));
 			// One entry per body type that the user can choose for the part. A body type not
 			// listed here cannot be chosen through SelectedBodyType, and SelectedBodyType returns
 			// null for it.
-			List<CASBodyTypeViewModel> list = new List<CASBodyTypeViewModel>
+			List<CASBodyTypeViewModel> bodyTypeList = new List<CASBodyTypeViewModel>
 			{
 				new CASBodyTypeViewModel(this, BodyType.Accessories, "cas_tag_accessory"),
 				new CASBodyTypeViewModel(this, BodyType.BrowRingLeft, "cas_tag_brow_ring_left"),
@@ -851,12 +851,12 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			// Sorted by the localized caption with ordinal comparison, so the order follows the
 			// current UI language and is case-sensitive: any uppercase letter sorts before every
 			// lowercase one. For example, "Zebra" comes before "apple".
-			list.Sort((CASBodyTypeViewModel x, CASBodyTypeViewModel y) => string.Compare(x.LocalizedName, y.LocalizedName, StringComparison.Ordinal));
-			this.body_types = new ObservableCollection<CASBodyTypeViewModel>(list);
+			bodyTypeList.Sort((CASBodyTypeViewModel x, CASBodyTypeViewModel y) => string.Compare(x.LocalizedName, y.LocalizedName, StringComparison.Ordinal));
+			this.body_types = new ObservableCollection<CASBodyTypeViewModel>(bodyTypeList);
 			// The two style categories are appended last, so they come after the fixed categories
 			// in AvailableCategories.
-			this.categories.Add(casCategory8);
-			this.categories.Add(casCategory9);
+			this.categories.Add(styleCategory);
+			this.categories.Add(vampireStyleCategory);
 		}
 
 		
@@ -1187,16 +1187,16 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			// Reads through a provider over LocalPackage, so LocalPackage must be set before this
 			// is called.
 			PackageResourceProvider packageResourceProvider = new PackageResourceProvider(this.LocalPackage);
-			CASPartResource[] array = (from x in packageResourceProvider.FindAllByType(55242443U)
+			CASPartResource[] outdated = (from x in packageResourceProvider.FindAllByType(55242443U)
 			select x.Data<CASPartResource>() into x
 			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < 40U
 			select x).ToArray<CASPartResource>();
 			bool result;
-			if (array.Any<CASPartResource>())
+			if (outdated.Any<CASPartResource>())
 			{
 				if (this.Window.Confirm(Strings.update_cas_part_prompt, null))
 				{
-					foreach (CASPartResource casPartResource in array)
+					foreach (CASPartResource casPartResource in outdated)
 					{
 						// Only resources found below 40 are raised; parts already at or above 40
 						// keep their version.
@@ -1228,16 +1228,16 @@ namespace SolneNia.ViewModels.CAS.Categorization
 		public bool EnsureToddlerPatchCASPart()
 		{
 			PackageResourceProvider packageResourceProvider = new PackageResourceProvider(this.LocalPackage);
-			CASPartResource[] array = (from x in packageResourceProvider.FindAllByType(55242443U)
+			CASPartResource[] outdated = (from x in packageResourceProvider.FindAllByType(55242443U)
 			select x.Data<CASPartResource>() into x
 			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < 42U
 			select x).ToArray<CASPartResource>();
 			bool result;
-			if (array.Any<CASPartResource>())
+			if (outdated.Any<CASPartResource>())
 			{
 				if (this.Window.Confirm(Strings.update_cas_part_prompt, null))
 				{
-					foreach (CASPartResource casPartResource in array)
+					foreach (CASPartResource casPartResource in outdated)
 					{
 						casPartResource.Version = 42U;
 					}
