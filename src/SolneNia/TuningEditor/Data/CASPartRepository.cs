@@ -13,7 +13,7 @@ namespace SolneNia.TuningEditor.Data
 			{
 				// Reads CAS part resources of this type from the open package; with no document or
 				// package, the list is empty.
-				var resources = AppModel.Instance.CurrentDocument?.PackageSource?.FindAllByType(0x034AEECB)?.Select(x => x.Data<CASPartResource>());
+				var resources = AppModel.Instance.CurrentDocument?.PackageSource?.FindAllByType(CASPartResource.Type)?.Select(x => x.Data<CASPartResource>());
 				if (resources == null)
 				{
 					yield break;

@@ -115,7 +115,7 @@ namespace SolneNia.ViewModels.CAS
                         // editor. If the lookup throws, the exception is logged and the item is
                         // treated as not built on a game prototype, instead of the error reaching
                         // the binding.
-                        is_ea_prototype = AppModel.Instance.GameFileTable.IsGamePrototype(55242443, SelectedSwatch
+                        is_ea_prototype = AppModel.Instance.GameFileTable.IsGamePrototype(CASPartResource.Type, SelectedSwatch
                             .SwatchResource.PrototypeId);
                     }
                     catch (Exception exception)

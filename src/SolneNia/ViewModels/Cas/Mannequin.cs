@@ -637,7 +637,7 @@ namespace SolneNia.ViewModels.CAS
 
                 // The type id picks CAS part resources in GlobalSource; this needs Body to be set,
                 // so it cannot run after Dispose.
-                if (GlobalSource.Find(0x034AEECB, value) is { } rec)
+                if (GlobalSource.Find(CASPartResource.Type, value) is { } rec)
                 {
                     CASPart = rec.Data<CASPartResource>();
                 }

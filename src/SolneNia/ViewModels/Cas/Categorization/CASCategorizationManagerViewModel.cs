@@ -211,7 +211,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				// skipped by instance because it already holds the flags being copied. If the
 				// package holds no other resource, the loop body never runs, no upgrade check
 				// happens, and the success alert still shows.
-				foreach (IDBPFResourcePointer dbpfresourcePointer in from x in this._localPackage.FindAllByType(55242443U)
+				foreach (IDBPFResourcePointer dbpfresourcePointer in from x in this._localPackage.FindAllByType(CASPartResource.Type)
 				where x.Instance != this.cas_part.Key.Instance
 				select x)
 				{
@@ -254,7 +254,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				{
 					// As with part flags, the current part is excluded by instance and only
 					// resources with the same PrototypeId are changed.
-					foreach (IDBPFResourcePointer dbpfresourcePointer in from x in this._localPackage.FindAllByType(55242443U)
+					foreach (IDBPFResourcePointer dbpfresourcePointer in from x in this._localPackage.FindAllByType(CASPartResource.Type)
 					where x.Instance != this.cas_part.Key.Instance
 					select x)
 					{
@@ -277,7 +277,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 					// Unlike the other two commands, this query does not exclude the current part.
 					// Its own resource matches its PrototypeId and is assigned the same values it
 					// already has.
-					foreach (CASPartResource casPartResource in from x in this._localPackage.FindAllByType(55242443U)
+					foreach (CASPartResource casPartResource in from x in this._localPackage.FindAllByType(CASPartResource.Type)
 					select this._localPackage.FetchResource<CASPartResource>(x))
 					{
 						if (casPartResource.PrototypeId == this.cas_part.PrototypeId)
@@ -1187,9 +1187,9 @@ namespace SolneNia.ViewModels.CAS.Categorization
 			// Reads through a provider over LocalPackage, so LocalPackage must be set before this
 			// is called.
 			PackageResourceProvider packageResourceProvider = new PackageResourceProvider(this.LocalPackage);
-			CASPartResource[] outdated = (from x in packageResourceProvider.FindAllByType(55242443U)
+			CASPartResource[] outdated = (from x in packageResourceProvider.FindAllByType(CASPartResource.Type)
 			select x.Data<CASPartResource>() into x
-			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < 40U
+			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < CASPartResource.kGenderPatchVersion
 			select x).ToArray<CASPartResource>();
 			bool result;
 			if (outdated.Any<CASPartResource>())
@@ -1200,7 +1200,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 					{
 						// Only resources found below 40 are raised; parts already at or above 40
 						// keep their version.
-						casPartResource.Version = 40U;
+						casPartResource.Version = CASPartResource.kGenderPatchVersion;
 						// Stitching is done with the current part, not with the resource being
 						// upgraded. It runs once for each upgraded resource.
 						CASVertexStitchUtility.StitchVertices(this.cas_part, packageResourceProvider);
@@ -1228,9 +1228,9 @@ namespace SolneNia.ViewModels.CAS.Categorization
 		public bool EnsureToddlerPatchCASPart()
 		{
 			PackageResourceProvider packageResourceProvider = new PackageResourceProvider(this.LocalPackage);
-			CASPartResource[] outdated = (from x in packageResourceProvider.FindAllByType(55242443U)
+			CASPartResource[] outdated = (from x in packageResourceProvider.FindAllByType(CASPartResource.Type)
 			select x.Data<CASPartResource>() into x
-			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < 42U
+			where x.PrototypeId == this.cas_part.PrototypeId && x.Version < CASPartResource.kToddlerPatch
 			select x).ToArray<CASPartResource>();
 			bool result;
 			if (outdated.Any<CASPartResource>())
@@ -1239,7 +1239,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 				{
 					foreach (CASPartResource casPartResource in outdated)
 					{
-						casPartResource.Version = 42U;
+						casPartResource.Version = CASPartResource.kToddlerPatch;
 					}
 					result = true;
 				}

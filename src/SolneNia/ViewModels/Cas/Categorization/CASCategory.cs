@@ -86,7 +86,7 @@ namespace SolneNia.ViewModels.CAS.Categorization
 
             // Every CAS part resource of that type in the open package except the selected swatch,
             // which is the source of the checked states, so only the other swatches are rewritten.
-            foreach (var item in Manager.LocalPackage.FindAllByType(0x034AEECBu).Select(x => Manager.LocalPackage.FetchResource<CASPartResource>(x)).Where(x => !Equals(x.Key, (selected).Key)))
+            foreach (var item in Manager.LocalPackage.FindAllByType(CASPartResource.Type).Select(x => Manager.LocalPackage.FetchResource<CASPartResource>(x)).Where(x => !Equals(x.Key, (selected).Key)))
             {
                 foreach(var cas_category_tag in Tags)
                 {
