@@ -146,7 +146,7 @@ public class TDescRepositoryFile : TDescRepository
         {
             // The stored path is the file's folder with the root removed, e.g. root "C:\t" and
             // folder "C:\t\a" give "\a".
-            LoadClass(GetName(f), Path.GetDirectoryName(f).Replace(path, ""), a => a((Stream) File.OpenRead(f)));
+            LoadClass(GetName(f), Path.GetDirectoryName(f).Replace(path, ""), a => a(File.OpenRead(f)));
         }
     }
 }

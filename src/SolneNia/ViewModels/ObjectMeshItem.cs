@@ -167,7 +167,7 @@ public class ObjectMeshItem : MeshItem
             if (RenderTexture is { } img)
             {
                var bmp = img.Bitmap;
-               data.DiffuseTexture = new[] { (IBitmap)bmp };
+               data.DiffuseTexture = new[] { bmp };
 
                var matd = CurrentMaterialDefinition;
                // Alpha is used only when the bitmap has alpha and the material names an alpha map
@@ -260,18 +260,18 @@ public class ObjectMeshItem : MeshItem
                {
                   // The 3x3 part is copied row for row. M14, M24 and M34 go into the last row, so
                   // translation sits in row 3 and the last column stays 0,0,0,1.
-                  mat[0][0] = (float)bp.InverseBindPose.M11;
-                  mat[0][1] = (float)bp.InverseBindPose.M12;
-                  mat[0][2] = (float)bp.InverseBindPose.M13;
-                  mat[1][0] = (float)bp.InverseBindPose.M21;
-                  mat[1][1] = (float)bp.InverseBindPose.M22;
-                  mat[1][2] = (float)bp.InverseBindPose.M23;
-                  mat[2][0] = (float)bp.InverseBindPose.M31;
-                  mat[2][1] = (float)bp.InverseBindPose.M32;
-                  mat[2][2] = (float)bp.InverseBindPose.M33;
-                  mat[3][0] = (float)bp.InverseBindPose.M14;
-                  mat[3][1] = (float)bp.InverseBindPose.M24;
-                  mat[3][2] = (float)bp.InverseBindPose.M34;
+                  mat[0][0] = bp.InverseBindPose.M11;
+                  mat[0][1] = bp.InverseBindPose.M12;
+                  mat[0][2] = bp.InverseBindPose.M13;
+                  mat[1][0] = bp.InverseBindPose.M21;
+                  mat[1][1] = bp.InverseBindPose.M22;
+                  mat[1][2] = bp.InverseBindPose.M23;
+                  mat[2][0] = bp.InverseBindPose.M31;
+                  mat[2][1] = bp.InverseBindPose.M32;
+                  mat[2][2] = bp.InverseBindPose.M33;
+                  mat[3][0] = bp.InverseBindPose.M14;
+                  mat[3][1] = bp.InverseBindPose.M24;
+                  mat[3][2] = bp.InverseBindPose.M34;
                }
                result.Add(new SkinData()
                {

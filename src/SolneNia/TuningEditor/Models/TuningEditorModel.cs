@@ -337,7 +337,7 @@ namespace SolneNia.TuningEditor.Models
                 // not force the top bit. The resulting instance can therefore differ from what
                 // rename would compute for the same name.
                 ulong instance = FNV.Hash64(tuningName, true);
-                ResourceKey resKey = new ResourceKey(groupId, (uint)0x8000_0000, instance);
+                ResourceKey resKey = new ResourceKey(groupId, 0x8000_0000, instance);
 
                 // Plain tuning type resources are stored with group 0 rather than their type id.
                 if (groupId == TuningResource.Type)

@@ -228,7 +228,7 @@ namespace SolneNia.ViewModels.CAS
                 return string.Join(" ", new[] {
                     package_name,
                     Name,
-                    ((ulong)Instance).ToString("X16"),
+                    Instance.ToString("X16"),
                     ((PackID)(short)meta.PackID).ToString(),
                     $"SortOrder:{meta.DisplayIndex}-{meta.SecondaryDisplayIndex}",
                     $"MeshGroups:{meta.MeshGroups}"

@@ -390,7 +390,7 @@ namespace SolneNia.ViewModels.Generic
         /// <value>
         /// The default texture.
         /// </value>
-        public virtual Sims4SwatchTextureBase DefaultTexture => Textures.OfType<Sims4SwatchTexture>().FirstOrDefault(x => x.TextureType == ShaderField.DiffuseMap) as Sims4SwatchTextureBase;
+        public virtual Sims4SwatchTextureBase DefaultTexture => Textures.OfType<Sims4SwatchTexture>().FirstOrDefault(x => x.TextureType == ShaderField.DiffuseMap);
 
         public virtual IEnumerable<MaterialDefinition> MaterialDefinitions
         {

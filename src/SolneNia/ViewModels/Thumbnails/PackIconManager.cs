@@ -46,7 +46,7 @@ public class PackIconManager(CatalogSims4CustomContent csc) : Sims4CustomContent
 		get
 		{
 			if (SelectedPackSwatch is { } packid)
-				return PackIconCache.GetIcon((int)(short)packid.PackID);
+				return PackIconCache.GetIcon((short)packid.PackID);
 			return null;
 		}
 	}

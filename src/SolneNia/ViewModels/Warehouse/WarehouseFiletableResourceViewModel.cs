@@ -73,7 +73,7 @@ public class WarehouseFiletableResourceViewModel : WarehouseResourceViewModelBas
         }
     }
 
-    public override IResourceKey Key => new ResourceKey((IResourceKey)handle);
+    public override IResourceKey Key => new ResourceKey(handle);
 
     public IResourceProvider Provider => handle.Provider;
 

@@ -141,7 +141,7 @@ namespace SolneNia.ViewModels.Warehouse
                     }).Select(a => new
                     {
                         a,
-                        type = (uint)((StudioNumberConverter.DigitCount(a.term) == 8) ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0)
+                        type = ((StudioNumberConverter.DigitCount(a.term) == 8) ? (uint)StudioNumberConverter.ConvertBack(a.term, typeof(uint)) : 0)
                     }).Where(a =>
                     {
                         // An instance term matches on instance only. A term that parses to zero
