@@ -332,15 +332,15 @@ namespace SolneNia.TuningEditor.Models
                     return;
                 }
 
-                uint groupId = TuningResourceBase.GetTypeId(vm.SelectedClass.Type);
+                uint typeId = TuningResourceBase.GetTypeId(vm.SelectedClass.Type);
                 // Unlike rename and duplicate, this passes a second argument to Hash64 and does
                 // not force the top bit. The resulting instance can therefore differ from what
                 // rename would compute for the same name.
                 ulong instance = FNV.Hash64(tuningName, true);
-                ResourceKey resKey = new ResourceKey(groupId, 0x8000_0000, instance);
+                ResourceKey resKey = new ResourceKey(typeId, 0x8000_0000, instance);
 
                 // Plain tuning type resources are stored with group 0 rather than their type id.
-                if (groupId == TuningResource.Type)
+                if (typeId == TuningResource.Type)
                     resKey.Group = 0;
 
                 TuningResourceBase resource = (TuningResourceBase)WarehouseResourceClassMap.Instance.GetResourceInstance(resKey);
