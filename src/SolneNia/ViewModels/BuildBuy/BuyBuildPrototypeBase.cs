@@ -197,8 +197,7 @@ namespace SolneNia.ViewModels.BuildBuy
         protected virtual T CloneCommon<T>(IDBPFPackage result, string hash_salt, BuyBuildCloneOptions options)
             where T : IBuyBuildCatalogResource
         {
-            var clone = CloneEngine.CloneCatalogResource<T>(game_files, global_stbl, result, Instance, hash_salt, options.Mode);
-            return clone;
+            return CloneEngine.CloneCatalogResource<T>(game_files, global_stbl, result, Instance, hash_salt, options.Mode);
         }
 
         protected virtual T CloneBuyBuildModelContent<T>(IDBPFPackage result, string hash_salt,

@@ -103,8 +103,7 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
 			get
 			{
 				// Union removes duplicates, so an element present in both lists appears once.
-				var eval = Children.Union(PotentialElements);
-				return eval;
+				return Children.Union(PotentialElements);
 			}
 		}
 
