@@ -661,11 +661,11 @@ namespace SolneNia.ViewModels.Generic
 
         public virtual void ExecuteBlankTexture(object context)
         {
-            var text = this.SelectedTexture;
-            if (text == null)
+            var texture = this.SelectedTexture;
+            if (texture == null)
                 return;
 
-            text.Dereference();
+            texture.Dereference();
 
             OnTextureImported();
         }

@@ -203,10 +203,10 @@ namespace SolneNia.ViewModels.Tools
              {
                  // ExportAll takes every item, ignoring the filter; otherwise only the selected
                  // items are used.
-                 var str = ExportAll ? Items : SelectedItems;
+                 var chosen = ExportAll ? Items : SelectedItems;
                  // Duplicate references with the same type and instance are cut to the first, so
                  // each resource is exported once.
-                 CombinedTuning.ExtractTuningResources2(str.Select(x => x.Item).GroupBy(x => x.Type + ":" + x.Instance).Select(x => x.First()).ToArray(), true, IncludeClass, (r) =>
+                 CombinedTuning.ExtractTuningResources2(chosen.Select(x => x.Item).GroupBy(x => x.Type + ":" + x.Instance).Select(x => x.First()).ToArray(), true, IncludeClass, (r) =>
                  {
                      ExtractTuning(action, r);
                      ExtractSimData(action, r);
