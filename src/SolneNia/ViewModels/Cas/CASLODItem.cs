@@ -229,13 +229,13 @@ public class CASLODItem : Sims4CustomContent, IExportMesh, ILevelOfDetail
                     uint type = Convert.ToUInt32(key[0], 16);
                     uint group = Convert.ToUInt32(key[1], 16);
                     ulong inst = Convert.ToUInt64(key[2], 16);
-                    ResourceKey key2 = new(type, group, inst);
-                    GeometryResource geom_new = new(key2);
+                    ResourceKey geom_key = new(type, group, inst);
+                    GeometryResource geom_new = new(geom_key);
                     using (FileStream fs2 = File.OpenRead(geom_path))
                     {
                         geom_new.Read(fs2);
                     }
-                    GeometryResource? geom_existing = LocalSource.Find(key2)?.Data<GeometryResource>();
+                    GeometryResource? geom_existing = LocalSource.Find(geom_key)?.Data<GeometryResource>();
                     // Only geometry already in the local package is updated; files whose key is
                     // not found there are dropped.
                     if (geom_existing != null)

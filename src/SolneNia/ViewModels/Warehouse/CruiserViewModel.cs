@@ -359,9 +359,9 @@ public class CruiserViewModel : ViewModelBase, IWarehouseResourceList, IDisposab
             if (instance.HasValue)
             {
                 where.Add($" (r.InstanceId = ? or r.InstanceId = ?) ");
-                var instance1 = FNV.Hash64(instance ?? 0ul, instance_suffix);
+                var suffixed_instance = FNV.Hash64(instance ?? 0ul, instance_suffix);
                 values.Add((long)instance.Value);
-                values.Add((long)instance1);
+                values.Add((long)suffixed_instance);
             }
 
             if (where.Any())
