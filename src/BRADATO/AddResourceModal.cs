@@ -123,8 +123,8 @@ namespace BRADATO
 
             // Unlike the line above, these dereference ViewModel directly, so the view model must
             // be set before the view loads.
-            GroupField.StringValue = (string)StudioNumberConverter.Convert(ViewModel.AddResourceViewModel.Group, typeof(uint));
-            InstanceField.StringValue = (string)StudioNumberConverter.Convert(ViewModel.AddResourceViewModel.Instance, typeof(ulong));
+            GroupField.StringValue = StudioNumberConverter.Convert(ViewModel.AddResourceViewModel.Group, typeof(uint));
+            InstanceField.StringValue = StudioNumberConverter.Convert(ViewModel.AddResourceViewModel.Instance, typeof(ulong));
 
             // A duplicate keeps the source type, so only group and instance can be edited.
             if(Option == AddDuplicateResourceOption.Duplicate)

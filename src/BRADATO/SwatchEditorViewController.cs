@@ -90,8 +90,7 @@ namespace BRADATO
                 return false;
             var unarchived = NSKeyedUnarchiver.UnarchiveObject(data);
 
-            // The double cast converts the object returned by the unarchiver into an NSSet.
-            var swatchPaths = (NSSet)(NSObject)unarchived;
+            var swatchPaths = (NSSet)unarchived;
             var swatchPath = swatchPaths?.OfType<NSIndexPath>().FirstOrDefault();
             if (swatchPath == null)
                 return false;

@@ -118,7 +118,7 @@ namespace SolneNia
 			// IndexOf returns -1 when SelectedState is not in States.
 			if (this.ObjectLod?.HasGeometryStates ?? false)
 			{
-				geometry_state_table_view.SelectRow((int)this.ObjectLod.States.ToList ().IndexOf (
+				geometry_state_table_view.SelectRow(this.ObjectLod.States.ToList ().IndexOf (
 					this.ObjectLod.SelectedState
 				), false);
 			}

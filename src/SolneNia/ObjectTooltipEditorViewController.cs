@@ -179,7 +179,7 @@ namespace SolneNia
 
             string identifier = "TooltipTag";
 
-            var view = (NSView)tableView.MakeView(identifier, this);
+            var view = tableView.MakeView(identifier, this);
 
             if (view is ObjectTooltipTagListItemView catCtl)
             {
