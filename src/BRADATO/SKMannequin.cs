@@ -125,8 +125,7 @@ namespace BRADATO
 			var geo = SCNGeometry.Create(sources.ToArray(), new[] {element });
 			geo.Materials = material.ToArray();
             
-			var node = SCNNode.FromGeometry(geo);
-			return node;
+			return SCNNode.FromGeometry(geo);
 		}
 
 		/// <summary>

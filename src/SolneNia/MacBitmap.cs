@@ -628,8 +628,7 @@ namespace SolneNia
             var cgimage = AsMacBitmap(image)?.Image;
             // A null bitmap or one with no image yields an empty NSImage instead of null.
             if (cgimage == null) return new NSImage();
-            var result = new NSImage(cgimage, new CGSize(cgimage.Width, cgimage.Height));
-            return result;
+            return new NSImage(cgimage, new CGSize(cgimage.Width, cgimage.Height));
         }
     }
 }
