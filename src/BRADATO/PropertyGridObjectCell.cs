@@ -47,9 +47,9 @@ namespace BRADATO {
 							l = gens.First();
 							gens = l.GetGenericArguments();
 						}
-						var ttlte = l.Name;
+						var typeName = l.Name;
 					} else {
-						string ttlte = t.Name;
+						string typeName = t.Name;
 					}
 				}
 			}			

@@ -187,13 +187,13 @@ namespace BRADATO
             var menu = new NSMenu("Swatches");
             // Flips the shared setting and reloads so that GetItem rebuilds every cell with or
             // without its number.
-            var toggleNummers = new NSMenuItem("Toggle Swatch Numbers", delegate
+            var toggleNumbers = new NSMenuItem("Toggle Swatch Numbers", delegate
             {
                 AppModel.Instance.Settings.ShowSwatchNumbers = !AppModel.Instance.Settings.ShowSwatchNumbers;
                 swatch_collection_view.ReloadData();
                 
             });
-            menu.AddItem(toggleNummers);
+            menu.AddItem(toggleNumbers);
             View.Menu = menu;
         }
 

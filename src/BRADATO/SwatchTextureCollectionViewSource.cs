@@ -25,11 +25,11 @@ namespace BRADATO
         {
             // ElementAt throws if the item is past Textures, so the count must match
             // GetNumberofItems.
-            var texure = svc.Textures.ElementAt<Sims4SwatchTextureBase>((int)indexPath.Item);
+            var texture = svc.Textures.ElementAt<Sims4SwatchTextureBase>((int)indexPath.Item);
             var item = collectionView.MakeItem("SwatchTextureCollectionViewItem", indexPath) as SwatchTextureCollectionViewItem;
             // Reused cells still hold the previous image, which is disposed before it is replaced.
             item.ImageView.Image?.Dispose();
-            item.ImageView.Image = texure.Image.Bitmap.ToNSImage();
+            item.ImageView.Image = texture.Image.Bitmap.ToNSImage();
 
             return item;
         }

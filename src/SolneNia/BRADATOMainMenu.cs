@@ -74,10 +74,10 @@ namespace SolneNia
 
 				foreach (var item in vm.Submenu)
 				{
-					var item2 = new BRADATOMenuActionItemMac(item, param);
-					CreateSection(item2, item);
+					var childItem = new BRADATOMenuActionItemMac(item, param);
+					CreateSection(childItem, item);
 
-					menu.Submenu.AddItem(item2);
+					menu.Submenu.AddItem(childItem);
 				}
 			}
 		}

@@ -304,11 +304,11 @@ namespace SolneNia
                 var cropRect = new CGRect(leftmost.GetValueOrDefault(), topmost.GetValueOrDefault(), crop_width, crop_height);
                 var fullRect = new CGRect(0, 0, crop_width, crop_height);
 
-                using (var context2 = new CGBitmapContext(null, crop_width, crop_height, 8, crop_width * 4, colorSpace, CGImageAlphaInfo.PremultipliedLast))
+                using (var cropContext = new CGBitmapContext(null, crop_width, crop_height, 8, crop_width * 4, colorSpace, CGImageAlphaInfo.PremultipliedLast))
                 {
-                    context2.DrawImage(fullRect, context.ToImage().WithImageInRect(cropRect));
+                    cropContext.DrawImage(fullRect, context.ToImage().WithImageInRect(cropRect));
 
-                    var nsimg = new NSImage(context2.ToImage(), new CGSize(crop_width, crop_height));
+                    var nsimg = new NSImage(cropContext.ToImage(), new CGSize(crop_width, crop_height));
                     return nsimg.ToBitmap();
                 }
             }

@@ -184,15 +184,15 @@ namespace SolneNia
         {
         }
 
-        IWindow bradaToWindow;
+        IWindow bradatoWindow;
         public virtual IWindow BRADATOWindow {
             get {
-                if (bradaToWindow == null) {
-                    bradaToWindow = this.View.Window as IWindow;
+                if (bradatoWindow == null) {
+                    bradatoWindow = this.View.Window as IWindow;
                 }
                 // The window lookup is cached only when it succeeds. Until then, each call tries
                 // again and falls back to the app's home window.
-                return bradaToWindow ?? AppModel.Instance.HomeWindow;
+                return bradatoWindow ?? AppModel.Instance.HomeWindow;
             }
         }
 

@@ -201,7 +201,7 @@ namespace SolneNia
 			// The identifier must match the registered item name so the made item can be filled.
 			var cell = collectionView.MakeItem(identifier, indexPath);
 
-			if (cell is StylesCollectionViewItem item1) item1.Item = item;
+			if (cell is StylesCollectionViewItem stylesItem) stylesItem.Item = item;
 
 			return cell;
 		}
