@@ -148,7 +148,7 @@ namespace SolneNia
         /// Copies each pixel's alpha into a one-byte-per-pixel grey image, so the result is the
         /// alpha mask rather than colour data.
         /// </summary>
-        public static CGImage SplitPngFileIntoRGBandAplha(CGImage color_bitmap)
+        public static CGImage SplitPngFileIntoRGBandAlpha(CGImage color_bitmap)
         {
             // The RGBA context uses 4 bytes per pixel with alpha last, so byte 3 of each pixel is
             // alpha.
@@ -181,7 +181,7 @@ namespace SolneNia
 
         public IBitmap ExtractAlphaMask()
         {
-            return new MacBitmap(SplitPngFileIntoRGBandAplha(image));
+            return new MacBitmap(SplitPngFileIntoRGBandAlpha(image));
         }
 
         /// <summary>
