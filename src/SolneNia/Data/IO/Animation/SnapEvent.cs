@@ -41,9 +41,9 @@ namespace SolneNia.Data.IO.Animation
             F6 = s.ReadFloat();
             // Version 14 and later add a seventh float, and version 18 and later add a trailing
             // byte; older clips leave these at defaults.
-            if (clip.Version >= 14)
+            if (clip.Version >= ClipResource.kSnap)
                 F7 = s.ReadFloat();
-            if(clip.Version >= 18)
+            if(clip.Version >= ClipResource.kHorseVersion)
                 B1 = s.ReadByte();
 
         }
@@ -63,9 +63,9 @@ namespace SolneNia.Data.IO.Animation
             s.Write(F6);
             // Write must apply the same version checks as Read so older clips keep their shorter
             // record.
-            if (clip.Version >= 14)
+            if (clip.Version >= ClipResource.kSnap)
                 s.Write(F7);
-            if (clip.Version >= 18)
+            if (clip.Version >= ClipResource.kHorseVersion)
                 s.Write(B1);
         }
     }

@@ -1251,7 +1251,7 @@ namespace SolneNia.Data.IO.CAS
 
             #region Color mask - v49+
             // The colour shift mask index exists only from version 49.
-            if (VersionRaw >= 49)
+            if (VersionRaw >= kCrystalCreationsPatch)
             {
                 ColorShiftMask = keyList.GetResourceKey(reader.ReadByte());
             }
@@ -1604,7 +1604,7 @@ namespace SolneNia.Data.IO.CAS
             #endregion Toddler Adult Blend Geometry
 
             #region Color mask - v49+
-            if (VersionRaw >= 49)
+            if (VersionRaw >= kCrystalCreationsPatch)
             {
                 sw.Write((byte)keyList.GetResourceIndex(ColorShiftMask));
             }

@@ -514,7 +514,7 @@ namespace SolneNia.Data.IO.CAS
             // loading does not raise IsChanged or a property change.
             version = binaryStreamWrapper.ReadUInt32();
             // Rejects data newer than version 14, the kPetsPatch value.
-            this.CheckVersion(14u);
+            this.CheckVersion(Versions.kPetsPatch);
             // Keys referenced by the material are collected in this list. BeginRead and EndRead
             // bracket the body so the list's offset is known before the bones are read.
             ResourceKeyList resourceKeyList = new ResourceKeyList("tgi");
@@ -948,7 +948,7 @@ namespace SolneNia.Data.IO.CAS
         /// </summary>
         public void UpdateSlotRayHashes(CASPartResource casp, IResourceProvider resources)
         {
-            if (Version >= 14)
+            if (Version >= Versions.kPetsPatch)
             {
                 return;
             }

@@ -1085,7 +1085,7 @@ namespace SolneNia.Data.IO.CAS
 									PartDataList = a.subs.Select(sub => new OutfitPartData()
 									{
 										BodyType = (BodyType)sub.b,
-										PartKey = new ResourceKey(0x034AEECB, GetCASPartGroup(0x034AEECB, sub.p), sub.p),
+										PartKey = new ResourceKey(CASPartResource.Type, GetCASPartGroup(CASPartResource.Type, sub.p), sub.p),
 										ColorShift = sub.s
 									}).ToList()
 								}).ToList()
@@ -1096,7 +1096,7 @@ namespace SolneNia.Data.IO.CAS
 					VoicePitch = source_sim.genetic_data.voice_pitch,
 					Parts = source_sim.genetic_data.parts_list.parts.Select(p => new PartData()
 					{
-						PartKey = new ResourceKey(0x034AEECB, GetCASPartGroup(0x034AEECB, p.id), p.id),
+						PartKey = new ResourceKey(CASPartResource.Type, GetCASPartGroup(CASPartResource.Type, p.id), p.id),
 						BodyType = (BodyType)p.body_type
 					}).ToList(),
 					Sculpts = s_gd_fac.sculpts?.Select(s => new ResourceKey(SculptResource.Type, 0, s))?.ToList() ?? new(),
@@ -1108,7 +1108,7 @@ namespace SolneNia.Data.IO.CAS
 					PhysiqueBony = g_physique[3],
 					GrowthParts = source_sim.genetic_data.growth_parts_list?.parts?.Select(p => new PartData()
 					{
-						PartKey = new ResourceKey(0x034AEECB, GetCASPartGroup(0x034AEECB, p.id), p.id),
+						PartKey = new ResourceKey(CASPartResource.Type, GetCASPartGroup(CASPartResource.Type, p.id), p.id),
 						BodyType = (BodyType)p.body_type
 					})?.ToList() ?? new(),
 				},
@@ -1219,7 +1219,7 @@ namespace SolneNia.Data.IO.CAS
 									PartDataList = a.subs.Select(sub => new OutfitPartData()
 									{
 										BodyType = (BodyType)sub.b,
-										PartKey = new ResourceKey(0x034AEECB, GetCASPartGroup(0x034AEECB, sub.p), sub.p),
+										PartKey = new ResourceKey(CASPartResource.Type, GetCASPartGroup(CASPartResource.Type, sub.p), sub.p),
 										ColorShift = sub.s
 									}).ToList()
 								}).ToList()
@@ -1232,7 +1232,7 @@ namespace SolneNia.Data.IO.CAS
 				VoicePitch = source_sim.genetic_data.voice_pitch,
 				Parts = source_sim.genetic_data.parts_list.parts.Select(p => new PartData()
 				{
-					PartKey = new ResourceKey(0x034AEECB, GetCASPartGroup(0x034AEECB, p.id), p.id),
+					PartKey = new ResourceKey(CASPartResource.Type, GetCASPartGroup(CASPartResource.Type, p.id), p.id),
 					BodyType = (BodyType)p.body_type
 				}).ToList(),
 				Sculpts = s_gd_fac.sculpts?.Select(s => new ResourceKey(SculptResource.Type, 0, s))?.ToList() ?? new(),

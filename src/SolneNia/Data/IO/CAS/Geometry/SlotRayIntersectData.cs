@@ -34,7 +34,7 @@ public class SlotRayIntersectData : Serializable
 
         // Before version 14 the pivot bone is stored as a byte index, and 0xFF is the default
         // value.
-        if (this.parent.Version < 14)
+        if (this.parent.Version < GeometryResource.Versions.kPetsPatch)
         {
             PivotBoneIdx = 0xFF;
         }
@@ -203,7 +203,7 @@ public class SlotRayIntersectData : Serializable
         BinaryStreamWrapper reader = new(stream);
         // Version 14 and later identify the slot by hash; older versions identify it by index into
         // the bone name table.
-        if (parent.Version >= 14)
+        if (parent.Version >= GeometryResource.Versions.kPetsPatch)
         {
             SlotHash = reader.ReadUInt32();
         }
@@ -243,7 +243,7 @@ public class SlotRayIntersectData : Serializable
         transformToLs.W = reader.ReadFloat();
         TransformToLs = transformToLs;
 
-        if (parent.Version >= 14)
+        if (parent.Version >= GeometryResource.Versions.kPetsPatch)
         {
             PivotBoneHash = reader.ReadUInt32();
         }
@@ -256,7 +256,7 @@ public class SlotRayIntersectData : Serializable
     public override void Write(Stream stream)
     {
         BinaryStreamWrapper writer = new(stream);
-        if (parent.Version >= 14)
+        if (parent.Version >= GeometryResource.Versions.kPetsPatch)
         {
             writer.Write(SlotHash);
         }
@@ -291,7 +291,7 @@ public class SlotRayIntersectData : Serializable
 
         // Must use the same version split as Read: a 4-byte hash from version 14, otherwise a
         // single index byte.
-        if (parent.Version >= 14)
+        if (parent.Version >= GeometryResource.Versions.kPetsPatch)
         {
             writer.Write(PivotBoneHash);
         }
@@ -345,7 +345,7 @@ public class SlotRayIntersectData : Serializable
         }
     }
 
-    bool PostPetsPatch() => parent.Version >= 14;
+    bool PostPetsPatch() => parent.Version >= GeometryResource.Versions.kPetsPatch;
 
     public string SlotName
     {
@@ -387,7 +387,7 @@ public class SlotRayIntersectData : Serializable
     /// </summary>
     public Bone FindBone(RigResource rig)
     {
-        if (parent.Version >= 14)
+        if (parent.Version >= GeometryResource.Versions.kPetsPatch)
         {
             return rig.Bones.FirstOrDefault(x => FNV.Hash32( x.Name) == SlotHash);
         }
