@@ -22,8 +22,8 @@ namespace SolneNia.Data.IO.Animation
             // Default actor name used for a newly created slot assignment.
             this.actor_name = "x";
             this.target_name = "";
-            this.ik_chain_index = (short)0;
-            this.ik_chain_target_sequence = (short)0;
+            this.ik_chain_index = 0;
+            this.ik_chain_target_sequence = 0;
         }
 
         public string ActorName
@@ -57,7 +57,7 @@ namespace SolneNia.Data.IO.Animation
             get => this.ik_chain_index;
             set
             {
-                if ((int)value == (int)this.ik_chain_index)
+                if (value == this.ik_chain_index)
                     return;
                 this.ik_chain_index = value;
                 this.IsChanged = true;
@@ -70,7 +70,7 @@ namespace SolneNia.Data.IO.Animation
             get => this.ik_chain_target_sequence;
             set
             {
-                if ((int)value == (int)this.ik_chain_target_sequence)
+                if (value == this.ik_chain_target_sequence)
                     return;
                 this.ik_chain_target_sequence = value;
                 this.IsChanged = true;
@@ -101,7 +101,7 @@ namespace SolneNia.Data.IO.Animation
         public override string ToString()
         {
             // Example: actor "x", target "hand", 2 and 0 give "x.hand, 2:0".
-            return $"{(object)this.ActorName}.{(object)this.TargetName}, {(object)this.IkChainIndex}:{(object)this.IkChainTargetSequence}";
+            return $"{this.ActorName}.{this.TargetName}, {this.IkChainIndex}:{this.IkChainTargetSequence}";
         }
     }
 }

@@ -80,7 +80,7 @@ namespace SolneNia.Data.IO.Animation
             var header = new byte[] { 0xEF, 0xBB, 0xBF };
             w.Write(header, 0, 3);
 
-            w.Write(Data, 0, (int)Data.Length);
+            w.Write(Data, 0, Data.Length);
         }
 
         [JsonIgnore]

@@ -110,12 +110,12 @@ namespace SolneNia.Data.IO.BuyBuild
             writer.Write(LevelOffset);
             // Mirrors Read: the Vector3 components go back out as min X, min Z, max X, max Z, min
             // Y, max Y. Changing this order breaks round-tripping.
-            writer.Write((float)Bounds.Min.X);
-            writer.Write((float)Bounds.Min.Z);
-            writer.Write((float)Bounds.Max.X);
-            writer.Write((float)Bounds.Max.Z);
-            writer.Write((float)Bounds.Min.Y);
-            writer.Write((float)Bounds.Max.Y);
+            writer.Write(Bounds.Min.X);
+            writer.Write(Bounds.Min.Z);
+            writer.Write(Bounds.Max.X);
+            writer.Write(Bounds.Max.Z);
+            writer.Write(Bounds.Min.Y);
+            writer.Write(Bounds.Max.Y);
         }
 
         public override string ToString()
@@ -198,55 +198,55 @@ namespace SolneNia.Data.IO.BuyBuild
         public bool Placement
         {
             get => _value.HasFlag(Flag.Placement);
-            set => _value = (Flag)_value.FlagSet(Flag.Placement, value);
+            set => _value = _value.FlagSet(Flag.Placement, value);
         }
 
         public bool Pathing
         {
             get => _value.HasFlag(Flag.Pathing);
-            set => _value = (Flag)_value.FlagSet(Flag.Pathing, value);
+            set => _value = _value.FlagSet(Flag.Pathing, value);
         }
 
         public bool Enabled
         {
             get => _value.HasFlag(Flag.Enabled);
-            set => _value = (Flag)_value.FlagSet(Flag.Enabled, value);
+            set => _value = _value.FlagSet(Flag.Enabled, value);
         }
 
         public bool Discouraged
         {
             get => _value.HasFlag(Flag.Discouraged);
-            set => _value = (Flag)_value.FlagSet(Flag.Discouraged, value);
+            set => _value = _value.FlagSet(Flag.Discouraged, value);
         }
 
         public bool LandingStrip
         {
             get => _value.HasFlag(Flag.LandingStrip);
-            set => _value = (Flag)_value.FlagSet(Flag.LandingStrip, value);
+            set => _value = _value.FlagSet(Flag.LandingStrip, value);
         }
 
         public bool NoRaycast
         {
             get => _value.HasFlag(Flag.NoRaycast);
-            set => _value = (Flag)_value.FlagSet(Flag.NoRaycast, value);
+            set => _value = _value.FlagSet(Flag.NoRaycast, value);
         }
 
         public bool PlacementsSlotted
         {
             get => _value.HasFlag(Flag.PlacementsSlotted);
-            set => _value = (Flag)_value.FlagSet(Flag.PlacementsSlotted, value);
+            set => _value = _value.FlagSet(Flag.PlacementsSlotted, value);
         }
 
         public bool Encouraged
         {
             get => _value.HasFlag(Flag.Encouraged);
-            set => _value = (Flag)_value.FlagSet(Flag.Encouraged, value);
+            set => _value = _value.FlagSet(Flag.Encouraged, value);
         }
 
         public bool TerrainCutout
         {
             get => _value.HasFlag(Flag.TerrainCutout);
-            set => _value = (Flag)_value.FlagSet(Flag.TerrainCutout, value);
+            set => _value = _value.FlagSet(Flag.TerrainCutout, value);
         }
 
         /// <summary>

@@ -223,10 +223,10 @@ namespace SolneNia.Data.IO.BuyBuild
             poly.Bounds.Max = new Vector3(bounds.Max.X, poly.Bounds.Max.Y, bounds.Max.Z);
 
             poly.PointList.Clear();
-            poly.PointList.Add(new FootprintPoint { X = (float)poly.Bounds.Min.X, Y = (float)poly.Bounds.Min.Z });
-            poly.PointList.Add(new FootprintPoint { X = (float)poly.Bounds.Min.X, Y = (float)poly.Bounds.Max.Z });
-            poly.PointList.Add(new FootprintPoint { X = (float)poly.Bounds.Max.X, Y = (float)poly.Bounds.Max.Z });
-            poly.PointList.Add(new FootprintPoint { X = (float)poly.Bounds.Max.X, Y = (float)poly.Bounds.Min.Z });
+            poly.PointList.Add(new FootprintPoint { X = poly.Bounds.Min.X, Y = poly.Bounds.Min.Z });
+            poly.PointList.Add(new FootprintPoint { X = poly.Bounds.Min.X, Y = poly.Bounds.Max.Z });
+            poly.PointList.Add(new FootprintPoint { X = poly.Bounds.Max.X, Y = poly.Bounds.Max.Z });
+            poly.PointList.Add(new FootprintPoint { X = poly.Bounds.Max.X, Y = poly.Bounds.Min.Z });
         }
 
         [Browsable(false)]
@@ -344,21 +344,21 @@ namespace SolneNia.Data.IO.BuyBuild
                 foreach (var poly in lnkfoot.ObjectPolygons)
                 {
                     if (Math.Abs(bounds.Min.Y - poly.Bounds.Min.Y) > dif)
-                        MinHeightOverride.Add(new PolygonHeightOverride { Height = (float)bounds.Min.Y, NameHash = poly.NameHash });
+                        MinHeightOverride.Add(new PolygonHeightOverride { Height = bounds.Min.Y, NameHash = poly.NameHash });
 
                     if (Math.Abs(bounds.Max.Y - poly.Bounds.Max.Y) > dif)
-                        MaxHeightOverride.Add(new PolygonHeightOverride { Height = (float)bounds.Max.Y, NameHash = poly.NameHash });
+                        MaxHeightOverride.Add(new PolygonHeightOverride { Height = bounds.Max.Y, NameHash = poly.NameHash });
                 }
             }
             else
             {
-                MaxHeight = (float)bounds.Max.Y;
-                MinHeight = (float)bounds.Min.Y;
+                MaxHeight = bounds.Max.Y;
+                MinHeight = bounds.Min.Y;
 
                 foreach (var poly in ObjectPolygons)
                 {
-                    poly.Bounds.Max = new Vector3(poly.Bounds.Max.X, (float)bounds.Max.Y, poly.Bounds.Max.Z);
-                    poly.Bounds.Min = new Vector3(poly.Bounds.Min.X, (float)bounds.Min.Y, poly.Bounds.Min.Z);
+                    poly.Bounds.Max = new Vector3(poly.Bounds.Max.X, bounds.Max.Y, poly.Bounds.Max.Z);
+                    poly.Bounds.Min = new Vector3(poly.Bounds.Min.X, bounds.Min.Y, poly.Bounds.Min.Z);
                 }
             }
         }

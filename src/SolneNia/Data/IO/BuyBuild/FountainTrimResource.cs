@@ -67,7 +67,7 @@ namespace SolneNia.Data.IO.BuyBuild
             // Byte count caps the list at 255 colours.
             byte swatchColorCount = r.ReadByte();
             SwatchColors.Clear();
-            for (int i = 0; i < (int)swatchColorCount; i++)
+            for (int i = 0; i < swatchColorCount; i++)
                 SwatchColors.Add(r.ReadColor());
             U1 = r.ReadUInt32();
         }

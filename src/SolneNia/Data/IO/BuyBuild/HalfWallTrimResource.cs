@@ -91,7 +91,7 @@ namespace SolneNia.Data.IO.BuyBuild
             // Byte-wide count caps the swatch list at 255 entries.
             byte swatchColorCount = r.ReadByte();
             SwatchColors.Clear();
-            for (int i = 0; i < (int)swatchColorCount; i++)
+            for (int i = 0; i < swatchColorCount; i++)
                 SwatchColors.Add(r.ReadColor());
             U1 = r.ReadUInt32();
             // Reads straight from the stream rather than through the wrapper, relying on both

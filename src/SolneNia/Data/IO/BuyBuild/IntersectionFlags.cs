@@ -26,73 +26,73 @@ namespace SolneNia.Data.IO.BuyBuild
             get => _value.HasFlag(Flag.Walls);
             // These setters write the field directly, so unlike the Serializable records they
             // raise no change notification.
-            set => _value = (Flag) _value.FlagSet(Flag.Walls, value);
+            set => _value = _value.FlagSet(Flag.Walls, value);
         }
 
         public bool Objects
         {
             get => _value.HasFlag(Flag.Objects);
-            set => _value = (Flag) _value.FlagSet(Flag.Objects, value);
+            set => _value = _value.FlagSet(Flag.Objects, value);
         }
 
         public bool Sims
         {
             get => _value.HasFlag(Flag.Sims);
-            set => _value = (Flag) _value.FlagSet(Flag.Sims, value);
+            set => _value = _value.FlagSet(Flag.Sims, value);
         }
 
         public bool Roofs
         {
             get => _value.HasFlag(Flag.Roofs);
-            set => _value = (Flag) _value.FlagSet(Flag.Roofs, value);
+            set => _value = _value.FlagSet(Flag.Roofs, value);
         }
 
         public bool Fences
         {
             get => _value.HasFlag(Flag.Fences);
-            set => _value = (Flag) _value.FlagSet(Flag.Fences, value);
+            set => _value = _value.FlagSet(Flag.Fences, value);
         }
 
         public bool ModularStairs
         {
             get => _value.HasFlag(Flag.ModularStairs);
-            set => _value = (Flag) _value.FlagSet(Flag.ModularStairs, value);
+            set => _value = _value.FlagSet(Flag.ModularStairs, value);
         }
 
         public bool ObjectsOfSameType
         {
             get => _value.HasFlag(Flag.ObjectsOfSameType);
-            set => _value = (Flag) _value.FlagSet(Flag.ObjectsOfSameType, value);
+            set => _value = _value.FlagSet(Flag.ObjectsOfSameType, value);
         }
 
         public bool Columns
         {
             get => _value.HasFlag(Flag.Columns);
-            set => _value = (Flag) _value.FlagSet(Flag.Columns, value);
+            set => _value = _value.FlagSet(Flag.Columns, value);
         }
 
         public bool ReservedSpace
         {
             get => _value.HasFlag(Flag.ReservedSpace);
-            set => _value = (Flag) _value.FlagSet(Flag.ReservedSpace, value);
+            set => _value = _value.FlagSet(Flag.ReservedSpace, value);
         }
 
         public bool Foundations
         {
             get => _value.HasFlag(Flag.Foundations);
-            set => _value = (Flag) _value.FlagSet(Flag.Foundations, value);
+            set => _value = _value.FlagSet(Flag.Foundations, value);
         }
 
         public bool FenestrationNode
         {
             get => _value.HasFlag(Flag.FenestrationNode);
-            set => _value = (Flag) _value.FlagSet(Flag.FenestrationNode, value);
+            set => _value = _value.FlagSet(Flag.FenestrationNode, value);
         }
 
         public bool Trim
         {
             get => _value.HasFlag(Flag.Trim);
-            set => _value = (Flag) _value.FlagSet(Flag.Trim, value);
+            set => _value = _value.FlagSet(Flag.Trim, value);
         }
 
         /// <summary>

@@ -58,81 +58,81 @@ namespace SolneNia.Data.IO.BuyBuild
     public bool Build
     {
       get => _flag.HasFlag(FlagValue.Build);
-      // FlagSet sets or clears only the given bit and leaves the others as they were. The casts
-      // bring its result back to FlagValue.
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Build, value);
+      // FlagSet sets or clears only the given bit and leaves the others as they were; it returns
+      // a FlagValue.
+      set => _flag = _flag.FlagSet(FlagValue.Build, value);
     }
 
     public bool Rugs
     {
       get => _flag.HasFlag(FlagValue.Rugs);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Rugs, value);
+      set => _flag = _flag.FlagSet(FlagValue.Rugs, value);
     }
 
     public bool Surfaces
     {
       get => _flag.HasFlag(FlagValue.Surfaces);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Surfaces, value);
+      set => _flag = _flag.FlagSet(FlagValue.Surfaces, value);
     }
 
     public bool Comfort
     {
       get => _flag.HasFlag(FlagValue.Comfort);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Comfort, value);
+      set => _flag = _flag.FlagSet(FlagValue.Comfort, value);
     }
 
     public bool Storage
     {
       get => _flag.HasFlag(FlagValue.Storage);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Storage, value);
+      set => _flag = _flag.FlagSet(FlagValue.Storage, value);
     }
 
     public bool Kids
     {
       get => _flag.HasFlag(FlagValue.Kids);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Kids, value);
+      set => _flag = _flag.FlagSet(FlagValue.Kids, value);
     }
 
     public bool Decorative
     {
       get => _flag.HasFlag(FlagValue.Decorative);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Decorative, value);
+      set => _flag = _flag.FlagSet(FlagValue.Decorative, value);
     }
 
     public bool Plumbing
     {
       get => _flag.HasFlag(FlagValue.Plumbing);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Plumbing, value);
+      set => _flag = _flag.FlagSet(FlagValue.Plumbing, value);
     }
 
     public bool Lights
     {
       get => _flag.HasFlag(FlagValue.Lights);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Lights, value);
+      set => _flag = _flag.FlagSet(FlagValue.Lights, value);
     }
 
     public bool Entertainment
     {
       get => _flag.HasFlag(FlagValue.Entertainment);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Entertainment, value);
+      set => _flag = _flag.FlagSet(FlagValue.Entertainment, value);
     }
 
     public bool Vehicle
     {
       get => _flag.HasFlag(FlagValue.Surfaces);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Surfaces, value);
+      set => _flag = _flag.FlagSet(FlagValue.Surfaces, value);
     }
 
     public bool Electronics
     {
       get => _flag.HasFlag(FlagValue.Electronics);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Electronics, value);
+      set => _flag = _flag.FlagSet(FlagValue.Electronics, value);
     }
 
     public bool Appliances
     {
       get => _flag.HasFlag(FlagValue.Appliances);
-      set => _flag = (FlagValue)(uint)_flag.FlagSet(FlagValue.Appliances, value);
+      set => _flag = _flag.FlagSet(FlagValue.Appliances, value);
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ namespace SolneNia.Data.IO.BuyBuild
 
         // Value is notified as well as U8, because the byte changes with the bit and bindings to
         // Value must refresh.
-        val = (FlagValue)val.FlagSet(FlagValue.U8, value);
+        val = val.FlagSet(FlagValue.U8, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U8));
@@ -74,7 +74,7 @@ namespace SolneNia.Data.IO.BuyBuild
 
         // This step changes only the HidePackIcon bit. For example, with Value 0x06, setting this
         // to true gives 0x07.
-        val = (FlagValue)val.FlagSet(FlagValue.HidePackIcon, value);
+        val = val.FlagSet(FlagValue.HidePackIcon, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(HidePackIcon));
@@ -89,7 +89,7 @@ namespace SolneNia.Data.IO.BuyBuild
       {
         if (U2 == value) return;
 
-        val = (FlagValue)val.FlagSet(FlagValue.U2, value);
+        val = val.FlagSet(FlagValue.U2, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U2));
@@ -104,7 +104,7 @@ namespace SolneNia.Data.IO.BuyBuild
       {
         if (U3 == value) return;
 
-        val = (FlagValue)val.FlagSet(FlagValue.U3, value);
+        val = val.FlagSet(FlagValue.U3, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U3));
@@ -119,7 +119,7 @@ namespace SolneNia.Data.IO.BuyBuild
       {
         if (U4 == value) return;
 
-        val = (FlagValue)val.FlagSet(FlagValue.U4, value);
+        val = val.FlagSet(FlagValue.U4, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U4));
@@ -134,7 +134,7 @@ namespace SolneNia.Data.IO.BuyBuild
       {
         if (U5 == value) return;
 
-        val = (FlagValue)val.FlagSet(FlagValue.U5, value);
+        val = val.FlagSet(FlagValue.U5, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U5));
@@ -149,7 +149,7 @@ namespace SolneNia.Data.IO.BuyBuild
       {
         if (U6 == value) return;
 
-        val = (FlagValue)val.FlagSet(FlagValue.U6, value);
+        val = val.FlagSet(FlagValue.U6, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U6));
@@ -164,7 +164,7 @@ namespace SolneNia.Data.IO.BuyBuild
       {
         if (U7 == value) return;
 
-        val = (FlagValue)val.FlagSet(FlagValue.U7, value);
+        val = val.FlagSet(FlagValue.U7, value);
         OnPropertyChanged(nameof(Value));
         IsChanged = true;
         OnPropertyChanged(nameof(U7));

@@ -34,190 +34,190 @@ namespace SolneNia.Data.IO.BuyBuild
       get => _flag.HasFlag(ObjectFlagsEnum.AdjustHeightOnWall);
       // FlagSet changes only the named bit. These setters raise no change notification and set no
       // changed state, unlike PackFlags.
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.AdjustHeightOnWall, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.AdjustHeightOnWall, value);
     }
 
     public bool Ceiling
     {
       get => _flag.HasFlag(ObjectFlagsEnum.Ceiling);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.Ceiling, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.Ceiling, value);
     }
 
     public bool Roof
     {
       get => _flag.HasFlag(ObjectFlagsEnum.Roof);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.Roof, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.Roof, value);
     }
 
     public bool RequiresFence
     {
       get => _flag.HasFlag(ObjectFlagsEnum.RequiresFence);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.RequiresFence, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.RequiresFence, value);
     }
 
     public bool ShowObjectIfWallDown
     {
       get => _flag.HasFlag(ObjectFlagsEnum.ShowObjectIfWallDown);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.ShowObjectIfWallDown, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.ShowObjectIfWallDown, value);
     }
 
     public bool AllowedOnSlope
     {
       get => _flag.HasFlag(ObjectFlagsEnum.AllowedOnSlope);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.AllowedOnSlope, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.AllowedOnSlope, value);
     }
 
     public bool RepeatPlacement
     {
       get => _flag.HasFlag(ObjectFlagsEnum.RepeatPlacement);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.RepeatPlacement, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.RepeatPlacement, value);
     }
 
     public bool NonAbandonable
     {
       get => _flag.HasFlag(ObjectFlagsEnum.NonAbandonable);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.NonAbandonable, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.NonAbandonable, value);
     }
 
     public bool RequiresTerrain
     {
       get => _flag.HasFlag(ObjectFlagsEnum.RequiresTerrain);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.RequiresTerrain, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.RequiresTerrain, value);
     }
 
     public bool EncourageOutdoor
     {
       get => _flag.HasFlag(ObjectFlagsEnum.EncourageOutdoor);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.EncourageOutdoor, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.EncourageOutdoor, value);
     }
 
     public bool NonDeletableByUser
     {
       get => _flag.HasFlag(ObjectFlagsEnum.NonDeletableByUser);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.NonDeletableByUser, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.NonDeletableByUser, value);
     }
 
     public bool RequiresWaterSurface
     {
       get => _flag.HasFlag(ObjectFlagsEnum.RequiresWaterSurface);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.RequiresWaterSurface, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.RequiresWaterSurface, value);
     }
     public bool AllowedInFountain
     {
       get => _flag.HasFlag(ObjectFlagsEnum.AllowedInFountain);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.AllowedInFountain, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.AllowedInFountain, value);
     }
 
     public bool NonInventoryableByUser
     {
       get => _flag.HasFlag(ObjectFlagsEnum.NonInventoryableByUser);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.NonInventoryableByUser, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.NonInventoryableByUser, value);
     }
 
     public bool NotBlueprintable
     {
       get => _flag.HasFlag(ObjectFlagsEnum.NotBlueprintable);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.NotBlueprintable, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.NotBlueprintable, value);
     }
 
     public bool IsHuman
     {
       get => _flag.HasFlag(ObjectFlagsEnum.IsHuman);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.IsHuman, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.IsHuman, value);
     }
 
     public bool AllowedInPool
     {
       get => _flag.HasFlag(ObjectFlagsEnum.AllowedInPool);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.AllowedInPool, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.AllowedInPool, value);
     }
 
     public bool OnWallTop
     {
       get => _flag.HasFlag(ObjectFlagsEnum.OnWallTop);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.OnWallTop, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.OnWallTop, value);
     }
 
     public bool EdgeAgainstWall
     {
       get => _flag.HasFlag(ObjectFlagsEnum.EdgeAgainstWall);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.EdgeAgainstWall, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.EdgeAgainstWall, value);
     }
 
     public bool CenterOnWall
     {
       get => _flag.HasFlag(ObjectFlagsEnum.CenterOnWall);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.CenterOnWall, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.CenterOnWall, value);
     }
 
     public bool Diagonal
     {
       get => _flag.HasFlag(ObjectFlagsEnum.Diagonal);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.Diagonal, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.Diagonal, value);
     }
 
     public bool SlottedToFence
     {
       get => _flag.HasFlag(ObjectFlagsEnum.SlottedToFence);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.SlottedToFence, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.SlottedToFence, value);
     }
 
     public bool RequiresSlot
     {
       get => _flag.HasFlag(ObjectFlagsEnum.RequiresSlot);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.RequiresSlot, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.RequiresSlot, value);
     }
 
     public bool ImmovableByUser
     {
       get => _flag.HasFlag(ObjectFlagsEnum.ImmovableByUser);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.ImmovableByUser, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.ImmovableByUser, value);
     }
 
     public bool NonDeleteable
     {
       get => _flag.HasFlag(ObjectFlagsEnum.NonDeleteable);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.NonDeleteable, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.NonDeleteable, value);
     }
     public bool NonInventoryable
     {
       get => _flag.HasFlag(ObjectFlagsEnum.NonInventoryable);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.NonInventoryable, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.NonInventoryable, value);
     }
 
     public bool EncourageIndoor
     {
       get => _flag.HasFlag(ObjectFlagsEnum.EncourageIndoor);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.EncourageIndoor, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.EncourageIndoor, value);
     }
     public bool GroundedAgainstWall
     {
       get => _flag.HasFlag(ObjectFlagsEnum.GroundedAgainstWall);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.GroundedAgainstWall, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.GroundedAgainstWall, value);
     }
 
     public bool AllowedOnWaterSurface
     {
       get => _flag.HasFlag(ObjectFlagsEnum.AllowedOnWaterSurface);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.AllowedOnWaterSurface, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.AllowedOnWaterSurface, value);
     }
 
     public bool ForceDesignable
     {
       get => _flag.HasFlag(ObjectFlagsEnum.ForceDesignable);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.ForceDesignable, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.ForceDesignable, value);
     }
 
     public bool AlwaysBlueprintable
     {
       get => _flag.HasFlag(ObjectFlagsEnum.AlwaysBlueprintable);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.AlwaysBlueprintable, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.AlwaysBlueprintable, value);
     }
 
     public bool WallOptional
     {
       get => _flag.HasFlag(ObjectFlagsEnum.WallOptional);
-      set => _flag = (ObjectFlagsEnum)(uint)_flag.FlagSet(ObjectFlagsEnum.WallOptional, value);
+      set => _flag = _flag.FlagSet(ObjectFlagsEnum.WallOptional, value);
     }
 
     /// <summary>

@@ -80,7 +80,7 @@ public class WallResource : BuyBuildSwatchResource
 		public WallCornerEntry()
 		{
 			WallHeight = 3;
-			Flags = new WallCornerFlags((byte)0);
+			Flags = new WallCornerFlags(0);
 			TextureDiffuse = new ExternalResource();
 			TextureNormal = new ExternalResource();
 			TextureSpecular = new ExternalResource();

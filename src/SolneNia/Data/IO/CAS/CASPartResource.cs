@@ -1557,7 +1557,7 @@ namespace SolneNia.Data.IO.CAS
             sw.Write((byte)SlotKeys.Count);
             foreach (var sk in SlotKeys)
             {
-                sw.Write((byte)sk);
+                sw.Write(sk);
             }
 
             #endregion Slot Keys

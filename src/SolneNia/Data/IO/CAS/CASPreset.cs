@@ -377,7 +377,7 @@ namespace SolneNia.Data.IO.CAS
                     }
                     // Archetype ALL or 0 leaves its slot empty, so the generated name then has two
                     // spaces before the parenthesis.
-                    str = CASResourceNameLookup.GetName(Key) ?? $"{speciesName} {Region} {(Archetype == ArchetypeFlags.ALL || Archetype == 0 ? "" : (object)Archetype)} ({AgeGenderFlags.CondensedFormat()})";
+                    str = CASResourceNameLookup.GetName(Key) ?? $"{speciesName} {Region} {(Archetype == ArchetypeFlags.ALL || Archetype == 0 ? "" : Archetype)} ({AgeGenderFlags.CondensedFormat()})";
                 }
                 return str;
             }

@@ -902,9 +902,9 @@ namespace SolneNia.Data.IO.CAS
         public Vector3 CenterOfFace(IEnumerable<Vector3> points)
         {
             int count = points.Count();
-            float x = points.Sum((Vector3 x) => x.X) / (float)count;
-            float y = points.Sum((Vector3 x) => x.Y) / (float)count;
-            float z = points.Sum((Vector3 x) => x.Z) / (float)count;
+            float x = points.Sum((Vector3 x) => x.X) / count;
+            float y = points.Sum((Vector3 x) => x.Y) / count;
+            float z = points.Sum((Vector3 x) => x.Z) / count;
             return new Vector3(x, y, z);
         }
 

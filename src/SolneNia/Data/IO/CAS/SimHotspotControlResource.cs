@@ -54,7 +54,7 @@ namespace SolneNia.Data.IO.CAS
                 // Equality here is reference equality on the list. Adding or removing items in
                 // place never raises IsChanged or a change notification, so editors that mutate
                 // Items must mark the resource changed themselves.
-                if (object.Equals((object)this._Items, (object)value))
+                if (object.Equals(this._Items, value))
                     return;
                 this._Items = value;
                 this.IsChanged = true;
@@ -78,7 +78,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._AgeGenderFlags;
             set
             {
-                if (object.Equals((object)this._AgeGenderFlags, (object)value))
+                if (object.Equals(this._AgeGenderFlags, value))
                     return;
                 this._AgeGenderFlags = value;
                 this.IsChanged = true;
@@ -90,7 +90,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._OccultTypes;
             set
             {
-                if (object.Equals((object)this._OccultTypes, (object)value))
+                if (object.Equals(this._OccultTypes, value))
                     return;
                 this._OccultTypes = value;
                 this.IsChanged = true;
@@ -267,7 +267,7 @@ namespace SolneNia.Data.IO.CAS
                 get => this._U1;
                 set
                 {
-                    if ((int)this._U1 == (int)value)
+                    if (this._U1 == value)
                         return;
                     this._U1 = value;
                     this.IsChanged = true;
@@ -279,7 +279,7 @@ namespace SolneNia.Data.IO.CAS
                 get => this._U2;
                 set
                 {
-                    if ((int)this._U2 == (int)value)
+                    if (this._U2 == value)
                         return;
                     this._U2 = value;
                     this.IsChanged = true;
@@ -293,7 +293,7 @@ namespace SolneNia.Data.IO.CAS
                 {
                     // Float comparison treats NaN as never equal to itself. Assigning NaN
                     // therefore always marks the item changed and raises the event.
-                    if ((double)this._F1 == (double)value)
+                    if (this._F1 == value)
                         return;
                     this._F1 = value;
                     this.IsChanged = true;
@@ -305,7 +305,7 @@ namespace SolneNia.Data.IO.CAS
                 get => this._F2;
                 set
                 {
-                    if ((double)this._F2 == (double)value)
+                    if (this._F2 == value)
                         return;
                     this._F2 = value;
                     this.IsChanged = true;

@@ -22,7 +22,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._ModifierKey;
             set
             {
-                if (object.Equals((object)this._ModifierKey, (object)value))
+                if (object.Equals(this._ModifierKey, value))
                     return;
                 this._ModifierKey = value;
                 this.IsChanged = true;
@@ -37,7 +37,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._ModifierValue;
             set
             {
-                if ((double)this._ModifierValue == (double)value)
+                if (this._ModifierValue == value)
                     return;
                 this._ModifierValue = value;
                 this.IsChanged = true;
@@ -67,7 +67,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PartKey;
             set
             {
-                if (object.Equals((object)this._PartKey, (object)value))
+                if (object.Equals(this._PartKey, value))
                     return;
                 this._PartKey = value;
                 this.IsChanged = true;
@@ -119,7 +119,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PartKey;
             set
             {
-                if (object.Equals((object)this._PartKey, (object)value))
+                if (object.Equals(this._PartKey, value))
                     return;
                 this._PartKey = value;
                 this.IsChanged = true;
@@ -210,7 +210,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._Outfits;
             set
             {
-                if (object.Equals((object)this._Outfits, (object)value))
+                if (object.Equals(this._Outfits, value))
                     return;
                 this._Outfits = value;
                 this.IsChanged = true;
@@ -222,7 +222,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._U;
             set
             {
-                if ((double)this._U == (double)value)
+                if (this._U == value)
                     return;
                 this._U = value;
                 this.IsChanged = true;
@@ -303,7 +303,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PartDataList;
             set
             {
-                if (object.Equals((object)this._PartDataList, (object)value))
+                if (object.Equals(this._PartDataList, value))
                     return;
                 this._PartDataList = value;
                 this.IsChanged = true;
@@ -344,7 +344,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._Sculpts;
             set
             {
-                if (object.Equals((object)this._Sculpts, (object)value))
+                if (object.Equals(this._Sculpts, value))
                     return;
                 this._Sculpts = value;
                 this.IsChanged = true;
@@ -356,7 +356,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._FaceModifiers;
             set
             {
-                if (object.Equals((object)this._FaceModifiers, (object)value))
+                if (object.Equals(this._FaceModifiers, value))
                     return;
                 this._FaceModifiers = value;
                 this.IsChanged = true;
@@ -368,7 +368,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._BodyModifiers;
             set
             {
-                if (object.Equals((object)this._BodyModifiers, (object)value))
+                if (object.Equals(this._BodyModifiers, value))
                     return;
                 this._BodyModifiers = value;
                 this.IsChanged = true;
@@ -384,7 +384,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PhsyiqueHeavy;
             set
             {
-                if ((double)this._PhsyiqueHeavy == (double)value)
+                if (this._PhsyiqueHeavy == value)
                     return;
                 this._PhsyiqueHeavy = value;
                 this.IsChanged = true;
@@ -396,7 +396,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PhysiqueFit;
             set
             {
-                if ((double)this._PhysiqueFit == (double)value)
+                if (this._PhysiqueFit == value)
                     return;
                 this._PhysiqueFit = value;
                 this.IsChanged = true;
@@ -408,7 +408,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PhysiqueLean;
             set
             {
-                if ((double)this._PhysiqueLean == (double)value)
+                if (this._PhysiqueLean == value)
                     return;
                 this._PhysiqueLean = value;
                 this.IsChanged = true;
@@ -420,7 +420,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._PhysiqueBony;
             set
             {
-                if ((double)this._PhysiqueBony == (double)value)
+                if (this._PhysiqueBony == value)
                     return;
                 this._PhysiqueBony = value;
                 this.IsChanged = true;
@@ -432,7 +432,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._Parts;
             set
             {
-                if (object.Equals((object)this._Parts, (object)value))
+                if (object.Equals(this._Parts, value))
                     return;
                 this._Parts = value;
                 this.IsChanged = true;
@@ -444,7 +444,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._GrowthParts;
             set
             {
-                if (object.Equals((object)this._GrowthParts, (object)value))
+                if (object.Equals(this._GrowthParts, value))
                     return;
                 this._GrowthParts = value;
                 this.IsChanged = true;
@@ -468,7 +468,7 @@ namespace SolneNia.Data.IO.CAS
             get => this._VoicePitch;
             set
             {
-                if ((double)this._VoicePitch == (double)value)
+                if (this._VoicePitch == value)
                     return;
                 this._VoicePitch = value;
                 this.IsChanged = true;

@@ -30,7 +30,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
                 if (BasinInterior == value) return;
                 // Going through the private Flags setter notifies every flag property and Value,
                 // so linked displays stay in step.
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.BasinInterior, value);
+                Flags = Flags.FlagSet(MeshFlags.BasinInterior, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(BasinInterior));
             }
@@ -42,7 +42,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (ExtraBoundingBox == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.ExtraBoundingBox, value);
+                Flags = Flags.FlagSet(MeshFlags.ExtraBoundingBox, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(ExtraBoundingBox));
             }
@@ -54,7 +54,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (DropShadow == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.DropShadow, value);
+                Flags = Flags.FlagSet(MeshFlags.DropShadow, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(DropShadow));
             }
@@ -66,7 +66,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F80 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F80, value);
+                Flags = Flags.FlagSet(MeshFlags.F80, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F80));
             }
@@ -78,7 +78,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F100 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F100, value);
+                Flags = Flags.FlagSet(MeshFlags.F100, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F100));
             }
@@ -92,7 +92,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F200 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F200, value);
+                Flags = Flags.FlagSet(MeshFlags.F200, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F200));
             }
@@ -104,7 +104,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F400 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F400, value);
+                Flags = Flags.FlagSet(MeshFlags.F400, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F400));
             }
@@ -116,7 +116,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F800 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F800, value);
+                Flags = Flags.FlagSet(MeshFlags.F800, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F800));
             }
@@ -128,7 +128,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F1000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F1000, value);
+                Flags = Flags.FlagSet(MeshFlags.F1000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F1000));
             }
@@ -140,7 +140,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F2000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F2000, value);
+                Flags = Flags.FlagSet(MeshFlags.F2000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F2000));
             }
@@ -152,7 +152,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F8000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F8000, value);
+                Flags = Flags.FlagSet(MeshFlags.F8000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F8000));
             }
@@ -164,7 +164,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F10000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F10000, value);
+                Flags = Flags.FlagSet(MeshFlags.F10000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F10000));
             }
@@ -176,7 +176,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F20000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F20000, value);
+                Flags = Flags.FlagSet(MeshFlags.F20000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F20000));
             }
@@ -188,7 +188,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F40000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F40000, value);
+                Flags = Flags.FlagSet(MeshFlags.F40000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F40000));
             }
@@ -200,7 +200,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F80000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F80000, value);
+                Flags = Flags.FlagSet(MeshFlags.F80000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F80000));
             }
@@ -212,7 +212,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (Foundation == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.Foundation, value);
+                Flags = Flags.FlagSet(MeshFlags.Foundation, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(Foundation));
             }
@@ -224,7 +224,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (HDExteriorLit == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.HDExteriorLit, value);
+                Flags = Flags.FlagSet(MeshFlags.HDExteriorLit, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(HDExteriorLit));
             }
@@ -236,7 +236,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (Pickable == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.Pickable, value);
+                Flags = Flags.FlagSet(MeshFlags.Pickable, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(Pickable));
             }
@@ -248,7 +248,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (PortalSide == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.PortalSide, value);
+                Flags = Flags.FlagSet(MeshFlags.PortalSide, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(PortalSide));
             }
@@ -260,7 +260,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (ShadowCaster == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.ShadowCaster, value);
+                Flags = Flags.FlagSet(MeshFlags.ShadowCaster, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(ShadowCaster));
             }
@@ -364,7 +364,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F100000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F100000, value);
+                Flags = Flags.FlagSet(MeshFlags.F100000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F100000));
             }
@@ -376,7 +376,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F200000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F200000, value);
+                Flags = Flags.FlagSet(MeshFlags.F200000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F200000));
             }
@@ -388,7 +388,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F400000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F400000, value);
+                Flags = Flags.FlagSet(MeshFlags.F400000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F400000));
             }
@@ -400,7 +400,7 @@ namespace SolneNia.Data.IO.BuyBuild.Geometry
             set
             {
                 if (F800000 == value) return;
-                Flags = (MeshFlags)(uint)Flags.FlagSet(MeshFlags.F800000, value);
+                Flags = Flags.FlagSet(MeshFlags.F800000, value);
                 IsChanged = true;
                 OnPropertyChanged(nameof(F800000));
             }

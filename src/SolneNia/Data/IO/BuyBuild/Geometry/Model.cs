@@ -162,7 +162,7 @@ public class Model : LinkedResource, IMesh, IVersionResource {
 	public override void WriteData(Stream stream, IReferenceList references) {
 		var wrapper = new BinaryStreamWrapper(stream);
 		WriteTag(stream);
-		wrapper.Write((uint) Version);
+		wrapper.Write(Version);
 		// The LOD count is written before the entries so the reader knows how many ModelLODEntry
 		// records follow.
 		wrapper.Write(Lods.Count);

@@ -274,20 +274,20 @@ public class SlotRayIntersectData : Serializable
         writer.Write(B2);
         writer.Write(Distance);
 
-        // The casts are to float, which the vector fields already are, so each component is
+        // The vector fields are floats, so each component is
         // written as 4 bytes.
-        writer.Write((float)OffsetFromIntersectionOs.X);
-        writer.Write((float)OffsetFromIntersectionOs.Y);
-        writer.Write((float)OffsetFromIntersectionOs.Z);
+        writer.Write(OffsetFromIntersectionOs.X);
+        writer.Write(OffsetFromIntersectionOs.Y);
+        writer.Write(OffsetFromIntersectionOs.Z);
 
-        writer.Write((float)SlotAveragePosOs.X);
-        writer.Write((float)SlotAveragePosOs.Y);
-        writer.Write((float)SlotAveragePosOs.Z);
+        writer.Write(SlotAveragePosOs.X);
+        writer.Write(SlotAveragePosOs.Y);
+        writer.Write(SlotAveragePosOs.Z);
 
-        writer.Write((float)TransformToLs.X);
-        writer.Write((float)TransformToLs.Y);
-        writer.Write((float)TransformToLs.Z);
-        writer.Write((float)TransformToLs.W);
+        writer.Write(TransformToLs.X);
+        writer.Write(TransformToLs.Y);
+        writer.Write(TransformToLs.Z);
+        writer.Write(TransformToLs.W);
 
         // Must use the same version split as Read: a 4-byte hash from version 14, otherwise a
         // single index byte.

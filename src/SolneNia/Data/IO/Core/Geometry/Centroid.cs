@@ -58,7 +58,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       Vector3 self = vector.Copy<Vector3>();
       foreach (Vector3 point in this.Points)
         self += point;
-      Vector3 vector1 = self / (float) (this.Points.Count + 1);
+      Vector3 vector1 = self / (this.Points.Count + 1);
       this.Center = vector1;
       this.Points.Add(vector);
       this.Indices.Add(index);
@@ -79,14 +79,14 @@ namespace SolneNia.Data.IO.Core.Geometry
     /// This centroid lies left of the other one (smaller X) and on the same row within the
     /// threshold. The Right, Bottom and Top tests swap the axis or the direction.
     /// </summary>
-    public bool HitTestLeft(Centroid other, double threshold) => (double) this.Center.X < (double) other.Center.X && this.HitTestY(other.Center.Y, threshold);
+    public bool HitTestLeft(Centroid other, double threshold) => this.Center.X < other.Center.X && this.HitTestY(other.Center.Y, threshold);
 
-    public bool HitTestRight(Centroid other, double threshold) => (double) this.Center.X > (double) other.Center.X && this.HitTestY(other.Center.Y, threshold);
+    public bool HitTestRight(Centroid other, double threshold) => this.Center.X > other.Center.X && this.HitTestY(other.Center.Y, threshold);
 
-    public bool HitTestBottom(Centroid other, double threshold) => (double) this.Center.Y < (double) other.Center.Y && this.HitTestX(other.Center.X, threshold);
+    public bool HitTestBottom(Centroid other, double threshold) => this.Center.Y < other.Center.Y && this.HitTestX(other.Center.X, threshold);
 
-    public bool HitTestTop(Centroid other, double threshold) => (double) this.Center.Y > (double) other.Center.Y && this.HitTestX(other.Center.X, threshold);
+    public bool HitTestTop(Centroid other, double threshold) => this.Center.Y > other.Center.Y && this.HitTestX(other.Center.X, threshold);
 
-    public override string ToString() => string.Format("{0} ({1} points)", (object) this.Center, (object) this.Points.Count);
+    public override string ToString() => string.Format("{0} ({1} points)", this.Center, this.Points.Count);
   }
 }

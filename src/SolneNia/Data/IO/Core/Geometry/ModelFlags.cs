@@ -12,136 +12,136 @@ namespace SolneNia.Data.IO.Core.Geometry
     private ModelFlagsEnum flags;
     public bool UsesInstancedShader
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.UsesInstancedShader);
+      get => this.flags.HasFlag(ModelFlagsEnum.UsesInstancedShader);
       set
       {
         // An unchanged value returns early, so PropertyChanged fires only on a real change. Every
         // setter in this class does the same.
         if (this.UsesInstancedShader == value)
           return;
-        // FlagSet returns the whole set with only this bit set or cleared, and the cast stores it
+        // FlagSet returns the whole set with only this bit set or cleared, which is stored
         // back without touching the other flags.
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesInstancedShader, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesInstancedShader, value);
         this.OnPropertyChanged(nameof (UsesInstancedShader));
       }
     }
 
     public bool VerticalScaling
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.VerticalScaling);
+      get => this.flags.HasFlag(ModelFlagsEnum.VerticalScaling);
       set
       {
         if (this.VerticalScaling == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.VerticalScaling, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.VerticalScaling, value);
         this.OnPropertyChanged(nameof (VerticalScaling));
       }
     }
 
     public bool RequiresProceduralLightMap
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.RequiresProceduralLightMap);
+      get => this.flags.HasFlag(ModelFlagsEnum.RequiresProceduralLightMap);
       set
       {
         if (this.RequiresProceduralLightMap == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.RequiresProceduralLightMap, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.RequiresProceduralLightMap, value);
         this.OnPropertyChanged(nameof (RequiresProceduralLightMap));
       }
     }
 
     public bool UsesTreeInstanceShader
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.UsesTreeInstanceShader);
+      get => this.flags.HasFlag(ModelFlagsEnum.UsesTreeInstanceShader);
       set
       {
         if (this.UsesTreeInstanceShader == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesTreeInstanceShader, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesTreeInstanceShader, value);
         this.OnPropertyChanged(nameof (UsesTreeInstanceShader));
       }
     }
 
     public bool HorizontalScaling
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.HorizontalScaling);
+      get => this.flags.HasFlag(ModelFlagsEnum.HorizontalScaling);
       set
       {
         if (this.HorizontalScaling == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.HorizontalScaling, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.HorizontalScaling, value);
         this.OnPropertyChanged(nameof (HorizontalScaling));
       }
     }
 
     public bool IsPortal
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.IsPortal);
+      get => this.flags.HasFlag(ModelFlagsEnum.IsPortal);
       set
       {
         if (this.IsPortal == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.IsPortal, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.IsPortal, value);
         this.OnPropertyChanged(nameof (IsPortal));
       }
     }
 
     public bool UsesCounterCutout
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.UsesCounterCutout);
+      get => this.flags.HasFlag(ModelFlagsEnum.UsesCounterCutout);
       set
       {
         if (this.UsesCounterCutout == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesCounterCutout, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesCounterCutout, value);
         this.OnPropertyChanged(nameof (UsesCounterCutout));
       }
     }
 
     public bool ShareTerrainLightmap
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.ShareTerrainLightmap);
+      get => this.flags.HasFlag(ModelFlagsEnum.ShareTerrainLightmap);
       set
       {
         if (this.ShareTerrainLightmap == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.ShareTerrainLightmap, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.ShareTerrainLightmap, value);
         this.OnPropertyChanged(nameof (ShareTerrainLightmap));
       }
     }
 
     public bool UsesWallLightMap
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.UsesWallLightMap);
+      get => this.flags.HasFlag(ModelFlagsEnum.UsesWallLightMap);
       set
       {
         if (this.UsesWallLightMap == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesWallLightMap, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesWallLightMap, value);
         this.OnPropertyChanged(nameof (UsesWallLightMap));
       }
     }
 
     public bool UsesCutout
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.UsesCutout);
+      get => this.flags.HasFlag(ModelFlagsEnum.UsesCutout);
       set
       {
         if (this.UsesCutout == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesCutout, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.UsesCutout, value);
         this.OnPropertyChanged(nameof (UsesCutout));
       }
     }
 
     public bool InstanceWithFullTransform
     {
-      get => this.flags.HasFlag((Enum) ModelFlagsEnum.InstanceWithFullTransform);
+      get => this.flags.HasFlag(ModelFlagsEnum.InstanceWithFullTransform);
       set
       {
         if (this.InstanceWithFullTransform == value)
           return;
-        this.flags = (ModelFlagsEnum) this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.InstanceWithFullTransform, value);
+        this.flags = this.flags.FlagSet<ModelFlagsEnum>(ModelFlagsEnum.InstanceWithFullTransform, value);
         this.OnPropertyChanged(nameof (InstanceWithFullTransform));
       }
     }

@@ -50,6 +50,6 @@ namespace SolneNia.Data.IO.Core.Geometry
 
     public override int GetHashCode() => 1193046 ^ this.A.GetHashCode() ^ this.B.GetHashCode();
 
-    public override string ToString() => string.Format("L={0:0.00} {{A={1:0.00},{2:0.00},{3:0.00} B={4:0.00},{5:0.00},{6:0.00}}}", (object) this.Length, (object) this.A.X, (object) this.A.Y, (object) this.A.Z, (object) this.B.X, (object) this.B.Y, (object) this.B.Z);
+    public override string ToString() => string.Format("L={0:0.00} {{A={1:0.00},{2:0.00},{3:0.00} B={4:0.00},{5:0.00},{6:0.00}}}", this.Length, this.A.X, this.A.Y, this.A.Z, this.B.X, this.B.Y, this.B.Z);
   }
 }

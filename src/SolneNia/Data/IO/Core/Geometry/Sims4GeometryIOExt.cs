@@ -32,10 +32,10 @@ namespace SolneNia.Data.IO.Core.Geometry
 
     public static void SerializeQuaternion(this BinaryStreamWrapper s, Quaternion m)
     {
-      s.Write((float) m.X);
-      s.Write((float) m.Y);
-      s.Write((float) m.Z);
-      s.Write((float) m.W);
+      s.Write(m.X);
+      s.Write(m.Y);
+      s.Write(m.Z);
+      s.Write(m.W);
     }
 
     /// <summary>
@@ -107,18 +107,18 @@ namespace SolneNia.Data.IO.Core.Geometry
 
     public static void SerializeMatrix4X3(this BinaryStreamWrapper s, Matrix4x4 m)
     {
-      s.Write((float) m.M11);
-      s.Write((float) m.M21);
-      s.Write((float) m.M31);
-      s.Write((float) m.M41);
-      s.Write((float) m.M12);
-      s.Write((float) m.M22);
-      s.Write((float) m.M32);
-      s.Write((float) m.M42);
-      s.Write((float) m.M13);
-      s.Write((float) m.M23);
-      s.Write((float) m.M33);
-      s.Write((float) m.M43);
+      s.Write(m.M11);
+      s.Write(m.M21);
+      s.Write(m.M31);
+      s.Write(m.M41);
+      s.Write(m.M12);
+      s.Write(m.M22);
+      s.Write(m.M32);
+      s.Write(m.M42);
+      s.Write(m.M13);
+      s.Write(m.M23);
+      s.Write(m.M33);
+      s.Write(m.M43);
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace SolneNia.Data.IO.Core.Geometry
     }
 
     public ThumbnailExtra1Resource()
-      : this((IResourceKey) new ResourceKey(ThumbnailExtra1Resource.Type))
+      : this(new ResourceKey(ThumbnailExtra1Resource.Type))
     {
     }
 
@@ -33,7 +33,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.version;
       set
       {
-        if ((long) this.version == (long) value)
+        if (this.version == value)
           return;
         this.version = value;
         this.IsChanged = true;
@@ -46,7 +46,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.bounds;
       set
       {
-        if (object.Equals((object) this.bounds, (object) value))
+        if (object.Equals(this.bounds, value))
           return;
         this.bounds = value;
         this.IsChanged = true;
@@ -59,7 +59,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.u1;
       set
       {
-        if ((long) this.u1 == (long) value)
+        if (this.u1 == value)
           return;
         this.u1 = value;
         this.IsChanged = true;

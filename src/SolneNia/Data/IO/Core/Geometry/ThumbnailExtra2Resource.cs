@@ -32,7 +32,7 @@ namespace SolneNia.Data.IO.Core.Geometry
     }
 
     public ThumbnailExtra2Resource()
-      : this((IResourceKey) new ResourceKey(ThumbnailExtra2Resource.Type))
+      : this(new ResourceKey(ThumbnailExtra2Resource.Type))
     {
     }
 
@@ -93,7 +93,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this._version;
       set
       {
-        if ((long) value == (long) this._version)
+        if (value == this._version)
           return;
         this._version = value;
         this.IsChanged = true;
@@ -108,7 +108,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       {
         // Comparison is exact. NaN never equals itself, so setting NaN always counts as a change
         // and notifies again. The other float setters behave the same way.
-        if ((double) this.f01 == (double) value)
+        if (this.f01 == value)
           return;
         this.f01 = value;
         this.IsChanged = true;
@@ -121,7 +121,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f02;
       set
       {
-        if ((double) this.f02 == (double) value)
+        if (this.f02 == value)
           return;
         this.f02 = value;
         this.IsChanged = true;
@@ -134,7 +134,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f03;
       set
       {
-        if ((double) this.f03 == (double) value)
+        if (this.f03 == value)
           return;
         this.f03 = value;
         this.IsChanged = true;
@@ -147,7 +147,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f04;
       set
       {
-        if ((double) this.f04 == (double) value)
+        if (this.f04 == value)
           return;
         this.f04 = value;
         this.IsChanged = true;
@@ -160,7 +160,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f05;
       set
       {
-        if ((double) this.f05 == (double) value)
+        if (this.f05 == value)
           return;
         this.f05 = value;
         this.IsChanged = true;
@@ -174,7 +174,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       set
       {
         // Byte fields compare by integer value. B2 and B3 work the same way.
-        if ((int) this.b1 == (int) value)
+        if (this.b1 == value)
           return;
         this.b1 = value;
         this.IsChanged = true;
@@ -187,7 +187,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f06;
       set
       {
-        if ((double) this.f06 == (double) value)
+        if (this.f06 == value)
           return;
         this.f06 = value;
         this.IsChanged = true;
@@ -200,7 +200,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f07;
       set
       {
-        if ((double) this.f07 == (double) value)
+        if (this.f07 == value)
           return;
         this.f07 = value;
         this.IsChanged = true;
@@ -213,7 +213,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f08;
       set
       {
-        if ((double) this.f08 == (double) value)
+        if (this.f08 == value)
           return;
         this.f08 = value;
         this.IsChanged = true;
@@ -226,7 +226,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.b2;
       set
       {
-        if ((int) this.b2 == (int) value)
+        if (this.b2 == value)
           return;
         this.b2 = value;
         this.IsChanged = true;
@@ -239,7 +239,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f09;
       set
       {
-        if ((double) this.f09 == (double) value)
+        if (this.f09 == value)
           return;
         this.f09 = value;
         this.IsChanged = true;
@@ -252,7 +252,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f10;
       set
       {
-        if ((double) this.f10 == (double) value)
+        if (this.f10 == value)
           return;
         this.f10 = value;
         this.IsChanged = true;
@@ -265,7 +265,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.f11;
       set
       {
-        if ((double) this.f11 == (double) value)
+        if (this.f11 == value)
           return;
         this.f11 = value;
         this.IsChanged = true;
@@ -278,7 +278,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => this.b3;
       set
       {
-        if ((int) this.b3 == (int) value)
+        if (this.b3 == value)
           return;
         this.b3 = value;
         this.IsChanged = true;

@@ -69,7 +69,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       set => this.position = value;
     }
 
-    private string FormatFloats(float[] fa) => fa == null ? "" : string.Join<string>(",", ((IEnumerable<float>) fa).Select<float, string>((Func<float, string>) (x => x.ToString("0.00"))));
+    private string FormatFloats(float[] fa) => fa == null ? "" : string.Join<string>(",", fa.Select<float, string>(x => x.ToString("0.00")));
 
     /// <summary>
     /// Shows the second UV set, and the third only when there are more than two. The first UV set
@@ -77,10 +77,10 @@ namespace SolneNia.Data.IO.Core.Geometry
     /// </summary>
     public override string ToString() => string.Format("P: {0}, N: {1}, U: {2} {3}", new object[4]
     {
-      (object) this.FormatFloats(this.position),
-      (object) this.FormatFloats(this.normal),
-      this.uv != null && this.uv.Count > 1 ? (object) this.FormatFloats(this.uv[1]) : (object) "",
-      this.uv != null && this.uv.Count > 2 ? (object) this.FormatFloats(this.uv[2]) : (object) ""
+      this.FormatFloats(this.position),
+      this.FormatFloats(this.normal),
+      this.uv != null && this.uv.Count > 1 ? this.FormatFloats(this.uv[1]) : "",
+      this.uv != null && this.uv.Count > 2 ? this.FormatFloats(this.uv[2]) : ""
     });
   }
 }

@@ -10,13 +10,13 @@ namespace SolneNia.Data.IO.Core.Geometry
     public byte CutoutTileWidth
     {
       // Mask 7 keeps bits 0 to 2, so the width is always 0..7.
-      get => (byte) ((uint) this.Value & 7U);
+      get => (byte) (this.Value & 7U);
       set
       {
         // Mask 248 (binary 11111000) clears the width bits before the new value is ORed in.
         // Callers should pass 0..7, because any higher bits in the value are ORed into the flag
         // bits.
-        this.Value = (byte) ((uint) this.Value & 248U);
+        this.Value = (byte) (this.Value & 248U);
         this.Value |= value;
       }
     }
@@ -25,61 +25,61 @@ namespace SolneNia.Data.IO.Core.Geometry
     {
       // Bit 3 (mask 8). Each flag below uses the next bit up, and its clear mask is that bit
       // inverted within the byte.
-      get => ((int) this.Value & 8) > 0;
+      get => (this.Value & 8) > 0;
       set
       {
         if (value)
-          this.Value |= (byte) 8;
+          this.Value |= 8;
         else
-          this.Value = (byte) ((uint) this.Value & 247U);
+          this.Value = (byte) (this.Value & 247U);
       }
     }
 
     public bool NoOpaque
     {
-      get => ((int) this.Value & 16) > 0;
+      get => (this.Value & 16) > 0;
       set
       {
         if (value)
-          this.Value |= (byte) 16;
+          this.Value |= 16;
         else
-          this.Value = (byte) ((uint) this.Value & 239U);
+          this.Value = (byte) (this.Value & 239U);
       }
     }
 
     public bool IsArchway
     {
-      get => ((int) this.Value & 32) > 0;
+      get => (this.Value & 32) > 0;
       set
       {
         if (value)
-          this.Value |= (byte) 32;
+          this.Value |= 32;
         else
-          this.Value = (byte) ((uint) this.Value & 223U);
+          this.Value = (byte) (this.Value & 223U);
       }
     }
 
     public bool IsSingleTextureCutout
     {
-      get => ((int) this.Value & 64) > 0;
+      get => (this.Value & 64) > 0;
       set
       {
         if (value)
-          this.Value |= (byte) 64;
+          this.Value |= 64;
         else
-          this.Value = (byte) ((uint) this.Value & 191U);
+          this.Value = (byte) (this.Value & 191U);
       }
     }
 
     public bool DiagonalCutoutMapping
     {
-      get => ((int) this.Value & 128) > 0;
+      get => (this.Value & 128) > 0;
       set
       {
         if (value)
-          this.Value |= (byte) 128;
+          this.Value |= 128;
         else
-          this.Value = (byte) ((uint) this.Value & 127U);
+          this.Value = (byte) (this.Value & 127U);
       }
     }
   }
