@@ -37,8 +37,7 @@ namespace SolneNia.Data.IO.Core
 
         public override bool CanConvert(Type objectType)
         {
-            var rs = objectType == typeof(uint) || objectType == typeof(ulong);
-            return rs;
+            return objectType == typeof(uint) || objectType == typeof(ulong);
         }
     }
 }

@@ -367,8 +367,7 @@ namespace SolneNia.Data.IO.Material
         /// </summary>
         public String GetKey()
         {
-            var valueText = $"{VariantId:X8}-{StateId:X8}";
-            return valueText;
+            return $"{VariantId:X8}-{StateId:X8}";
         }
 
         public override string ToString()

@@ -120,8 +120,7 @@ namespace SolneNia.Data.IO.Material
                         if (this._typecode == ShaderFieldDataType.Int)
                         {
                             // Element count is kept, e.g. {3, 5} becomes {3.0, 5.0}.
-                            var tmp = IntValue.Select(x => (float) x).ToArray();
-                            this.value = tmp;
+                            this.value = IntValue.Select(x => (float) x).ToArray();
                         }
                         else
                         {
@@ -141,8 +140,7 @@ namespace SolneNia.Data.IO.Material
                         {
                             // The cast truncates toward zero, e.g. 2.7 becomes 2 and -2.7 becomes
                             // -2.
-                            var tmp = FloatValue.Select(x => (int) x).ToArray();
-                            this.value = tmp;
+                            this.value = FloatValue.Select(x => (int) x).ToArray();
                         }
                         else
                         {

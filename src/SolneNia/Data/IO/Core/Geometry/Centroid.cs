@@ -58,8 +58,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       Vector3 self = vector.Copy<Vector3>();
       foreach (Vector3 point in this.Points)
         self += point;
-      Vector3 vector1 = self / (this.Points.Count + 1);
-      this.Center = vector1;
+      this.Center = self / (this.Points.Count + 1);
       this.Points.Add(vector);
       this.Indices.Add(index);
       return true;
