@@ -4041,19 +4041,19 @@ namespace SolneNia.Data.IO.Animation
                     {
                         for (int i = 0; i < max_deco; i++)
                         {
-                            string b1 = String.Format("_deco_{0}_{1}", size, i);
+                            string boneName = String.Format("_deco_{0}_{1}", size, i);
                             // Skips names the fixed list already has, such as "_deco_sml_3", so
                             // the list keeps one entry per name. The explicit entries therefore
                             // stay ahead of generated ones when hashes collide.
-                            if (!kbl.Contains(b1)) { kbl.Add(b1); }
+                            if (!kbl.Contains(boneName)) { kbl.Add(boneName); }
                         }
                     }
                     for (int i = 0; i < max_deco; i++)
                     {
-                        string b1 = String.Format("_FX_{0}", i);
+                        string boneName = String.Format("_FX_{0}", i);
                         // Same duplicate check for the generated FX names, for example "_FX_7",
                         // which is already in the fixed list.
-                        if (!kbl.Contains(b1)) { kbl.Add(b1); }
+                        if (!kbl.Contains(boneName)) { kbl.Add(boneName); }
                     }
                     known_bone_map = new Dictionary<uint, string>();
                     // Names are hashed in list order: fixed names first, then deco names, then FX

@@ -363,20 +363,20 @@ public class CTProduct : Serializable, IVersionResource
             }
         }
 
-        var num = reader.ReadInt32();
+        var tagCount = reader.ReadInt32();
         Tags = new List<TagEntry>();
-        for (var i = 0; i < num; i++)
+        for (var i = 0; i < tagCount; i++)
         {
             // Tags are 16-bit before version 10 and 32-bit from version 10 on; 10 is the same
             // value as 0x0A.
             Tags.Add(new TagEntry(version < 10u ? reader.ReadUInt16() : reader.ReadUInt32()));
         }
 
-        var count2 = reader.ReadUInt32();
+        var tooltipTagCount = reader.ReadUInt32();
         ObjectTooltipTags = new List<ObjectTooltipTagItem>();
-        // count2 is unsigned and is read without a limit, so a bad value makes this loop run until
+        // tooltipTagCount is unsigned and is read without a limit, so a bad value makes this loop run until
         // the stream runs out.
-        for (var i = 0; i < count2; i++)
+        for (var i = 0; i < tooltipTagCount; i++)
         {
             var item = new ObjectTooltipTagItem();
             // Each tooltip item reads from the raw stream, after the wrapper's own reads, so the
@@ -438,17 +438,17 @@ public class CTProduct : Serializable, IVersionResource
         }
 
         writer.Write(Tags.Count);
-        foreach (var item2 in Tags)
+        foreach (var tagEntry in Tags)
         {
             if (version >= 10u)
             {
-                writer.Write((uint)item2.Tag);
+                writer.Write((uint)tagEntry.Tag);
             }
             else
             {
                 // Tags here are at most 65535, because the version check above raises the version
                 // otherwise.
-                writer.Write((ushort)((uint)item2.Tag));
+                writer.Write((ushort)((uint)tagEntry.Tag));
             }
         }
 

@@ -488,11 +488,11 @@ public class FenceResource : BuyBuildSwatchVariantResource, IBuyBuildModelResour
 	/// </summary>
 	private void ReadModelList(BinaryStreamWrapper s, List<BuildModelEntry> l)
 	{
-		byte b = s.ReadByte();
+		byte count = s.ReadByte();
 		// Cleared before filling so reading into a reused instance does not append to the previous
 		// contents.
 		l.Clear();
-		for (int i = 0; i < b; i++)
+		for (int i = 0; i < count; i++)
 		{
 			BuildModelEntry buildModelEntry = new BuildModelEntry();
 			buildModelEntry.Read(s.BaseStream);
@@ -516,9 +516,9 @@ public class FenceResource : BuyBuildSwatchVariantResource, IBuyBuildModelResour
 	/// </summary>
 	private void ReadUList(BinaryStreamWrapper s, List<uint> l)
 	{
-		ushort num = s.ReadUInt16();
+		ushort count = s.ReadUInt16();
 		l.Clear();
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			l.Add(s.ReadUInt32());
 		}
@@ -573,9 +573,9 @@ public class FenceResource : BuyBuildSwatchVariantResource, IBuyBuildModelResour
 		ReadUList(binaryStreamWrapper, Ulist2);
 		ReadUList(binaryStreamWrapper, Ulist3);
 		// Swatch colours use a one-byte count, so at most 255 colours round-trip.
-		byte b = binaryStreamWrapper.ReadByte();
+		byte count = binaryStreamWrapper.ReadByte();
 		SwatchColors.Clear();
-		for (int i = 0; i < b; i++)
+		for (int i = 0; i < count; i++)
 		{
 			SwatchColors.Add(binaryStreamWrapper.ReadColor());
 		}

@@ -94,11 +94,11 @@ public class FloorResource : BuyBuildSwatchResource, IMaterialListResource
 		Common.Read(stream);
 		AuralMaterials.Read(stream);
 		// The material count is a signed 32-bit value; a negative count reads no materials.
-		int num = binaryStreamWrapper.ReadInt32();
+		int count = binaryStreamWrapper.ReadInt32();
 		// A new list is assigned rather than cleared, so the grid sees a Materials change after
 		// every read.
 		Materials = new List<IPackedResource>();
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			// Keys are stored as instance, type, group, which differs from the ITG order used by
 			// the fence resource.
@@ -110,8 +110,8 @@ public class FloorResource : BuyBuildSwatchResource, IMaterialListResource
 		}
 		SwatchColors.Clear();
 		// Colours use a one-byte count, unlike the four-byte material count above.
-		num = binaryStreamWrapper.ReadByte();
-		for (int j = 0; j < num; j++)
+		count = binaryStreamWrapper.ReadByte();
+		for (int j = 0; j < count; j++)
 		{
 			SwatchColors.Add(binaryStreamWrapper.ReadColor());
 		}

@@ -1464,9 +1464,9 @@ namespace SolneNia.Data.IO.CAS
             var colorList = SwatchColors.ToArray();
             // Colour, LOD, slot key, override and linked part counts are all single bytes.
             sw.Write((byte)colorList.Length);
-            foreach (var c4 in colorList)
+            foreach (var color in colorList)
             {
-                sw.Write(c4);
+                sw.Write(color);
             }
 
             #endregion Swatch Colours

@@ -27,7 +27,7 @@ namespace SolneNia.Data.IO.CAS
         private uint presetNameKey = default;
         private uint bodyFrameGender = default;
         private Species species = default;
-        private uint region_2 = default;
+        private uint bodySubType = default;
         private uint presetDescKey = default;
         private List<Sculpt> sculpts = default;
         private List<Modifier> modifiers = default;
@@ -161,16 +161,16 @@ namespace SolneNia.Data.IO.CAS
         }
 
         /// <summary>
-        /// Backed by region_2. It is stored on disk only when Version is 9 or higher.
+        /// Backed by bodySubType. It is stored on disk only when Version is 9 or higher.
         /// </summary>
         public uint BodySubType
         {
-            get => region_2;
+            get => bodySubType;
             set
             {
-                if (region_2 == value)
+                if (bodySubType == value)
                     return;
-                region_2 = value;
+                bodySubType = value;
                 IsChanged = true;
                 OnPropertyChanged();
             }

@@ -109,9 +109,9 @@ namespace SolneNia.Data.IO.Material
             NameHash = strm.ReadUInt32();
             DefaultMaterial = strm.ReadUInt32();
             // A count of zero or less leaves an empty list.
-            var num = strm.ReadInt32();
+            var count = strm.ReadInt32();
             Entries = new List<MaterialSetEntry>();
-            for (var index = 0; index < num; ++index)
+            for (var index = 0; index < count; ++index)
             {
                 var materialSetEntry = new MaterialSetEntry();
                 materialSetEntry.Read(stream, references);

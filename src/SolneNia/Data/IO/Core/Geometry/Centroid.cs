@@ -55,10 +55,10 @@ namespace SolneNia.Data.IO.Core.Geometry
         return false;
       // The new point is summed with the stored points and divided by count + 1. For example,
       // (0,0,0) and (2,0,0) plus (1,0,0) gives a center of (3,0,0)/3 = (1,0,0).
-      Vector3 self = vector.Copy<Vector3>();
+      Vector3 sum = vector.Copy<Vector3>();
       foreach (Vector3 point in this.Points)
-        self += point;
-      this.Center = self / (this.Points.Count + 1);
+        sum += point;
+      this.Center = sum / (this.Points.Count + 1);
       this.Points.Add(vector);
       this.Indices.Add(index);
       return true;

@@ -82,11 +82,11 @@ public class CutoutInfoTableResource : PackedResource, IVersionResource
         // notification.
         version = s.ReadUInt32();
         this.CheckVersion(3u);
-        int num = s.ReadInt32();
+        int count = s.ReadInt32();
         // Clearing first means a read replaces the list rather than adding to it. A count of zero
         // or less leaves the list empty.
         entries.Clear();
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < count; i++)
         {
             CutoutInfoTableEntry cutoutInfoTableEntry = new CutoutInfoTableEntry();
             cutoutInfoTableEntry.Read(stream);

@@ -89,20 +89,20 @@ namespace SolneNia.Data.IO.Core.Geometry
     /// </summary>
     public static Matrix4x4 DeserializeMatrix4X3(this BinaryStreamWrapper s)
     {
-      Matrix4x4 identity = Matrix4x4.Identity;
-      identity.M11 = s.ReadFloat();
-      identity.M21 = s.ReadFloat();
-      identity.M31 = s.ReadFloat();
-      identity.M41 = s.ReadFloat();
-      identity.M12 = s.ReadFloat();
-      identity.M22 = s.ReadFloat();
-      identity.M32 = s.ReadFloat();
-      identity.M42 = s.ReadFloat();
-      identity.M13 = s.ReadFloat();
-      identity.M23 = s.ReadFloat();
-      identity.M33 = s.ReadFloat();
-      identity.M43 = s.ReadFloat();
-      return identity;
+      Matrix4x4 matrix = Matrix4x4.Identity;
+      matrix.M11 = s.ReadFloat();
+      matrix.M21 = s.ReadFloat();
+      matrix.M31 = s.ReadFloat();
+      matrix.M41 = s.ReadFloat();
+      matrix.M12 = s.ReadFloat();
+      matrix.M22 = s.ReadFloat();
+      matrix.M32 = s.ReadFloat();
+      matrix.M42 = s.ReadFloat();
+      matrix.M13 = s.ReadFloat();
+      matrix.M23 = s.ReadFloat();
+      matrix.M33 = s.ReadFloat();
+      matrix.M43 = s.ReadFloat();
+      return matrix;
     }
 
     public static void SerializeMatrix4X3(this BinaryStreamWrapper s, Matrix4x4 m)
@@ -131,10 +131,10 @@ namespace SolneNia.Data.IO.Core.Geometry
       Vector3 translation2 = other.Translation;
       if ((double) Math.Abs((translation1 - translation2).Length()) > 1E-05)
         return false;
-      Quaternion rotation = Quaternion.CreateFromRotationMatrix(self);
-      Quaternion quaternion = Quaternion.CreateFromRotationMatrix(other);
-      double num = (double) (1f - Math.Abs(Quaternion.Dot(rotation, quaternion)));
-      return !(Math.Abs(num) > 1E-05);
+      Quaternion selfRotation = Quaternion.CreateFromRotationMatrix(self);
+      Quaternion otherRotation = Quaternion.CreateFromRotationMatrix(other);
+      double rotationDifference = (double) (1f - Math.Abs(Quaternion.Dot(selfRotation, otherRotation)));
+      return !(Math.Abs(rotationDifference) > 1E-05);
     }
   }
 }
