@@ -411,12 +411,12 @@ namespace SolneNia.Data.IO.Tuning
 		protected long ReadOffset(BinaryReader s)
 		{
             long position = s.BaseStream.Position;
-			int num = s.ReadInt32();
-			if (num == SimDataBase.RELOFFSET_NULL)
+			int relOffset = s.ReadInt32();
+			if (relOffset == SimDataBase.RELOFFSET_NULL)
 			{
-				return (long)num;
+				return (long)relOffset;
 			}
-			return position + (long)num;
+			return position + (long)relOffset;
 		}
 
 		/// <summary>
@@ -600,15 +600,15 @@ namespace SolneNia.Data.IO.Tuning
 		{
             Stream baseStream = s.BaseStream;
 			long position = baseStream.Position;
-			int num = s.ReadInt32();
-			if (num == SimDataBase.RELOFFSET_NULL)
+			int relOffset = s.ReadInt32();
+			if (relOffset == SimDataBase.RELOFFSET_NULL)
 			{
 				return "";
 			}
-			long position2 = baseStream.Position;
-			baseStream.Position = position + (long)num;
+			long returnPosition = baseStream.Position;
+			baseStream.Position = position + (long)relOffset;
 			string result = this.ReadString(s);
-			baseStream.Position = position2;
+			baseStream.Position = returnPosition;
 			return result;
 		}
 
@@ -690,8 +690,8 @@ namespace SolneNia.Data.IO.Tuning
 		public override void Read(Stream stream)
 		{
 			BinaryReader binaryReader = new BinaryReader(stream, Encoding.ASCII);
-			string text = Encoding.ASCII.GetString(binaryReader.ReadBytes(4));
-			if (text != "DATA")
+			string fileId = Encoding.ASCII.GetString(binaryReader.ReadBytes(4));
+			if (fileId != "DATA")
 			{
 				throw new InvalidDataException("SimData resource has an invalid file identifier.");
 			}
@@ -699,29 +699,29 @@ namespace SolneNia.Data.IO.Tuning
             VersionResourceExtensions.CheckVersion(this, 257u, 0u);
 			// The table-info offset is relative to this field, and the schema offset to the field
 			// recorded below.
-			long position = stream.Position;
-			int num = binaryReader.ReadInt32();
-			int num2 = binaryReader.ReadInt32();
-            long position2 = stream.Position;
-			int num3 = binaryReader.ReadInt32();
+			long tableInfoOffsetPos = stream.Position;
+			int tableInfoOffset = binaryReader.ReadInt32();
+			int tableCount = binaryReader.ReadInt32();
+            long schemaOffsetPos = stream.Position;
+			int schemaOffset = binaryReader.ReadInt32();
 			int mnNumSchemas = binaryReader.ReadInt32();
 			// Version 257 and later carry one extra header word before the table infos.
 			if (version >= 257)
 			{
 				this.unused = binaryReader.ReadUInt32();
 			}
-			long num4 = position + (long)num;
+			long tableInfoStart = tableInfoOffsetPos + (long)tableInfoOffset;
 			// Table infos must start at the 16-byte boundary after the header and at the position
 			// the header's offset names; anything else aborts the read.
 			this.SeekToAlignment(stream, 15u);
-			if (stream.Position != num4)
+			if (stream.Position != tableInfoStart)
 			{
 				throw new Exception("Bad SimData offset");
 			}
 			// Each table info is 28 bytes: seven 4-byte fields.
-			SimDataBase.CheckEntryCount(stream, (long)num2, 28);
-			TableInfo[] array = new TableInfo[num2];
-			for (int i = 0; i < num2; i++)
+			SimDataBase.CheckEntryCount(stream, (long)tableCount, 28);
+			TableInfo[] tableInfos = new TableInfo[tableCount];
+			for (int i = 0; i < tableCount; i++)
 			{
 				TableInfo tableInfo = default(TableInfo);
 				tableInfo.mnName = this.ReadOffsetString(binaryReader);
@@ -735,15 +735,15 @@ namespace SolneNia.Data.IO.Tuning
 				tableInfo.mnRowOffsetPos = stream.Position;
 				tableInfo.mnRowOffset = binaryReader.ReadInt32();
 				tableInfo.mnRowCount = binaryReader.ReadUInt32();
-				array[i] = tableInfo;
+				tableInfos[i] = tableInfo;
 			}
             // Row data begins right after the table infos; the read returns here after walking the
             // schemas, columns and string pool.
-            long position3 = stream.Position;
-            long num5 = position2 + (long)num3;
-			stream.Position = num5;
+            long rowDataStart = stream.Position;
+            long schemaStart = schemaOffsetPos + (long)schemaOffset;
+			stream.Position = schemaStart;
 			SimDataBase.CheckEntryCount(stream, (long)mnNumSchemas, Schema.Size);
-			Schema[] array2 = new Schema[mnNumSchemas];
+			Schema[] schemas = new Schema[mnNumSchemas];
 			for (int j = 0; j < mnNumSchemas; j++)
 			{
 				Schema schema = new Schema();
@@ -758,15 +758,15 @@ namespace SolneNia.Data.IO.Tuning
 				schema.mnNumColumns = binaryReader.ReadUInt32();
 				SimDataBase.CheckEntryCount(stream, (long)schema.mnNumColumns, SchemaColumn.Size);
 				schema.Columns = new SchemaColumn[(uint)schema.mnNumColumns];
-				array2[j] = schema;
+				schemas[j] = schema;
 			}
 
             // Columns are read only after all schemas, because all schema headers come first and
             // the column records follow them in schema order.
             for (int k = 0; k < mnNumSchemas; k++)
 			{
-				Schema schema2 = array2[k];
-				for (int l = 0; l < schema2.mnNumColumns; l++)
+				Schema schema = schemas[k];
+				for (int l = 0; l < schema.mnNumColumns; l++)
 				{
 					SchemaColumn schemaColumn = new SchemaColumn();
 					schemaColumn.mnName = this.ReadOffsetString(binaryReader);
@@ -774,87 +774,87 @@ namespace SolneNia.Data.IO.Tuning
 					schemaColumn.mnDataType = (SimDataType)binaryReader.ReadUInt16();
 					schemaColumn.mnFlags = binaryReader.ReadUInt16();
 					schemaColumn.mnOffset = (long)binaryReader.ReadUInt32();
-					int num6 = binaryReader.ReadInt32();
-					if (num6 != SimDataBase.RELOFFSET_NULL)
+					int columnSchemaOffset = binaryReader.ReadInt32();
+					if (columnSchemaOffset != SimDataBase.RELOFFSET_NULL)
 					{
-						schemaColumn.mnSchemaOffset = stream.Position + (long)num6;
+						schemaColumn.mnSchemaOffset = stream.Position + (long)columnSchemaOffset;
 					}
 					else
 					{
 						schemaColumn.mnSchemaOffset = (long)SimDataBase.RELOFFSET_NULL;
 					}
-					schema2.Columns[l] = schemaColumn;
+					schema.Columns[l] = schemaColumn;
 				}
 			}
-			string text2 = null;
-			List<string> list = new List<string>();
+			string poolString = null;
+			List<string> stringPool = new List<string>();
 			// Consumes the string pool up to the end of the stream; the collected strings are not
 			// used further in this method.
 			while (stream.Position != stream.Length)
 			{
-				text2 = this.ReadString(binaryReader);
-				list.Add(text2);
+				poolString = this.ReadString(binaryReader);
+				stringPool.Add(poolString);
 			}
-			stream.Position = position3;
-            uint num7 = 0u;
-			uint num8 = 0u;
+			stream.Position = rowDataStart;
+            uint rowAlignment = 0u;
+			uint columnAlignment = 0u;
 			// Maps an absolute schema position to its index, or -1 when no schema starts there,
 			// which marks a table of plain values.
-			Func<long, int> func = delegate(long offset)
+			Func<long, int> findSchemaIndex = delegate(long offset)
 			{
 				for (int i = 0; i < mnNumSchemas; i++)
 				{
-					if (offset == array2[i].offset)
+					if (offset == schemas[i].offset)
 					{
 						return i;
 					}
 				}
 				return -1;
 			};
-			List<SimDataBase.table_data> list2 = new List<SimDataBase.table_data>();
-            long position4 = stream.Position;
-			for (int m = 0; m < num2; m++)
+			List<SimDataBase.table_data> tables = new List<SimDataBase.table_data>();
+            long dataStart = stream.Position;
+			for (int m = 0; m < tableCount; m++)
 			{
-				TableInfo tableInfo2 = array[m];
+				TableInfo tableInfo = tableInfos[m];
 				this.SeekToAlignment(stream, 15u);
 				// For this resource type each table's rows additionally start on a multiple of
 				// their row size; this only works when the row size is a power of two.
 				if (base.Key.Type == SimDataResource.Type)
 				{
-					this.SeekToAlignment(stream, tableInfo2.mnRowSize - 1u);
+					this.SeekToAlignment(stream, tableInfo.mnRowSize - 1u);
 				}
-				List<SimDataBase.row_data> list3 = new List<SimDataBase.row_data>();
-				string text3 = tableInfo2.mnName;
-				SimDataType mnDataType = tableInfo2.mnDataType;
-                num7 = 1u;
-				int num9 = func.Invoke(tableInfo2.mnSchemaOffset + tableInfo2.mnSchemaOffsetPos);
-				Schema schema3 = null;
-				string text4 = "";
-				if (num9 >= 0)
+				List<SimDataBase.row_data> rows = new List<SimDataBase.row_data>();
+				string tableName = tableInfo.mnName;
+				SimDataType mnDataType = tableInfo.mnDataType;
+                rowAlignment = 1u;
+				int schemaIndex = findSchemaIndex.Invoke(tableInfo.mnSchemaOffset + tableInfo.mnSchemaOffsetPos);
+				Schema rowSchema = null;
+				string schemaName = "";
+				if (schemaIndex >= 0)
 				{
-					schema3 = array2[num9];
-					text4 = schema3.mnName;
+					rowSchema = schemas[schemaIndex];
+					schemaName = rowSchema.mnName;
 				}
 				SimDataBase.table_data table = new SimDataBase.table_data
 				{
 					type = mnDataType.ToString(),
-					schema = text4,
-					name = text3
+					schema = schemaName,
+					name = tableName
 				};
-				for (int k2 = 0; k2 < tableInfo2.mnRowCount; k2++)
+				for (int rowIndex = 0; rowIndex < tableInfo.mnRowCount; rowIndex++)
 				{
 					SimDataBase.field_data data = null;
-					long offset2 = stream.Position;
+					long rowOffset = stream.Position;
 					// Schemaless tables hold one value per row, each padded to its type's
 					// alignment.
-					if (num9 < 0)
+					if (schemaIndex < 0)
 					{
-						long position5 = stream.Position;
-						data = this.ReadData(binaryReader, mnDataType, position4);
-						list3.Add(new SimDataBase.row_data
+						long valueOffset = stream.Position;
+						data = this.ReadData(binaryReader, mnDataType, dataStart);
+						rows.Add(new SimDataBase.row_data
 						{
 							table = table,
-							offset = position5,
+							offset = valueOffset,
 							data = new SimDataBase.column_data[]
 							{
 								new SimDataBase.column_data
@@ -865,79 +865,79 @@ namespace SolneNia.Data.IO.Tuning
 								}
 							}
 						});
-						num7 = SimDataBase.GetAlignmentForType(mnDataType);
-						this.SeekToAlignment(stream, num7 - 1u);
+						rowAlignment = SimDataBase.GetAlignmentForType(mnDataType);
+						this.SeekToAlignment(stream, rowAlignment - 1u);
 					}
 					else
 					{
-						ulong pos1 = (ulong)stream.Position;
+						ulong rowStart = (ulong)stream.Position;
 						// Columns are visited in offset order so the running end position can be
 						// checked against each column's declared offset.
-						List<SchemaColumn> list4 = schema3.Columns.OrderBy((SchemaColumn x) => x.mnOffset).ToList<SchemaColumn>();
-						List<SimDataBase.column_data> list5 = new List<SimDataBase.column_data>();
-						int num10 = 0;
-						for (int n = 0; n < schema3.mnNumColumns; n++)
+						List<SchemaColumn> columnsByOffset = rowSchema.Columns.OrderBy((SchemaColumn x) => x.mnOffset).ToList<SchemaColumn>();
+						List<SimDataBase.column_data> columns = new List<SimDataBase.column_data>();
+						int bytesRead = 0;
+						for (int n = 0; n < rowSchema.mnNumColumns; n++)
 						{
-							SchemaColumn schemaColumn2 = list4[n];
-							string text5 = schemaColumn2.mnName;
-							SimDataType mnDataType2 = schemaColumn2.mnDataType;
-							num8 = SimDataBase.GetAlignmentForType(mnDataType2);
-							long offset3 = (long)pos1 + schemaColumn2.mnOffset;
-							int num11 = 0;
-							uint alignmentForColumn = schemaColumn2.AlignmentForColumn;
+							SchemaColumn column = columnsByOffset[n];
+							string columnName = column.mnName;
+							SimDataType columnType = column.mnDataType;
+							columnAlignment = SimDataBase.GetAlignmentForType(columnType);
+							long columnPos = (long)rowStart + column.mnOffset;
+							int padding = 0;
+							uint alignmentForColumn = column.AlignmentForColumn;
 							// Expected padding before this column, e.g. 6 bytes used with 4-byte
 							// alignment gives 2 padding bytes, so the column should sit at offset
 							// 8. Mismatches are logged, not fatal.
-							long num12 = (long)num10 % (long)alignmentForColumn;
-							if (num12 > 0L)
+							long remainder = (long)bytesRead % (long)alignmentForColumn;
+							if (remainder > 0L)
 							{
-								num11 = (int)((long)alignmentForColumn - num12);
+								padding = (int)((long)alignmentForColumn - remainder);
 							}
-							if ((long)(num10 + num11) != schemaColumn2.mnOffset)
+							if ((long)(bytesRead + padding) != column.mnOffset)
 							{
 								BRADATOLog.Instance.Log(new InvalidDataException("Bad offset"));
 							}
-							if (this.PaddingCount(stream.Position, alignmentForColumn - 1u) != (long)num11)
+							if (this.PaddingCount(stream.Position, alignmentForColumn - 1u) != (long)padding)
 							{
 								BRADATOLog.Instance.Log(new InvalidDataException("Unexpected alignment"));
 							}
 							// The declared offset is authoritative for where the column is read,
 							// even when the checks above disagree.
-							stream.Position = offset3;
-							SimDataBase.field_data val = this.ReadData(binaryReader, mnDataType2, position4);
-							if (num8 > num7)
+							stream.Position = columnPos;
+							SimDataBase.field_data fieldData = this.ReadData(binaryReader, columnType, dataStart);
+							if (columnAlignment > rowAlignment)
 							{
-								num7 = num8;
+								rowAlignment = columnAlignment;
 							}
-							list5.Add(new SimDataBase.column_data
+							columns.Add(new SimDataBase.column_data
 							{
-								name = text5,
-								val = val,
-								type = mnDataType2
+								name = columnName,
+								val = fieldData,
+								type = columnType
 							});
-							num10 = (int)(stream.Position - (long)pos1);
+							bytesRead = (int)(stream.Position - (long)rowStart);
 						}
-						list3.Add(new SimDataBase.row_data
+						rows.Add(new SimDataBase.row_data
 						{
 							table = table,
-							offset = offset2,
-							data = list5
+							offset = rowOffset,
+							data = columns
 						});
 						// A row is padded to its widest column alignment and must then end at the
 						// schema size; a mismatch is only logged.
-						this.SeekToAlignment(stream, num7 - 1u);
-						long num13 = (long)pos1 + (long)array2[num9].mnSchemaSize;
-						if (stream.Position != num13)
+						this.SeekToAlignment(stream, rowAlignment - 1u);
+						long rowEnd = (long)rowStart + (long)schemas[schemaIndex].mnSchemaSize;
+						if (stream.Position != rowEnd)
 						{
 							BRADATOLog.Instance.Log(new InvalidDataException("Bad offset"));
 						}
 					}
 				}
-				table.rows = list3;
-				list2.Add(table);
+				table.rows = rows;
+				tables.Add(table);
 				this.SeekToAlignment(stream, 15u);
 			}
-			this.ProcessData(stream, list2, array2);
+			this.ProcessData(stream, tables, schemas);
 		}
 
 		/// <summary>
@@ -1018,10 +1018,10 @@ namespace SolneNia.Data.IO.Tuning
 								E.Add(this.process_row(row, find_data, schemas, true));
 							}
 							SimDataBase.table_data table2 = row.table;
-							int num = table2.rows.ToList<SimDataBase.row_data>().IndexOf(row);
+							int firstIndex = table2.rows.ToList<SimDataBase.row_data>().IndexOf(row);
 							for (int i = 1; i < vectorData.Count; i++)
 							{
-								SimDataBase.row_data row2 = table2.rows.ElementAt(num + i);
+								SimDataBase.row_data row2 = table2.rows.ElementAt(firstIndex + i);
 								if (!string.IsNullOrEmpty(row2.table.schema))
 								{
 									E.Add(new XElement(XName.Get("U"), new object[]
