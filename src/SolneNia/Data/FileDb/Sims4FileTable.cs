@@ -211,7 +211,7 @@ namespace SolneNia.Data.FileDb
         public static string PATH_SIMULATION = Path.Combine("Data", "Simulation");
         public static string PATH_GAME = Path.Combine("Game", "Bin");
 
-        private IResourceProvider ijk;
+        private IResourceProvider mMods;
 
         /// <summary>
         /// Packages found directly in this folder, beside the assembly, mark their metadata as
@@ -1808,15 +1808,15 @@ namespace SolneNia.Data.FileDb
         /// </summary>
         public IResourceProvider Mods
         {
-            get => this.ijk;
+            get => this.mMods;
             set
             {
-                if (object.Equals(this.ijk, value))
+                if (object.Equals(this.mMods, value))
                 {
                     return;
                 }
 
-                this.ijk = value;
+                this.mMods = value;
                 this.IsChanged = true;
                 this.OnPropertyChanged(nameof(this.Mods));
             }

@@ -14,7 +14,7 @@ namespace SolneNia.Data.IO
     {
         public static uint Type = 0xE0ED7129;
 
-        private List<Item> fjk;
+        private List<Item> _items;
 
         public MaxisWorldPipeline1Resource(IResourceKey key) : base(key)
         {
@@ -27,12 +27,12 @@ namespace SolneNia.Data.IO
 
         public List<Item> Items
         {
-            get => fjk;
+            get => _items;
             set
             {
-                if (Equals(fjk, value))
+                if (Equals(_items, value))
                     return;
-                fjk = value;
+                _items = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Items));
             }
@@ -69,46 +69,46 @@ namespace SolneNia.Data.IO
         /// </summary>
         public class Item : Serializable
         {
-            private ulong fjl;
-            private uint fjm;
-            private uint fjn;
-            private float fjo;
-            private Quaternion fjp;
-            private Vector3 fjq;
-            private float fjr;
+            private ulong _l1;
+            private uint _u1;
+            private uint _u2;
+            private float _f1;
+            private Quaternion _orientation;
+            private Vector3 _position;
+            private float _scale;
 
             public ulong L1
             {
-                get => fjl;
+                get => _l1;
                 set
                 {
-                    if (fjl == value)
+                    if (_l1 == value)
                         return;
-                    fjl = value;
+                    _l1 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(L1));
                 }
             }
             public uint U1
             {
-                get => fjm;
+                get => _u1;
                 set
                 {
-                    if (fjm == value)
+                    if (_u1 == value)
                         return;
-                    fjm = value;
+                    _u1 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(U1));
                 }
             }
             public uint U2
             {
-                get => fjn;
+                get => _u2;
                 set
                 {
-                    if (fjn == value)
+                    if (_u2 == value)
                         return;
-                    fjn = value;
+                    _u2 = value;
                     IsChanged = true;
                     // SpawnerName is looked up from U2, so its bindings are refreshed when U2
                     // changes.
@@ -118,12 +118,12 @@ namespace SolneNia.Data.IO
             }
             public float F1
             {
-                get => fjo;
+                get => _f1;
                 set
                 {
-                    if (fjo == value)
+                    if (_f1 == value)
                         return;
-                    fjo = value;
+                    _f1 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(F1));
                 }
@@ -131,36 +131,36 @@ namespace SolneNia.Data.IO
             
             public Quaternion Orientation
             {
-                get => fjp;
+                get => _orientation;
                 set
                 {
-                    if (fjp == value)
+                    if (_orientation == value)
                         return;
-                    fjp = value;
+                    _orientation = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Orientation));
                 }
             }
             public Vector3 Position
             {
-                get => fjq;
+                get => _position;
                 set
                 {
-                    if (fjq == value)
+                    if (_position == value)
                         return;
-                    fjq = value;
+                    _position = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Position));
                 }
             }
             public float Scale
             {
-                get => fjr;
+                get => _scale;
                 set
                 {
-                    if (fjr == value)
+                    if (_scale == value)
                         return;
-                    fjr = value;
+                    _scale = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Scale));
                 }

@@ -15,33 +15,33 @@ namespace SolneNia.Data.IO
 	/// </summary>
 	public class PassInfo : Serializable
 	{
-		private byte fcg;
-		private byte fch;
-		private List<byte> fci;
-		private List<uint> fcj;
+		private byte _opaquePass;
+		private byte _lightingPass;
+		private List<byte> _layerIDs;
+		private List<uint> _unused;
 
 		public byte OpaquePass
 		{
-			get { return fcg; }
-			set { if (fcg == value) return; fcg = value; IsChanged = true; OnPropertyChanged("OpaquePass"); }
+			get { return _opaquePass; }
+			set { if (_opaquePass == value) return; _opaquePass = value; IsChanged = true; OnPropertyChanged("OpaquePass"); }
 		}
 
 		public byte LightingPass
 		{
-			get { return fch; }
-			set { if (fch == value) return; fch = value; IsChanged = true; OnPropertyChanged("LightingPass"); }
+			get { return _lightingPass; }
+			set { if (_lightingPass == value) return; _lightingPass = value; IsChanged = true; OnPropertyChanged("LightingPass"); }
 		}
 
 		public List<byte> LayerIDs
 		{
-			get { return fci; }
-			set { if (Equals(fci, value)) return; fci = value; IsChanged = true; OnPropertyChanged("LayerIDs"); }
+			get { return _layerIDs; }
+			set { if (Equals(_layerIDs, value)) return; _layerIDs = value; IsChanged = true; OnPropertyChanged("LayerIDs"); }
 		}
 
 		public List<uint> Unused
 		{
-			get { return fcj; }
-			set { if (Equals(fcj, value)) return; fcj = value; IsChanged = true; OnPropertyChanged("Unused"); }
+			get { return _unused; }
+			set { if (Equals(_unused, value)) return; _unused = value; IsChanged = true; OnPropertyChanged("Unused"); }
 		}
 
 		public override void Read(Stream stream)
@@ -81,54 +81,54 @@ namespace SolneNia.Data.IO
 	/// </summary>
 	public class Chunk : Serializable
 	{
-		private uint fck;
-		private uint fcl;
-		private uint fcm;
-		private uint fcn;
-		private Vector2 fco;
-		private List<byte> fcp;
-		private List<LotInfo> fcq;
+		private uint _x;
+		private uint _z;
+		private uint _width;
+		private uint _depth;
+		private Vector2 _center;
+		private List<byte> _blendData;
+		private List<LotInfo> _lotInfoData;
 
 		public uint X
 		{
-			get { return fck; }
-			set { if (fck == value) return; fck = value; IsChanged = true; OnPropertyChanged("X"); }
+			get { return _x; }
+			set { if (_x == value) return; _x = value; IsChanged = true; OnPropertyChanged("X"); }
 		}
 
 		public uint Z
 		{
-			get { return fcl; }
-			set { if (fcl == value) return; fcl = value; IsChanged = true; OnPropertyChanged("Z"); }
+			get { return _z; }
+			set { if (_z == value) return; _z = value; IsChanged = true; OnPropertyChanged("Z"); }
 		}
 
 		public uint Width
 		{
-			get { return fcm; }
-			set { if (fcm == value) return; fcm = value; IsChanged = true; OnPropertyChanged("Width"); }
+			get { return _width; }
+			set { if (_width == value) return; _width = value; IsChanged = true; OnPropertyChanged("Width"); }
 		}
 
 		public uint Depth
 		{
-			get { return fcn; }
-			set { if (fcn == value) return; fcn = value; IsChanged = true; OnPropertyChanged("Depth"); }
+			get { return _depth; }
+			set { if (_depth == value) return; _depth = value; IsChanged = true; OnPropertyChanged("Depth"); }
 		}
 
 		public Vector2 Center
 		{
-			get { return fco; }
-			set { if (fco == value) return; fco = value; IsChanged = true; OnPropertyChanged("Center"); }
+			get { return _center; }
+			set { if (_center == value) return; _center = value; IsChanged = true; OnPropertyChanged("Center"); }
 		}
 
 		public List<byte> BlendData
 		{
-			get { return fcp; }
-			set { if (Equals(fcp, value)) return; fcp = value; IsChanged = true; OnPropertyChanged("BlendData"); }
+			get { return _blendData; }
+			set { if (Equals(_blendData, value)) return; _blendData = value; IsChanged = true; OnPropertyChanged("BlendData"); }
 		}
 
 		public List<LotInfo> LotInfoData
 		{
-			get { return fcq; }
-			set { if (Equals(fcq, value)) return; fcq = value; IsChanged = true; OnPropertyChanged("LotInfoData"); }
+			get { return _lotInfoData; }
+			set { if (Equals(_lotInfoData, value)) return; _lotInfoData = value; IsChanged = true; OnPropertyChanged("LotInfoData"); }
 		}
 
 		public Chunk()
@@ -187,19 +187,19 @@ namespace SolneNia.Data.IO
 	/// </summary>
 	public class LotInfo : Serializable
 	{
-		private ulong fcr;
-		private List<PassInfo> fcs;
+		private ulong _lotID;
+		private List<PassInfo> _passInfoData;
 
 		public ulong LotID
 		{
-			get { return fcr; }
-			set { if (fcr == value) return; fcr = value; IsChanged = true; OnPropertyChanged("LotID"); }
+			get { return _lotID; }
+			set { if (_lotID == value) return; _lotID = value; IsChanged = true; OnPropertyChanged("LotID"); }
 		}
 
 		public List<PassInfo> PassInfoData
 		{
-			get { return fcs; }
-			set { if (Equals(fcs, value)) return; fcs = value; IsChanged = true; OnPropertyChanged("PassInfoData"); }
+			get { return _passInfoData; }
+			set { if (Equals(_passInfoData, value)) return; _passInfoData = value; IsChanged = true; OnPropertyChanged("PassInfoData"); }
 		}
 
 		public override void Read(Stream stream)
@@ -227,19 +227,19 @@ namespace SolneNia.Data.IO
 	/// </summary>
 	public class ColorMap : Serializable
 	{
-		private ResourceKey fct;
-		private string fcu;
+		private ResourceKey _key;
+		private string _path;
 
 		public ResourceKey Key
 		{
-			get { return fct; }
-			set { if (Equals(fct, value)) return; fct = value; IsChanged = true; OnPropertyChanged("Key"); }
+			get { return _key; }
+			set { if (Equals(_key, value)) return; _key = value; IsChanged = true; OnPropertyChanged("Key"); }
 		}
 
 		public string Path
 		{
-			get { return fcu; }
-			set { if (string.Equals(fcu, value)) return; fcu = value; IsChanged = true; OnPropertyChanged("Path"); }
+			get { return _path; }
+			set { if (string.Equals(_path, value)) return; _path = value; IsChanged = true; OnPropertyChanged("Path"); }
 		}
 
 		public override void Read(Stream stream)
@@ -298,23 +298,23 @@ namespace SolneNia.Data.IO
 	{
 		public static uint Type = 0x9063660Du;
 
-		private ushort fcv;
-		private uint fcw;
-		private uint fcx;
-		private uint fcy;
-		private uint fcz;
-		private uint fda;
-		private List<ColorMap> fdb;
-		private List<ColorMapProperties> fdc;
-		private uint fdd;
-		private uint fde;
-		private uint fdf;
-		private uint fdg;
-		private uint fdh;
-		private List<Chunk> fdi;
-		private ResourceKey fdj;
-		private string fdk;
-		private uint fdl;
+		private ushort _version;
+		private uint _groupID;
+		private uint _mapWidth;
+		private uint _mapHeight;
+		private uint _gridScale;
+		private uint _heightScale;
+		private List<ColorMap> _colorMapData;
+		private List<ColorMapProperties> _colormapPropertiesData;
+		private uint _highLODMaxVertices;
+		private uint _lowLODMaxVertices;
+		private uint _highLODMaxChunkVertices;
+		private uint _lowLODMaxChunkVertices;
+		private uint _heightToleranceFraction;
+		private List<Chunk> _chunkData;
+		private ResourceKey _specularCubeTexture;
+		private string _specularCubeTexturePath;
+		private uint _u1;
 
 		public TerrainDataResource(IResourceKey key) : base(key)
 		{
@@ -330,100 +330,100 @@ namespace SolneNia.Data.IO
 
 		public ushort Version
 		{
-			get { return fcv; }
+			get { return _version; }
 			// Raises the change notice under the explicit interface name as well, so bindings to
 			// IVersionResource.Version refresh too.
-			set { if (fcv == value) return; fcv = value; IsChanged = true; OnPropertyChanged("SolneNia.Data.IO.Core.IVersionResource.Version"); OnPropertyChanged("Version"); }
+			set { if (_version == value) return; _version = value; IsChanged = true; OnPropertyChanged("SolneNia.Data.IO.Core.IVersionResource.Version"); OnPropertyChanged("Version"); }
 		}
 
 		public uint GroupID
 		{
-			get { return fcw; }
-			set { if (fcw == value) return; fcw = value; IsChanged = true; OnPropertyChanged("GroupID"); }
+			get { return _groupID; }
+			set { if (_groupID == value) return; _groupID = value; IsChanged = true; OnPropertyChanged("GroupID"); }
 		}
 
 		public uint MapWidth
 		{
-			get { return fcx; }
-			set { if (fcx == value) return; fcx = value; IsChanged = true; OnPropertyChanged("MapWidth"); }
+			get { return _mapWidth; }
+			set { if (_mapWidth == value) return; _mapWidth = value; IsChanged = true; OnPropertyChanged("MapWidth"); }
 		}
 
 		public uint MapHeight
 		{
-			get { return fcy; }
-			set { if (fcy == value) return; fcy = value; IsChanged = true; OnPropertyChanged("MapHeight"); }
+			get { return _mapHeight; }
+			set { if (_mapHeight == value) return; _mapHeight = value; IsChanged = true; OnPropertyChanged("MapHeight"); }
 		}
 
 		public uint GridScale
 		{
-			get { return fcz; }
-			set { if (fcz == value) return; fcz = value; IsChanged = true; OnPropertyChanged("GridScale"); }
+			get { return _gridScale; }
+			set { if (_gridScale == value) return; _gridScale = value; IsChanged = true; OnPropertyChanged("GridScale"); }
 		}
 
 		public uint HeightScale
 		{
-			get { return fda; }
-			set { if (fda == value) return; fda = value; IsChanged = true; OnPropertyChanged("HeightScale"); }
+			get { return _heightScale; }
+			set { if (_heightScale == value) return; _heightScale = value; IsChanged = true; OnPropertyChanged("HeightScale"); }
 		}
 
 		public List<ColorMap> ColorMapData
 		{
-			get { return fdb; }
-			set { if (Equals(fdb, value)) return; fdb = value; IsChanged = true; OnPropertyChanged("ColorMapData"); }
+			get { return _colorMapData; }
+			set { if (Equals(_colorMapData, value)) return; _colorMapData = value; IsChanged = true; OnPropertyChanged("ColorMapData"); }
 		}
 
 		public List<ColorMapProperties> ColormapPropertiesData
 		{
-			get { return fdc; }
-			set { if (Equals(fdc, value)) return; fdc = value; IsChanged = true; OnPropertyChanged("ColormapPropertiesData"); }
+			get { return _colormapPropertiesData; }
+			set { if (Equals(_colormapPropertiesData, value)) return; _colormapPropertiesData = value; IsChanged = true; OnPropertyChanged("ColormapPropertiesData"); }
 		}
 
 		public uint HighLODMaxVertices
 		{
-			get { return fdd; }
-			set { if (fdd == value) return; fdd = value; IsChanged = true; OnPropertyChanged("HighLODMaxVertices"); }
+			get { return _highLODMaxVertices; }
+			set { if (_highLODMaxVertices == value) return; _highLODMaxVertices = value; IsChanged = true; OnPropertyChanged("HighLODMaxVertices"); }
 		}
 
 		public uint LowLODMaxVertices
 		{
-			get { return fde; }
-			set { if (fde == value) return; fde = value; IsChanged = true; OnPropertyChanged("LowLODMaxVertices"); }
+			get { return _lowLODMaxVertices; }
+			set { if (_lowLODMaxVertices == value) return; _lowLODMaxVertices = value; IsChanged = true; OnPropertyChanged("LowLODMaxVertices"); }
 		}
 
 		public uint HighLODMaxChunkVertices
 		{
-			get { return fdf; }
-			set { if (fdf == value) return; fdf = value; IsChanged = true; OnPropertyChanged("HighLODMaxChunkVertices"); }
+			get { return _highLODMaxChunkVertices; }
+			set { if (_highLODMaxChunkVertices == value) return; _highLODMaxChunkVertices = value; IsChanged = true; OnPropertyChanged("HighLODMaxChunkVertices"); }
 		}
 
 		public uint LowLODMaxChunkVertices
 		{
-			get { return fdg; }
-			set { if (fdg == value) return; fdg = value; IsChanged = true; OnPropertyChanged("LowLODMaxChunkVertices"); }
+			get { return _lowLODMaxChunkVertices; }
+			set { if (_lowLODMaxChunkVertices == value) return; _lowLODMaxChunkVertices = value; IsChanged = true; OnPropertyChanged("LowLODMaxChunkVertices"); }
 		}
 
 		public uint HeightToleranceFraction
 		{
-			get { return fdh; }
-			set { if (fdh == value) return; fdh = value; IsChanged = true; OnPropertyChanged("HeightToleranceFraction"); }
+			get { return _heightToleranceFraction; }
+			set { if (_heightToleranceFraction == value) return; _heightToleranceFraction = value; IsChanged = true; OnPropertyChanged("HeightToleranceFraction"); }
 		}
 
 		public List<Chunk> ChunkData
 		{
-			get { return fdi; }
-			set { if (Equals(fdi, value)) return; fdi = value; IsChanged = true; OnPropertyChanged("ChunkData"); }
+			get { return _chunkData; }
+			set { if (Equals(_chunkData, value)) return; _chunkData = value; IsChanged = true; OnPropertyChanged("ChunkData"); }
 		}
 
 		public ResourceKey SpecularCubeTexture
 		{
-			get { return fdj; }
-			set { if (Equals(fdj, value)) return; fdj = value; IsChanged = true; OnPropertyChanged("SpecularCubeTexture"); }
+			get { return _specularCubeTexture; }
+			set { if (Equals(_specularCubeTexture, value)) return; _specularCubeTexture = value; IsChanged = true; OnPropertyChanged("SpecularCubeTexture"); }
 		}
 
 		public string SpecularCubeTexturePath
 		{
-			get { return fdk; }
-			set { if (string.Equals(fdk, value)) return; fdk = value; IsChanged = true; OnPropertyChanged("SpecularCubeTexturePath"); }
+			get { return _specularCubeTexturePath; }
+			set { if (string.Equals(_specularCubeTexturePath, value)) return; _specularCubeTexturePath = value; IsChanged = true; OnPropertyChanged("SpecularCubeTexturePath"); }
 		}
 
 		/// <summary>
@@ -433,8 +433,8 @@ namespace SolneNia.Data.IO
 
 		public uint U1
 		{
-			get { return fdl; }
-			set { if (fdl == value) return; fdl = value; IsChanged = true; OnPropertyChanged("U1"); }
+			get { return _u1; }
+			set { if (_u1 == value) return; _u1 = value; IsChanged = true; OnPropertyChanged("U1"); }
 		}
 
 		public override void Read(Stream stream)
@@ -578,13 +578,13 @@ namespace SolneNia.Data.IO
 			public uint U4 { get; set; }
 		}
 
-		private uint fdm;
-		private List<Item> fdn;
+		private uint _version;
+		private List<Item> _items;
 
 		public uint Version
 		{
-			get { return fdm; }
-			set { if (fdm == value) return; fdm = value; IsChanged = true; OnPropertyChanged("Version"); }
+			get { return _version; }
+			set { if (_version == value) return; _version = value; IsChanged = true; OnPropertyChanged("Version"); }
 		}
 
 		public UnknownWorld2Resource(IResourceKey key) : base(key)
@@ -598,8 +598,8 @@ namespace SolneNia.Data.IO
 
 		public List<Item> Items
 		{
-			get { return fdn; }
-			set { if (Equals(fdn, value)) return; fdn = value; IsChanged = true; OnPropertyChanged("Items"); }
+			get { return _items; }
+			set { if (Equals(_items, value)) return; _items = value; IsChanged = true; OnPropertyChanged("Items"); }
 		}
 
 		public override void Read(Stream stream)

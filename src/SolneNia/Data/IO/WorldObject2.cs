@@ -9,8 +9,8 @@ namespace SolneNia.Data.IO
     /// </summary>
     public class WorldObject2 : Serializable
     {
-        private WorldLocator fjs;
-        private uint fjt;
+        private WorldLocator _locator;
+        private uint _u1;
 
         public WorldObject2()
         {
@@ -19,12 +19,12 @@ namespace SolneNia.Data.IO
 
         public WorldLocator Locator
         {
-            get => fjs;
+            get => _locator;
             set
             {
-                if (Equals(fjs, value))
+                if (Equals(_locator, value))
                     return;
-                fjs = value;
+                _locator = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Locator));
             }
@@ -32,12 +32,12 @@ namespace SolneNia.Data.IO
 
         public uint U1
         {
-            get => fjt;
+            get => _u1;
             set
             {
-                if (fjt == value)
+                if (_u1 == value)
                     return;
-                fjt = value;
+                _u1 = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(U1));
             }

@@ -19,11 +19,11 @@ namespace SolneNia.Data.IO
         public static uint Type = 0x6F40796A;
         public const string Tag = "WRPR";
 
-        private uint fip;
-        private BoundingBox fiq;
-        private List<Item> fir;
-        private List<Vector2> fis;
-        private List<Item2> fit;
+        private uint _version;
+        private BoundingBox _bounds;
+        private List<Item> _items;
+        private List<Vector2> _list2;
+        private List<Item2> _list3;
 
 
         public WorldRoadPolysResource(IResourceKey key) : base(key)
@@ -43,36 +43,36 @@ namespace SolneNia.Data.IO
 
         public uint Version
         {
-            get => fip;
+            get => _version;
             set
             {
-                if (fip == value)
+                if (_version == value)
                     return;
-                fip = value;
+                _version = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Version));
             }
         }
         public BoundingBox Bounds
         {
-            get => fiq;
+            get => _bounds;
             set
             {
-                if (Equals(fiq, value))
+                if (Equals(_bounds, value))
                     return;
-                fiq = value;
+                _bounds = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Bounds));
             }
         }
         public List<Item> Items
         {
-            get => fir;
+            get => _items;
             set
             {
-                if (Equals(fir, value))
+                if (Equals(_items, value))
                     return;
-                fir = value;
+                _items = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Items));
             }
@@ -133,24 +133,24 @@ namespace SolneNia.Data.IO
 
         public List<Vector2> List2
         {
-            get => fis;
+            get => _list2;
             set
             {
-                if (Equals(fis, value))
+                if (Equals(_list2, value))
                     return;
-                fis = value;
+                _list2 = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(List2));
             }
         }
         public List<Item2> List3
         {
-            get => fit;
+            get => _list3;
             set
             {
-                if (Equals(fit, value))
+                if (Equals(_list3, value))
                     return;
-                fit = value;
+                _list3 = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(List3));
             }
@@ -190,7 +190,7 @@ namespace SolneNia.Data.IO
         /// </summary>
         public class Item : Serializable
         {
-            private List<Vector3> fiu;
+            private List<Vector3> _vectors;
 
             public Item()
             {
@@ -199,12 +199,12 @@ namespace SolneNia.Data.IO
 
             public List<Vector3> Vectors
             {
-                get => fiu;
+                get => _vectors;
                 set
                 {
-                    if (Equals(fiu, value))
+                    if (Equals(_vectors, value))
                         return;
-                    fiu = value;
+                    _vectors = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Vectors));
                 }
@@ -242,58 +242,58 @@ namespace SolneNia.Data.IO
         /// </summary>
         public class Item2 : Serializable
         {
-            private float fiv;
-            private float fiw;
-            private float fix;
-            private float fiy;
-            private uint fiz;
-            private uint fja;
-            private uint fjb;
+            private float _f1;
+            private float _f2;
+            private float _f3;
+            private float _f4;
+            private uint _u1;
+            private uint _u2;
+            private uint _u3;
 
             public float F1
             {
-                get => fiv;
+                get => _f1;
                 set
                 {
-                    if (fiv == value)
+                    if (_f1 == value)
                         return;
-                    fiv = value;
+                    _f1 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(F1));
                 }
             }
             public float F2
             {
-                get => fiw;
+                get => _f2;
                 set
                 {
-                    if (fiw == value)
+                    if (_f2 == value)
                         return;
-                    fiw = value;
+                    _f2 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(F2));
                 }
             }
             public float F3
             {
-                get => fix;
+                get => _f3;
                 set
                 {
-                    if (fix == value)
+                    if (_f3 == value)
                         return;
-                    fix = value;
+                    _f3 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(F3));
                 }
             }
             public float F4
             {
-                get => fiy;
+                get => _f4;
                 set
                 {
-                    if (fiy == value)
+                    if (_f4 == value)
                         return;
-                    fiy = value;
+                    _f4 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(F4));
                 }
@@ -301,36 +301,36 @@ namespace SolneNia.Data.IO
 
             public uint U1
             {
-                get => fiz;
+                get => _u1;
                 set
                 {
-                    if (fiz == value)
+                    if (_u1 == value)
                         return;
-                    fiz = value;
+                    _u1 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(U1));
                 }
             }
             public uint U2
             {
-                get => fja;
+                get => _u2;
                 set
                 {
-                    if (fja == value)
+                    if (_u2 == value)
                         return;
-                    fja = value;
+                    _u2 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(U2));
                 }
             }
             public uint U3
             {
-                get => fjb;
+                get => _u3;
                 set
                 {
-                    if (fjb == value)
+                    if (_u3 == value)
                         return;
-                    fjb = value;
+                    _u3 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(U3));
                 }

@@ -17,7 +17,7 @@ namespace SolneNia.Data.IO
     {
         public static uint Type = 0x5BE29703;
 
-        private List<VFXItem> fjc;
+        private List<VFXItem> _items;
 
         public WorldVisualEffectsInfoResource(IResourceKey key) : base(key)
         {
@@ -30,12 +30,12 @@ namespace SolneNia.Data.IO
 
         public List<VFXItem> Items
         {
-            get => fjc;
+            get => _items;
             set
             {
-                if (Equals(fjc, value))
+                if (Equals(_items, value))
                     return;
-                fjc = value;
+                _items = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Items));
             }
@@ -72,13 +72,13 @@ namespace SolneNia.Data.IO
         /// </summary>
         public class VFXItem : Serializable
         {
-            private ulong fjd;
-            private uint fje;
-            private ulong fjf;
-            private Quaternion fjg;
-            private Vector3 fjh;
-            private float fji;
-            private ulong fjj;
+            private ulong _objectId;
+            private uint _u1;
+            private ulong _definitionInstance;
+            private Quaternion _orientation;
+            private Vector3 _position;
+            private float _scale;
+            private ulong _vfxNameHash;
 
             public VFXItem()
             {
@@ -88,36 +88,36 @@ namespace SolneNia.Data.IO
 
             public ulong ObjectId
             {
-                get => fjd;
+                get => _objectId;
                 set
                 {
-                    if (fjd == value)
+                    if (_objectId == value)
                         return;
-                    fjd = value;
+                    _objectId = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(ObjectId));
                 }
             }
             public uint U1
             {
-                get => fje;
+                get => _u1;
                 set
                 {
-                    if (fje == value)
+                    if (_u1 == value)
                         return;
-                    fje = value;
+                    _u1 = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(U1));
                 }
             }
             public ulong DefinitionInstance
             {
-                get => fjf;
+                get => _definitionInstance;
                 set
                 {
-                    if (fjf == value)
+                    if (_definitionInstance == value)
                         return;
-                    fjf = value;
+                    _definitionInstance = value;
                     IsChanged = true;
                     // DefinitionName is computed from this value, so bindings to it are told to
                     // refresh as well.
@@ -136,48 +136,48 @@ namespace SolneNia.Data.IO
 
             public Quaternion Orientation
             {
-                get => fjg;
+                get => _orientation;
                 set
                 {
-                    if (fjg == value)
+                    if (_orientation == value)
                         return;
-                    fjg = value;
+                    _orientation = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Orientation));
                 }
             }
             public Vector3 Position
             {
-                get => fjh;
+                get => _position;
                 set
                 {
-                    if (fjh == value)
+                    if (_position == value)
                         return;
-                    fjh = value;
+                    _position = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Position));
                 }
             }
             public float Scale
             {
-                get => fji;
+                get => _scale;
                 set
                 {
-                    if (fji == value)
+                    if (_scale == value)
                         return;
-                    fji = value;
+                    _scale = value;
                     IsChanged = true;
                     OnPropertyChanged(nameof(Scale));
                 }
             }
             public ulong VFXNameHash
             {
-                get => fjj;
+                get => _vfxNameHash;
                 set
                 {
-                    if (fjj == value)
+                    if (_vfxNameHash == value)
                         return;
-                    fjj = value;
+                    _vfxNameHash = value;
                     IsChanged = true;
                     // VFXName is derived from the hash through the lookup table, so its listeners
                     // are notified too.

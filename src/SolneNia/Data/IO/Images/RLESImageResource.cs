@@ -32,12 +32,12 @@ namespace SolneNia.Data.IO.Images
         [Browsable(false)]
         public byte[] DDS
         {
-            get { return ftg; }
+            get { return _dds; }
             set
             {
-                if (object.Equals(ftg, value))
+                if (object.Equals(_dds, value))
                     return;
-                ftg = value;
+                _dds = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(RawImageData));
                 OnPropertyChanged(nameof(Bitmap));
@@ -47,7 +47,7 @@ namespace SolneNia.Data.IO.Images
         /// <summary>
         /// Backing store for DDS; holds the diffuse part extracted by Read.
         /// </summary>
-        private byte[] ftg;
+        private byte[] _dds;
 
         public override void Dispose()
         {

@@ -20,23 +20,23 @@ namespace SolneNia.Data.IO.Package {
         public static uint Type = FNV.Hash32("BRADATOMergedPackageManifest");
 
         #region Properties
-        private MergedFolderItem fns;
+        private MergedFolderItem _root;
         public MergedFolderItem Root {
-            get => fns;
+            get => _root;
             set {
-                if (Equals(fns, value)) return;
-                fns = value;
+                if (Equals(_root, value)) return;
+                _root = value;
                 IsChanged = true;
                 OnPropertyChanged("Root");
             }
         }
 
-        private uint fnt;
+        private uint _version;
         public uint Version {
-            get => fnt;
+            get => _version;
             set {
-                if (fnt == value) return;
-                fnt = value;
+                if (_version == value) return;
+                _version = value;
                 IsChanged = true;
                 OnPropertyChanged("Version");
             }

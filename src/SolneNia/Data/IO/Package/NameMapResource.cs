@@ -13,23 +13,23 @@ namespace SolneNia.Data.IO.Package {
         public static uint Type = 0x0166038C;
 
         #region Properties
-        private uint fol;
+        private uint _version;
         public uint Version {
-            get => fol;
+            get => _version;
             set {
-                if (fol == value) return;
-                fol = value;
+                if (_version == value) return;
+                _version = value;
                 IsChanged = true;
                 OnPropertyChanged("Version");
             }
         }
 
-        private ObservableCollection<Entry> fom;
+        private ObservableCollection<Entry> _entries;
         public ObservableCollection<Entry> Entries {
-            get => fom;
+            get => _entries;
             set {
-                if (Equals(fom, value)) return;
-                fom = value;
+                if (Equals(_entries, value)) return;
+                _entries = value;
                 IsChanged = true;
                 OnPropertyChanged("Entries");
             }
@@ -76,23 +76,23 @@ namespace SolneNia.Data.IO.Package {
         /// </summary>
         public class Entry : Serializable {
             #region Properties
-            private ulong fon;
+            private ulong _instance;
             public ulong Instance {
-                get => fon;
+                get => _instance;
                 set {
-                    if (fon == value) return;
-                    fon = value;
+                    if (_instance == value) return;
+                    _instance = value;
                     IsChanged = true;
                     OnPropertyChanged("Instance");
                 }
             }
 
-            private string foo;
+            private string _name;
             public string Name {
-                get => foo;
+                get => _name;
                 set {
-                    if (string.Equals(foo, value, StringComparison.Ordinal)) return;
-                    foo = value;
+                    if (string.Equals(_name, value, StringComparison.Ordinal)) return;
+                    _name = value;
                     IsChanged = true;
                     OnPropertyChanged("Name");
                 }

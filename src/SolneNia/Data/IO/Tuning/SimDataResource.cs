@@ -17,7 +17,7 @@ namespace SolneNia.Data.IO.Tuning
     {
         public static uint Type = 0x545AC67A;
 
-        private byte[] ihb;
+        private byte[] _actualData;
         public SimDataResource(IResourceKey key) : base(key) { }
         public SimDataResource() : this(new ResourceKey(Type)) { }
 
@@ -25,14 +25,14 @@ namespace SolneNia.Data.IO.Tuning
         [Browsable(false)]
         public byte[] ActualData
         {
-            get => ihb;
+            get => _actualData;
             set
             {
-                if (Equals(ihb, value))
+                if (Equals(_actualData, value))
                 {
                     return;
                 }
-                ihb = value;
+                _actualData = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(ActualData));
             }
