@@ -56,12 +56,12 @@ public abstract class ResourceHandle : ViewModelBase, IResourceHandle, IResource
     /// </summary>
     public int CompareTo(IResourceKey other)
     {
-        int num = Instance.CompareTo(other.Instance);
-        if (num == 0)
-            num = Type.CompareTo(other.Type);
-        if (num == 0)
-            num = Group.CompareTo(other.Group);
-        return num;
+        int result = Instance.CompareTo(other.Instance);
+        if (result == 0)
+            result = Type.CompareTo(other.Type);
+        if (result == 0)
+            result = Group.CompareTo(other.Group);
+        return result;
     }
 
     /// <summary>

@@ -255,23 +255,23 @@ public class JNGCompress : WindowsTextureCompress, ITextureCompress
             // Layout: a 4-byte length, five 4-byte values that are read and skipped, then the
             // payload; payload starts at byte 24.
             var count = br.ReadInt32();
-            var array = new uint[5];
-            for (var i = 0; i < array.Length; i++)
+            var header = new uint[5];
+            for (var i = 0; i < header.Length; i++)
             {
-                array[i] = br.ReadUInt32();
+                header[i] = br.ReadUInt32();
             }
 
-            var array2 = new byte[8] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            var key = new byte[8] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             var buffer = br.ReadBytes(count);
-            var array3 = new byte[buffer.Length];
+            var result = new byte[buffer.Length];
             for (var i = 0; i < count; i++)
             {
                 // The key repeats every 8 bytes. If fewer than count bytes remain, buffer is
                 // shorter and this indexing throws.
-                array3[i] = (byte)(buffer[i] ^ array2[i % array2.Length]);
+                result[i] = (byte)(buffer[i] ^ key[i % key.Length]);
             }
 
-            return array3;
+            return result;
         }
     }
 

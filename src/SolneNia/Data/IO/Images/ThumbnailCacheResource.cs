@@ -88,9 +88,9 @@ public class ThumbnailCacheResource : PackedResource, IVersionResource
         this.CheckVersion(8u, 0u);
         NextInstanceValue = binaryStreamWrapper.ReadUInt64();
         // An entry count of 0 yields an empty list.
-        uint num = binaryStreamWrapper.ReadUInt32();
+        uint entryCount = binaryStreamWrapper.ReadUInt32();
         Entries.Clear();
-        for (uint num2 = 0u; num2 < num; num2++)
+        for (uint i = 0u; i < entryCount; i++)
         {
             // Each entry reads directly from the same stream, so the stream position carries on
             // from one entry to the next.

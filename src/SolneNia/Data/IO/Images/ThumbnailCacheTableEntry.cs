@@ -455,7 +455,7 @@ public class ThumbnailCacheTableEntry : Serializable
         IsPresent = binaryStreamWrapper.ReadByte();
         // This stays 0 unless an OBJECT or MODEL payload is read, where it holds the packed
         // count-and-flags word.
-        uint num = 0u;
+        uint countAndFlags = 0u;
         // The type-specific payload exists only when IsPresent is nonzero. Otherwise the resource
         // key follows straight after IsPresent.
         if (IsPresent > 0)
@@ -511,13 +511,13 @@ public class ThumbnailCacheTableEntry : Serializable
                         // One word packs the flags into its top 12 bits and the model count into
                         // its low 20 bits. For example, 0x80000003 means flag 0x80000000 is set
                         // and there are 3 models.
-                        num = binaryStreamWrapper.ReadUInt32();
-                        Flags = num & 0xFFF00000u;
-                        uint num2 = num & 0xFFFFFu;
+                        countAndFlags = binaryStreamWrapper.ReadUInt32();
+                        Flags = countAndFlags & 0xFFF00000u;
+                        uint modelCount = countAndFlags & 0xFFFFFu;
                         // The list is cleared first so that reading twice into the same entry does
                         // not append duplicate models.
                         Models.Clear();
-                        for (int i = 0; i < num2; i++)
+                        for (int i = 0; i < modelCount; i++)
                         {
                             ThumbnailModel thumbnailModel = new ThumbnailModel();
                             thumbnailModel.ModelKey = binaryStreamWrapper.ReadUInt64();
@@ -651,9 +651,9 @@ public class ThumbnailCacheTableEntry : Serializable
                         // 0xFFFFF models would spill into the flag bits, and Read would then split
                         // the word differently. Flags is expected to keep its low 20 bits clear,
                         // as Read leaves it.
-                        uint num = (uint)Models.Count;
-                        num |= Flags;
-                        binaryStreamWrapper.Write(num);
+                        uint countAndFlags = (uint)Models.Count;
+                        countAndFlags |= Flags;
+                        binaryStreamWrapper.Write(countAndFlags);
                         foreach (ThumbnailModel model in Models)
                         {
                             binaryStreamWrapper.Write(model.ModelKey);

@@ -254,7 +254,7 @@ namespace SolneNia.Data.IO.Locale
 
             compressed = r.ReadByte();
 
-            ulong num = r.ReadUInt64();
+            ulong entryCount = r.ReadUInt64();
             this.reserved = r.ReadBytes(2);
             // Read only to advance the stream; Write recomputes it from the entries through
             // DataLength.
@@ -262,7 +262,7 @@ namespace SolneNia.Data.IO.Locale
 
             entries = new List<Entry>();
             // The entry count is 64-bit in the file but the loop counter is 32-bit.
-            for (uint i = 0; i < num; i++)
+            for (uint i = 0; i < entryCount; i++)
             {
                 var entry = new Entry();
                 entry.Read(stream);

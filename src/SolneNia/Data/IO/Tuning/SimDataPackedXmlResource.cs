@@ -118,16 +118,16 @@ namespace SolneNia.Data.IO.Tuning {
                     }
 
                     if ((d.child_offset & RELOFFSET_NULL) == 0) {
-                        foreach (var el4 in children[d.child_offset]) {
-                            var child = data[el4];
+                        foreach (var childOffset in children[d.child_offset]) {
+                            var child = data[childOffset];
                             
-                            object obj1234;
+                            object copy;
                             // Children are added as copies because an element can be referenced
                             // from several parents.
-                            if (child.node is XText) obj1234 = new XText((XText) child.node);
-                            else obj1234 = CopyXStreamingElement((XStreamingElement) child.node);
+                            if (child.node is XText) copy = new XText((XText) child.node);
+                            else copy = CopyXStreamingElement((XStreamingElement) child.node);
                             
-                            xStreamingElement.Add(obj1234);
+                            xStreamingElement.Add(copy);
                         }
                     }
                 }

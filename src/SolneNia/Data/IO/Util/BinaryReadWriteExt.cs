@@ -88,28 +88,28 @@ namespace SolneNia.Data.IO.Util
 		{
 			// An explicit count skips reading a prefix. An unrecognised IntSize leaves the count
 			// at 0, so nothing is read.
-			ulong num = count ?? 0;
+			ulong itemCount = count ?? 0;
 			if (!count.HasValue)
 			{
 				switch (i)
 				{
 				case IntSize.DWORD:
-					num = s.ReadUInt32();
+					itemCount = s.ReadUInt32();
 					break;
 				case IntSize.BYTE:
-					num = s.ReadByte();
+					itemCount = s.ReadByte();
 					break;
 				case IntSize.WORD:
-					num = s.ReadUInt16();
+					itemCount = s.ReadUInt16();
 					break;
 				case IntSize.QWORD:
-					num = s.ReadUInt64();
+					itemCount = s.ReadUInt64();
 					break;
 				}
 			}
 			// Any existing contents are replaced, and a count of 0 leaves the list empty.
 			list.Clear();
-			for (ulong num2 = 0uL; num2 < num; num2++)
+			for (ulong index = 0uL; index < itemCount; index++)
 			{
 				list.Add(readFunc(s));
 			}
@@ -135,47 +135,47 @@ namespace SolneNia.Data.IO.Util
 			{
 				encoding = System.Text.Encoding.BigEndianUnicode;
 			}
-			int num = 0;
-			int num2 = 0;
+			int length = 0;
+			int shift = 0;
 			// Decodes a 7-bit varint length, low group first; a set high bit means another byte
 			// follows. Bytes 0x85 0x01 give 5 + (1 << 7) = 133. At most five bytes are read, since
 			// shift 35 ends the loop.
-			while (num2 != 35)
+			while (shift != 35)
 			{
 				byte b = r.ReadByte();
-				num |= (int)(b & 0x7F) << num2;
-				num2 += 7;
+				length |= (int)(b & 0x7F) << shift;
+				shift += 7;
 				if ((b & 0x80) == 0)
 				{
 					break;
 				}
 			}
-			byte[] bytes = r.ReadBytes(num);
+			byte[] bytes = r.ReadBytes(length);
 			return encoding!.GetString(bytes);
 		}
 
 		public static string ReadPascalString(this BinaryReader r, int size, System.Text.Encoding encoding, ByteOrder order)
 		{
-			ulong num = 0uL;
+			ulong length = 0uL;
 			// Size is in bits: only 8, 16, 32 or 64 are accepted.
 			switch (size)
 			{
 			case 8:
-				num = r.ReadByte();
+				length = r.ReadByte();
 				break;
 			case 16:
-				num = r.ReadUInt16();
+				length = r.ReadUInt16();
 				break;
 			case 32:
-				num = r.ReadUInt32();
+				length = r.ReadUInt32();
 				break;
 			case 64:
-				num = r.ReadUInt64();
+				length = r.ReadUInt64();
 				break;
 			default:
 				throw new ArgumentException("Invalid bit size for string length!");
 			}
-			return encoding.GetString(r.ReadBytes((int)num));
+			return encoding.GetString(r.ReadBytes((int)length));
 		}
 
 		public static string ReadZDString(this BinaryReader br, System.Text.Encoding encoding, ByteOrder order)
@@ -192,11 +192,11 @@ namespace SolneNia.Data.IO.Util
 		public static Color ReadColor(this BinaryReader r)
 		{
 			// Stored as B, G, R, A. Bytes 10 20 30 FF give R=30, G=20, B=10, A=FF.
-			byte b = r.ReadByte();
-			byte b2 = r.ReadByte();
-			byte b3 = r.ReadByte();
+			byte blue = r.ReadByte();
+			byte green = r.ReadByte();
+			byte red = r.ReadByte();
 			byte a = r.ReadByte();
-			return Color.FromArgb(a, b3, b2, b);
+			return Color.FromArgb(a, red, green, blue);
 		}
 
 		/// <summary>
@@ -265,8 +265,8 @@ namespace SolneNia.Data.IO.Util
 	{
 		public static bool FlagSet<T>(this T e, T flag) where T : struct, IConvertible
 		{
-			ulong flag2 = Convert.ToUInt64(flag);
-			return e.FlagSet(flag2);
+			ulong bits = Convert.ToUInt64(flag);
+			return e.FlagSet(bits);
 		}
 
 		/// <summary>
@@ -282,8 +282,8 @@ namespace SolneNia.Data.IO.Util
 		/// </summary>
 		public static ulong FlagSet<T>(this T e, ulong flag, bool value) where T : struct, IConvertible
 		{
-			ulong num = Convert.ToUInt64(e);
-			return value ? num | flag : num & ~flag;
+			ulong bits = Convert.ToUInt64(e);
+			return value ? bits | flag : bits & ~flag;
 		}
 
 		/// <summary>
@@ -291,17 +291,17 @@ namespace SolneNia.Data.IO.Util
 		/// </summary>
 		public static T FlagSet<T>(this T e, T flag, bool value) where T : struct, IConvertible
 		{
-			ulong num = Convert.ToUInt64(e);
-			ulong num2 = Convert.ToUInt64(flag);
+			ulong bits = Convert.ToUInt64(e);
+			ulong flagBits = Convert.ToUInt64(flag);
 			if (value)
 			{
-				num |= num2;
+				bits |= flagBits;
 			}
 			else
 			{
-				num &= ~num2;
+				bits &= ~flagBits;
 			}
-			return (T)Enum.ToObject(typeof(T), num);
+			return (T)Enum.ToObject(typeof(T), bits);
 		}
 	}
 	/// <summary>
@@ -335,20 +335,20 @@ namespace SolneNia.Data.IO.Util
 		{
 			BinaryStreamWrapper binaryStreamWrapper = new BinaryStreamWrapper(stream);
 			long offset;
-			long num;
+			long pointer;
 			// With offset_start the pointer is recorded after the 4-byte field, so relative
 			// offsets count from its end rather than its start.
 			if (offset_start)
 			{
 				offset = binaryStreamWrapper.ReadUInt32();
-				num = binaryStreamWrapper.BaseStream.Position;
+				pointer = binaryStreamWrapper.BaseStream.Position;
 			}
 			else
 			{
-				num = binaryStreamWrapper.BaseStream.Position;
+				pointer = binaryStreamWrapper.BaseStream.Position;
 				offset = binaryStreamWrapper.ReadUInt32();
 			}
-			return new StreamPtr(num, offset, StreamPtrMode.Read, binaryStreamWrapper.BaseStream, relative, after);
+			return new StreamPtr(pointer, offset, StreamPtrMode.Read, binaryStreamWrapper.BaseStream, relative, after);
 		}
 
 		public static StreamPtr BeginWrite(System.IO.Stream stream, bool relative = false, bool after = false)
@@ -367,16 +367,16 @@ namespace SolneNia.Data.IO.Util
 
 		public bool SeekData()
 		{
-			long num = offset;
+			long target = offset;
 			if (relative)
 			{
 				if (offset < 0)
 				{
 					return false;
 				}
-				num += pointer;
+				target += pointer;
 			}
-			stream.Seek(num, System.IO.SeekOrigin.Begin);
+			stream.Seek(target, System.IO.SeekOrigin.Begin);
 			return true;
 		}
 
@@ -391,36 +391,36 @@ namespace SolneNia.Data.IO.Util
 			if (mode == StreamPtrMode.Write)
 			{
 				offset = stream.Position;
-				long num = offset;
+				long stored = offset;
 				if (relative)
 				{
-					num -= pointer;
+					stored -= pointer;
 				}
 				if (after)
 				{
-					num -= 4;
+					stored -= 4;
 				}
 				stream.Seek(pointer, System.IO.SeekOrigin.Begin);
-				binaryStreamWrapper.Write((uint)num);
+				binaryStreamWrapper.Write((uint)stored);
 				stream.Seek(offset, System.IO.SeekOrigin.Begin);
 				return true;
 			}
 			if (mode == StreamPtrMode.Read)
 			{
-				long num2 = offset;
+				long target = offset;
 				if (relative)
 				{
 					if (offset < 0)
 					{
 						return false;
 					}
-					num2 += pointer;
+					target += pointer;
 				}
 				// In read mode, End checks that reading stopped exactly at the target and throws
 				// otherwise.
-				if (stream.Position != num2)
+				if (stream.Position != target)
 				{
-					throw new InvalidDataException(string.Format("Bad offset: Expected {0:X8} but got {1:X8}", num2, stream.Position));
+					throw new InvalidDataException(string.Format("Bad offset: Expected {0:X8} but got {1:X8}", target, stream.Position));
 				}
 				return true;
 			}
@@ -429,16 +429,16 @@ namespace SolneNia.Data.IO.Util
 
 		public long AbsoluteOffset()
 		{
-			long num = offset;
+			long target = offset;
 			if (relative)
 			{
 				if (offset < 0)
 				{
 					return -1L;
 				}
-				num += pointer;
+				target += pointer;
 			}
-			return num;
+			return target;
 		}
 	}
 }
