@@ -64,7 +64,7 @@ namespace SolneNia.Data.IO
 
             public override uint IntValue()
             {
-                return (uint)(this.SplitAxis | this.OffsetToLeftRightNodePair << 2);
+                return this.SplitAxis | this.OffsetToLeftRightNodePair << 2;
             }
         }
         /// <summary>

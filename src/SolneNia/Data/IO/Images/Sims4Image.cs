@@ -97,9 +97,9 @@ namespace SolneNia.Data.IO.Images
             ImageExtensionMap = (from t in typeof(Sims4Image).Assembly.GetTypes()
                                  where typeof(Sims4Image).IsAssignableFrom(t) && !t.IsAbstract
                                  let ctor = t.GetConstructor(new Type[0])
-                                 where ctor != (System.Reflection.ConstructorInfo)null
+                                 where ctor != null
                                  let type_field = t.GetField("Type")
-                                 where type_field != (System.Reflection.FieldInfo)null
+                                 where type_field != null
                                  let inst = (Sims4Image)ctor.Invoke(new object[0])
                                  let type_id = (uint)type_field.GetValue(null)
                                  let ext = inst.Extension

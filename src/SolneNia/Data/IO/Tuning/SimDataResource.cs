@@ -204,7 +204,7 @@ namespace SolneNia.Data.IO.Tuning
                         // Column offsets are recomputed from what was actually written, so
                         // schema.mnOffset reflects the real layout when the schema block is
                         // emitted later.
-                        col.mnOffset = (long)(stream.Position - offset_start);
+                        col.mnOffset = stream.Position - offset_start;
                         WriteData(s, dataPair.type, dataPair.value, string_offsets, object_offsets, dataPair.variant_hash);
                         if (cur_align > alignment)
                         {
@@ -504,7 +504,7 @@ namespace SolneNia.Data.IO.Tuning
                 case SimDataType.Byte:
                     return (byte)0;
                 case SimDataType.Char:
-                    return (char)' ';
+                    return ' ';
                 case SimDataType.SByte:
                     return (sbyte)0;
                 case SimDataType.Int16:

@@ -757,7 +757,7 @@ namespace SolneNia.Data.IO.Tuning
 				schema.mnColumnOffset = stream.Position + (long)binaryReader.ReadInt32();
 				schema.mnNumColumns = binaryReader.ReadUInt32();
 				SimDataBase.CheckEntryCount(stream, (long)schema.mnNumColumns, SchemaColumn.Size);
-				schema.Columns = new SchemaColumn[(uint)schema.mnNumColumns];
+				schema.Columns = new SchemaColumn[schema.mnNumColumns];
 				schemas[j] = schema;
 			}
 

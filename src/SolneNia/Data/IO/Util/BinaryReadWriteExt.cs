@@ -143,7 +143,7 @@ namespace SolneNia.Data.IO.Util
 			while (shift != 35)
 			{
 				byte b = r.ReadByte();
-				length |= (int)(b & 0x7F) << shift;
+				length |= (b & 0x7F) << shift;
 				shift += 7;
 				if ((b & 0x80) == 0)
 				{
