@@ -205,8 +205,7 @@ namespace SolneNia.Data.FileDb
             // The key is rebuilt from the handle's type, group and instance, then looked up in the
             // opened package.
             var i = p.FindKey(new ResourceKey(resourceHandle));
-            var r = p.FetchResource(t, i);
-            return r;
+            return p.FetchResource(t, i);
         }
 
         /// <summary>

@@ -20,8 +20,7 @@ namespace SolneNia.Data.IO.Tuning {
         
         private XStreamingElement CopyXStreamingElement(XStreamingElement src) {
             var src2 = new XElement(src);
-            var res = new XStreamingElement(src2.Name, src2.Attributes(), src2.Nodes());
-            return res;
+            return new XStreamingElement(src2.Name, src2.Attributes(), src2.Nodes());
         }
         protected override void ProcessData(System.IO.Stream stream, System.Collections.Generic.List<table_data> table_datas, Schema[] schemas) {
 
@@ -113,8 +112,7 @@ namespace SolneNia.Data.IO.Tuning {
                     if ((d.attr_offset & RELOFFSET_NULL) == 0) {
                         // Attributes are copied because one list can be shared by several
                         // elements.
-                        var el2 = attributes[d.attr_offset].Select(x => new XAttribute(x));
-                        xStreamingElement.Add(el2);
+                        xStreamingElement.Add(attributes[d.attr_offset].Select(x => new XAttribute(x)));
                     }
 
                     if ((d.child_offset & RELOFFSET_NULL) == 0) {
