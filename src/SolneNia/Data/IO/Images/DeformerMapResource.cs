@@ -456,7 +456,7 @@ namespace SolneNia.Data.IO.Images
                 SkintightMinVal = bs.ReadFloat();
                 SkintightDelta = bs.ReadFloat();
 
-                if ((byte)RobeChannel == 0)
+                if (RobeChannel == RobeChannel.Present)
                 {
                     RobeMinVal = bs.ReadFloat();
                     RobeDelta = bs.ReadFloat();
@@ -540,7 +540,7 @@ namespace SolneNia.Data.IO.Images
                 bs.Write(SkintightMinVal);
                 bs.Write(SkintightDelta);
 
-                if ((byte)RobeChannel == 0)
+                if (RobeChannel == RobeChannel.Present)
                 {
                     bs.Write(RobeMinVal);
                     bs.Write(RobeDelta);
@@ -602,7 +602,7 @@ namespace SolneNia.Data.IO.Images
 
             for (var y = 0; y < count; y++)
             {
-                var bytes_per_pixel = ScanLines[y].RobeChannel == 0 ? (uint)(B1 + B1) : B1;
+                var bytes_per_pixel = ScanLines[y].RobeChannel == RobeChannel.Present ? (uint)(B1 + B1) : B1;
 
                 if (ScanLines[y].IsCompressed == 0)
                 {
@@ -703,7 +703,7 @@ namespace SolneNia.Data.IO.Images
         {
             get
             {
-                if (ScanLines.Any() && ((byte)RobeChannel == 0))
+                if (ScanLines.Any() && (RobeChannel == RobeChannel.Present))
                 {
                     DecompressPixelData();
                 }
@@ -859,7 +859,7 @@ namespace SolneNia.Data.IO.Images
                 }
             }
 
-            public uint BytesPerPixel => (uint)(((byte)RobeChannel == 0 ? 0x2 : 0x1) * BytesPerLayer);
+            public uint BytesPerPixel => (uint)((RobeChannel == RobeChannel.Present ? 0x2 : 0x1) * BytesPerLayer);
             public uint UncompressedWidth => Width * BytesPerPixel;
 
             private byte bytes_per_layer;
