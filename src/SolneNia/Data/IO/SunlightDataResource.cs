@@ -102,8 +102,8 @@ namespace SolneNia.Data.IO
             this.CheckVersion(14, 0);
             Timelines.Clear();
             // The count is a signed int, so a negative value yields an empty list.
-            int num = reader.ReadInt32();
-            for (int i = 0; i < num; ++i)
+            int count = reader.ReadInt32();
+            for (int i = 0; i < count; ++i)
             {
                 // Each timeline is created with this resource passed in, unlike the default
                 // instance in ColorTimelineDataResource.

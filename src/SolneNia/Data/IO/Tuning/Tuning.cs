@@ -650,8 +650,8 @@ namespace SolneNia.Data.IO.Tuning
 		{
 			BinaryWriter bw = new BinaryWriter(stream);
 			long position = stream.Position;
-			long num = this.PaddingCount(position, alignmentMask);
-			bw.Write(new byte[num]);
+			long count = this.PaddingCount(position, alignmentMask);
+			bw.Write(new byte[count]);
 		}
 
 		/// <summary>
