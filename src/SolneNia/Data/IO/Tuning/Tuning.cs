@@ -624,8 +624,7 @@ namespace SolneNia.Data.IO.Tuning
 			{
 				list.Add(b);
 			}
-			byte[] array = list.ToArray();
-			return Encoding.UTF8.GetString(array);
+			return Encoding.UTF8.GetString(list.ToArray());
 		}
 
 		/// <summary>
