@@ -52,6 +52,6 @@ namespace SolneNia.Data.FileDb.Models
         /// </summary>
         public override int CurrentMetadataVersion() => 5;
 
-        public override uint TypeId { get { return 0x034AEECBu; } }
+        public override uint TypeId { get { return CASPartResource.Type; } }
     }
 }
