@@ -960,8 +960,8 @@ namespace SolneNia.Data.IO.Package
 
                         if (src_buffer.Length != index.SizeDecompressed)
                         {
-                            var idiot_pacakge = new DBPFPackage(this.Filename);
-                            var idiot_resource = idiot_pacakge.Entries.FirstOrDefault(x => x.Equals((IResourceKey)index)); // cant refetch!
+                            var reopened_package = new DBPFPackage(this.Filename);
+                            var reopened_entry = reopened_package.Entries.FirstOrDefault(x => x.Equals((IResourceKey)index)); // cant refetch!
 
                             throw new ResourceException(index, this,
                                 new InvalidDataException(
