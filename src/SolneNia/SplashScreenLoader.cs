@@ -40,7 +40,7 @@ namespace SolneNia
             var pct = (float)game_file_table.PackageIndex / game_file_table.TotalPackages * 100f;
             // Send priority and a synchronous Invoke push progress to the UI at once from the
             // indexing thread, which waits until the update is done.
-            Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Send, (Action)(() =>
+            Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Send, (() =>
             {
                 if (!float.IsNaN(pct))
                 {

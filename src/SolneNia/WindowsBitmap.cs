@@ -174,12 +174,12 @@ namespace SolneNia
             if (width > height)
             {
                 width = max_dimension;
-                height = (float)Height / (float)Width * max_dimension;
+                height = Height / (float)Width * max_dimension;
             }
             else
             {
                 height = max_dimension;
-                width = (float)Width / (float)Height * max_dimension;
+                width = Width / (float)Height * max_dimension;
             }
 
             return Resize((int)width, (int)height);

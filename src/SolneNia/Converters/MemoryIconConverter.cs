@@ -17,7 +17,7 @@ namespace SolneNia.Converters
 
             // Undefined numeric values cast to MemoryUID give null rather than a broken image
             // path.
-            if (Enum.IsDefined(typeof(MemoryUID), (MemoryUID)memory) && memory != MemoryUID.None)
+            if (Enum.IsDefined(typeof(MemoryUID), memory) && memory != MemoryUID.None)
             {
                 // The file name is the enum member name, so renaming a member needs a matching
                 // png.

@@ -63,7 +63,7 @@ public static class CloneEngine
     public static ResourceKey CloneResource(PackedResource resource, string hashSalt, bool renumber, IDBPFPackage package, bool dontChangeHighBit = false, bool mask_object = false, ulong? inst = null)
     {
         var newKey = RenumberResourceKey(resource.Key, hashSalt, renumber, dontChangeHighBit, mask_object, inst);
-        ((IResourceKey)resource.Key).Set(newKey);
+        (resource.Key).Set(newKey);
         if (package != null && package.FindKey(newKey) == null)
         {
             package.Add(resource, DBPFCompressionType.Zlib);
@@ -86,7 +86,7 @@ public static class CloneEngine
             if (handle != null)
             {
                 var res = handle.Data<BasicResource>().Copy();
-                ((IResourceKey)res.Key).Set(new_key);
+                (res.Key).Set(new_key);
                 package.Add(res, DBPFCompressionType.Zlib);
             }
             else
@@ -1585,8 +1585,7 @@ public static class CloneEngine
 
         if (other is IPackID pid)
         {
-            // The short cast means only the low 16 bits of the pack id are tested.
-            if (renumber_option != CloneRenumberOption.AddSwatch && settings.HidePackIconForStandalones && standalone && (short)pid.PackID != 0)
+            if (renumber_option != CloneRenumberOption.AddSwatch && settings.HidePackIconForStandalones && standalone && pid.PackID != 0)
             {
                 pid.PackFlags.HidePackIcon = true;
             }

@@ -34,7 +34,7 @@ namespace SolneNia.Shared
         {
             // Resources are fetched in full before the loop, so any change made inside it is not
             // seen by the query.
-            foreach (var r in ctx.ResourceHandles.Select(h => new { h, rcm = WarehouseResourceClassMap.Instance.GetResourceType(h.Type)}).Select(t => (IPackedResource)ctx.Package.FetchResource(t.rcm, t.h, false)).ToArray())
+            foreach (var r in ctx.ResourceHandles.Select(h => new { h, rcm = WarehouseResourceClassMap.Instance.GetResourceType(h.Type)}).Select(t => ctx.Package.FetchResource(t.rcm, t.h, false)).ToArray())
             {
                 if (r is ICASTagList tags)
                 {

@@ -27,7 +27,7 @@ namespace SolneNia.Shared
             // otherwise from long to short.
             var previousInstances = ctx.History
                 .Select(hr => new { hr, h = hr.History })
-                .SelectMany(a => (IEnumerable<BatchFixHistoryRecord>)a.h.Records, (a, r) => new { a, r })
+                .SelectMany(a => a.h.Records, (a, r) => new { a, r })
                 .Where(a => a.r.BatchFixName == targetBatch.LogName && a.r.BatchFixVersion <= 1)
                 .Select(a => new
                 {

@@ -20,7 +20,7 @@ public class PackageCommandMenuItemViewModel : MenuItemViewModel
             // Without an open package the command shows an alert and never runs.
             if (AppModel.Instance.CurrentDocument == null)
             {
-                ((IWindow)AppModel.Instance.HomeWindow).Alert(Strings.tools_error_must_have_an_open_package, null);
+                (AppModel.Instance.HomeWindow).Alert(Strings.tools_error_must_have_an_open_package, null);
                 return;
             }
             // Runs with no arguments.

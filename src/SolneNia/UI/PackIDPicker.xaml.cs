@@ -75,7 +75,7 @@ public partial class PackIDPicker : BRADATOWindow, IPackIDDialog
         {
             // Packs whose ID is zero as a short are left out; the list keeps the sorter's order
             // and takes each label from the key "PackID_" plus the ID.
-            Items = new ObservableCollection<Item>(PackIDSorter.GetPackIDsSorted().Where(x => (short)x != 0)
+            Items = new ObservableCollection<Item>(PackIDSorter.GetPackIDsSorted().Where(x => x != 0)
                 .Select(x => new Item { ID = x, DisplayName = Localization.Get($"PackID_{x}")}));
             // The first pack is preselected so the picker always has a selection unless the list
             // is empty.

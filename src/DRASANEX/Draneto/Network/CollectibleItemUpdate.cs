@@ -159,7 +159,7 @@ namespace DRASANEX.Draneto.Network
       set
       {
         // icon_info has no presence flag of its own; a null reference means it is not written.
-        if (object.Equals((object) this._iconInfo, (object) value))
+        if (object.Equals(this._iconInfo, value))
           return;
         this._iconInfo = value;
         this.IsChanged = true;

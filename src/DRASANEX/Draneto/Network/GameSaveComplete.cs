@@ -62,7 +62,7 @@ namespace DRASANEX.Draneto.Network
       set
       {
         // A null failure_reason is simply left out when serializing.
-        if (object.Equals((object) this._failureReason, (object) value))
+        if (object.Equals(this._failureReason, value))
           return;
         this._failureReason = value;
         this.IsChanged = true;

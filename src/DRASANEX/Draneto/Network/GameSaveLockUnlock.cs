@@ -40,7 +40,7 @@ namespace DRASANEX.Draneto.Network
       get => this._lockReason;
       set
       {
-        if (object.Equals((object) this._lockReason, (object) value))
+        if (object.Equals(this._lockReason, value))
           return;
         this._lockReason = value;
         this.IsChanged = true;

@@ -78,7 +78,7 @@ namespace DRASANEX.Draneto.Network
       {
         // Equality is whatever InventoryItemData.Equals defines; with the default reference
         // equality, an equal but separate instance still counts as a change.
-        if (object.Equals((object) this._addData, (object) value))
+        if (object.Equals(this._addData, value))
           return;
         this._addData = value;
         this.IsChanged = true;
@@ -92,7 +92,7 @@ namespace DRASANEX.Draneto.Network
       get => this._updateData;
       set
       {
-        if (object.Equals((object) this._updateData, (object) value))
+        if (object.Equals(this._updateData, value))
           return;
         this._updateData = value;
         this.IsChanged = true;

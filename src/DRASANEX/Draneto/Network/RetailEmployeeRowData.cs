@@ -44,7 +44,7 @@ namespace DRASANEX.Draneto.Network
       get => this.satisfactionString;
       set
       {
-        if (object.Equals((object) this.satisfactionString, (object) value))
+        if (object.Equals(this.satisfactionString, value))
           return;
         this.satisfactionString = value;
         this.IsChanged = true;

@@ -31,7 +31,7 @@ namespace DRASANEX.Draneto.Network
       get => this.nameText;
       set
       {
-        if (object.Equals((object) this.nameText, (object) value))
+        if (object.Equals(this.nameText, value))
           return;
         this.nameText = value;
         this.IsChanged = true;
@@ -45,7 +45,7 @@ namespace DRASANEX.Draneto.Network
       get => this.subtitleText;
       set
       {
-        if (object.Equals((object) this.subtitleText, (object) value))
+        if (object.Equals(this.subtitleText, value))
           return;
         this.subtitleText = value;
         this.IsChanged = true;
@@ -59,7 +59,7 @@ namespace DRASANEX.Draneto.Network
       get => this.iconInfo;
       set
       {
-        if (object.Equals((object) this.iconInfo, (object) value))
+        if (object.Equals(this.iconInfo, value))
           return;
         this.iconInfo = value;
         this.IsChanged = true;

@@ -24,7 +24,7 @@ namespace DRASANEX.Draneto.Network
       get => this.nameText;
       set
       {
-        if (object.Equals((object) this.nameText, (object) value))
+        if (object.Equals(this.nameText, value))
           return;
         this.nameText = value;
         this.IsChanged = true;
@@ -38,7 +38,7 @@ namespace DRASANEX.Draneto.Network
       get => this.itemType;
       set
       {
-        if (object.Equals((object) this.itemType, (object) value))
+        if (object.Equals(this.itemType, value))
           return;
         this.itemType = value;
         this.IsChanged = true;

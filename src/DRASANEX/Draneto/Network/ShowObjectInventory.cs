@@ -22,7 +22,7 @@ namespace DRASANEX.Draneto.Network
       get => this._name;
       set
       {
-        if (object.Equals((object) this._name, (object) value))
+        if (object.Equals(this._name, value))
           return;
         this._name = value;
         this.IsChanged = true;

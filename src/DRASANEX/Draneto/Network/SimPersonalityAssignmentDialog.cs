@@ -67,7 +67,7 @@ namespace DRASANEX.Draneto.Network
       get => this.dialogMessage;
       set
       {
-        if (object.Equals((object) this.dialogMessage, (object) value))
+        if (object.Equals(this.dialogMessage, value))
           return;
         this.dialogMessage = value;
         this.IsChanged = true;
@@ -81,7 +81,7 @@ namespace DRASANEX.Draneto.Network
       get => this.secondaryTitle;
       set
       {
-        if (object.Equals((object) this.secondaryTitle, (object) value))
+        if (object.Equals(this.secondaryTitle, value))
           return;
         this.secondaryTitle = value;
         this.IsChanged = true;
@@ -95,7 +95,7 @@ namespace DRASANEX.Draneto.Network
       get => this.ageDescription;
       set
       {
-        if (object.Equals((object) this.ageDescription, (object) value))
+        if (object.Equals(this.ageDescription, value))
           return;
         this.ageDescription = value;
         this.IsChanged = true;
@@ -109,7 +109,7 @@ namespace DRASANEX.Draneto.Network
       get => this.namingTitleText;
       set
       {
-        if (object.Equals((object) this.namingTitleText, (object) value))
+        if (object.Equals(this.namingTitleText, value))
           return;
         this.namingTitleText = value;
         this.IsChanged = true;
@@ -123,7 +123,7 @@ namespace DRASANEX.Draneto.Network
       get => this.aspirationsAndTraitAssignmentText;
       set
       {
-        if (object.Equals((object) this.aspirationsAndTraitAssignmentText, (object) value))
+        if (object.Equals(this.aspirationsAndTraitAssignmentText, value))
           return;
         this.aspirationsAndTraitAssignmentText = value;
         this.IsChanged = true;
@@ -169,7 +169,7 @@ namespace DRASANEX.Draneto.Network
       {
         // object.Equals on arrays compares references, so an element changed in place raises no
         // notification; assign a new array to report an edit.
-        if (object.Equals((object) this.currentPersonalityTraitIds, (object) value))
+        if (object.Equals(this.currentPersonalityTraitIds, value))
           return;
         this.currentPersonalityTraitIds = value;
         this.IsChanged = true;
@@ -183,7 +183,7 @@ namespace DRASANEX.Draneto.Network
       get => this.availablePersonalityTraitIds;
       set
       {
-        if (object.Equals((object) this.availablePersonalityTraitIds, (object) value))
+        if (object.Equals(this.availablePersonalityTraitIds, value))
           return;
         this.availablePersonalityTraitIds = value;
         this.IsChanged = true;
@@ -197,7 +197,7 @@ namespace DRASANEX.Draneto.Network
       get => this.availableAspirationIds;
       set
       {
-        if (object.Equals((object) this.availableAspirationIds, (object) value))
+        if (object.Equals(this.availableAspirationIds, value))
           return;
         this.availableAspirationIds = value;
         this.IsChanged = true;
@@ -302,7 +302,7 @@ namespace DRASANEX.Draneto.Network
       get => this.currentSkillIds;
       set
       {
-        if (object.Equals((object) this.currentSkillIds, (object) value))
+        if (object.Equals(this.currentSkillIds, value))
           return;
         this.currentSkillIds = value;
         this.IsChanged = true;
@@ -318,7 +318,7 @@ namespace DRASANEX.Draneto.Network
       {
         // The matching of previous_skill_levels entries to previous_skill_ids by index is not
         // enforced here; each array is stored as given.
-        if (object.Equals((object) this.previousSkillLevels, (object) value))
+        if (object.Equals(this.previousSkillLevels, value))
           return;
         this.previousSkillLevels = value;
         this.IsChanged = true;
@@ -332,7 +332,7 @@ namespace DRASANEX.Draneto.Network
       get => this.previousSkillIds;
       set
       {
-        if (object.Equals((object) this.previousSkillIds, (object) value))
+        if (object.Equals(this.previousSkillIds, value))
           return;
         this.previousSkillIds = value;
         this.IsChanged = true;
@@ -346,7 +346,7 @@ namespace DRASANEX.Draneto.Network
       get => this.unlockedTraitIds;
       set
       {
-        if (object.Equals((object) this.unlockedTraitIds, (object) value))
+        if (object.Equals(this.unlockedTraitIds, value))
           return;
         this.unlockedTraitIds = value;
         this.IsChanged = true;
@@ -360,7 +360,7 @@ namespace DRASANEX.Draneto.Network
       get => this.ageUpRewardTraitText;
       set
       {
-        if (object.Equals((object) this.ageUpRewardTraitText, (object) value))
+        if (object.Equals(this.ageUpRewardTraitText, value))
           return;
         this.ageUpRewardTraitText = value;
         this.IsChanged = true;

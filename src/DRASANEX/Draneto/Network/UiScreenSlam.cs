@@ -53,7 +53,7 @@ namespace DRASANEX.Draneto.Network
             get => this._name;
             set
             {
-                if (object.Equals((object)this._name, (object)value))
+                if (object.Equals(this._name, value))
                     return;
                 this._name = value;
                 this.IsChanged = true;
@@ -67,7 +67,7 @@ namespace DRASANEX.Draneto.Network
             get => this._icon;
             set
             {
-                if (object.Equals((object)this._icon, (object)value))
+                if (object.Equals(this._icon, value))
                     return;
                 this._icon = value;
                 this.IsChanged = true;
@@ -99,7 +99,7 @@ namespace DRASANEX.Draneto.Network
             get => this._title;
             set
             {
-                if (object.Equals((object)this._title, (object)value))
+                if (object.Equals(this._title, value))
                     return;
                 this._title = value;
                 this.IsChanged = true;
@@ -163,7 +163,7 @@ namespace DRASANEX.Draneto.Network
             get => this._audioSting;
             set
             {
-                if (object.Equals((object)this._audioSting, (object)value))
+                if (object.Equals(this._audioSting, value))
                     return;
                 this._audioSting = value;
                 this.IsChanged = true;

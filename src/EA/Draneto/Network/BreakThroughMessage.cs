@@ -53,7 +53,7 @@ namespace EA.Draneto.Network
             {
                 // Compared as doubles; NaN never matches, so reassigning NaN still raises a
                 // change.
-                if ((double)this.__pbn__display_time == (double)value)
+                if (this.__pbn__display_time == value)
                     return;
                 this.__pbn__display_time = value;
                 IsChanged = true;

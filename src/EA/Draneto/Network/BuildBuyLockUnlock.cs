@@ -42,7 +42,7 @@ namespace EA.Draneto.Network
             set
             {
                 // Reference equality unless LocalizedString overrides Equals.
-                if (object.Equals((object)this.__pbn__reason, (object)value))
+                if (object.Equals(this.__pbn__reason, value))
                     return;
                 this.__pbn__reason = value;
                 IsChanged = true;

@@ -26,7 +26,7 @@ namespace EA.Draneto.Network
             set
             {
                 // Equal lists return early without setting IsChanged.
-                if (object.Equals((object)operationList, (object)value))
+                if (object.Equals(operationList, value))
                     return;
                 operationList = value;
                 IsChanged = true;

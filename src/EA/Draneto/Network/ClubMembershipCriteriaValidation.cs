@@ -63,7 +63,7 @@ namespace EA.Draneto.Network
                 {
                     // Arrays compare by reference, so changing elements in place goes unnoticed
                     // and replacing with an equal copy still notifies.
-                    if (object.Equals((object)failedCriteriaIds, (object)value))
+                    if (object.Equals(failedCriteriaIds, value))
                         return;
                     failedCriteriaIds = value;
                     IsChanged = true;

@@ -46,7 +46,7 @@ namespace EA.Draneto.Network
             {
                 // Reference comparison: in-place element edits do not set IsChanged or notify
                 // views.
-                if (object.Equals((object)failedClubIds, (object)value))
+                if (object.Equals(failedClubIds, value))
                     return;
                 failedClubIds = value;
                 IsChanged = true;

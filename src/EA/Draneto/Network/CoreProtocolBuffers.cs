@@ -304,7 +304,7 @@ namespace EA.Draneto.Network
         [ProtoMember(1)]
         public ulong item_id
         {
-            get { return this.item_id__field ?? (ulong)0; }
+            get { return this.item_id__field ?? 0; }
             set
             {
                 // Compares through the getter, so setting 0 on an unset field is a no-op and the
@@ -365,7 +365,7 @@ namespace EA.Draneto.Network
         [ProtoMember(4)]
         public ulong creator_id
         {
-            get { return this.creator_id__field ?? (ulong)0; }
+            get { return this.creator_id__field ?? 0; }
             set
             {
                 if (creator_id == value)
@@ -436,7 +436,7 @@ namespace EA.Draneto.Network
         }
 
         public bool ShouldSerializefeed_id() => this.feed_id__field != null;
-        public void Resetfeed_id() => this.feed_id__field = (byte[])null;
+        public void Resetfeed_id() => this.feed_id__field = null;
         private byte[] feed_id__field;
 
         [ProtoMember(8)]
@@ -483,7 +483,7 @@ namespace EA.Draneto.Network
         [ProtoMember(10)]
         public ulong timestamp
         {
-            get { return this.timestamp__field ?? (ulong)0; }
+            get { return this.timestamp__field ?? 0; }
             set
             {
                 if (timestamp == value)
@@ -529,7 +529,7 @@ namespace EA.Draneto.Network
         [ProtoMember(1)]
         public ulong tutorial_id
         {
-            get { return this.tutorial_id__field ?? (ulong)0; }
+            get { return this.tutorial_id__field ?? 0; }
             set
             {
                 if (tutorial_id == value)

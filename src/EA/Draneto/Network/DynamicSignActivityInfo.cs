@@ -23,7 +23,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__name;
             set
             {
-                if (object.Equals((object)this.__pbn__name, (object)value))
+                if (object.Equals(this.__pbn__name, value))
                     return;
                 this.__pbn__name = value;
                 IsChanged = true;
@@ -37,7 +37,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__description;
             set
             {
-                if (object.Equals((object)this.__pbn__description, (object)value))
+                if (object.Equals(this.__pbn__description, value))
                     return;
                 this.__pbn__description = value;
                 IsChanged = true;
@@ -53,7 +53,7 @@ namespace EA.Draneto.Network
             {
                 // A new but equal-looking instance counts as a change unless IconInfo overrides
                 // Equals.
-                if (object.Equals((object)this.__pbn__icon, (object)value))
+                if (object.Equals(this.__pbn__icon, value))
                     return;
                 this.__pbn__icon = value;
                 IsChanged = true;

@@ -32,7 +32,7 @@ namespace EA.Draneto.Network
         /// changes made inside the nested object do not mark this model changed.
         /// </summary>
         [global::ProtoBuf.ProtoMember(3)]
-        public LocalizedString title { get => _title; set { if (!object.Equals((object)_title, (object)value)) { _title = value; IsChanged = true; OnPropertyChanged("title"); } } }
+        public LocalizedString title { get => _title; set { if (!object.Equals(_title, value)) { _title = value; IsChanged = true; OnPropertyChanged("title"); } } }
         /// <summary>
         /// Repeated message fields have no setter, so the list is created once and filled in place.
         /// Adding or removing items raises no change notification and does not set IsChanged.
@@ -50,7 +50,7 @@ namespace EA.Draneto.Network
         public void Resetnew_policy_allowed() => __pbn__new_policy_allowed = null;
         private LocalizedString _disabled_tooltip;
         [global::ProtoBuf.ProtoMember(7)]
-        public LocalizedString disabled_tooltip { get => _disabled_tooltip; set { if (!object.Equals((object)_disabled_tooltip, (object)value)) { _disabled_tooltip = value; IsChanged = true; OnPropertyChanged("disabled_tooltip"); } } }
+        public LocalizedString disabled_tooltip { get => _disabled_tooltip; set { if (!object.Equals(_disabled_tooltip, value)) { _disabled_tooltip = value; IsChanged = true; OnPropertyChanged("disabled_tooltip"); } } }
         private uint? __pbn__provider_type;
         [global::ProtoBuf.ProtoMember(8)]
         public uint provider_type { get => __pbn__provider_type ?? default(uint); set { if (provider_type != value) { __pbn__provider_type = value; IsChanged = true; OnPropertyChanged("provider_type"); } } }
@@ -58,10 +58,10 @@ namespace EA.Draneto.Network
         public void Resetprovider_type() => __pbn__provider_type = null;
         private LocalizedString _policy_disabled_tooltip;
         [global::ProtoBuf.ProtoMember(9)]
-        public LocalizedString policy_disabled_tooltip { get => _policy_disabled_tooltip; set { if (!object.Equals((object)_policy_disabled_tooltip, (object)value)) { _policy_disabled_tooltip = value; IsChanged = true; OnPropertyChanged("policy_disabled_tooltip"); } } }
+        public LocalizedString policy_disabled_tooltip { get => _policy_disabled_tooltip; set { if (!object.Equals(_policy_disabled_tooltip, value)) { _policy_disabled_tooltip = value; IsChanged = true; OnPropertyChanged("policy_disabled_tooltip"); } } }
         private LocalizedString _new_policy_disabled_tooltip;
         [global::ProtoBuf.ProtoMember(10)]
-        public LocalizedString new_policy_disabled_tooltip { get => _new_policy_disabled_tooltip; set { if (!object.Equals((object)_new_policy_disabled_tooltip, (object)value)) { _new_policy_disabled_tooltip = value; IsChanged = true; OnPropertyChanged("new_policy_disabled_tooltip"); } } }
+        public LocalizedString new_policy_disabled_tooltip { get => _new_policy_disabled_tooltip; set { if (!object.Equals(_new_policy_disabled_tooltip, value)) { _new_policy_disabled_tooltip = value; IsChanged = true; OnPropertyChanged("new_policy_disabled_tooltip"); } } }
         private ulong? __pbn__target_id;
         [global::ProtoBuf.ProtoMember(11)]
         public ulong target_id { get => __pbn__target_id ?? default(ulong); set { if (target_id != value) { __pbn__target_id = value; IsChanged = true; OnPropertyChanged("target_id"); } } }
@@ -69,7 +69,7 @@ namespace EA.Draneto.Network
         public void Resettarget_id() => __pbn__target_id = null;
         private LocalizedString _schedule_text;
         [global::ProtoBuf.ProtoMember(12)]
-        public LocalizedString schedule_text { get => _schedule_text; set { if (!object.Equals((object)_schedule_text, (object)value)) { _schedule_text = value; IsChanged = true; OnPropertyChanged("schedule_text"); } } }
+        public LocalizedString schedule_text { get => _schedule_text; set { if (!object.Equals(_schedule_text, value)) { _schedule_text = value; IsChanged = true; OnPropertyChanged("schedule_text"); } } }
     }
     #endregion
     #region CommunityBoardResponse
@@ -128,7 +128,7 @@ namespace EA.Draneto.Network
         /// </summary>
         private ulong[] _policy_ids;
         [global::ProtoBuf.ProtoMember(2)]
-        public ulong[] policy_ids { get => _policy_ids; set { if (!object.Equals((object)_policy_ids, (object)value)) { _policy_ids = value; IsChanged = true; OnPropertyChanged("policy_ids"); } } }
+        public ulong[] policy_ids { get => _policy_ids; set { if (!object.Equals(_policy_ids, value)) { _policy_ids = value; IsChanged = true; OnPropertyChanged("policy_ids"); } } }
         private List<CivicPolicy> _policies = new List<CivicPolicy>();
         /// <summary>
         /// Field 4 is declared before field 3 here; only the ProtoMember number decides wire

@@ -41,10 +41,10 @@ namespace EA.Draneto.Network
         /// </summary>
         private ulong[] _to_source_sims;
         [global::ProtoBuf.ProtoMember(3)]
-        public ulong[] to_source_sims { get => _to_source_sims; set { if (!object.Equals((object)_to_source_sims, (object)value)) { _to_source_sims = value; IsChanged = true; OnPropertyChanged("to_source_sims"); } } }
+        public ulong[] to_source_sims { get => _to_source_sims; set { if (!object.Equals(_to_source_sims, value)) { _to_source_sims = value; IsChanged = true; OnPropertyChanged("to_source_sims"); } } }
         private ulong[] _to_target_sims;
         [global::ProtoBuf.ProtoMember(4)]
-        public ulong[] to_target_sims { get => _to_target_sims; set { if (!object.Equals((object)_to_target_sims, (object)value)) { _to_target_sims = value; IsChanged = true; OnPropertyChanged("to_target_sims"); } } }
+        public ulong[] to_target_sims { get => _to_target_sims; set { if (!object.Equals(_to_target_sims, value)) { _to_target_sims = value; IsChanged = true; OnPropertyChanged("to_target_sims"); } } }
         /// <summary>
         /// Signed, unlike the ids, so a difference can be negative; 0 and unset both read as 0 but
         /// only a set value is serialized.

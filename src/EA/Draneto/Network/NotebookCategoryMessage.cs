@@ -25,7 +25,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__category_name;
             set
             {
-                if (object.Equals((object)this.__pbn__category_name, (object)value))
+                if (object.Equals(this.__pbn__category_name, value))
                     return;
                 this.__pbn__category_name = value;
                 IsChanged = true;
@@ -39,7 +39,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__category_icon;
             set
             {
-                if (object.Equals((object)this.__pbn__category_icon, (object)value))
+                if (object.Equals(this.__pbn__category_icon, value))
                     return;
                 this.__pbn__category_icon = value;
                 IsChanged = true;
@@ -56,7 +56,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__category_description;
             set
             {
-                if (object.Equals((object)this.__pbn__category_description, (object)value))
+                if (object.Equals(this.__pbn__category_description, value))
                     return;
                 this.__pbn__category_description = value;
                 IsChanged = true;

@@ -40,7 +40,7 @@ namespace EA.Draneto.Network
             {
                 // Equals on the references is used, so assigning a different instance counts as a
                 // change unless the type overrides Equals.
-                if (object.Equals((object)this.__pbn__subcategory_name, (object)value))
+                if (object.Equals(this.__pbn__subcategory_name, value))
                     return;
                 this.__pbn__subcategory_name = value;
                 IsChanged = true;
@@ -54,7 +54,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__subcategory_icon;
             set
             {
-                if (object.Equals((object)this.__pbn__subcategory_icon, (object)value))
+                if (object.Equals(this.__pbn__subcategory_icon, value))
                     return;
                 this.__pbn__subcategory_icon = value;
                 IsChanged = true;
@@ -68,7 +68,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__subcategory_tooltip;
             set
             {
-                if (object.Equals((object)this.__pbn__subcategory_tooltip, (object)value))
+                if (object.Equals(this.__pbn__subcategory_tooltip, value))
                     return;
                 this.__pbn__subcategory_tooltip = value;
                 IsChanged = true;

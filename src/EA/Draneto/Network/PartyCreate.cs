@@ -23,7 +23,7 @@ namespace EA.Draneto.Network
             {
                 // Same instance or an Equals match skips notification and leaves IsChanged
                 // untouched.
-                if (object.Equals((object)operationList, (object)value))
+                if (object.Equals(operationList, value))
                     return;
                 operationList = value;
                 IsChanged = true;

@@ -43,7 +43,7 @@ namespace EA.Draneto.Network
             {
                 // Only a new array instance counts as a change; editing elements in place does
                 // not.
-                if (object.Equals((object)brbSimIds, (object)value))
+                if (object.Equals(brbSimIds, value))
                     return;
                 brbSimIds = value;
                 IsChanged = true;

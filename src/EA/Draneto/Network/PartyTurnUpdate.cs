@@ -22,7 +22,7 @@ namespace EA.Draneto.Network
             set
             {
                 // Reference comparison, so only assigning a new array is noticed.
-                if (object.Equals((object)activeSimIds, (object)value))
+                if (object.Equals(activeSimIds, value))
                     return;
                 activeSimIds = value;
                 IsChanged = true;

@@ -25,7 +25,7 @@ namespace EA.Draneto.Network
             get => this.__pbn__name;
             set
             {
-                if (object.Equals((object)this.__pbn__name, (object)value))
+                if (object.Equals(this.__pbn__name, value))
                     return;
                 this.__pbn__name = value;
                 IsChanged = true;

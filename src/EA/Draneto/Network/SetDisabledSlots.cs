@@ -22,7 +22,7 @@ public class SetDisabledSlots : ViewModelBase, IExtensible
             // For arrays, object.Equals compares references only. A new array with the same ids
             // still counts as a change, and editing the current array in place raises no
             // notification.
-            if (object.Equals((object)this._slots, (object)value))
+            if (object.Equals(this._slots, value))
                 return;
             this._slots = value;
             this.IsChanged = true;

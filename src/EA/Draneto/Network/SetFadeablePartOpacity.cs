@@ -20,7 +20,7 @@ public class SetFadeablePartOpacity : ViewModelBase, IExtensible
         set
         {
             // Exact float comparison, so NaN always counts as a change.
-            if ((double)this._opacity == (double)value)
+            if (this._opacity == value)
                 return;
             this._opacity = value;
             this.IsChanged = true;

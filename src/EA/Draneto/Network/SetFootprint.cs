@@ -21,7 +21,7 @@ public class SetFootprint : ViewModelBase, IExtensible
         {
             // ResourceKey is compared with object.Equals, so IsChanged and the notification fire
             // only when the new key differs by that equality.
-            if (object.Equals((object)this._key, (object)value))
+            if (object.Equals(this._key, value))
                 return;
             this._key = value;
             this.IsChanged = true;

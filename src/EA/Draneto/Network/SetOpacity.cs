@@ -20,7 +20,7 @@ public class SetOpacity : ViewModelBase, IExtensible
         {
             // Exact float comparison. NaN always counts as a change, while -0 and 0 compare equal
             // and are treated as no change.
-            if ((double)this._opacity == (double)value)
+            if (this._opacity == value)
                 return;
             this._opacity = value;
             this.IsChanged = true;

@@ -20,7 +20,7 @@ public class SetPinWheelSpinSpeed : ViewModelBase, IExtensible
         set
         {
             // Exact float comparison, so NaN always counts as a change.
-            if ((double)this._spin_speed == (double)value)
+            if (this._spin_speed == value)
                 return;
             this._spin_speed = value;
             this.IsChanged = true;

@@ -21,7 +21,7 @@ public class SetPregnancyProgress : ViewModelBase, IExtensible
         {
             // Exact float comparison, so NaN always counts as a change and repeated equal values
             // are ignored.
-            if ((double)this._pregnancy_progress == (double)value)
+            if (this._pregnancy_progress == value)
                 return;
             this._pregnancy_progress = value;
             this.IsChanged = true;

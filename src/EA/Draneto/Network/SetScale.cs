@@ -20,7 +20,7 @@ public class SetScale : ViewModelBase, IExtensible
         {
             // Float equality compares exact values. Setting NaN always counts as a change because
             // NaN never equals itself.
-            if ((double)this._scale == (double)value)
+            if (this._scale == value)
                 return;
             this._scale = value;
             this.IsChanged = true;

@@ -20,7 +20,7 @@ public class SetSlot : ViewModelBase, IExtensible
         set
         {
             // The key is compared with object.Equals, so an equal key counts as no change.
-            if (object.Equals((object)this._key, (object)value))
+            if (object.Equals(this._key, value))
                 return;
             this._key = value;
             this.IsChanged = true;

@@ -20,7 +20,7 @@ public class SetTint : ViewModelBase, IExtensible
         {
             // The vector is compared with object.Equals, so a change is flagged only when Vector3
             // equality reports a difference.
-            if (object.Equals((object)this._tint, (object)value))
+            if (object.Equals(this._tint, value))
                 return;
             this._tint = value;
             this.IsChanged = true;

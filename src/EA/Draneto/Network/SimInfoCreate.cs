@@ -22,7 +22,7 @@ namespace EA.Draneto.Network
             set
             {
                 // Reassigning the same list does nothing, so views are not refreshed.
-                if (object.Equals((object)operationList, (object)value))
+                if (object.Equals(operationList, value))
                     return;
                 operationList = value;
                 IsChanged = true;

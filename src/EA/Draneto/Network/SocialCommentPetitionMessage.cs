@@ -57,7 +57,7 @@ namespace EA.Draneto.Network
       }
       set
       {
-        if (object.Equals((object) this.commentid, (object) value))
+        if (object.Equals(this.commentid, value))
           return;
         this.__pbn__commentid = value;
         this.IsChanged = true;
@@ -72,7 +72,7 @@ namespace EA.Draneto.Network
 
     public void Resetcommentid()
     {
-      this.__pbn__commentid = (byte[]) null;
+      this.__pbn__commentid = null;
     }
 
     private string __pbn__commentKey;

@@ -57,7 +57,7 @@ namespace EA.Draneto.Network
       {
         // This is a reference comparison, so assigning a copy with identical bytes still marks the
         // message changed.
-        if (object.Equals((object) this.gallery_id, (object) value))
+        if (object.Equals(this.gallery_id, value))
           return;
         this.__pbn__gallery_id = value;
         this.IsChanged = true;
@@ -72,7 +72,7 @@ namespace EA.Draneto.Network
 
     public void Resetgallery_id()
     {
-      this.__pbn__gallery_id = (byte[]) null;
+      this.__pbn__gallery_id = null;
     }
 
     private byte[] __pbn__uuid;
@@ -86,7 +86,7 @@ namespace EA.Draneto.Network
       }
       set
       {
-        if (object.Equals((object) this.uuid, (object) value))
+        if (object.Equals(this.uuid, value))
           return;
         this.__pbn__uuid = value;
         this.IsChanged = true;
@@ -101,7 +101,7 @@ namespace EA.Draneto.Network
 
     public void Resetuuid()
     {
-      this.__pbn__uuid = (byte[]) null;
+      this.__pbn__uuid = null;
     }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

@@ -22,7 +22,7 @@ namespace EA.Draneto.Network
       }
       set
       {
-        if (object.Equals((object) this.feed_id, (object) value))
+        if (object.Equals(this.feed_id, value))
           return;
         this.__pbn__feed_id = value;
         this.IsChanged = true;
@@ -37,7 +37,7 @@ namespace EA.Draneto.Network
 
     public void Resetfeed_id()
     {
-      this.__pbn__feed_id = (byte[]) null;
+      this.__pbn__feed_id = null;
     }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

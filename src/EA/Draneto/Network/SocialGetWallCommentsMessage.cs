@@ -65,7 +65,7 @@ namespace EA.Draneto.Network
       {
         // object.Equals on arrays compares references. A new array with the same bytes still
         // counts as a change, while editing the stored array in place is never noticed.
-        if (object.Equals((object) this.gallery_id, (object) value))
+        if (object.Equals(this.gallery_id, value))
           return;
         this.__pbn__gallery_id = value;
         this.IsChanged = true;
@@ -80,7 +80,7 @@ namespace EA.Draneto.Network
 
     public void Resetgallery_id()
     {
-      this.__pbn__gallery_id = (byte[]) null;
+      this.__pbn__gallery_id = null;
     }
 
     private byte[] __pbn__starting_uuid;
@@ -94,7 +94,7 @@ namespace EA.Draneto.Network
       }
       set
       {
-        if (object.Equals((object) this.starting_uuid, (object) value))
+        if (object.Equals(this.starting_uuid, value))
           return;
         this.__pbn__starting_uuid = value;
         this.IsChanged = true;
@@ -109,7 +109,7 @@ namespace EA.Draneto.Network
 
     public void Resetstarting_uuid()
     {
-      this.__pbn__starting_uuid = (byte[]) null;
+      this.__pbn__starting_uuid = null;
     }
 
     private uint? __pbn__num_results;

@@ -24,7 +24,7 @@ namespace EA.Draneto.Network
             {
                 // Reference or Equals comparison, so assigning the same list again does not mark
                 // the message changed or notify views.
-                if (object.Equals((object)operationList, (object)value))
+                if (object.Equals(operationList, value))
                     return;
                 operationList = value;
                 IsChanged = true;

@@ -55,7 +55,7 @@ namespace EA.Draneto.Network
       }
       set
       {
-        if (object.Equals((object) this.gallery_id, (object) value))
+        if (object.Equals(this.gallery_id, value))
           return;
         this.__pbn__gallery_id = value;
         this.IsChanged = true;
@@ -70,7 +70,7 @@ namespace EA.Draneto.Network
 
     public void Resetgallery_id()
     {
-      this.__pbn__gallery_id = (byte[]) null;
+      this.__pbn__gallery_id = null;
     }
 
     private SocialWallCommentMessage __pbn__message;
@@ -87,7 +87,7 @@ namespace EA.Draneto.Network
         // Uses the comment's own Equals. Unless SocialWallCommentMessage overrides it, only
         // replacing the instance counts as a change, and edits inside it do not set IsChanged
         // here.
-        if (object.Equals((object) this.__pbn__message, (object) value))
+        if (object.Equals(this.__pbn__message, value))
           return;
         this.__pbn__message = value;
         this.IsChanged = true;

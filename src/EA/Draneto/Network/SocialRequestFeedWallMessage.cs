@@ -27,7 +27,7 @@ namespace EA.Draneto.Network
       {
         // An empty array is non-null, so it is still serialized. Only null leaves ending_uuid out
         // of the message.
-        if (object.Equals((object) this.ending_uuid, (object) value))
+        if (object.Equals(this.ending_uuid, value))
           return;
         this.__pbn__ending_uuid = value;
         this.IsChanged = true;
@@ -42,7 +42,7 @@ namespace EA.Draneto.Network
 
     public void Resetending_uuid()
     {
-      this.__pbn__ending_uuid = (byte[]) null;
+      this.__pbn__ending_uuid = null;
     }
 
     [ProtoMember(2)]

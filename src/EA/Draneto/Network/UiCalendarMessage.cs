@@ -58,7 +58,7 @@ namespace EA.Draneto.Network
             get => this.calendarIcon;
             set
             {
-                if (object.Equals((object)this.calendarIcon, (object)value))
+                if (object.Equals(this.calendarIcon, value))
                     return;
                 this.calendarIcon = value;
                 IsChanged = true;
@@ -108,7 +108,7 @@ namespace EA.Draneto.Network
             get => this.descriptionText;
             set
             {
-                if (object.Equals((object)this.descriptionText, (object)value))
+                if (object.Equals(this.descriptionText, value))
                     return;
                 this.descriptionText = value;
                 IsChanged = true;
@@ -128,7 +128,7 @@ namespace EA.Draneto.Network
             {
                 // A null array and an unset one are the same; passing null over an existing array
                 // clears it and notifies.
-                if (object.Equals((object)this.simIds, (object)value))
+                if (object.Equals(this.simIds, value))
                     return;
                 this.simIds = value;
                 IsChanged = true;
@@ -164,7 +164,7 @@ namespace EA.Draneto.Network
             get => this.traditionIds;
             set
             {
-                if (object.Equals((object)this.traditionIds, (object)value))
+                if (object.Equals(this.traditionIds, value))
                     return;
                 this.traditionIds = value;
                 IsChanged = true;

@@ -162,7 +162,7 @@ namespace EA.Draneto.Network
             {
                 // The schedule compares through object.Equals; editing the current Schedule in
                 // place raises no notification here.
-                if (object.Equals((object)this.workSchedule, (object)value))
+                if (object.Equals(this.workSchedule, value))
                     return;
                 this.workSchedule = value;
                 IsChanged = true;

@@ -73,7 +73,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"multi_picker_selection_equality", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool multi_picker_selection_equality
         {
-            get { return (bool)__pbn__multi_picker_selection_equality.GetValueOrDefault(); }
+            get { return __pbn__multi_picker_selection_equality.GetValueOrDefault(); }
             set
             {
                 if (multi_picker_selection_equality != value)
@@ -110,7 +110,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"multipicker_filter_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint multipicker_filter_type
         {
-            get { return (uint)__pbn__multipicker_filter_type.GetValueOrDefault(); }
+            get { return __pbn__multipicker_filter_type.GetValueOrDefault(); }
             set
             {
                 if (multipicker_filter_type != value)
@@ -208,7 +208,7 @@ namespace EA.Draneto.Network
         {
             // Unset reads as 0; use ShouldSerializemax_selectable to tell that apart from an
             // explicit limit of 0.
-            get { return (uint)__pbn__max_selectable.GetValueOrDefault(); }
+            get { return __pbn__max_selectable.GetValueOrDefault(); }
             set
             {
                 if (max_selectable != value)
@@ -230,7 +230,7 @@ namespace EA.Draneto.Network
         {
             // Nothing here checks that min_selectable is at most max_selectable; both read as 0
             // when unset.
-            get { return (uint)__pbn__min_selectable.GetValueOrDefault(); }
+            get { return __pbn__min_selectable.GetValueOrDefault(); }
             set
             {
                 if (min_selectable != value)

@@ -36,7 +36,7 @@ namespace EA.Draneto.Network
             {
                 // Equality goes through object.Equals, so a reference type without its own Equals
                 // override only counts as unchanged when the same instance is assigned again.
-                if (object.Equals((object)this.pickerData, (object)value))
+                if (object.Equals(this.pickerData, value))
                     return;
                 this.pickerData = value;
                 IsChanged = true;
@@ -78,7 +78,7 @@ namespace EA.Draneto.Network
             get => this.disabledTooltip;
             set
             {
-                if (object.Equals((object)this.disabledTooltip, (object)value))
+                if (object.Equals(this.disabledTooltip, value))
                     return;
                 this.disabledTooltip = value;
                 IsChanged = true;
@@ -92,7 +92,7 @@ namespace EA.Draneto.Network
             get => this.maxSelectedTooltip;
             set
             {
-                if (object.Equals((object)this.maxSelectedTooltip, (object)value))
+                if (object.Equals(this.maxSelectedTooltip, value))
                     return;
                 this.maxSelectedTooltip = value;
                 IsChanged = true;

@@ -123,7 +123,7 @@ namespace EA.Draneto.Network
             {
                 // Reference-type responses compare with object.Equals, so only a different or
                 // unequal instance counts as a change.
-                if (object.Equals((object)this.primaryIconResponse, (object)value))
+                if (object.Equals(this.primaryIconResponse, value))
                     return;
                 this.primaryIconResponse = value;
                 IsChanged = true;
@@ -137,7 +137,7 @@ namespace EA.Draneto.Network
             get => this.secondaryIconResponse;
             set
             {
-                if (object.Equals((object)this.secondaryIconResponse, (object)value))
+                if (object.Equals(this.secondaryIconResponse, value))
                     return;
                 this.secondaryIconResponse = value;
                 IsChanged = true;
@@ -202,7 +202,7 @@ namespace EA.Draneto.Network
             get => this.careerArgs;
             set
             {
-                if (object.Equals((object)this.careerArgs, (object)value))
+                if (object.Equals(this.careerArgs, value))
                     return;
                 this.careerArgs = value;
                 IsChanged = true;
@@ -240,13 +240,13 @@ namespace EA.Draneto.Network
             /// A null message gives null instead of calling into the extension API.
             /// </summary>
             public static UiDialogNotification Getdialog(UiDialogMessage obj)
-              => obj == null ? (UiDialogNotification)null : Extensible.GetValue<UiDialogNotification>((IExtensible)obj, 102);
+              => obj == null ? null : Extensible.GetValue<UiDialogNotification>(obj, 102);
 
             /// <summary>
             /// Appends rather than replaces, and has no null guard on obj, unlike the getter.
             /// </summary>
             public static void Setdialog(UiDialogMessage obj, UiDialogNotification value)
-              => Extensible.AppendValue<UiDialogNotification>((IExtensible)obj, 102, value);
+              => Extensible.AppendValue<UiDialogNotification>(obj, 102, value);
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"owner_sim_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public ulong owner_sim_id
         {
-            get { return (ulong)__pbn__owner_sim_id.GetValueOrDefault(); }
+            get { return __pbn__owner_sim_id.GetValueOrDefault(); }
             set
             {
                 // Compares against the getter, so on an unset field assigning 0 stores 0 but
@@ -113,7 +113,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"target_sim_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public ulong target_sim_id
         {
-            get { return (ulong)__pbn__target_sim_id.GetValueOrDefault(); }
+            get { return __pbn__target_sim_id.GetValueOrDefault(); }
             set
             {
                 if (target_sim_id != value)
@@ -208,7 +208,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name = @"max_selectable", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint max_selectable
         {
-            get { return (uint)__pbn__max_selectable.GetValueOrDefault(); }
+            get { return __pbn__max_selectable.GetValueOrDefault(); }
             set
             {
                 if (max_selectable != value)
@@ -305,7 +305,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(16, IsRequired = false, Name = @"use_dropdown_filter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool use_dropdown_filter
         {
-            get { return (bool)__pbn__use_dropdown_filter.GetValueOrDefault(); }
+            get { return __pbn__use_dropdown_filter.GetValueOrDefault(); }
             set
             {
                 if (use_dropdown_filter != value)
@@ -342,7 +342,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(18, IsRequired = false, Name = @"min_selectable", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint min_selectable
         {
-            get { return (uint)__pbn__min_selectable.GetValueOrDefault(); }
+            get { return __pbn__min_selectable.GetValueOrDefault(); }
             set
             {
                 if (min_selectable != value)
@@ -444,7 +444,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(23, IsRequired = false, Name = @"control_id_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint control_id_type
         {
-            get { return (uint)__pbn__control_id_type.GetValueOrDefault(); }
+            get { return __pbn__control_id_type.GetValueOrDefault(); }
             set
             {
                 if (control_id_type != value)
@@ -464,7 +464,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(24, IsRequired = false, Name = @"current_selected", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint current_selected
         {
-            get { return (uint)__pbn__current_selected.GetValueOrDefault(); }
+            get { return __pbn__current_selected.GetValueOrDefault(); }
             set
             {
                 if (current_selected != value)
@@ -518,7 +518,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(27, IsRequired = false, Name = @"bubble_up_selected", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool bubble_up_selected
         {
-            get { return (bool)__pbn__bubble_up_selected.GetValueOrDefault(); }
+            get { return __pbn__bubble_up_selected.GetValueOrDefault(); }
             set
             {
                 if (bubble_up_selected != value)
@@ -555,7 +555,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(29, IsRequired = false, Name = @"force_done_button", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool force_done_button
         {
-            get { return (bool)__pbn__force_done_button.GetValueOrDefault(); }
+            get { return __pbn__force_done_button.GetValueOrDefault(); }
             set
             {
                 if (force_done_button != value)
@@ -661,7 +661,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"use_dropdown_filter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint use_dropdown_filter
         {
-            get { return (uint)__pbn__use_dropdown_filter.GetValueOrDefault(); }
+            get { return __pbn__use_dropdown_filter.GetValueOrDefault(); }
             set
             {
                 if (use_dropdown_filter != value)
@@ -681,7 +681,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"add_all_category", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool add_all_category
         {
-            get { return (bool)__pbn__add_all_category.GetValueOrDefault(); }
+            get { return __pbn__add_all_category.GetValueOrDefault(); }
             set
             {
                 if (add_all_category != value)
@@ -701,7 +701,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"sort_filter_categories", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool sort_filter_categories
         {
-            get { return (bool)__pbn__sort_filter_categories.GetValueOrDefault(); }
+            get { return __pbn__sort_filter_categories.GetValueOrDefault(); }
             set
             {
                 if (sort_filter_categories != value)
@@ -721,7 +721,7 @@ namespace EA.Draneto.Network
         [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"remove_empty_filter_categories", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public bool remove_empty_filter_categories
         {
-            get { return (bool)__pbn__remove_empty_filter_categories.GetValueOrDefault(); }
+            get { return __pbn__remove_empty_filter_categories.GetValueOrDefault(); }
             set
             {
                 if (remove_empty_filter_categories != value)

@@ -53,7 +53,7 @@ namespace EA.Draneto.Network
             get => this.dialogMessage;
             set
             {
-                if (object.Equals((object)this.dialogMessage, (object)value))
+                if (object.Equals(this.dialogMessage, value))
                     return;
                 this.dialogMessage = value;
                 IsChanged = true;

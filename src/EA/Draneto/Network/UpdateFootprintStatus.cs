@@ -20,7 +20,7 @@ public class UpdateFootprintStatus : ViewModelBase, IExtensible
         get { return this._key; }
         set
         {
-            if (object.Equals((object)this._key, (object)value))
+            if (object.Equals(this._key, value))
                 return;
             this._key = value;
             this.IsChanged = true;

@@ -279,7 +279,7 @@ namespace EA.Draneto.Persistence
                 // For arrays, object.Equals compares references. A new array with the same ids
                 // still flags a change, while editing elements in place flags nothing and raises
                 // no notification.
-                if (object.Equals((object)this.employeeIds, (object)value))
+                if (object.Equals(this.employeeIds, value))
                     return;
                 this.employeeIds = value;
                 IsChanged = true;
@@ -357,7 +357,7 @@ namespace EA.Draneto.Persistence
                 // object.Equals uses MannequinSimData's Equals if it overrides it, otherwise
                 // reference identity. Changes made inside the existing instance do not flag this
                 // record.
-                if (object.Equals((object)this.employeeUniformDataMale, (object)value))
+                if (object.Equals(this.employeeUniformDataMale, value))
                     return;
                 this.employeeUniformDataMale = value;
                 IsChanged = true;
@@ -372,7 +372,7 @@ namespace EA.Draneto.Persistence
             get => this.employeeUniformDataFemale;
             set
             {
-                if (object.Equals((object)this.employeeUniformDataFemale, (object)value))
+                if (object.Equals(this.employeeUniformDataFemale, value))
                     return;
                 this.employeeUniformDataFemale = value;
                 IsChanged = true;

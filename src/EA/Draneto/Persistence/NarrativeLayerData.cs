@@ -60,7 +60,7 @@ namespace EA.Draneto.Persistence
       // does not.
       set
       {
-        if (object.Equals((object) this.__pbn__layers, (object) value))
+        if (object.Equals(this.__pbn__layers, value))
           return;
         this.__pbn__layers = value;
         this.IsChanged = true;

@@ -32,7 +32,7 @@ namespace EA.Draneto.Persistence
       }
       set
       {
-        if (object.Equals((object) this.__pbn__active_narratives, (object) value))
+        if (object.Equals(this.__pbn__active_narratives, value))
           return;
         this.__pbn__active_narratives = value;
         this.IsChanged = true;
@@ -49,7 +49,7 @@ namespace EA.Draneto.Persistence
       }
       set
       {
-        if (object.Equals((object) this.__pbn__completed_narratives, (object) value))
+        if (object.Equals(this.__pbn__completed_narratives, value))
           return;
         this.__pbn__completed_narratives = value;
         this.IsChanged = true;
@@ -106,7 +106,7 @@ namespace EA.Draneto.Persistence
       }
       set
       {
-        if (object.Equals((object) this.__pbn__streets_to_cleanup, (object) value))
+        if (object.Equals(this.__pbn__streets_to_cleanup, value))
           return;
         this.__pbn__streets_to_cleanup = value;
         this.IsChanged = true;

@@ -470,11 +470,11 @@ namespace EA.Draneto.Persistence
         public static class Extensions
         {
             public static PersistableSimInfoAttributes Getpersistable_data(PersistenceMaster.PersistableData obj) =>
-                obj == null ? (PersistableSimInfoAttributes) null : Extensible.GetValue<PersistableSimInfoAttributes>((IExtensible) obj, 21001);
+                obj == null ? null : Extensible.GetValue<PersistableSimInfoAttributes>(obj, 21001);
 
             public static void Setpersistable_data(PersistenceMaster.PersistableData obj, PersistableSimInfoAttributes value)
             {
-                Extensible.AppendValue<PersistableSimInfoAttributes>((IExtensible) obj, 21001, value);
+                Extensible.AppendValue<PersistableSimInfoAttributes>(obj, 21001, value);
             }
         }
     }

@@ -145,7 +145,7 @@ namespace EA.Draneto.Persistence
       {
         // This is a reference comparison. An array with the same contents but a different instance
         // still counts as a change, and editing elements in place raises no notice.
-        if (object.Equals((object) this.__pbn__linked_sim_ids, (object) value))
+        if (object.Equals(this.__pbn__linked_sim_ids, value))
           return;
         this.__pbn__linked_sim_ids = value;
         this.IsChanged = true;
@@ -216,7 +216,7 @@ namespace EA.Draneto.Persistence
       }
       set
       {
-        if (object.Equals((object) this.__pbn__linked_rabbit_hole_ids, (object) value))
+        if (object.Equals(this.__pbn__linked_rabbit_hole_ids, value))
           return;
         this.__pbn__linked_rabbit_hole_ids = value;
         this.IsChanged = true;
@@ -287,7 +287,7 @@ namespace EA.Draneto.Persistence
       }
       set
       {
-        if (object.Equals((object) this.__pbn__all_participant_sim_ids, (object) value))
+        if (object.Equals(this.__pbn__all_participant_sim_ids, value))
           return;
         this.__pbn__all_participant_sim_ids = value;
         this.IsChanged = true;

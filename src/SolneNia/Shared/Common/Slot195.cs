@@ -66,7 +66,7 @@ namespace SolneNia.Shared.Common
                     }
                 }
 
-                ((IWindow)AppModel.Instance.HomeWindow).ShowInfo(sb.ToString(), $"Packages with more than {RigResource.MAX_BONES} bones");
+                (AppModel.Instance.HomeWindow).ShowInfo(sb.ToString(), $"Packages with more than {RigResource.MAX_BONES} bones");
             }
         }
 

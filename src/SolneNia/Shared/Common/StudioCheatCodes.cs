@@ -172,7 +172,7 @@ namespace SolneNia.Shared.Common
             // is sorted by code. Codes registered only by name, such as the batch fixes, do not
             // appear here.
             var codes = Codes.Select(x1 => new { x1, cattr = x1.Item1 }).Select(a => new { a, t = a.x1.Item2 }).Where(a => !a.a.cattr.Obsolete).OrderBy(a => a.a.cattr.Deprecated).ThenBy(a => a.a.cattr.Code).Select(a => $"{a.a.cattr}\n");
-            ((IWindow)AppModel.Instance.HomeWindow).ShowInfo(string.Join(Environment.NewLine, codes), "Cheat Codes");
+            (AppModel.Instance.HomeWindow).ShowInfo(string.Join(Environment.NewLine, codes), "Cheat Codes");
         }
     }
 }

@@ -223,7 +223,7 @@ namespace SolneNia.ViewModels.BuildBuy
         /// Corner mode on the parent decides which of the two selections the shared texture
         /// commands act on.
         /// </summary>
-        public override Sims4SwatchTextureBase SelectedTexture => WallRoot.CornerMode ? (Sims4SwatchTextureBase)SelectedCornerTexture : SelectedWallTexture;
+        public override Sims4SwatchTextureBase SelectedTexture => WallRoot.CornerMode ? SelectedCornerTexture : SelectedWallTexture;
 
         #endregion
 

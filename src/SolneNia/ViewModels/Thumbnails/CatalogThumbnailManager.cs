@@ -80,7 +80,7 @@ public class CatalogThumbnailManager(ISims4CustomContent parent, IThumbnailCache
 		get
 		{
 			// Pack ID 0 means no pack; the cast to short keeps the icon index signed.
-			if (SwatchResource is IPackID packid && (short)packid.PackID != 0 && !packid.PackFlags.HidePackIcon)
+			if (SwatchResource is IPackID packid && packid.PackID != 0 && !packid.PackFlags.HidePackIcon)
 				return PackIconCache.GetIcon((short)packid.PackID);
 			return null;
 		}

@@ -74,7 +74,7 @@ namespace SolneNia.Data.IO.Package
         {
             get
             {
-                return this.Entries.Sum(x => (long)x.Size);
+                return this.Entries.Sum(x => x.Size);
             }
         }
 
@@ -292,7 +292,7 @@ namespace SolneNia.Data.IO.Package
                     this.static_key.Instance |= (ulong)reader.ReadUInt32() << 32;
                 }
 
-                for (var i = 0; i < (long)this.header.IndexRecordEntryCount; i++)
+                for (var i = 0; i < this.header.IndexRecordEntryCount; i++)
                 {
                     var index = new DBPFResourcePointer()
                     {
@@ -310,7 +310,7 @@ namespace SolneNia.Data.IO.Package
                     }
                     else
                     {
-                        hi = (ulong)reader.ReadUInt32();
+                        hi = reader.ReadUInt32();
                     }
 
                     lo = reader.ReadUInt32();
@@ -499,7 +499,7 @@ namespace SolneNia.Data.IO.Package
 
                 foreach (var in_storage in old_package.Entries)
                 {
-                    var in_memory = this.Entries.FirstOrDefault(x => x.Equals((IResourceKey)in_storage));
+                    var in_memory = this.Entries.FirstOrDefault(x => x.Equals(in_storage));
 
                     if (in_memory != null)
                     {
@@ -961,7 +961,7 @@ namespace SolneNia.Data.IO.Package
                         if (src_buffer.Length != index.SizeDecompressed)
                         {
                             var reopened_package = new DBPFPackage(this.Filename);
-                            var reopened_entry = reopened_package.Entries.FirstOrDefault(x => x.Equals((IResourceKey)index)); // cant refetch!
+                            var reopened_entry = reopened_package.Entries.FirstOrDefault(x => x.Equals(index)); // cant refetch!
 
                             throw new ResourceException(index, this,
                                 new InvalidDataException(
@@ -996,7 +996,7 @@ namespace SolneNia.Data.IO.Package
 
                 // Reading may change the key, so it is forced back to the pointer's key. The cache
                 // then stays keyed by the index entry.
-                if (!resource.Key.Equals((IResourceKey)index))
+                if (!resource.Key.Equals(index))
                 {
                     resource.Key.Set(new ResourceKey(index));
                 }
@@ -1080,7 +1080,7 @@ namespace SolneNia.Data.IO.Package
             var to_remove = this.FindAllByType(BRADATOMergedPackageManifest.Type).ToArray();
             foreach (var index in to_remove)
             {
-                this.Remove((IResourceKey)index);
+                this.Remove(index);
             }
         }
 

@@ -142,7 +142,7 @@ namespace SolneNia.Data.IO.Package {
             // entry.
             merged_package.ClearManifest();
             using (var s = File.OpenWrite(merged_package.Filename)) {
-                s.Seek((long)merged_package.Header.IndexRecordPosition, SeekOrigin.Begin);
+                s.Seek(merged_package.Header.IndexRecordPosition, SeekOrigin.Begin);
                 s.SetLength(s.Position);
                 WriteMergedPackageManifest(s, merged_package, manifest);
                 merged_package.WriteIndexTable(s);
@@ -160,7 +160,7 @@ namespace SolneNia.Data.IO.Package {
             for (int i = 0; i < merged_package.EntryCount; i++) {
                 var current = entries[i];
                 if (last != null) {
-                    var diff = (long)current.Offset - (long)(last.Offset + last.Size);
+                    var diff = current.Offset - (long)(last.Offset + last.Size);
                     // Overlapping entries mean the offsets are inconsistent, so this throws rather
                     // than yielding a negative gap.
                     if(diff < 0) throw new CorruptResourceException(last, merged_package, null);
@@ -242,7 +242,7 @@ namespace SolneNia.Data.IO.Package {
             using (var sw = File.OpenWrite(merged_package.Filename)) {
                 // Preallocates the estimated size; the file is trimmed below if less was written.
                 sw.SetLength(final_size);
-                sw.Seek((long)merged_package.Header.IndexRecordPosition, SeekOrigin.Begin);
+                sw.Seek(merged_package.Header.IndexRecordPosition, SeekOrigin.Begin);
 
                 WriteMergedDataStream(new_packages, sw);
                 if (manifest != null) {

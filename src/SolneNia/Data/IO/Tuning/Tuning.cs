@@ -414,9 +414,9 @@ namespace SolneNia.Data.IO.Tuning
 			int relOffset = s.ReadInt32();
 			if (relOffset == SimDataBase.RELOFFSET_NULL)
 			{
-				return (long)relOffset;
+				return relOffset;
 			}
-			return position + (long)relOffset;
+			return position + relOffset;
 		}
 
 		/// <summary>
@@ -606,7 +606,7 @@ namespace SolneNia.Data.IO.Tuning
 				return "";
 			}
 			long returnPosition = baseStream.Position;
-			baseStream.Position = position + (long)relOffset;
+			baseStream.Position = position + relOffset;
 			string result = this.ReadString(s);
 			baseStream.Position = returnPosition;
 			return result;
@@ -642,7 +642,7 @@ namespace SolneNia.Data.IO.Tuning
 			// Rounds up to the next boundary when the mask is alignment minus one, e.g. position
 			// 37 with mask 15 gives 11 padding bytes, reaching 48. A mask that is not one less
 			// than a power of two gives a meaningless count.
-			return -nCurPos & (long)alignmentMask;
+			return -nCurPos & alignmentMask;
 		}
 
 		protected void WriteAlignment(Stream stream, uint alignmentMask)
@@ -709,7 +709,7 @@ namespace SolneNia.Data.IO.Tuning
 			{
 				this.unused = binaryReader.ReadUInt32();
 			}
-			long tableInfoStart = tableInfoOffsetPos + (long)tableInfoOffset;
+			long tableInfoStart = tableInfoOffsetPos + tableInfoOffset;
 			// Table infos must start at the 16-byte boundary after the header and at the position
 			// the header's offset names; anything else aborts the read.
 			this.SeekToAlignment(stream, 15u);
@@ -718,7 +718,7 @@ namespace SolneNia.Data.IO.Tuning
 				throw new Exception("Bad SimData offset");
 			}
 			// Each table info is 28 bytes: seven 4-byte fields.
-			SimDataBase.CheckEntryCount(stream, (long)tableCount, 28);
+			SimDataBase.CheckEntryCount(stream, tableCount, 28);
 			TableInfo[] tableInfos = new TableInfo[tableCount];
 			for (int i = 0; i < tableCount; i++)
 			{
@@ -739,9 +739,9 @@ namespace SolneNia.Data.IO.Tuning
             // Row data begins right after the table infos; the read returns here after walking the
             // schemas, columns and string pool.
             long rowDataStart = stream.Position;
-            long schemaStart = schemaOffsetPos + (long)schemaOffset;
+            long schemaStart = schemaOffsetPos + schemaOffset;
 			stream.Position = schemaStart;
-			SimDataBase.CheckEntryCount(stream, (long)mnNumSchemas, Schema.Size);
+			SimDataBase.CheckEntryCount(stream, mnNumSchemas, Schema.Size);
 			Schema[] schemas = new Schema[mnNumSchemas];
 			for (int j = 0; j < mnNumSchemas; j++)
 			{
@@ -753,9 +753,9 @@ namespace SolneNia.Data.IO.Tuning
 				schema.mnSchemaSize = binaryReader.ReadUInt32();
 				// Relative to the position after the 4-byte offset has been read, i.e. the
 				// position of the next field, not of the offset field itself as in ReadOffset.
-				schema.mnColumnOffset = stream.Position + (long)binaryReader.ReadInt32();
+				schema.mnColumnOffset = stream.Position + binaryReader.ReadInt32();
 				schema.mnNumColumns = binaryReader.ReadUInt32();
-				SimDataBase.CheckEntryCount(stream, (long)schema.mnNumColumns, SchemaColumn.Size);
+				SimDataBase.CheckEntryCount(stream, schema.mnNumColumns, SchemaColumn.Size);
 				schema.Columns = new SchemaColumn[schema.mnNumColumns];
 				schemas[j] = schema;
 			}
@@ -772,15 +772,15 @@ namespace SolneNia.Data.IO.Tuning
 					schemaColumn.mnNameHash = binaryReader.ReadUInt32();
 					schemaColumn.mnDataType = (SimDataType)binaryReader.ReadUInt16();
 					schemaColumn.mnFlags = binaryReader.ReadUInt16();
-					schemaColumn.mnOffset = (long)binaryReader.ReadUInt32();
+					schemaColumn.mnOffset = binaryReader.ReadUInt32();
 					int columnSchemaOffset = binaryReader.ReadInt32();
 					if (columnSchemaOffset != SimDataBase.RELOFFSET_NULL)
 					{
-						schemaColumn.mnSchemaOffset = stream.Position + (long)columnSchemaOffset;
+						schemaColumn.mnSchemaOffset = stream.Position + columnSchemaOffset;
 					}
 					else
 					{
-						schemaColumn.mnSchemaOffset = (long)SimDataBase.RELOFFSET_NULL;
+						schemaColumn.mnSchemaOffset = SimDataBase.RELOFFSET_NULL;
 					}
 					schema.Columns[l] = schemaColumn;
 				}
@@ -887,16 +887,16 @@ namespace SolneNia.Data.IO.Tuning
 							// Expected padding before this column, e.g. 6 bytes used with 4-byte
 							// alignment gives 2 padding bytes, so the column should sit at offset
 							// 8. Mismatches are logged, not fatal.
-							long remainder = (long)bytesRead % (long)alignmentForColumn;
+							long remainder = bytesRead % alignmentForColumn;
 							if (remainder > 0L)
 							{
-								padding = (int)((long)alignmentForColumn - remainder);
+								padding = (int)(alignmentForColumn - remainder);
 							}
-							if ((long)(bytesRead + padding) != column.mnOffset)
+							if ((bytesRead + padding) != column.mnOffset)
 							{
 								BRADATOLog.Instance.Log(new InvalidDataException("Bad offset"));
 							}
-							if (this.PaddingCount(stream.Position, alignmentForColumn - 1u) != (long)padding)
+							if (this.PaddingCount(stream.Position, alignmentForColumn - 1u) != padding)
 							{
 								BRADATOLog.Instance.Log(new InvalidDataException("Unexpected alignment"));
 							}
@@ -925,7 +925,7 @@ namespace SolneNia.Data.IO.Tuning
 						// A row is padded to its widest column alignment and must then end at the
 						// schema size; a mismatch is only logged.
 						this.SeekToAlignment(stream, rowAlignment - 1u);
-						long rowEnd = (long)rowStart + (long)schemas[schemaIndex].mnSchemaSize;
+						long rowEnd = (long)rowStart + schemas[schemaIndex].mnSchemaSize;
 						if (stream.Position != rowEnd)
 						{
 							BRADATOLog.Instance.Log(new InvalidDataException("Bad offset"));
@@ -970,7 +970,7 @@ namespace SolneNia.Data.IO.Tuning
 					}
 					// A null offset yields an element with no content. find_data's result is
 					// dereferenced before its null check, so a lookup failure throws here.
-					if (objectData.mDataOffset != (long)SimDataBase.RELOFFSET_NULL)
+					if (objectData.mDataOffset != SimDataBase.RELOFFSET_NULL)
 					{
 						SimDataBase.DataPair refobj = find_data(objectData.mDataOffset);
 						SimDataBase.table_data table = refobj.table;

@@ -48,7 +48,7 @@ namespace SolneNia.Shared.ViewModels.Core
 
         public static IEnumerable<BodyTypeFilter> All()
         {
-            var vals = ((IEnumerable)Enum.GetValues(typeof(BodyType))).OfType<BodyType>();
+            var vals = (Enum.GetValues(typeof(BodyType))).OfType<BodyType>();
 
             var key_none = (BodyType)(sbyte)-1;
             yield return new BodyTypeFilter(key_none, "clone_filter_all");
@@ -56,7 +56,7 @@ namespace SolneNia.Shared.ViewModels.Core
             foreach (var val in vals)
             {
                 // The zero body type is skipped and offered as no filter entry.
-                if (val == (int)0)
+                if (val == 0)
                 {
                     continue;
                 }

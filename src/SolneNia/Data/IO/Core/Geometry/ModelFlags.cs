@@ -155,8 +155,7 @@ namespace SolneNia.Data.IO.Core.Geometry
       get => (uint) this.flags;
       set
       {
-        // Both sides are widened to long, so the full 32-bit values are compared.
-        if ((long) this.Value == (long) value)
+        if (this.Value == value)
           return;
         // This replaces every flag at once, but only the Value notification fires. None of the
         // bool properties raise their own change here.

@@ -49,7 +49,7 @@ public class MyLibraryVM : ViewModelBase
 				try
 				{
 					// Filenames that do not parse to a resource key are logged and skipped.
-					ResourceKey? rk = (ResourceKey?)rp.ParseResourceKey(file);
+					ResourceKey? rk = rp.ParseResourceKey(file);
 					if (rk != null)
 					{
 						PackedResource res = WarehouseResourceClassMap.Instance.GetResourceInstance(rk);
