@@ -12,7 +12,7 @@ namespace SolneNia.Shared
         /// <summary>
         /// Only resources of this type are handed to ProcessResources.
         /// </summary>
-        public override IEnumerable<uint> ResourceTypes => new uint[] { 55242443u };
+        public override IEnumerable<uint> ResourceTypes => new uint[] { CASPartResource.Type };
 
         public override void ProcessResources(BatchFixContext ctx)
         {

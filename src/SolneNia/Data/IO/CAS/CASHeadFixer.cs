@@ -113,7 +113,7 @@ namespace SolneNia.Data.IO.CAS
         private static void FixHead(ulong basis_instance, IResourceProvider game_source, CASPartResource casp, IResourceProvider local_source,
             bool includeIds, bool includeColors, bool includeNormals)
         {
-            var casp_sim_body = game_source.FindAll(type: 55242443, instance: basis_instance).First().Data<CASPartResource>();
+            var casp_sim_body = game_source.FindAll(type: CASPartResource.Type, instance: basis_instance).First().Data<CASPartResource>();
 
             foreach (var lod in casp.Lods.OrderBy(x => x.Level)) 
             {

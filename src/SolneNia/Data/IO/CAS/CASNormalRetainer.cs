@@ -108,7 +108,7 @@ namespace SolneNia.Data.IO.CAS
         private static void RetainNormals(ulong basis_instance, IResourceProvider game_source, CASPartResource casp, IResourceProvider local_source)
             
         {
-            var casp_sim_body = game_source.FindAll(type: 55242443, instance: basis_instance)?.FirstOrDefault()?.Data<CASPartResource>();
+            var casp_sim_body = game_source.FindAll(type: CASPartResource.Type, instance: basis_instance)?.FirstOrDefault()?.Data<CASPartResource>();
 
             if (casp_sim_body == null)
             {

@@ -17,7 +17,7 @@ namespace SolneNia.Data.IO.CAS
         {
 
             List<CASPartResource> casParts = new List<CASPartResource>();
-            foreach (var casp_h in local_source.FindAllByType(55242443u))
+            foreach (var casp_h in local_source.FindAllByType(CASPartResource.Type))
             {
                 try
                 {
