@@ -21,6 +21,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
+using SolneNia.Core;
 
 namespace SolneNia.TuningEditor.Models
 {
@@ -337,7 +338,7 @@ namespace SolneNia.TuningEditor.Models
                 // not force the top bit. The resulting instance can therefore differ from what
                 // rename would compute for the same name.
                 ulong instance = FNV.Hash64(tuningName, true);
-                ResourceKey resKey = new ResourceKey(typeId, 0x8000_0000, instance);
+                ResourceKey resKey = new ResourceKey(typeId, CloneEngine.GroupHighBit, instance);
 
                 // Plain tuning type resources are stored with group 0 rather than their type id.
                 if (typeId == TuningResource.Type)

@@ -63,7 +63,7 @@ namespace SolneNia.ViewModels.BuildBuy
             var localCutout = new CutoutInfoTableResource();
             // The group and salted instance make the table key depend only on the hash salt, so
             // every clone with the same salt writes to the same key.
-            localCutout.Key.Group = 0x80000000;
+            localCutout.Key.Group = CloneEngine.GroupHighBit;
             localCutout.Key.Instance = FNV.Hash64(hash_salt + "_MTBL");
 
             Model meshResultUp = null;

@@ -454,7 +454,7 @@ namespace SolneNia.ViewModels.CAS
                 // the game resource is replaced.
                 if (!IsOverride)
                 {
-                    region_map.Key.Group = 0x80000000;
+                    region_map.Key.Group = CloneEngine.GroupHighBit;
                     region_map.Key.Instance = FNV.Hash64(region_map.Key.Instance + timestamp);
 
                     foreach (RegionMapEntry entry in region_map.Entries)
@@ -465,7 +465,7 @@ namespace SolneNia.ViewModels.CAS
                         foreach (ResourceKey key in entry.Models)
                         {
                             key.Instance = FNV.Hash64(key.Instance + timestamp);
-                            key.Group |= 0x80000000;
+                            key.Group |= CloneEngine.GroupHighBit;
                         }
                     }                  
                 }
@@ -488,7 +488,7 @@ namespace SolneNia.ViewModels.CAS
                 if (!IsOverride)
                 {
                     geometry_resource.Key.Instance = FNV.Hash64(geometry_resource.Key.Instance + timestamp);
-                    geometry_resource.Key.Group |= 0x80000000;
+                    geometry_resource.Key.Group |= CloneEngine.GroupHighBit;
                     replace_keys[old_key] = new ResourceKey(geometry_resource.Key);
                 }
                 else
@@ -550,7 +550,7 @@ namespace SolneNia.ViewModels.CAS
 			spart.Name = string.Join("_", name_parts);
 			// The instance is a hash of the timestamp with the top bit set. int.MinValue as uint
 			// is 0x80000000, so the group also gets its top bit.
-			spart.Key.Instance = FNV.Hash64(timestamp) | 0x8000000000000000UL;
+			spart.Key.Instance = FNV.Hash64(timestamp) | CloneEngine.InstanceHighBit;
 			spart.Key.Group |= unchecked((uint) int.MinValue);
 
             LocalPackage.Add(spart, DBPFCompressionType.Zlib);
@@ -565,8 +565,8 @@ namespace SolneNia.ViewModels.CAS
                 if (diffuse_map != null)
                 {
                     Sims4Image image = diffuse_map.Copy();
-                    image.Key.Instance = FNV.Hash64(spart.Name) | 0x8000000000000000UL;
-                    image.Key.Group |= 0x80000000;
+                    image.Key.Instance = FNV.Hash64(spart.Name) | CloneEngine.InstanceHighBit;
+                    image.Key.Group |= CloneEngine.GroupHighBit;
                     spart.DiffuseMap = image.Key;
                     LocalPackage.Add(image, DBPFCompressionType.Zlib);
                 }

@@ -445,7 +445,7 @@ namespace SolneNia.ViewModels.CAS
 				// Renumbered copies get group 0x80000000 and an instance hashed from the
 				// timestamp, the old instance and the package file name, so two packages or two
 				// runs rarely produce the same key.
-				img.Key.Group = 0x80000000;
+				img.Key.Group = CloneEngine.GroupHighBit;
 				img.Key.Instance = FNV.Hash64(ts + img.Key.Instance + LocalPackage.Filename);
 			}
 			else

@@ -15,6 +15,7 @@ using SolneNia.Data.IO.Package;
 using SolneNia.Logging;
 using SolneNia.Shared;
 using SolneNia.ViewModels.Thumbnails;
+using SolneNia.Core;
 
 namespace SolneNia.ViewModels.Generic;
 
@@ -143,21 +144,21 @@ public abstract partial class CatalogSims4CustomContent : Sims4CustomContent, IC
     {
         // A swatch counts as custom when bit 31 of its key group is set. Standalone means no
         // prototype and all swatches custom; with no swatches All() returns true.
-        get => !this.UsesEAPrototype && this.Swatches.Select(x => x.SwatchResource).All(x => (x.Key.Group & 0x80000000) != 0);
+        get => !this.UsesEAPrototype && this.Swatches.Select(x => x.SwatchResource).All(x => (x.Key.Group & CloneEngine.GroupHighBit) != 0);
     }
 
     public virtual bool IsExtraSwatchPack
     {
         // Same custom-group test as IsStandalone, but requires a prototype: custom swatches added
         // onto an existing item.
-        get => this.UsesEAPrototype && this.Swatches.Select(x => x.SwatchResource).All(x => (x.Key.Group & 0x80000000) != 0);
+        get => this.UsesEAPrototype && this.Swatches.Select(x => x.SwatchResource).All(x => (x.Key.Group & CloneEngine.GroupHighBit) != 0);
     }
 
     public virtual bool IsOverride
     {
         // Any swatch whose group lacks bit 31 while a prototype is used makes this an override of
         // existing content.
-        get => this.UsesEAPrototype && this.Swatches.Select(x => x.SwatchResource).Any(x => (x.Key.Group & 0x80000000) == 0);
+        get => this.UsesEAPrototype && this.Swatches.Select(x => x.SwatchResource).Any(x => (x.Key.Group & CloneEngine.GroupHighBit) == 0);
     }
 
     public BatchEditingViewModel Batch { get; }

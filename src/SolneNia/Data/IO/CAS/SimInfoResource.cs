@@ -7,6 +7,7 @@ using System.Linq;
 using SolneNia.Data.IO.Core;
 using SolneNia.Data.Util;
 using SolneNia.Shared;
+using SolneNia.Core;
 
 namespace SolneNia.Data.IO.CAS
 {
@@ -1159,7 +1160,7 @@ namespace SolneNia.Data.IO.CAS
 		{
 			var part = AppModel.Instance.GlobalFiles.Find(type, instance);
 			if (part != null) return part.Group;
-			return 0x80000000;
+			return CloneEngine.GroupHighBit;
 		}
 
 		/// <summary>

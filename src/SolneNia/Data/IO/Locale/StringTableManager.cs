@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using SolneNia.Core;
 
 namespace SolneNia.Data.IO.Locale
 {
@@ -57,7 +58,7 @@ namespace SolneNia.Data.IO.Locale
                 var newIID = (GetLocalStringTableInstance(instance)) | ((ulong)language << 56);
 
                 // Group 0x80000000 is the group used for every table this class creates.
-                newStbl.Key.Set(new ResourceKey(StringTable.Type, 0x80000000, newIID));
+                newStbl.Key.Set(new ResourceKey(StringTable.Type, CloneEngine.GroupHighBit, newIID));
 
                 var existingStbl = package.FindByTypeAndInstance(StringTable.Type, newIID).FirstOrDefault();
                 if (existingStbl == null || overwrite)
@@ -203,7 +204,7 @@ namespace SolneNia.Data.IO.Locale
                 // package has no tables.
                 var key = Data.Util.FNV.Hash64(DateTime.Now.ToFileTimeUtc().ToString() + "_STBL" + new Random().NextDouble().ToString()) & 0x00FFFFFFFFFFFFFF;
 
-                LocalPackage.Add(new StringTable(new ResourceKey(StringTable.Type, 0x80000000, key)), DBPFCompressionType.Zlib);
+                LocalPackage.Add(new StringTable(new ResourceKey(StringTable.Type, CloneEngine.GroupHighBit, key)), DBPFCompressionType.Zlib);
 
                 Init();
             }

@@ -13,6 +13,7 @@ using SolneNia.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SolneNia.Core;
 
 public class AllGenderCASBatchFix : BatchResourceEditorOld
 {
@@ -166,7 +167,7 @@ public class AllGenderCASBatchFix : BatchResourceEditorOld
                         // Setting the top bit keeps it apart from the game's own instances. The
                         // same source instance always gives the same key, so a rerun would add the
                         // same key again.
-                        opposite_copy.Key.Instance = FNV.Hash64(c.Key.Instance, "_opposite") | (1ul << 63);
+                        opposite_copy.Key.Instance = FNV.Hash64(c.Key.Instance, "_opposite") | CloneEngine.InstanceHighBit;
                         opposite_copy.DiffuseMap = c.DiffuseMap.Copy<IResourceKey>();
                         opposite_copy.ShadowMap = c.ShadowMap.Copy<IResourceKey>();
                         // The prototype ID is derived the same way, so all copies made from one

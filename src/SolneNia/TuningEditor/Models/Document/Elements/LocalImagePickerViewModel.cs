@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
+using SolneNia.Core;
 
 namespace SolneNia.TuningEditor.Models.Document.Elements
 {
@@ -43,7 +44,7 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
                     // Hashing the file name together with the current time gives a new instance
                     // each time, even for the same file. Setting the top bit keeps the value
                     // within the high half of the 64-bit range.
-                    ulong instance = (FNV.Hash64( result.FileName + DateTime.Now.ToString() ) | 0x8000000000000000);
+                    ulong instance = (FNV.Hash64( result.FileName + DateTime.Now.ToString() ) | CloneEngine.InstanceHighBit);
                     DSTImageResource new_image = new DSTImageResource( new ResourceKey( DSTImageResource.Type, 0, instance ) )
                     {
                         RawImageData = TC.DDS.CompressImage( result.FileName )
@@ -69,7 +70,7 @@ namespace SolneNia.TuningEditor.Models.Document.Elements
                     // The instance text is parsed back as a decimal ulong, which matches how
                     // FindItems writes it.
                     ulong instance = ulong.Parse( SelectedItem.Instance );
-                    DSTImageResource image = AppModel.Instance.CurrentDocument.PackageSource.Find( DSTImageResource.Type, instance )?.Data<DSTImageResource>( ) ?? new DSTImageResource( new ResourceKey( DSTImageResource.Type, 0x80000000, instance ) );
+                    DSTImageResource image = AppModel.Instance.CurrentDocument.PackageSource.Find( DSTImageResource.Type, instance )?.Data<DSTImageResource>( ) ?? new DSTImageResource( new ResourceKey( DSTImageResource.Type, CloneEngine.GroupHighBit, instance ) );
                     image.RawImageData = TC.DDS.CompressImage( result.FileName );
                     // The image is added again under the same key after its data has changed.
                     AppModel.Instance.CurrentDocument.Package.Add( image, DBPFCompressionType.Zlib );
