@@ -14,57 +14,57 @@ namespace EA.Draneto.Network
     {
         [ProtoMember(1, IsRequired = true)]
         public uint id {
-            get { return ckj; }
+            get { return _id; }
             // Each setter returns early on an equal value, so IsChanged and the change notice fire
             // only on a real edit.
-            set { if (ckj == value) return; ckj = value; IsChanged = true; OnPropertyChanged("id"); }
+            set { if (_id == value) return; _id = value; IsChanged = true; OnPropertyChanged("id"); }
         }
         [ProtoMember(2, IsRequired = true)]
         public Vector3 position
         {
-            get { return ckk; }
+            get { return _position; }
             set {
-                if (object.Equals(ckk, value)) return;
-                ckk = value; IsChanged = true; OnPropertyChanged("position"); }
+                if (object.Equals(_position, value)) return;
+                _position = value; IsChanged = true; OnPropertyChanged("position"); }
         }
         [ProtoMember(3, IsRequired = true)]
         public float rotation {
-            get { return ckl; }
-            set { if (ckl == value) return; ckl = value; IsChanged = true; OnPropertyChanged("rotation"); }
+            get { return _rotation; }
+            set { if (_rotation == value) return; _rotation = value; IsChanged = true; OnPropertyChanged("rotation"); }
         }
         [ProtoMember(4, IsRequired = true)]
         public int tilesize_x {
-            get { return ckm; }
-            set { if (ckm == value) return; ckm = value; IsChanged = true; OnPropertyChanged("tilesize_x"); }
+            get { return _tilesize_x; }
+            set { if (_tilesize_x == value) return; _tilesize_x = value; IsChanged = true; OnPropertyChanged("tilesize_x"); }
         }
         [ProtoMember(5, IsRequired = true)]
         public int tilesize_z {
-            get { return ckn; }
-            set { if (ckn == value) return; ckn = value; IsChanged = true; OnPropertyChanged("tilesize_z"); }
+            get { return _tilesize_z; }
+            set { if (_tilesize_z == value) return; _tilesize_z = value; IsChanged = true; OnPropertyChanged("tilesize_z"); }
         }
 
         [ProtoMember(6, IsRequired = true)]
         public ulong owner_family_id {
-            get { return cko; }
-            set { if (cko == value) return; cko = value; IsChanged = true; OnPropertyChanged("owner_family_id"); }
+            get { return _owner_family_id; }
+            set { if (_owner_family_id == value) return; _owner_family_id = value; IsChanged = true; OnPropertyChanged("owner_family_id"); }
         }
 
         [ProtoMember(7, IsRequired = true)]
         public int min_level {
-            get { return ckp; }
-            set { if (ckp == value) return; ckp = value; IsChanged = true; OnPropertyChanged("min_level"); }
+            get { return _min_level; }
+            set { if (_min_level == value) return; _min_level = value; IsChanged = true; OnPropertyChanged("min_level"); }
         }
 
         [ProtoMember(8, IsRequired = true)]
         public int max_level {
-            get { return ckq; }
-            set { if (ckq == value) return; ckq = value; IsChanged = true; OnPropertyChanged("max_level"); }
+            get { return _max_level; }
+            set { if (_max_level == value) return; _max_level = value; IsChanged = true; OnPropertyChanged("max_level"); }
         }
 
         [ProtoMember(9, IsRequired = true)]
         public bool playableLot {
-            get { return ckr; }
-            set { if (ckr == value) return; ckr = value; IsChanged = true; OnPropertyChanged("playableLot"); }
+            get { return _playableLot; }
+            set { if (_playableLot == value) return; _playableLot = value; IsChanged = true; OnPropertyChanged("playableLot"); }
         }
 
         [ProtoMember(10)]
@@ -131,15 +131,15 @@ namespace EA.Draneto.Network
         private ProtoBuf.IExtension __pbn__extensionData;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
             => ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
-        private uint ckj;
-        private Vector3 ckk;
-        private float ckl;
-        private int ckm;
-        private int ckn;
-        private ulong cko;
-        private int ckp;
-        private int ckq;
-        private bool ckr;
+        private uint _id;
+        private Vector3 _position;
+        private float _rotation;
+        private int _tilesize_x;
+        private int _tilesize_z;
+        private ulong _owner_family_id;
+        private int _min_level;
+        private int _max_level;
+        private bool _playableLot;
         private int? __pbn__lot_price;
         private ulong? __pbn__blueprint_id;
         private uint? __pbn__active_plex;

@@ -12,21 +12,21 @@ namespace EA.Draneto.Network
         /// </summary>
         [ProtoMember(1, IsRequired = true)]
         public ulong account_id {
-            get { return ckh; }
+            get { return _account_id; }
             set {
-                if (ckh == value) return;
-                ckh = value;
+                if (_account_id == value) return;
+                _account_id = value;
                 IsChanged = true;
                 OnPropertyChanged("account_id");
             }
         }
         [ProtoMember(2)] public uint[] lot_id {
-            get { return cki; }
+            get { return _lot_id; }
             set {
                 // object.Equals compares array references, so a new array with the same contents
                 // still counts as an edit, and changing elements in place raises nothing.
-                if (object.Equals(cki, value)) return;
-                cki = value;
+                if (object.Equals(_lot_id, value)) return;
+                _lot_id = value;
                 IsChanged = true;
                 OnPropertyChanged("lot_id");
             }
@@ -38,7 +38,7 @@ namespace EA.Draneto.Network
         private ProtoBuf.IExtension __pbn__extensionData;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
             => ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
-        private ulong ckh;
-        private uint[] cki;
+        private ulong _account_id;
+        private uint[] _lot_id;
     }
 }

@@ -18,7 +18,7 @@ namespace EA.Draneto.Network
 			UNLOCKED = 1
 		}
 
-		private ulong dti;
+		private ulong _sim_id;
 		/// <summary>
 		/// Required members use a plain backing field with no ShouldSerialize, so they are always
 		/// written, including a value of 0.
@@ -26,24 +26,24 @@ namespace EA.Draneto.Network
 		[global::ProtoBuf.ProtoMember(1, IsRequired = true)]
 		public ulong sim_id
 		{
-			get { return dti; }
+			get { return _sim_id; }
 			set
 			{
-				if (dti == value) return;
-				dti = value;
+				if (_sim_id == value) return;
+				_sim_id = value;
 				IsChanged = true;
 				OnPropertyChanged("sim_id");
 			}
 		}
-		private ulong dtj;
+		private ulong _developmental_milestone_id;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = true)]
 		public ulong developmental_milestone_id
 		{
-			get { return dtj; }
+			get { return _developmental_milestone_id; }
 			set
 			{
-				if (dtj == value) return;
-				dtj = value;
+				if (_developmental_milestone_id == value) return;
+				_developmental_milestone_id = value;
 				IsChanged = true;
 				OnPropertyChanged("developmental_milestone_id");
 			}
@@ -105,17 +105,17 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializeunlocked_with_sim_id() => __pbn__unlocked_with_sim_id != null;
 		public void Resetunlocked_with_sim_id() => __pbn__unlocked_with_sim_id = null;
 
-		private LocalizedString dtk;
+		private LocalizedString _unlocked_with_object_name;
 		[global::ProtoBuf.ProtoMember(6)]
 		public LocalizedString unlocked_with_object_name
 		{
-			get { return dtk; }
+			get { return _unlocked_with_object_name; }
 			set
 			{
 				// Object.Equals returns early when both are null or the same instance. Otherwise
 				// the result depends on how LocalizedString defines equality.
-				if (global::System.Object.Equals(dtk, value)) return;
-				dtk = value;
+				if (global::System.Object.Equals(_unlocked_with_object_name, value)) return;
+				_unlocked_with_object_name = value;
 				IsChanged = true;
 				OnPropertyChanged("unlocked_with_object_name");
 			}
@@ -156,54 +156,54 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializeunlocked_in_region_id() => __pbn__unlocked_in_region_id != null;
 		public void Resetunlocked_in_region_id() => __pbn__unlocked_in_region_id = null;
 
-		private LocalizedString dtl;
+		private LocalizedString _unlocked_career_name;
 		[global::ProtoBuf.ProtoMember(9)]
 		public LocalizedString unlocked_career_name
 		{
-			get { return dtl; }
+			get { return _unlocked_career_name; }
 			set
 			{
-				if (global::System.Object.Equals(dtl, value)) return;
-				dtl = value;
+				if (global::System.Object.Equals(_unlocked_career_name, value)) return;
+				_unlocked_career_name = value;
 				IsChanged = true;
 				OnPropertyChanged("unlocked_career_name");
 			}
 		}
-		private LocalizedString dtm;
+		private LocalizedString _unlocked_career_level;
 		[global::ProtoBuf.ProtoMember(10)]
 		public LocalizedString unlocked_career_level
 		{
-			get { return dtm; }
+			get { return _unlocked_career_level; }
 			set
 			{
-				if (global::System.Object.Equals(dtm, value)) return;
-				dtm = value;
+				if (global::System.Object.Equals(_unlocked_career_level, value)) return;
+				_unlocked_career_level = value;
 				IsChanged = true;
 				OnPropertyChanged("unlocked_career_level");
 			}
 		}
-		private LocalizedString dtn;
+		private LocalizedString _unlocked_death_type;
 		[global::ProtoBuf.ProtoMember(11)]
 		public LocalizedString unlocked_death_type
 		{
-			get { return dtn; }
+			get { return _unlocked_death_type; }
 			set
 			{
-				if (global::System.Object.Equals(dtn, value)) return;
-				dtn = value;
+				if (global::System.Object.Equals(_unlocked_death_type, value)) return;
+				_unlocked_death_type = value;
 				IsChanged = true;
 				OnPropertyChanged("unlocked_death_type");
 			}
 		}
-		private LocalizedString dto;
+		private LocalizedString _unlocked_trait_name;
 		[global::ProtoBuf.ProtoMember(12)]
 		public LocalizedString unlocked_trait_name
 		{
-			get { return dto; }
+			get { return _unlocked_trait_name; }
 			set
 			{
-				if (global::System.Object.Equals(dto, value)) return;
-				dto = value;
+				if (global::System.Object.Equals(_unlocked_trait_name, value)) return;
+				_unlocked_trait_name = value;
 				IsChanged = true;
 				OnPropertyChanged("unlocked_trait_name");
 			}
@@ -307,7 +307,7 @@ namespace EA.Draneto.Network
 	[global::ProtoBuf.ProtoContract()]
 	public class SimPickerItem : global::SolneNia.ViewModels.ViewModelBase, global::ProtoBuf.IExtensible
 	{
-		private ulong dtq;
+		private ulong _sim_id;
 		/// <summary>
 		/// FixedSize writes the id as a full 8-byte fixed64 instead of a varint. A small id such as
 		/// 5 still takes 8 bytes. The format must match what the other side expects, or the field
@@ -316,11 +316,11 @@ namespace EA.Draneto.Network
 		[global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
 		public ulong sim_id
 		{
-			get { return dtq; }
+			get { return _sim_id; }
 			set
 			{
-				if (dtq == value) return;
-				dtq = value;
+				if (_sim_id == value) return;
+				_sim_id = value;
 				IsChanged = true;
 				OnPropertyChanged("sim_id");
 			}
@@ -373,18 +373,18 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializejob_id() => __pbn__job_id != null;
 		public void Resetjob_id() => __pbn__job_id = null;
 
-		private ulong[] dtr;
+		private ulong[] _sim_ids;
 		[global::ProtoBuf.ProtoMember(2)]
 		public ulong[] sim_ids
 		{
-			get { return dtr; }
+			get { return _sim_ids; }
 			set
 			{
 				// Arrays are compared by reference. Changing an element in place goes unnoticed,
 				// while assigning a new array with the same contents still marks the object
 				// changed. Replace the whole array to record an edit.
-				if (global::System.Object.Equals(dtr, value)) return;
-				dtr = value;
+				if (global::System.Object.Equals(_sim_ids, value)) return;
+				_sim_ids = value;
 				IsChanged = true;
 				OnPropertyChanged("sim_ids");
 			}
@@ -453,15 +453,15 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializezone_id() => __pbn__zone_id != null;
 		public void Resetzone_id() => __pbn__zone_id = null;
 
-		private ulong[] dts;
+		private ulong[] _selected_activity_ids;
 		[global::ProtoBuf.ProtoMember(3)]
 		public ulong[] selected_activity_ids
 		{
-			get { return dts; }
+			get { return _selected_activity_ids; }
 			set
 			{
-				if (global::System.Object.Equals(dts, value)) return;
-				dts = value;
+				if (global::System.Object.Equals(_selected_activity_ids, value)) return;
+				_selected_activity_ids = value;
 				IsChanged = true;
 				OnPropertyChanged("selected_activity_ids");
 			}
@@ -498,15 +498,15 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializeguest_attire_color() => __pbn__guest_attire_color != null;
 		public void Resetguest_attire_color() => __pbn__guest_attire_color = null;
 
-		private IconInfo dtt;
+		private IconInfo _special_object_icon_info;
 		[global::ProtoBuf.ProtoMember(7)]
 		public IconInfo special_object_icon_info
 		{
-			get { return dtt; }
+			get { return _special_object_icon_info; }
 			set
 			{
-				if (global::System.Object.Equals(dtt, value)) return;
-				dtt = value;
+				if (global::System.Object.Equals(_special_object_icon_info, value)) return;
+				_special_object_icon_info = value;
 				IsChanged = true;
 				OnPropertyChanged("special_object_icon_info");
 			}
@@ -528,18 +528,18 @@ namespace EA.Draneto.Network
 		[global::ProtoBuf.ProtoMember(3)]
 		public global::System.Collections.Generic.List<SimPickerItem> sims => _sims;
 
-		private uint dtu;
+		private uint _situation_session_id;
 		/// <summary>
 		/// Required, so it is always serialised, even as 0.
 		/// </summary>
 		[global::ProtoBuf.ProtoMember(1, IsRequired = true)]
 		public uint situation_session_id
 		{
-			get { return dtu; }
+			get { return _situation_session_id; }
 			set
 			{
-				if (dtu == value) return;
-				dtu = value;
+				if (_situation_session_id == value) return;
+				_situation_session_id = value;
 				IsChanged = true;
 				OnPropertyChanged("situation_session_id");
 			}
@@ -600,15 +600,15 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializesim_id() => __pbn__sim_id != null;
 		public void Resetsim_id() => __pbn__sim_id = null;
 
-		private ulong[] dtv;
+		private ulong[] _situation_resource_id;
 		[global::ProtoBuf.ProtoMember(6)]
 		public ulong[] situation_resource_id
 		{
-			get { return dtv; }
+			get { return _situation_resource_id; }
 			set
 			{
-				if (global::System.Object.Equals(dtv, value)) return;
-				dtv = value;
+				if (global::System.Object.Equals(_situation_resource_id, value)) return;
+				_situation_resource_id = value;
 				IsChanged = true;
 				OnPropertyChanged("situation_resource_id");
 			}
@@ -629,17 +629,17 @@ namespace EA.Draneto.Network
 		public bool ShouldSerializecreation_time() => __pbn__creation_time != null;
 		public void Resetcreation_time() => __pbn__creation_time = null;
 
-		private SituationEditData dtw;
+		private SituationEditData _edit_data;
 		[global::ProtoBuf.ProtoMember(8)]
 		public SituationEditData edit_data
 		{
-			get { return dtw; }
+			get { return _edit_data; }
 			set
 			{
 				// Replacing edit_data with another instance marks this object changed. Edits made
 				// inside the existing SituationEditData mark only that child.
-				if (global::System.Object.Equals(dtw, value)) return;
-				dtw = value;
+				if (global::System.Object.Equals(_edit_data, value)) return;
+				_edit_data = value;
 				IsChanged = true;
 				OnPropertyChanged("edit_data");
 			}

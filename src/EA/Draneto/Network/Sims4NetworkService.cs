@@ -230,18 +230,18 @@ namespace EA.Draneto.Network
         /// There is no ShouldSerialize or Reset pair for this member. Its presence is decided by
         /// the reference alone, and null is not written.
         /// </summary>
-        private TrayMetadata din;
+        private TrayMetadata _content_metadata;
         [ProtoMember(11)]
         public TrayMetadata content_metadata
         {
-            get { return din; }
+            get { return _content_metadata; }
             set
             {
                 // This uses TrayMetadata's own Equals. Where that type does not override Equals,
                 // only the same instance counts as unchanged.
-                if (object.Equals(din, value))
+                if (object.Equals(_content_metadata, value))
                     return;
-                din = value;
+                _content_metadata = value;
                 IsChanged = true;
                 OnPropertyChanged("content_metadata");
             }

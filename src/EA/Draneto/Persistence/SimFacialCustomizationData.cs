@@ -13,7 +13,7 @@ public class ObjectIdsList : ViewModelBase, IExtensible
     /// </summary>
     private IExtension __pbn__extensionData;
 
-    private ulong[] cak;
+    private ulong[] _object_id;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
     {
@@ -25,17 +25,17 @@ public class ObjectIdsList : ViewModelBase, IExtensible
     {
         get
         {
-            return cak;
+            return _object_id;
         }
         set
         {
             // Arrays compare by reference here, so a new array with equal contents still sets
             // IsChanged and raises the event.
-            if (object.Equals(cak, value))
+            if (object.Equals(_object_id, value))
             {
                 return;
             }
-            cak = value;
+            _object_id = value;
             IsChanged = true;
             OnPropertyChanged("object_id");
         }
@@ -89,7 +89,7 @@ public class BlobSimFacialCustomizationData : ViewModelBase, IExtensible
 {
     private IExtension __pbn__extensionData;
 
-    private ulong[] cau;
+    private ulong[] _sculpts;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
     {
@@ -101,15 +101,15 @@ public class BlobSimFacialCustomizationData : ViewModelBase, IExtensible
     {
         get
         {
-            return cau;
+            return _sculpts;
         }
         set
         {
-            if (object.Equals(cau, value))
+            if (object.Equals(_sculpts, value))
             {
                 return;
             }
-            cau = value;
+            _sculpts = value;
             IsChanged = true;
             OnPropertyChanged("sculpts");
         }
