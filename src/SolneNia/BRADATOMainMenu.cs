@@ -21,12 +21,12 @@ namespace SolneNia
 	/// </summary>
 	public class BRADATOMenuActionItemMac : NSMenuItem
 	{
-		private readonly MenuItemViewModel bre;
+		private readonly MenuItemViewModel model;
 		private readonly object param;
 
-		public BRADATOMenuActionItemMac(MenuItemViewModel bre, object param = null)
+		public BRADATOMenuActionItemMac(MenuItemViewModel model, object param = null)
 		{
-			this.bre = bre;
+			this.model = model;
 			this.param = param;
 			Translate();
             
@@ -37,7 +37,7 @@ namespace SolneNia
 		{
             // Without an explicit parameter the command receives the model itself; a model with no
             // command does nothing when clicked.
-            bre.Command?.Execute(param ?? bre);
+            model.Command?.Execute(param ?? model);
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace SolneNia
 		/// </summary>
 		internal void Translate()
 		{
-			this.Title = bre.Text.Get();
+			this.Title = model.Text.Get();
 		}
 	}
 

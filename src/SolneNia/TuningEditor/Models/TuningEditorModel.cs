@@ -34,18 +34,18 @@ namespace SolneNia.TuningEditor.Models
     {
         private TuningDocumentModel _document;
         private ObservableCollection<TuningEditorItem> _items;
-        private string iml;
-        private StudioDocumentModel imm;
-        private ICommand imn;
-        private ICommand imo;
-        private ICommand imp;
-        private ICommand imq;
-        private ICommand imr;
-        private bool ims;
+        private string _selectedTDescSource;
+        private StudioDocumentModel _studioDocument;
+        private ICommand _addTuning;
+        private ICommand _extractTuning;
+        private ICommand _deleteTuning;
+        private ICommand _renameTuning;
+        private ICommand _duplicateTuning;
+        private bool _initialized;
         private static object initLock = new object();
         private TuningEditorItem selectedItem;
 
-        private ObservableCollection<TuningRootDescriptionModel> imt;
+        private ObservableCollection<TuningRootDescriptionModel> _descriptions;
 
         public string Title => "Tuning Editor";
 
@@ -53,13 +53,13 @@ namespace SolneNia.TuningEditor.Models
 
         public string SelectedTDescSource
         {
-            get => iml;
+            get => _selectedTDescSource;
             set
             {
-                if (string.Equals(iml, value, StringComparison.Ordinal))
+                if (string.Equals(_selectedTDescSource, value, StringComparison.Ordinal))
                     return;
 
-                iml = value;
+                _selectedTDescSource = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(SelectedTDescSource));
             }
@@ -139,13 +139,13 @@ namespace SolneNia.TuningEditor.Models
 
         public StudioDocumentModel StudioDocument
         {
-            get => imm;
+            get => _studioDocument;
             private set
             {
-                if (Equals(imm, value))
+                if (Equals(_studioDocument, value))
                     return;
 
-                imm = value;
+                _studioDocument = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(StudioDocument));
             }
@@ -388,13 +388,13 @@ namespace SolneNia.TuningEditor.Models
 
         public ICommand AddTuning
         {
-            get => imn;
+            get => _addTuning;
             set
             {
-                if (Equals(imn, value))
+                if (Equals(_addTuning, value))
                     return;
 
-                imn = value;
+                _addTuning = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(AddTuning));
             }
@@ -402,52 +402,52 @@ namespace SolneNia.TuningEditor.Models
 
         public ICommand ExtractTuning
         {
-            get => imo;
+            get => _extractTuning;
             set
             {
-                if (Equals(imo, value))
+                if (Equals(_extractTuning, value))
                     return;
 
-                imo = value;
+                _extractTuning = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(ExtractTuning));
             }
         }
         public ICommand DeleteTuning
         {
-            get => imp;
+            get => _deleteTuning;
             set
             {
-                if (Equals(imp, value))
+                if (Equals(_deleteTuning, value))
                     return;
 
-                imp = value;
+                _deleteTuning = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(DeleteTuning));
             }
         }
         public ICommand RenameTuning
         {
-            get => imq;
+            get => _renameTuning;
             set
             {
-                if (Equals(imq, value))
+                if (Equals(_renameTuning, value))
                     return;
 
-                imq = value;
+                _renameTuning = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(RenameTuning));
             }
         }
         public ICommand DuplicateTuning
         {
-            get => imr;
+            get => _duplicateTuning;
             set
             {
-                if (Equals(imr, value))
+                if (Equals(_duplicateTuning, value))
                     return;
 
-                imr = value;
+                _duplicateTuning = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(DuplicateTuning));
             }
@@ -472,13 +472,13 @@ namespace SolneNia.TuningEditor.Models
 
         public bool Initialized
         {
-            get => ims;
+            get => _initialized;
             set
             {
-                if (ims == value)
+                if (_initialized == value)
                     return;
 
-                ims = value;
+                _initialized = value;
                 IsChanged = true;
 
                 OnPropertyChanged(nameof(SelectedItem));
@@ -524,13 +524,13 @@ namespace SolneNia.TuningEditor.Models
 
         public ObservableCollection<TuningRootDescriptionModel> Descriptions
         {
-            get => imt;
+            get => _descriptions;
             set
             {
-                if (Equals(imt, value))
+                if (Equals(_descriptions, value))
                     return;
 
-                imt = value;
+                _descriptions = value;
                 IsChanged = true;
                 OnPropertyChanged(nameof(Loaded));
                 OnPropertyChanged(nameof(Descriptions));

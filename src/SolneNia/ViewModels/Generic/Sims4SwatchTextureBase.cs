@@ -161,17 +161,17 @@ namespace SolneNia.ViewModels.Generic
             return $"{Name}_{index}";
         }
 
-        private string ogs;
+        private string prefix;
         public string Prefix
         {
             get
             {
-                return ogs;
+                return prefix;
             }
             set
             {
-                if (string.Equals(ogs, value, StringComparison.Ordinal)) return;
-                ogs = value;
+                if (string.Equals(prefix, value, StringComparison.Ordinal)) return;
+                prefix = value;
 
                 IsChanged = true;
 

@@ -31,12 +31,12 @@ internal class ModMergedPackageViewModel : ViewModelBase, ICCTreeNode
 
 	public ModMergedFolderInternalViewModel Root
 	{
-		get => nmc;
+		get => root;
 		set
 		{
-			if (Equals(nmc, value))
+			if (Equals(root, value))
 				return;
-			nmc = value;
+			root = value;
 			IsChanged = true;
 			OnPropertyChanged("Root");
 		}
@@ -77,12 +77,12 @@ internal class ModMergedPackageViewModel : ViewModelBase, ICCTreeNode
 
 	public string Path
 	{
-		get => nmd;
+		get => path;
 		set
 		{
-			if (string.Equals(nmd, value, StringComparison.Ordinal))
+			if (string.Equals(path, value, StringComparison.Ordinal))
 				return;
-			nmd = value;
+			path = value;
 			IsChanged = true;
 			OnPropertyChanged("Name");
 			OnPropertyChanged("Path");
@@ -110,6 +110,6 @@ internal class ModMergedPackageViewModel : ViewModelBase, ICCTreeNode
 	private DBPFPackage package;
 	private PackageMergeUtility util;
 	private ObservableCollection<ICCTreeNode> children = [];
-	private ModMergedFolderInternalViewModel nmc;
-	private string nmd;
+	private ModMergedFolderInternalViewModel root;
+	private string path;
 }

@@ -28,8 +28,8 @@ public class AuralProperties : Serializable, IVersionResource
     private uint aural_ambient_object;
     private ulong ambience_file_instance_id;
     private byte is_override_ambience;
-    private uint[] gsq;
-    private byte gsr;
+    private uint[] u1;
+    private byte u2;
 
     public byte IsOverrideAmbience
     {
@@ -120,13 +120,13 @@ public class AuralProperties : Serializable, IVersionResource
 
     public uint[] U1
     {
-        get => gsq;
+        get => u1;
         set
         {
-            if (Equals(gsq, value))
+            if (Equals(u1, value))
                 return;
 
-            gsq = value;
+            u1 = value;
             IsChanged = true;
             OnPropertyChanged("U1");
         }
@@ -134,13 +134,13 @@ public class AuralProperties : Serializable, IVersionResource
 
     public byte U2
     {
-        get => gsr;
+        get => u2;
         set
         {
-            if (gsr == value)
+            if (u2 == value)
                 return;
 
-            gsr = value;
+            u2 = value;
             IsChanged = true;
             OnPropertyChanged("U2");
         }

@@ -23,20 +23,20 @@ public class BlockResource : BuyBuildSwatchResource
     {
     }
 
-    private byte gsu;
-    private byte gsv;
-    private byte gsw;
-    private List<Item> gsx;
+    private byte b1;
+    private byte b2;
+    private byte b3;
+    private List<Item> items;
 
     public byte B1
     {
-        get => gsu;
+        get => b1;
         set
         {
-            if (gsu == value)
+            if (b1 == value)
                 return;
 
-            gsu = value;
+            b1 = value;
             IsChanged = true;
             OnPropertyChanged("B1");
         }
@@ -44,13 +44,13 @@ public class BlockResource : BuyBuildSwatchResource
 
     public byte B2
     {
-        get => gsv;
+        get => b2;
         set
         {
-            if (gsv == value)
+            if (b2 == value)
                 return;
 
-            gsv = value;
+            b2 = value;
             IsChanged = true;
             OnPropertyChanged("B2");
         }
@@ -58,13 +58,13 @@ public class BlockResource : BuyBuildSwatchResource
 
     public byte B3
     {
-        get => gsw;
+        get => b3;
         set
         {
-            if (gsw == value)
+            if (b3 == value)
                 return;
 
-            gsw = value;
+            b3 = value;
             IsChanged = true;
             OnPropertyChanged("B3");
         }
@@ -72,13 +72,13 @@ public class BlockResource : BuyBuildSwatchResource
 
     public List<Item> Items
     {
-        get => gsx;
+        get => items;
         set
         {
-            if (Equals(gsx, value))
+            if (Equals(items, value))
                 return;
 
-            gsx = value;
+            items = value;
             IsChanged = true;
             OnPropertyChanged("Items");
         }

@@ -11,8 +11,8 @@ namespace SolneNia.Data.IO.BuyBuild;
 /// </summary>
 public class BuildModelEntry : Serializable
 {
-    private ushort gss;
-    private IResourceKey gst;
+    private ushort u1;
+    private IResourceKey key;
 
     public BuildModelEntry()
     {
@@ -23,13 +23,13 @@ public class BuildModelEntry : Serializable
 
     public ushort U1
     {
-        get => gss;
+        get => u1;
         set
         {
-            if (gss == value)
+            if (u1 == value)
                 return;
 
-            gss = value;
+            u1 = value;
             IsChanged = true;
             OnPropertyChanged("U1");
         }
@@ -40,13 +40,13 @@ public class BuildModelEntry : Serializable
     /// </summary>
     public IResourceKey Key
     {
-        get => gst;
+        get => key;
         set
         {
-            if (Equals(gst, value))
+            if (Equals(key, value))
                 return;
 
-            gst = value;
+            key = value;
             IsChanged = true;
             OnPropertyChanged("Key");
         }

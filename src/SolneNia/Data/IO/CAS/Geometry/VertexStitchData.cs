@@ -10,18 +10,18 @@ namespace SolneNia.Data.IO.CAS.Geometry;
 /// </summary>
 public class VertexStitchData : Serializable
 {
-    private uint gso;
-    private ushort gsp;
+    private uint index;
+    private ushort vert_id;
 
     public uint Index
     {
-        get => gso;
+        get => index;
         set
         {
-            if (gso == value)
+            if (index == value)
                 return;
 
-            gso = value;
+            index = value;
             IsChanged = true;
             OnPropertyChanged("Index");
         }
@@ -29,13 +29,13 @@ public class VertexStitchData : Serializable
 
     public ushort VertID
     {
-        get => gsp;
+        get => vert_id;
         set
         {
-            if (gsp == value)
+            if (vert_id == value)
                 return;
 
-            gsp = value;
+            vert_id = value;
             IsChanged = true;
             OnPropertyChanged("VertID");
         }
