@@ -303,8 +303,8 @@ public class S4SCLActionPack : S4SCLAction
 
     public void ImportResource(IDBPFPackage package, WarehouseResourceViewModelBase existing, string f)
     {
-        Type wef = null;
-        if (existing != null) wef = existing.Data.GetType();
+        Type existingType = null;
+        if (existing != null) existingType = existing.Data.GetType();
 
         using (var r = File.OpenRead(f))
         {
@@ -385,7 +385,7 @@ public class S4SCLActionPack : S4SCLAction
                     {
                         // JSON is deserialized as the existing resource's runtime type and added
                         // to the package, not read into the existing instance.
-                        var r2 = (PackedResource)BRADATOJson.DeserializeObject(str, wef);
+                        var r2 = (PackedResource)BRADATOJson.DeserializeObject(str, existingType);
                         package.Add(r2);
                     }
                     catch (Exception e)

@@ -340,14 +340,14 @@ namespace EA.Draneto.Persistence
 		[ProtoMember(4)]
 		public List<StateComponentState> states { get; }
 
-		Network.Location bxi;
+		Network.Location _location;
 		[ProtoMember(5)]
 		public Network.Location location
 		{
-			get => bxi;
+			get => _location;
 			// Location is compared with Equals; unless that type overrides it, only assigning a
 			// different instance counts as a change.
-			set { if (!Equals(bxi, value)) { bxi = value; IsChanged = true; OnPropertyChanged("location"); }}
+			set { if (!Equals(_location, value)) { _location = value; IsChanged = true; OnPropertyChanged("location"); }}
 		}
 	}
 
@@ -428,12 +428,12 @@ namespace EA.Draneto.Persistence
 			object_situations = new List<ObjectBasedSituationZoneDirectorData>();
 		}
 
-		ResourceKey bxl;
+		ResourceKey _resource_key;
 		[ProtoMember(1)]
 		public ResourceKey resource_key
 		{
-			get => bxl;
-			set { if (!Equals(bxl, value)) { bxl = value; IsChanged = true; OnPropertyChanged("resource_key"); }}
+			get => _resource_key;
+			set { if (!Equals(_resource_key, value)) { _resource_key = value; IsChanged = true; OnPropertyChanged("resource_key"); }}
 		}
 
 		[ProtoMember(2)]
@@ -458,14 +458,14 @@ namespace EA.Draneto.Persistence
 		public bool ShouldSerializecustom_data() => __pbn__custom_data != null;
 		public void Resetcustom_data() => __pbn__custom_data = null;
 
-		RestaurantZoneDirectorData bxm;
+		RestaurantZoneDirectorData _restaurant_data;
 		[ProtoMember(5)]
 		public RestaurantZoneDirectorData restaurant_data
 		{
-			get => bxm;
+			get => _restaurant_data;
 			// Replacing the nested object raises a change here; edits inside the existing instance
 			// do not.
-			set { if (!Equals(bxm, value)) { bxm = value; IsChanged = true; OnPropertyChanged("restaurant_data"); }}
+			set { if (!Equals(_restaurant_data, value)) { _restaurant_data = value; IsChanged = true; OnPropertyChanged("restaurant_data"); }}
 		}
 		
 		[ProtoMember(6)]
@@ -488,12 +488,12 @@ namespace EA.Draneto.Persistence
 		public bool ShouldSerializezone_id() => __pbn__zone_id != null;
 		public void Resetzone_id() => __pbn__zone_id = null;
 
-		VenueData bxn;
+		VenueData _venue_data;
 		[ProtoMember(2)]
 		public VenueData venue_data
 		{
-			get => bxn;
-			set { if (!Equals(bxn, value)) { bxn = value; IsChanged = true; OnPropertyChanged("venue_data"); }}
+			get => _venue_data;
+			set { if (!Equals(_venue_data, value)) { _venue_data = value; IsChanged = true; OnPropertyChanged("venue_data"); }}
 		}
 	}
 
