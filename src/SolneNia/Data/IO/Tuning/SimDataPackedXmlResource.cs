@@ -69,7 +69,7 @@ namespace SolneNia.Data.IO.Tuning {
             stream.Seek(0, SeekOrigin.End);
         }
 
-        private struct ZZZ {
+        private struct ElementRow {
             public object node { get; set; }
             public long attr_offset { get; set; }
             public long child_offset { get; set; }
@@ -79,7 +79,7 @@ namespace SolneNia.Data.IO.Tuning {
             System.Collections.Generic.Dictionary<long, System.Collections.Generic.List<XAttribute>> attributes, System.Collections.Generic.Dictionary<long, System.Collections.Generic.List<long>> children, XStreamingElement root) {
             // First pass builds every node so the second pass can link children by offset
             // regardless of row order.
-            var data = new System.Collections.Generic.Dictionary<long, ZZZ>(table_datas[1].rows.Count);
+            var data = new System.Collections.Generic.Dictionary<long, ElementRow>(table_datas[1].rows.Count);
             foreach (var c in table_datas[1].rows) {
                 var offset = c.offset;
                 var child_offset = ((ObjectData) c.data.First(x => x.name == "children").val.data).mDataOffset;
@@ -90,7 +90,7 @@ namespace SolneNia.Data.IO.Tuning {
                 // Rows at or past first_element become elements; earlier rows become text nodes.
                 if (offset >= first_element) obj = new XStreamingElement(strings[text_offset]);
                 else obj = new XText(strings[text_offset]);
-                data.Add(offset, new ZZZ() {
+                data.Add(offset, new ElementRow() {
                     node = obj,
                     attr_offset = attrs_offset,
                     child_offset = child_offset
