@@ -192,8 +192,7 @@ namespace SolneNia
         /// No extension filter is set; the picker matches the one exact file name.
         /// </summary>
         public static FilePickerOptions FindFile(string file) {
-            var picker = new FilePickerOptions { ExactFileName = file };
-            return picker;
+            return new FilePickerOptions { ExactFileName = file };
         }
         /// <summary>
         /// ext may list several extensions joined by ';', as ToWindowsFilter splits on it.

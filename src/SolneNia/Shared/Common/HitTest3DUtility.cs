@@ -23,8 +23,7 @@ namespace SolneNia.Shared.Common
             RayMeshGeometry3DHitTestResult visual = VisualTreeHelper.HitTest(viewport, pos) as RayMeshGeometry3DHitTestResult;
             if (visual != null)
             {
-                GeometryModel3D gm = (GeometryModel3D)visual.ModelHit;
-                return gm;
+                return (GeometryModel3D)visual.ModelHit;
             }
             return null;
         }

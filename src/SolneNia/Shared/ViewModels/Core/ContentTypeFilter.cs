@@ -29,13 +29,12 @@ public class ContentTypeFilter(ContentType value, string name_key = null) : Clon
     {
         get
         {
-            var contentTypeFilterArray = new ContentTypeFilter[3]
+            return new ContentTypeFilter[3]
             {
                 new ContentTypeFilter(ContentType.All, "clone_filter_all"),
                 new ContentTypeFilter(ContentType.Game, "clone_filter_content_game"),
                 new ContentTypeFilter(ContentType.Custom, "clone_filter_content_custom")
             };
-            return contentTypeFilterArray;
         }
     }
 }

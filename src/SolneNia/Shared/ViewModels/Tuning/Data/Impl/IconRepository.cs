@@ -44,8 +44,7 @@ namespace SolneNia.Shared.ViewModels.Tuning.Data.Impl
         }
         public IEnumerable<ImageReference> FindAll()
         {
-            var items = this.All;
-            return items;
+            return this.All;
         }
         public IEnumerable<ImageReference> Local
         {
