@@ -328,6 +328,44 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		}
 	}
 
+	static CASPreset ToddlerEnabledPreset(ulong instance, SimRegion region)
+	{
+		var preset = new CASPreset(new ResourceKey(CASPreset.Type, 0, instance)) { Region = region };
+		preset.AgeGenderFlags.Adult = preset.AgeGenderFlags.Toddler = true;
+		return preset;
+	}
+
+	static CASPreset[] Presets(string path)
+	{
+		using var package = new DBPFPackage(path);
+		return package.FindAllByType(CASPreset.Type).Select(package.FetchResource<CASPreset>).ToArray();
+	}
+
+	[Fact]
+	public void ToddlerPresetFixMakesTheToddlerCopyOfAPresetDisabledEarlierWhoseSculptsAreAllMapped()
+	{
+		// A preset without sculpts or modifiers: nothing needs disabling but the preset itself.
+		var path = SavePackage(Path.Combine(mods, "preset.package"), ToddlerEnabledPreset(0x77, SimRegion.EYES));
+
+		Assert.Contains("Disabled (1)", RunBatchFix(new FixToddlerEnabledFacePresetsBatchFix(SimRegion.INVALID)));
+		Assert.False(Assert.Single(Presets(path)).AgeGenderFlags.Toddler);
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixToddlerEnabledFacePresetsBatchFix((SimRegion)ushort.MaxValue)));
+
+		Assert.Single(Presets(path), x => x.AgeGenderFlags.Toddler && !x.AgeGenderFlags.Adult);
+	}
+
+	[Fact]
+	public void ToddlerPresetFixForOneRegionLeavesThePresetsOfOtherRegionsForTheirOwnRun()
+	{
+		var path = SavePackage(Path.Combine(mods, "presets.package"), ToddlerEnabledPreset(0x77, SimRegion.EYES), ToddlerEnabledPreset(0x78, SimRegion.NOSE));
+
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixToddlerEnabledFacePresetsBatchFix(SimRegion.EYES)));
+		Assert.True(Presets(path).Single(x => x.Key.Instance == 0x78).AgeGenderFlags.Toddler);
+		Assert.Contains("Fixed (1)", RunBatchFix(new FixToddlerEnabledFacePresetsBatchFix(SimRegion.NOSE)));
+
+		Assert.Equal(new[] { SimRegion.EYES, SimRegion.NOSE }, Presets(path).Where(x => x.AgeGenderFlags.Toddler && !x.AgeGenderFlags.Adult).Select(x => x.Region).Order());
+	}
+
 	[Fact]
 	public void PetPatchFixAddsThePetSeatsToASofaRig()
 	{

@@ -98,12 +98,11 @@ namespace SolneNia.Shared
                     {
                         if (preset.AgeGenderFlags.Adult)
                         {
-                            // The toddler flag is cleared on the adult preset in every mode, even
-                            // when the region does not match and nothing else is done. In that
-                            // case ctx.Modified is not set.
-                            preset.AgeGenderFlags.Toddler = false;
+                            // The toddler flag is cleared only where the preset is fixed or
+                            // disabled; a preset of another region keeps it for its own run.
                             if (preset.Region == simRegion || simRegion == (SimRegion)ushort.MaxValue)
                             {
+                                preset.AgeGenderFlags.Toddler = false;
                                 FixMethod = "Fixed";
                                 // The toddler copy is added to the package with cloned and
                                 // remapped blend geometry.
@@ -112,6 +111,7 @@ namespace SolneNia.Shared
                             }
                             else if (simRegion == SimRegion.INVALID)
                             {
+                                preset.AgeGenderFlags.Toddler = false;
                                 FixMethod = "Disabled";
                                 toRemovePresets.Add(preset.Key.Instance);
                                 foreach (var mod in preset.Modifiers)
@@ -132,9 +132,9 @@ namespace SolneNia.Shared
                     }
                 }
             }
-            // History data is written only when some sculpt or modifier needs disabling. A
-            // disabled preset whose parts are all mapped is not recorded.
-            if (toRemoveMods.Any() || toRemoveSculpts.Any())
+            // History data is written whenever a preset was disabled, also one whose parts are
+            // all mapped, so the fixing modes find it again.
+            if (toRemoveMods.Any() || toRemoveSculpts.Any() || toRemovePresets.Any())
             {
                 ctx.Data = new ToddlerSculptModDisableData
                 {
