@@ -405,6 +405,12 @@ public class CasTests : IDisposable
         Assert.Equal("Chair", newNames.GetValue(newCatalog.Common.NameHash));
         foreach (var (key, bytes) in before)
             Assert.Equal(bytes, Saved(game.FetchResource<BasicResource>(key)));
+
+        // Textures cloned without the model: the new object keeps the game's model.
+        var textures_only = new DBPFPackage();
+        CloneEngine.CloneObj(textures_only, "salt", new CloneObjectOptions(clone_model: false), strings, files, table, instance, "creator", out _);
+        var texturesDefinition = textures_only.FetchResource<ObjectDefinitionResource>(textures_only.FindAllByType(ObjectDefinitionResource.Type).Single());
+        Assert.Equal(new ResourceKey(model.Key), new ResourceKey(texturesDefinition.Model.Single()));
     }
 }
 

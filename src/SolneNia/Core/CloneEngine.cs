@@ -1041,9 +1041,12 @@ public static class CloneEngine
                     }
                 }
 
-                // Only keys cloned under CloneModel are kept. With textures only, the model list
-                // becomes empty.
-                new_objd.Model = cloned_links;
+                // The cloned keys replace the list only under CloneModel. With textures only, the
+                // definition keeps the models it links.
+                if (opts.CloneModel)
+                {
+                    new_objd.Model = cloned_links;
+                }
             }
         }
 
