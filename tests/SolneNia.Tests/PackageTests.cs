@@ -60,6 +60,18 @@ public class PackageTests : IDisposable
 	}
 
 	[Fact]
+	public void NameSetInAPackageWithoutANameMapIsSaved()
+	{
+		var path = Path.Combine(folder, "named.package");
+		var package = new DBPFPackage(path);
+		package.Add(Raw(1, 1, Text("one", 10)));
+		package.SetName(1, "first");
+		package.Save();
+
+		Assert.Equal("first", new DBPFPackage(path).GetName(1));
+	}
+
+	[Fact]
 	public void RefPackCompressedResourceRoundTrips()
 	{
 		var path = Path.Combine(folder, "refpack.package");

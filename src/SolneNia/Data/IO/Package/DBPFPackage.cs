@@ -1241,9 +1241,11 @@ namespace SolneNia.Data.IO.Package
                 return;
             }
 
+            // A package without a name map gets a new one, added so that it is saved.
             if (firstNmr == null)
             {
                 firstNmr = new NameMapResource();
+                this.Add(firstNmr);
             }
 
             firstNmr.Entries.Add(new NameMapResource.Entry() { Instance = instance, Name = value });
