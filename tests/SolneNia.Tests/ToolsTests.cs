@@ -636,6 +636,16 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		Assert.Equal("Hair", Assert.Single(manager.Children).Name);
 		manager.Filter = null;
 
+		// A package saved after it was left and chosen again is what the shared source finds.
+		var sofa = (ModPackageViewModel)manager.Children.Single(x => x.Name == "sofa");
+		manager.SelectedItem = sofa;
+		manager.SelectedItem = null;
+		manager.SelectedItem = sofa;
+		sofa.Package.Add(new BasicResource(new ResourceKey(1, 0, 0x55)) { Data = new byte[] { 9 } });
+		sofa.SavePackage.Execute(null);
+		Assert.Equal(new byte[] { 9 }, manager.GlobalSource.Find(1, 0, 0x55)?.Data<BasicResource>().Data);
+		manager.SelectedItem = null;
+
 		SavePackage(Path.Combine(folder, "lamp.package"), new BasicResource(new ResourceKey(1, 0, 0x53)) { Data = new byte[] { 7 } });
 		File.Move(Path.Combine(folder, "lamp.package"), Path.Combine(mods, "lamp.package"));
 		File.Delete(Path.Combine(mods, "sofa.package"));
@@ -706,7 +716,9 @@ public class ToolsTests : IDisposable, IClassFixture<IndexedGame>
 		using var manager = new ModManagerViewModel(AppModel.Instance.GlobalFiles, mods, window);
 		var merged = Assert.Single(manager.Children);
 		Assert.Equal(new[] { "lamp", "sofa" }, merged.Children.Select(x => x.Name));
+		Assert.NotNull(manager.GlobalSource.Find(1, 0, 0x61));
 		((ModPackageViewModel)merged.Children.First()).DeletePackage.Execute(null);
+		Assert.Null(manager.GlobalSource.Find(1, 0, 0x61));
 		Assert.Contains("lamp", Assert.Single(fake.Texts("Confirm")));
 		Assert.Equal("sofa", Assert.Single(merged.Children).Name);
 		using (var saved = new DBPFPackage(Path.Combine(mods, "merged.package")))

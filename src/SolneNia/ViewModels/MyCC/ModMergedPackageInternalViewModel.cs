@@ -56,8 +56,10 @@ internal class ModMergedPackageInternalViewModel : ModPackageViewModel
 
 	protected override void ProcessDelete()
 	{
-		// The sub-package is removed from the merged file first, then from the tree.
+		// The sub-package is removed from the merged file first, then from the shared global
+		// source and the tree.
 		MergeRoot.Utility.DeletePackage(MergePackage, true);
+		manager.GlobalSource.Remove(global_provider);
 		Parent.Remove(this);
 	}
 

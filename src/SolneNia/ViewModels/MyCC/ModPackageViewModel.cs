@@ -25,7 +25,7 @@ namespace SolneNia.ViewModels.MyCC;
 /// </summary>
 public class ModPackageViewModel : ViewModelBase, ICCTreeNode
 {
-    private readonly ModManagerViewModel manager;
+    protected readonly ModManagerViewModel manager;
     private readonly ObservableCollection<ICCTreeNode> children = [];
 
     public ModPackageViewModel(IDBPFPackage package, ICCTreeNode? parent, ModManagerViewModel manager)
@@ -38,7 +38,7 @@ public class ModPackageViewModel : ViewModelBase, ICCTreeNode
         FileUtil.WaitFile(path);
         // Every package adds its own provider to the shared global source, so resources in this
         // package can be resolved by other content views.
-        this.manager.GlobalSource.Add(new PackageResourceProvider(Package));
+        this.manager.GlobalSource.Add(global_provider = new NodeResourceProvider(this));
         Parent = parent;
         SavePackage = new GenericUserCommand(CanExecuteSavePackage, ExecuteSavePackage);
         DeletePackage = new GenericUserCommand(ExecuteDeletePackage);
@@ -513,6 +513,16 @@ public class ModPackageViewModel : ViewModelBase, ICCTreeNode
     private ModContentViewModel? selected_item;
     private IEnumerable<IGrouping<ulong, ISwatchResource>>? swatch_resources;
     private ICommand? savePackage, deletePackage;
+    protected readonly IResourceProvider global_provider;
 
     #endregion // Fields
+
+    /// <summary>
+    /// Reads through the node's <see cref="Package"/>, so after <see cref="Flush"/> the global
+    /// source finds the package the node opens again, not the one Flush disposed.
+    /// </summary>
+    private class NodeResourceProvider(ModPackageViewModel node) : PackageResourceProviderBase
+    {
+        public override IDBPFPackage Package => node.Package;
+    }
 }
