@@ -152,6 +152,7 @@ public class LinkedResourceTests
 		{
 			Model = new ResourceLink { AccessLevel = LinkAccessLevel.External, Resource = new ExternalResource(lodKey) }
 		});
+		model.ExtraBounds.Add(new SolneNia.Data.IO.Core.Geometry.BoundingBox { Min = new System.Numerics.Vector3(1, 2, 3), Max = new System.Numerics.Vector3(4, 5, 6) });
 		var written = new MemoryStream();
 		model.Write(written);
 
@@ -162,6 +163,7 @@ public class LinkedResourceTests
 		var link = Assert.Single(read.Lods).Model;
 		Assert.Equal(LinkAccessLevel.External, link.AccessLevel);
 		Assert.Equal(lodKey, link.Resource.Key);
+		Assert.Equal(new System.Numerics.Vector3(4, 5, 6), Assert.Single(read.ExtraBounds).Max);
 
 		var again = new MemoryStream();
 		read.Write(again);

@@ -172,7 +172,8 @@ public class Model : LinkedResource, IMesh, IVersionResource {
 		wrapper.Write(U3);
 		wrapper.Write(U4);
 		wrapper.Write(U5);
-		// ExtraBounds are written with no count ahead of them, and ReadData reads none back.
+		// ExtraBounds are written with no count ahead of them; ReadData counts them from the bytes
+		// the block holds beyond its LOD entries.
 		foreach (var bound in ExtraBounds) {
 			bound.Write(stream);
 		}
@@ -195,6 +196,16 @@ public class Model : LinkedResource, IMesh, IVersionResource {
 		U3 = reader.ReadUInt32();
 		U4 = reader.ReadUInt32();
 		U5 = reader.ReadUInt32();
+		// The extra bounds WriteData puts before the LOD entries: what the block holds beyond the
+		// entries (20 bytes each) is boxes of 24 bytes.
+		var extraBoundsCount = (stream.Length - stream.Position - 20L * lodCount) / 24;
+		ExtraBounds = new List<BoundingBox>();
+		for (var i = 0; i < extraBoundsCount; i++) {
+			var bound = new BoundingBox();
+			bound.Read(stream);
+			ExtraBounds.Add(bound);
+		}
+
 		// A fresh list replaces any previous one, so reading twice does not append duplicate
 		// entries.
 		Lods = new List<ModelLODEntry>();
