@@ -318,6 +318,24 @@ public class CasTests : IDisposable
     }
 
     [Fact]
+    public void TrimTracedFromAMeshWithACapFaceKeepsItsOutline()
+    {
+        // A strip from the outline (first position 0) back to depth 1, and a cap face that lies
+        // wholly on the outline.
+        Vertex V(float depth, float y, float x) => new() { Position = new[] { depth, y, x }, UV = new() { new[] { 0f, y } } };
+        var mesh = new MeshData
+        {
+            Verts = new[] { V(0, 0, 0), V(0, 1, 0), V(1, 0, 0), V(1, 1, 0), V(0, 0.5f, 0.5f) },
+            Indices = new[] { 0, 1, 2, 1, 3, 2, 0, 1, 4 },
+        };
+        var trim = new TrimResource();
+
+        trim.UpdateFromMesh(mesh);
+
+        Assert.Equal(new[] { 0f, 1f }, trim.Items.Select(x => x.Y).OrderBy(x => x));
+    }
+
+    [Fact]
     public void BuildTagTickedOnTheSelectedObjectSwatchIsSavedWithItsCatalogFlag()
     {
         // An object project opened as the program opens it; the studio's tag view ticks a tag of

@@ -274,8 +274,9 @@ namespace SolneNia.Data.IO.BuyBuild
 
         /// <summary>
         /// Rebuilds Items as an ordered outline traced from the mesh's edge. Each triangle's
-        /// vertices are sorted by position[2], and only vertices with |position[2]| &lt; 0.1 count
-        /// as outer points. A face with two such points yields one segment. Segments are grouped by
+        /// vertices are sorted by position[2], and only vertices with |position[0]| &lt; 0.1 count
+        /// as outer points. A face with two such points yields one segment; a face lying wholly on
+        /// the outline (three such points) yields none. Segments are grouped by
         /// mapping mode and chained group by group, higher modes first.
         /// </summary>
         public void UpdateFromMesh(MeshData md)
@@ -314,7 +315,7 @@ namespace SolneNia.Data.IO.BuyBuild
                         })
                         .ToArray()
                 })
-                .Where(a => a.outerPoints.Length > 1)
+                .Where(a => a.outerPoints.Length == 2)
                 .OrderBy(x => Math.Min(x.outerPoints.Min(x => x.Y), 0))
                 .ThenBy(x => Math.Min(x.outerPoints.Min(x => x.X), 0))
                 .ThenBy(x => Math.Min(dist(x.outerPoints[0].X, x.outerPoints[0].Y), dist(x.outerPoints[1].X, x.outerPoints[1].Y)))
