@@ -139,6 +139,72 @@ public class TuningTests
 		Assert.Equal("<combined><R /></combined>", resource.XmlText);
 	}
 
+	// Combined tuning in its packed form: table 0 points at the first element row, 1 holds the
+	// elements (children, text, attributes), 2 the attribute name/value pairs, 3 the child lists,
+	// 4 the attribute lists and 5 the strings; a null reference ends each list. Element C has the
+	// empty attribute list, a terminator alone.
+	static byte[] PackedXml()
+	{
+		var ms = new MemoryStream();
+		var w = new BinaryWriter(ms);
+		var at = new Dictionary<string, long>();
+		var refs = new List<(long from, string to)>();
+		void Ref(string to) { refs.Add((ms.Position, to)); w.Write(0); }
+		void Null() => w.Write(int.MinValue);
+		void Label(string name) => at[name] = ms.Position;
+		void Align() { while (ms.Position % 16 != 0) w.Write((byte)0); }
+		const uint String = (uint)SimDataType.String, Object = (uint)SimDataType.Object, UInt32 = (uint)SimDataType.UInt32;
+
+		w.Write(Encoding.ASCII.GetBytes("DATA"));
+		w.Write(0x101u);
+		Ref("tables"); w.Write(6);
+		Ref("schemas"); w.Write(3);
+		w.Write(0u);
+		Align(); Label("tables");
+		foreach (var (schema, type, size, count) in new[] { ("S0", Object, 4u, 1), ("S1", Object, 12u, 2), ("S2", Object, 8u, 1), (null, Object, 4u, 2), (null, Object, 4u, 3), (null, String, 4u, 4) })
+		{
+			Null(); w.Write(0u);
+			if (schema == null) Null(); else Ref(schema);
+			w.Write(type); w.Write(size); w.Write(0); w.Write(count);
+		}
+		Align(); Ref("C");
+		Align(); Label("C"); Null(); w.Write(1u); Ref("A0");
+		Label("R"); Ref("K0"); w.Write(0u); Ref("A1");
+		Align(); Label("P"); w.Write(2u); w.Write(3u);
+		Align(); Label("K0"); Ref("C"); Null();
+		Align(); Label("A0"); Null(); Label("A1"); Ref("P"); Null();
+		Align(); foreach (var text in new[] { "R", "C", "a", "1" }) Ref("$" + text);
+		Align(); Label("schemas");
+		var schemas = new[] { ("S0", 4u, new[] { ("first_element", Object, 0) }), ("S1", 12u, new[] { ("children", Object, 0), ("text", UInt32, 4), ("attrs", Object, 8) }), ("S2", 8u, new[] { ("name", UInt32, 0), ("value", UInt32, 4) }) };
+		foreach (var (name, size, columns) in schemas)
+		{
+			Label(name); Null(); w.Write(0u); w.Write(0u); w.Write(size); w.Write(0); w.Write(columns.Length);
+		}
+		foreach (var (_, _, columns) in schemas)
+			foreach (var (name, type, offset) in columns)
+			{
+				Ref("$" + name); w.Write(0u); w.Write((ushort)type); w.Write((ushort)0); w.Write(offset); Null();
+			}
+		foreach (var text in new[] { "R", "C", "a", "1", "first_element", "children", "text", "attrs", "name", "value" })
+		{
+			Label("$" + text); w.Write(Encoding.UTF8.GetBytes(text)); w.Write((byte)0);
+		}
+		foreach (var (from, to) in refs)
+		{
+			ms.Position = from;
+			w.Write((int)(at[to] - from));
+		}
+		return ms.ToArray();
+	}
+
+	[Fact]
+	public void PackedXmlResourceReadFromItsTablesGivesTheDocument()
+	{
+		var resource = new CombinedBinaryTuningResource();
+		resource.Read(new MemoryStream(PackedXml()));
+		Assert.Equal("<R a=\"1\"><C /></R>", XDocument.Parse(resource.XmlText).Root.ToString(SaveOptions.DisableFormatting));
+	}
+
 	const string BuffDescription = """
 		<TuningRoot>
 		  <Instance class="Buff" instance_type="buff" module="buffs.buff">

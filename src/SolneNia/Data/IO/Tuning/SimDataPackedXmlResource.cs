@@ -172,11 +172,11 @@ namespace SolneNia.Data.IO.Tuning {
             var attr = (from t4 in table_datas[4].rows from d in t4.data select new {t4, d})
                 .Select(a => new {a, obj_ref = (ObjectData) a.d.val.data})
                 .Select(a => new {a, data_ref = (a.obj_ref.mDataOffset & RELOFFSET_NULL) != 0 ? null : map[a.obj_ref.mDataOffset]})
-                .Select(a => a.data_ref != null ? Tuple.Create(
-                    new XAttribute(XName.Get(strings[(uint) a.data_ref.row.data.First(x => x.name == "name").val.data]),
-                        strings[(uint) a.data_ref.row.data.First(x => x.name == "value").val.data]),
-                    a.a.a.t4.offset)
-                    : null)
+                .Select(a => Tuple.Create(a.data_ref != null
+                    ? new XAttribute(XName.Get(strings[(uint) a.data_ref.row.data.First(x => x.name == "name").val.data]),
+                        strings[(uint) a.data_ref.row.data.First(x => x.name == "value").val.data])
+                    : null,
+                    a.a.a.t4.offset))
                 .ToArray()
                 ;
                             
@@ -184,10 +184,9 @@ namespace SolneNia.Data.IO.Tuning {
             long prev = -1;
             
             foreach (var xTuple in attr) {
-                // This reads Item2 before the null check, so a terminator at the start of a list
-                // throws here.
+                // A terminator carries its row offset too, so an empty list is keyed by it.
                 if (prev < 0) prev = xTuple.Item2;
-                if (xTuple == null) {
+                if (xTuple.Item1 == null) {
                     attributes[prev] = attr_data;
                     attr_data = new System.Collections.Generic.List<XAttribute>();
                     prev = -1;
