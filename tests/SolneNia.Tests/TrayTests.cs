@@ -267,5 +267,12 @@ public class TrayTests : IDisposable
 		var parts = Assert.Single(Assert.Single(Read("Mary.siminfo").Outfits).Outfits).PartDataList;
 		Assert.Equal(new ulong[] { 0x11, 0x22 }, parts.Select(x => x.PartKey.Instance));
 		Assert.Equal(88ul, Read("Mary!Alien.siminfo").SkinTone);
+
+		// The instance follows the built-in names: age letter, gender letter, first and last name.
+		sim.first_name = "Geeta";
+		sim.last_name = "Rayosa";
+		sim.age = new AgeGenderFlags(0) { Elder = true }.Value;
+		sim.gender = new AgeGenderFlags(0) { Female = true }.Value;
+		Assert.Equal("efGeetaRayosa", SimInfoResource.FromSavedSim(sim).DisplayName);
 	}
 }

@@ -1131,13 +1131,14 @@ namespace SolneNia.Data.IO.CAS
 			// letter, then first and last name. A young adult female gives "yf" followed by both
 			// names, with no separator.
 			var inst_str = "";
-			// Young adult is tested first, and only one age letter is used. If none of the five
+			// Young adult is tested first, and only one age letter is used. If none of the six
 			// ages is set, no letter is added.
 			if (result.Age.YoungAdult) inst_str += "y";
 			else if (result.Age.Adult) inst_str += "a";
 			else if (result.Age.Child) inst_str += "c";
 			else if (result.Age.Toddler) inst_str += "p";
 			else if (result.Age.Teen) inst_str += "t";
+			else if (result.Age.Elder) inst_str += "e";
 
 			// The letter "u" is used when both gender bits are set or neither is.
 			if (result.Gender.Male && !result.Gender.Female) inst_str += "m";
