@@ -7,8 +7,8 @@ using SolneNia.TuningEditor.Models.Document.Elements;
 namespace SolneNia
 {
 	/// <summary>
-	/// Row cell for an RGBA colour field. The colour flows one way only: the well is refreshed from
-	/// the view model, and user picks are overwritten with the model colour again.
+	/// Row cell for an RGBA colour field: the well is refreshed from the view model, and a user pick
+	/// is stored in the view model.
 	/// </summary>
 	[Register("TunableColorRGBAElementCell")]
     public class TunableColorRGBAElementCell : BasicTunableEditorCellBase<TunableColorRGBAElementModel>
@@ -56,8 +56,8 @@ namespace SolneNia
 
         private void Value_Activated(object sender, EventArgs e)
         {
-            // Activation resets the well to the model colour rather than storing the picked one.
-            Value.SetColor((NSColor)(Color)ViewModel.Color);
+            // The picked colour, alpha included, is stored in the model.
+            ViewModel.Color = (Color)Value.Color;
         }
 
         #endregion

@@ -26,6 +26,12 @@ public class MacTuningTests : IDisposable
 		    <Tunable class="TunableReference" type="buff" name="next" />
 		    <Tunable class="TunableLocalizedString" type="int" name="text" />
 		    <Tunable class="Tunable" type="ResourceKey" name="icon" resource_types="0x2f7d0004" />
+		    <TunableTuple class="TunableColorRGBA" name="colour">
+		      <Tunable class="Tunable" type="int" name="a" default="255" />
+		      <Tunable class="Tunable" type="int" name="r" default="255" />
+		      <Tunable class="Tunable" type="int" name="g" default="255" />
+		      <Tunable class="Tunable" type="int" name="b" default="255" />
+		    </TunableTuple>
 		  </Instance>
 		</TuningRoot>
 		""";
@@ -98,7 +104,7 @@ public class MacTuningTests : IDisposable
 		Assert.Equal(new[] { "buff", "buff_Test" }, Enumerable.Range(0, (int)list.RowCount).Select(r => list.GetView(0, r, false).EnumerateSubviews().OfType<NSTextField>().First().StringValue));
 
 		var cells = OpenTuning(editor, 1);
-		Assert.Equal(new[] { "buff_Test", "weight", "next", "text", "icon" }, cells.Cast<ITuningEditorCellBase>().Select(x => x.ViewModel.Name));
+		Assert.Equal(new[] { "buff_Test", "weight", "next", "text", "icon", "colour" }, cells.Cast<ITuningEditorCellBase>().Select(x => x.ViewModel.Name));
 		var weight = cells.OfType<TunableElementCell>().Single();
 		Assert.Equal("3", weight.Value.StringValue);
 		weight.Value.StringValue = "7";
@@ -106,6 +112,13 @@ public class MacTuningTests : IDisposable
 		MainThread.RunPending();
 
 		Assert.Contains("<T n=\"weight\">7</T>", editor.ViewModel.SelectedItem.TuningResource.XmlText);
+
+		var colour = cells.OfType<TunableColorRGBAElementCell>().Single();
+		colour.Value.Color = NSColor.FromRgba(10, 20, 30, 128);
+		colour.Value.PerformClick(null);
+		MainThread.RunPending();
+		Assert.Equal(10 / 255.0, (double)colour.Value.Color.RedComponent, 3);
+		Assert.Matches("<U n=\"colour\">\\s*<T n=\"a\">128</T>\\s*<T n=\"r\">10</T>\\s*<T n=\"g\">20</T>\\s*<T n=\"b\">30</T>\\s*</U>", editor.ViewModel.SelectedItem.TuningResource.XmlText);
 	}
 
 	[Fact]
