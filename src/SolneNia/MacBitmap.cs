@@ -316,7 +316,7 @@ namespace SolneNia
 
         /// <summary>
         /// Repeats the image from the origin in steps of its own size; the last row and column are
-        /// clamped to the remaining space.
+        /// cut to the remaining space.
         /// </summary>
         public IBitmap Tile(int width, int height)
         {
@@ -332,7 +332,7 @@ namespace SolneNia
                     while (pixel_left < width)
                     {
                         var sub_width = (int)Math.Min((long)Image.Width, width - pixel_left);
-                        var rect = new CGRect(pixel_left, pixel_top, sub_width, sub_height);
+                        var rect = new CGRect(pixel_left, pixel_top, Image.Width, Image.Height);
                         context.DrawImage(rect, Image);
                         pixel_left += sub_width;
                     }

@@ -223,6 +223,26 @@ public class MacStudioTests : IDisposable
 				Assert.Equal(expected.GetPixel(x, y), actual.GetPixel(x, y));
 	}
 
+	// A bitmap tiled to a width that is no multiple of its own: the last tile is the bitmap cut to
+	// the space left, not the whole bitmap squeezed into it.
+	[Fact]
+	public void ABitmapTiledToAWidthThatIsNoMultipleOfItsOwnCutsTheLastTile()
+	{
+		using var pattern = new System.Drawing.Bitmap(2, 2);
+		for (int x = 0; x < 2; x++)
+			for (int y = 0; y < 2; y++)
+				pattern.SetPixel(x, y, x == 0 ? System.Drawing.Color.Red : System.Drawing.Color.Blue);
+		var png = new MemoryStream();
+		pattern.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		var bitmap = new MacBitmap();
+		bitmap.LoadBytes(png.ToArray());
+
+		using var tiled = new System.Drawing.Bitmap(new MemoryStream(bitmap.Tile(3, 2).SaveBytes()));
+		Assert.Equal((3, 2), (tiled.Width, tiled.Height));
+		for (int y = 0; y < 2; y++)
+			Assert.Equal(new[] { pattern.GetPixel(0, 0).ToArgb(), pattern.GetPixel(1, 0).ToArgb(), pattern.GetPixel(0, 0).ToArgb() }, Enumerable.Range(0, 3).Select(x => tiled.GetPixel(x, y).ToArgb()));
+	}
+
 	// The sheet the Mac window makes in code loads the scene named after its class, whose OK
 	// button sends its action to the controller.
 	[Fact]
