@@ -38,19 +38,19 @@ namespace SolneNia
 
                 if (ViewModel != null && viewModel.IsImagePreview)
                 {
+                    var model = viewModel;
                     // The thumbnail is converted off the main thread. Only setting the image goes
                     // through the main thread.
                     Task.Factory.StartNew(() => {
 
-                        // This reads the ViewModel property when the task runs, not the value
-                        // captured at the start. A later reassignment can therefore load a
-                        // different resource's image.
-                        var img = ViewModel.Image.ToNSImage();
+                        var img = model.Image.ToNSImage();
 
                         BeginInvokeOnMainThread(() => {
-                            // The image shown at this point is disposed before it is replaced. If
-                            // several loads finish, the last one to arrive is the one that stays
-                            // on screen.
+                            // A load that finishes after the item was given another resource
+                            // shows nothing. The image shown at this point is disposed before it
+                            // is replaced.
+                            if (viewModel != model)
+                                return;
                             ImageView.Image?.Dispose();
                             ImageView.Image = img;
                         });

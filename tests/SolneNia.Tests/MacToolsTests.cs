@@ -146,6 +146,32 @@ public class MacToolsTests : IDisposable
 		Assert.True(cruiser.ViewModel.Types[0].Selected);
 	}
 
+	// Scrolling gives a thumbnail item another resource after the image of the one before has loaded
+	// and while that image waits for the main thread: it must not be shown for the new resource.
+	[Fact]
+	public void AThumbnailItemGivenAnotherResourceShowsNoImageOfTheOneBefore()
+	{
+		using var bitmap = new System.Drawing.Bitmap(4, 4);
+		var png = new MemoryStream();
+		bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		var image = new Data.IO.Images.DSTImageResource(new ResourceKey(Data.IO.Images.DSTImageResource.Type, 0, 1)) { DDS = TC.ConvertData(".png", ".dds", png.ToArray(), true) };
+		var warehouse = Warehouse(image, new BasicResource(new ResourceKey(0x1234ABCD, 0, 2)) { Data = new byte[] { 1 } });
+		Choose("menu_game_file_cruiser");
+		var thumbnails = Outlet<NSCollectionView>(Shown<GameFileCruiserViewController>().ThumbnailView, "ThumbnailCollectionView");
+		var item = (WarehouseThumbnailCollectionViewItem)thumbnails.MakeItem("WarehouseThumbnailCollectionViewItem", NSIndexPath.FromItemSection(0, 0));
+
+		// The item's load runs on the scheduler of the task that sets the resource, which runs one task
+		// at a time in order: the image's load ends before the item is given the other resource.
+		var scheduler = new ConcurrentExclusiveSchedulerPair().ExclusiveScheduler;
+		Task.Factory.StartNew(() => item.ViewModel = warehouse.ViewModel.Resources.Single(x => x.IsImagePreview), CancellationToken.None, TaskCreationOptions.None, scheduler).Wait();
+		var other = warehouse.ViewModel.Resources.Single(x => !x.IsImagePreview);
+		Task.Factory.StartNew(() => item.ViewModel = other, CancellationToken.None, TaskCreationOptions.None, scheduler).Wait();
+		MainThread.RunPending();
+
+		Assert.Same(other, item.ViewModel);
+		Assert.Null(Outlet<NSImageView>(item, "ImageView").Image);
+	}
+
 	[Fact]
 	public void TheMyCCWindowListsThePackagesOfTheModsFolder()
 	{
