@@ -58,13 +58,13 @@ namespace SolneNia
 
         void Fs_Events(object sender, FSEventStreamEventsArgs args)
         {
-            // A removed-flag event is held until the next one: two in a row become a rename from
-            // the first path to the second.
+            // A renamed-flag event is held until the next one: two in a row become a rename from
+            // the first path to the second (FSEvents flags both halves of a rename so).
             var lst = args.Events;
             FileWatcherChange rename = null;
             foreach (var item in lst)
             {
-                if (item.Flags.HasFlag(FSEventStreamEventFlags.ItemRemoved))
+                if (item.Flags.HasFlag(FSEventStreamEventFlags.ItemRenamed))
                 {
                     if (rename == null)
                     {
@@ -83,7 +83,7 @@ namespace SolneNia
                 }
                 else
                 {
-                    // A held removal with no partner is reported as a change to its own path
+                    // A held rename with no partner is reported as a change to its own path
                     // before this event is handled.
                     if (rename != null)
                     {
@@ -93,11 +93,11 @@ namespace SolneNia
                         rename = null;
                     }
 
-                    if (item.Flags.HasFlag(FSEventStreamEventFlags.ItemRenamed))
+                    if (item.Flags.HasFlag(FSEventStreamEventFlags.ItemRemoved))
                     {
                         onEvent(new FileWatcherChange()
                         {
-                            ChangeType = WatcherChangeTypes.Changed,
+                            ChangeType = WatcherChangeTypes.Deleted,
                             FullPath = item.Path,
                             Name = Path.GetFileName(item.Path)
                         });
@@ -114,7 +114,7 @@ namespace SolneNia
                 }
             }
 
-            // A removal left over at the end of the batch is flushed the same way, since pairing
+            // A rename left over at the end of the batch is flushed the same way, since pairing
             // never spans batches.
             if (rename != null)
             {

@@ -172,6 +172,26 @@ public class MacToolsTests : IDisposable
 		Assert.Null(Outlet<NSImageView>(item, "ImageView").Image);
 	}
 
+	// FSEvents flags a deleted file ItemRemoved and both halves of a rename ItemRenamed.
+	[Fact]
+	public void TheMacFileWatcherReportsTwoDeletedFilesAsDeletionsAndARenameAsARename()
+	{
+		var paths = new[] { "a.package", "b.package", "c.package", "d.package" }.Select(x => Path.Combine(folder, x)).ToArray();
+		foreach (var path in paths.Take(3))
+			File.WriteAllBytes(path, new byte[] { 1 });
+		var changes = new List<Util.FileWatcherChange>();
+		using var watcher = new MacFileWatcher();
+		watcher.Watch(folder, changes.Add);
+
+		File.Delete(paths[0]);
+		File.Delete(paths[1]);
+		File.Move(paths[2], paths[3]);
+		SpinWait.SpinUntil(() => { MainThread.RunPending(); return changes.Count >= 3; }, TimeSpan.FromSeconds(10));
+
+		Assert.Equal(new[] { (WatcherChangeTypes.Deleted, paths[0], (string)null), (WatcherChangeTypes.Deleted, paths[1], null), (WatcherChangeTypes.Renamed, paths[3], paths[2]) },
+			changes.Select(x => (x.ChangeType, x.FullPath, x.OldFullPath)));
+	}
+
 	[Fact]
 	public void TheMyCCWindowListsThePackagesOfTheModsFolder()
 	{
