@@ -227,6 +227,27 @@ public class CasTests : IDisposable
         Assert.Throws<InvalidDataException>(() => new CASPartResource().Read(new MemoryStream(data)));
     }
 
+    [Fact]
+    public void CasPickerOpenedWithABasisPartPicksItsAgeFromTheAgeList()
+    {
+        var basis = new CASPartResource();
+        basis.Read(new MemoryStream(CasPart("yfTop_Test")));
+        // The picker follows its selection on the context it is made on: a window's, not the test's.
+        var context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        try
+        {
+            var picker = new SolneNia.Shared.ViewModels.Core.CASPickerPreviewViewModel(S4SCLIWindow.Instance, Array.Empty<ICatalogItem>(), basis);
+
+            Assert.Contains(picker.SelectedAge, picker.Ages);
+            Assert.Contains(picker.SelectedGender, picker.Genders);
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+    }
+
     // An object catalog entry of version 0x1A: its catalog common block (version 0x0B), aural
     // properties (version 5), placement, swatch colour, fallback and proxy keys.
     internal static byte[] ObjectCatalog() => Bytes(w =>

@@ -31,10 +31,10 @@ namespace SolneNia.Shared.ViewModels.Core
 
             if (this.basis != null)
             {
-                // Gender and age are both matched against the Genders list; this preselects
-                // filters that fit the basis part.
+                // Gender and age are matched against their own lists; this preselects filters
+                // that fit the basis part.
                 SelectedGender = Genders.OfType<AgeGenderFilterViewModel>().FirstOrDefault(x => x.FilterAgeGender(basis));
-                SelectedAge = Genders.OfType<AgeGenderFilterViewModel>().FirstOrDefault(x => x.FilterAgeGender(basis));
+                SelectedAge = Ages.OfType<AgeGenderFilterViewModel>().FirstOrDefault(x => x.FilterAgeGender(basis));
                 SelectedBodyType = BodyTypes.OfType<BodyTypeFilter>().FirstOrDefault(x => x.Value == basis.BodyType);
             }
         }
