@@ -312,6 +312,18 @@ public class CasTests : IDisposable
     }
 
     [Fact]
+    public void ObjectPreviewOfAnEmptyCloneHasNoRigAndTakesRigEditing()
+    {
+        // What the object picker's preview builds when the clone left nothing in its package.
+        using var preview = new ObjectCustomContentViewModel(S4SCLIWindow.Instance, AppModel.Instance.GlobalFiles, new DBPFPackage(null), 0x1000);
+
+        Assert.Null(preview.SelectedRig);
+        Assert.Empty(preview.ExtraModels);
+        preview.IsEditingRigs = true;
+        Assert.Empty(preview.Rigs);
+    }
+
+    [Fact]
     public void IndexBufferOf16BitIndicesReadsIndicesAbove32767Back()
     {
         var indices = new IndexBuffer { Buffer = new() { 0, 40000, 65535 }, Flags = new(0) };

@@ -512,13 +512,13 @@ namespace SolneNia.ViewModels.Generic
         protected virtual IEnumerable<(IResourceKey, IResourceKey)> GetRigSlots()
         {
             var swatchA = SelectedBuyBuildSwatch;
-            if (swatchA.HasDefinition)
+            if (swatchA?.HasDefinition == true)
             {
                 // Zip pairs rigs and slots by position and stops at the shorter list.
                 return swatchA.ObjectDefinition.Rig.OfType<IResourceKey>()
                     .Zip(swatchA.ObjectDefinition.Slot, (r, s) => (r, s));
             }
-            else if(swatchA.SwatchResource is IBuyBuildSlotResource bbslot)
+            else if(swatchA?.SwatchResource is IBuyBuildSlotResource bbslot)
             {
                 // Each distinct slot key is paired with the same key retyped as a rig key.
                 return bbslot.AllSlots().Distinct().Select(s => new
@@ -527,7 +527,7 @@ namespace SolneNia.ViewModels.Generic
                     r = (IResourceKey)s.OfType(RigResource.Type)
                 }).Select(a => (a.r, a.s));
             }
-            else if (swatchA.SwatchResource is IBuyBuildModelResource model)
+            else if (swatchA?.SwatchResource is IBuyBuildModelResource model)
             {
                 // Each distinct model key yields a rig key and a slot key by retyping the model
                 // key.
