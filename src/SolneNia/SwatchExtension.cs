@@ -17,7 +17,7 @@ namespace SolneNia
             element.SetValue(SwatchExtension.CASPInstanceProperty, value);
         }
 
-        public static double GetCASPInstance(UIElement element)
+        public static ulong GetCASPInstance(UIElement element)
         {
             return (ulong)element.GetValue(SwatchExtension.CASPInstanceProperty);
         }        
