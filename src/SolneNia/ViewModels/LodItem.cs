@@ -44,7 +44,7 @@ public abstract class LodItem : Sims4CustomContent, IMesh, IExportMesh
     /// <summary>
     /// Lazy projection, so Meshes is enumerated again on every read.
     /// </summary>
-    public virtual IEnumerable<MeshData> RenderableMeshes => Meshes.Select(x => x.MeshData);
+    public virtual IEnumerable<MeshData> RenderableMeshes => Meshes.Where(x => x.IsRenderable).Select(x => x.MeshData);
 
     public override string ToString()
     {

@@ -229,7 +229,7 @@ namespace SolneNia.ViewModels
 
 		public IEnumerable<MeshData> GetMeshData(ModelLOD mlod)
 		{
-			return this.Meshes.Select(x => x.MeshData);
+			return this.Meshes.Where(x => x.IsRenderable).Select(x => x.MeshData);
 		}
 
 		public override int PolygonCount => Meshes.Sum(x => x.PolygonCount);
