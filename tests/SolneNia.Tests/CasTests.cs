@@ -227,6 +227,27 @@ public class CasTests : IDisposable
         Assert.Throws<InvalidDataException>(() => new CASPartResource().Read(new MemoryStream(data)));
     }
 
+    [Fact]
+    public void CasPickerOpenedWithABasisPartPicksItsAgeFromTheAgeList()
+    {
+        var basis = new CASPartResource();
+        basis.Read(new MemoryStream(CasPart("yfTop_Test")));
+        // The picker follows its selection on the context it is made on: a window's, not the test's.
+        var context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        try
+        {
+            var picker = new SolneNia.Shared.ViewModels.Core.CASPickerPreviewViewModel(S4SCLIWindow.Instance, Array.Empty<ICatalogItem>(), basis);
+
+            Assert.Contains(picker.SelectedAge, picker.Ages);
+            Assert.Contains(picker.SelectedGender, picker.Genders);
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+    }
+
     // An object catalog entry of version 0x1A: its catalog common block (version 0x0B), aural
     // properties (version 5), placement, swatch colour, fallback and proxy keys.
     internal static byte[] ObjectCatalog() => Bytes(w =>
@@ -288,6 +309,18 @@ public class CasTests : IDisposable
         var item = ((ObjectCustomContentViewModel)document.StudioViewModel).SelectedLodLevel;
 
         Assert.Equal(new[] { "0x00001234", "Default" }, item.States.Select(x => x.ToString()));
+    }
+
+    [Fact]
+    public void ObjectPreviewOfAnEmptyCloneHasNoRigAndTakesRigEditing()
+    {
+        // What the object picker's preview builds when the clone left nothing in its package.
+        using var preview = new ObjectCustomContentViewModel(S4SCLIWindow.Instance, AppModel.Instance.GlobalFiles, new DBPFPackage(null), 0x1000);
+
+        Assert.Null(preview.SelectedRig);
+        Assert.Empty(preview.ExtraModels);
+        preview.IsEditingRigs = true;
+        Assert.Empty(preview.Rigs);
     }
 
     [Fact]
