@@ -47,10 +47,13 @@ namespace SolneNia
 
                         BeginInvokeOnMainThread(() => {
                             // A load that finishes after the item was given another resource
-                            // shows nothing. The image shown at this point is disposed before it
-                            // is replaced.
+                            // shows nothing and lets its image go. The image shown at this point
+                            // is disposed before it is replaced.
                             if (viewModel != model)
+                            {
+                                img?.Dispose();
                                 return;
+                            }
                             ImageView.Image?.Dispose();
                             ImageView.Image = img;
                         });
