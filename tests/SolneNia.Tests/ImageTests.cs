@@ -28,7 +28,7 @@ public class ImageTests : IDisposable
 		return bmp;
 	}
 
-	static byte[] Png(Bitmap bmp)
+	internal static byte[] Png(Bitmap bmp)
 	{
 		using var ms = new MemoryStream();
 		bmp.Save(ms, ImageFormat.Png);

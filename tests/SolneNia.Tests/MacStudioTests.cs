@@ -232,10 +232,8 @@ public class MacStudioTests : IDisposable
 		for (int x = 0; x < 2; x++)
 			for (int y = 0; y < 2; y++)
 				pattern.SetPixel(x, y, x == 0 ? System.Drawing.Color.Red : System.Drawing.Color.Blue);
-		var png = new MemoryStream();
-		pattern.Save(png, System.Drawing.Imaging.ImageFormat.Png);
 		var bitmap = new MacBitmap();
-		bitmap.LoadBytes(png.ToArray());
+		bitmap.LoadBytes(ImageTests.Png(pattern));
 
 		using var tiled = new System.Drawing.Bitmap(new MemoryStream(bitmap.Tile(3, 2).SaveBytes()));
 		Assert.Equal((3, 2), (tiled.Width, tiled.Height));

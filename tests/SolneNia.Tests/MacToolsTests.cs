@@ -152,9 +152,7 @@ public class MacToolsTests : IDisposable
 	public void AThumbnailItemGivenAnotherResourceShowsNoImageOfTheOneBefore()
 	{
 		using var bitmap = new System.Drawing.Bitmap(4, 4);
-		var png = new MemoryStream();
-		bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-		var image = new Data.IO.Images.DSTImageResource(new ResourceKey(Data.IO.Images.DSTImageResource.Type, 0, 1)) { DDS = TC.ConvertData(".png", ".dds", png.ToArray(), true) };
+		var image = new Data.IO.Images.DSTImageResource(new ResourceKey(Data.IO.Images.DSTImageResource.Type, 0, 1)) { DDS = TC.ConvertData(".png", ".dds", ImageTests.Png(bitmap), true) };
 		var warehouse = Warehouse(image, new BasicResource(new ResourceKey(0x1234ABCD, 0, 2)) { Data = new byte[] { 1 } });
 		Choose("menu_game_file_cruiser");
 		var thumbnails = Outlet<NSCollectionView>(Shown<GameFileCruiserViewController>().ThumbnailView, "ThumbnailCollectionView");
